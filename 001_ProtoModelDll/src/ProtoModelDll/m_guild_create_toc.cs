@@ -1,0 +1,40 @@
+using System;
+using ProtoBuf;
+using System.Collections.Generic;
+namespace proto
+{
+  //创建公会
+  [global::ProtoBuf.ProtoContract(Name=@"m_guild_create_toc")]
+  [Serializable]
+  public class m_guild_create_toc : IExtensible
+  {
+    public m_guild_create_toc() {}
+    
+    private int _result;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int result
+    {
+      get { return _result; }
+      set { _result = value; }
+    }
+    private readonly List<t_guild_info> _guild_info = new List<t_guild_info>();
+    [global::ProtoBuf.ProtoMember(2, Name=@"guild_info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public List<t_guild_info> guild_info
+    {
+      get { return _guild_info; }
+    }
+  
+    private readonly List<p_player> _player_change = new List<p_player>();
+    [global::ProtoBuf.ProtoMember(3, Name=@"player_change", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public List<p_player> player_change
+    {
+      get { return _player_change; }
+    }
+  
+    private IExtension extensionObject;
+  
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}

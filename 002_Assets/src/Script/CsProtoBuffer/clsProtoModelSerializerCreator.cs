@@ -1,0 +1,15 @@
+using ProtoModelDll;
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using ProtoBuf;
+using ProtoBuf.Meta;
+
+public sealed partial class ProtoModelSerializerCreator : TypeModel
+{
+	private static readonly Dictionary<Type, int> knownTypes;
+
+	public ProtoModelSerializerCreator()
+	{
+	}
+}

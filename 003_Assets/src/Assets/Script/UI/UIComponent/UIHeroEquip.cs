@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// UI弃用
+/// </summary>
+public class UIHeroEquip : UIGridItem
+{
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class LoginControl : MonoBehaviour 
+{
+	public UIGateway UI_Gateway;
+
+	void Awake()
+	{
+	}
+
+	void Start () 
+	{
+		UI_Gateway.ActiveUI();
+	}
+}

@@ -1,0 +1,5 @@
+public class UIEndlessStageItemData : IGridDataHolder
+{
+    public DungeonState dungeonState;
+    public DungeonChestState chestState;
+}

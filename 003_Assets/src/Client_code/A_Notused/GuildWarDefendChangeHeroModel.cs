@@ -1,0 +1,37 @@
+using System.IO;
+using ProtoBuf;
+using UnityEngine;
+
+namespace model
+{
+    public class GuildWarDefendChangeHeroModel : Model
+    {
+        private proto.m_guild_war_defend_change_hero_toc message;
+
+        public GuildWarDefendChangeHeroModel()
+        {
+
+        }
+
+
+        public override bool Update()
+        {
+            if (this.message.result == 1)
+            {
+                mySingleton<MyNetManager>.Instance.guildwarcontroller.GetDetailInfo(this.message.defend_id);
+            }
+            else
+            {
+                mySingleton<MyUIManager>.Instance.UI_TextTint.Show(mySingleton<MyLanguageManager>.Instance.GetServerNotice(this.message.result));
+            }
+            return false;
+        }
+
+        public override void setData(System.IO.MemoryStream stream)
+        {
+            this.message = new proto.m_guild_war_defend_change_hero_toc();
+            mySingleton<MyNetManager>.Instance.serizlizer.Deserialize(stream, this.message, this.message.GetType());
+            myDebug.ProtoLog(24015, this.message, 2);
+        }
+    }
+}

@@ -1,0 +1,5 @@
+namespace Misc.Core.Util {
+	public interface ISyncLoader<T> {
+		T Load(string id);
+	}
+}

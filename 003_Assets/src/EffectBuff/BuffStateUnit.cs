@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class BuffStateUnit : MonoBehaviour {
+	
+	public BuffStateUnit ()
+	{
+	}
+}

@@ -1,0 +1,31 @@
+using System.IO;
+using ProtoBuf.Meta;
+using proto;
+namespace model
+{
+public class GuildApplyModel : Model
+{
+	public GuildApplyModel () { }
+	
+	private m_guild_apply_toc message;
+	public override bool Update ()
+	{
+		if(MyUIManager.Instance.UI_Control!=null && 
+		   MyUIManager.Instance.UI_Control.CurrentLayer!=null)
+        {
+			UIGuild main = MyUIManager.Instance.UI_Control.CurrentLayer.GetTop() as UIGuild;
+			main.setJoin(message.guild_info,message.result);
+		}
+
+		return false;
+	}
+	
+	public override void setData (MemoryStream stream)
+	{
+		message = new m_guild_apply_toc ();
+		MyNetManager.Instance.serizlizer.Deserialize (stream, message, message.GetType ());
+		myDebug.ProtoLog (22003, message);
+	}
+	
+}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SkillUnit
+{
+	public delegate void SkillHandler();
+	
+	private SkillHandler finished;
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using proto;
+using cmd = proto.command;
+
+namespace model
+{
+	/// <summary>
+	/// 通知场景开启设施
+	/// </summary>
+	public class CheckSceneBuildingModel : Model
+	{
+		public CheckSceneBuildingModel()
+		{
+		}
+		
+		public override bool Update()
+		{
+			if(SceneBuildingControl.Instance!=null)
+			{
+				SceneBuildingControl.Instance.CheckBuildings();
+			}
+			return false;
+		}
+		
+	}
+}
