@@ -94,13 +94,13 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
         {
             TypeModel.ThrowUnexpectedSubtype(typeof(proto.t_guild_war_round1_player_state), instance.GetType());  }
         int tmp1 = instance.last_challenge_time;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp1, dest);
         int tmp2 = instance.hurt;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp2, dest);
         int tmp3 = instance.rest_times;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp3, dest);
         ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -165,16 +165,16 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
         {
             TypeModel.ThrowUnexpectedSubtype(typeof(proto.t_guild_war_agenda_one), instance.GetType());  }
         int tmp1 = instance.step;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp1, dest);
         int tmp2 = instance.pos;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp2, dest);
         int tmp3 = instance.guild_id;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp3, dest);
         int tmp4 = instance.icon;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp4, dest);
         {
             string tmp = instance.guild_name;
@@ -193,7 +193,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             }
         }
         int tmp8 = instance.member_num;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp8, dest);
         ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -298,16 +298,16 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
         {
             TypeModel.ThrowUnexpectedSubtype(typeof(proto.t_guild_war_basic_info_one), instance.GetType());  }
         int tmp1 = instance.defend_id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp1, dest);
         int tmp2 = instance.buff_id;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp2, dest);
         int tmp3 = instance.max_player;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp3, dest);
         int tmp4 = instance.buff_id2;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp4, dest);
         ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -382,10 +382,10 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
         {
             TypeModel.ThrowUnexpectedSubtype(typeof(proto.t_guild_war_defender), instance.GetType());  }
         int tmp1 = instance.pos;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp1, dest);
         int tmp2 = instance.player_id;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp2, dest);
         {
             string tmp = instance.nick;
@@ -396,16 +396,16 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             }
         }
         int tmp5 = instance.level;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp5, dest);
         int tmp6 = instance.avatar;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp6, dest);
         int tmp7 = instance.battle_force1;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp7, dest);
         int tmp8 = instance.battle_force2;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp8, dest);
         {
             var list = instance.hero_list1;
@@ -578,13 +578,13 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
         {
             TypeModel.ThrowUnexpectedSubtype(typeof(proto.t_guild_war_detail_info_one), instance.GetType());  }
         int tmp1 = instance.defend_id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp1, dest);
         int tmp2 = instance.buff_id;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp2, dest);
         int tmp3 = instance.max_player;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp3, dest);
         {
             var list = instance.defender_list;
@@ -599,7 +599,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             }
         }
         int tmp6 = instance.buff_id2;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp6, dest);
         ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -696,7 +696,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
         {
             TypeModel.ThrowUnexpectedSubtype(typeof(proto.t_guild_war_member_one), instance.GetType());  }
         int tmp1 = instance.player_id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp1, dest);
         {
             string tmp = instance.nick;
@@ -707,13 +707,13 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             }
         }
         int tmp3 = instance.avatar;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp3, dest);
         int tmp4 = instance.level;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp4, dest);
         int tmp5 = instance.battle_force;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp5, dest);
         ProtoWriter.AppendExtensionData(instance, dest);
     }

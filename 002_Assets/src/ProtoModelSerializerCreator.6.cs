@@ -6,7 +6,6 @@ using ProtoBuf.Meta;
 public sealed partial class ProtoModelSerializerCreator 
 	: TypeModel
 {
-	private static readonly Dictionary<Type, int> knownTypes;
 
 	private static proto.m_account_check_tos Read(proto.m_account_check_tos value, ProtoReader r)
 	{

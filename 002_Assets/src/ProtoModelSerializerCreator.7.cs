@@ -3,7 +3,7 @@ using ProtoBuf.Meta;
 
 public sealed partial class ProtoModelSerializerCreator : ProtoBuf.Meta.TypeModel
 {
-	protected internal override void Serialize(int key, object value, ProtoWriter dest)
+	protected override void Serialize(int key, object value, ProtoWriter dest)
 	{
 		switch (key) {
 			case 0:

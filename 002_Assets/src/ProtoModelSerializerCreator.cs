@@ -8,17 +8,17 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
         {
             // .result
             System.Int32 val = (System.Int32)obj.result;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         {
             // .tree_id
             System.Int32 val = (System.Int32)obj.tree_id;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         {
             // .pit_id
             System.Int32 val = (System.Int32)obj.pit_id;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         if(obj.pit_state_list != null)
         {
@@ -93,18 +93,18 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
         {
             // .tree_id
             System.Int32 val = (System.Int32)obj.tree_id;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         {
             // .pit_id
             System.Int32 val = (System.Int32)obj.pit_id;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         if(obj.hero_ids != null)
         {
             foreach(var val in (System.Collections.Generic.List<System.Int32>)obj.hero_ids)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);                ProtoBuf.ProtoWriter.WriteInt32((int) val, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);                ProtoBuf.ProtoWriter.WriteInt32((int) val, dest);
             }
         }
 
@@ -148,7 +148,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
                 }
                 else
                 {
-                    ProtoBuf.SubItemToken subToken = ProtoBuf.ProtoReader.StartSubItem(source);                    while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source)) tmp9__get.Add((int) source.ReadInt32());                    ProtoBuf.ProtoReader.EndSubItem(subToken, source);
+                    ProtoBuf.SubItemToken subToken = ProtoBuf.ProtoReader.StartSubItem(source);                    while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) tmp9__get.Add((int) source.ReadInt32());                    ProtoBuf.ProtoReader.EndSubItem(subToken, source);
                 }
                 break;
             }
@@ -169,23 +169,23 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
         {
             // .result
             System.Int32 val = (System.Int32)obj.result;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         {
             // .tree_id
             System.Int32 val = (System.Int32)obj.tree_id;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         {
             // .pit_id
             System.Int32 val = (System.Int32)obj.pit_id;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         if(obj.hero_ids != null)
         {
             foreach(var val in (System.Collections.Generic.List<System.Int32>)obj.hero_ids)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);                ProtoBuf.ProtoWriter.WriteInt32((int) val, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);                ProtoBuf.ProtoWriter.WriteInt32((int) val, dest);
             }
         }
         if(obj.target_heros != null)
@@ -198,12 +198,12 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
         {
             // .challenge_time
             System.Int32 val = (System.Int32)obj.challenge_time;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         {
             // .seed
             System.Int32 val = (System.Int32)obj.seed;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, dest);
     }
@@ -253,7 +253,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
                 }
                 else
                 {
-                    ProtoBuf.SubItemToken subToken = ProtoBuf.ProtoReader.StartSubItem(source);                    while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source)) tmp2__get.Add((int) source.ReadInt32());                    ProtoBuf.ProtoReader.EndSubItem(subToken, source);
+                    ProtoBuf.SubItemToken subToken = ProtoBuf.ProtoReader.StartSubItem(source);                    while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) tmp2__get.Add((int) source.ReadInt32());                    ProtoBuf.ProtoReader.EndSubItem(subToken, source);
                 }
                 break;
             }
@@ -307,12 +307,12 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
         {
             // .battle_result
             System.Int32 val = (System.Int32)obj.battle_result;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         {
             // .check_sum
             System.Int32 val = (System.Int32)obj.check_sum;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, dest);
     }
@@ -355,12 +355,12 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
         {
             // .result
             System.Int32 val = (System.Int32)obj.result;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         {
             // .battle_result
             System.Int32 val = (System.Int32)obj.battle_result;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         if(obj.pit_state_list != null)
         {
@@ -428,7 +428,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
         {
             foreach(var val in (System.Collections.Generic.List<System.Int32>)obj.hero_ids)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);                ProtoBuf.ProtoWriter.WriteInt32((int) val, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);                ProtoBuf.ProtoWriter.WriteInt32((int) val, dest);
             }
         }
 
@@ -456,7 +456,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
                 }
                 else
                 {
-                    ProtoBuf.SubItemToken subToken = ProtoBuf.ProtoReader.StartSubItem(source);                    while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source)) tmp3__get.Add((int) source.ReadInt32());                    ProtoBuf.ProtoReader.EndSubItem(subToken, source);
+                    ProtoBuf.SubItemToken subToken = ProtoBuf.ProtoReader.StartSubItem(source);                    while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) tmp3__get.Add((int) source.ReadInt32());                    ProtoBuf.ProtoReader.EndSubItem(subToken, source);
                 }
                 break;
             }
@@ -477,13 +477,13 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
         {
             // .result
             System.Int32 val = (System.Int32)obj.result;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         if(obj.hero_ids != null)
         {
             foreach(var val in (System.Collections.Generic.List<System.Int32>)obj.hero_ids)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);                ProtoBuf.ProtoWriter.WriteInt32((int) val, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);                ProtoBuf.ProtoWriter.WriteInt32((int) val, dest);
             }
         }
 
@@ -519,7 +519,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
                 }
                 else
                 {
-                    ProtoBuf.SubItemToken subToken = ProtoBuf.ProtoReader.StartSubItem(source);                    while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source)) tmp3__get.Add((int) source.ReadInt32());                    ProtoBuf.ProtoReader.EndSubItem(subToken, source);
+                    ProtoBuf.SubItemToken subToken = ProtoBuf.ProtoReader.StartSubItem(source);                    while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) tmp3__get.Add((int) source.ReadInt32());                    ProtoBuf.ProtoReader.EndSubItem(subToken, source);
                 }
                 break;
             }
@@ -562,7 +562,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
         {
             // .result
             System.Int32 val = (System.Int32)obj.result;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);            ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, dest);
     }

@@ -326,7 +326,7 @@ public sealed partial class ProtoModelSerializerCreator : ProtoBuf.Meta.TypeMode
                         {
                             List<proto.p_player> players = list;
                             SubItemToken t = ProtoReader.StartSubItem(source);
-                            proto.p_player p_player = ProtoModelSerializerCreator.Read(null, source);
+                            proto.p_player p_player = ProtoModelSerializerCreator.Read((proto.p_player)null, source);
                             ProtoReader.EndSubItem(t, source);
                             players.Add(p_player);
                         } while (source.TryReadFieldHeader(id_tmp));
@@ -478,7 +478,7 @@ public sealed partial class ProtoModelSerializerCreator : ProtoBuf.Meta.TypeMode
                     {
                         List<proto.p_player> players = list;
                         SubItemToken t = ProtoReader.StartSubItem(source);
-                        proto.p_player p_player = ProtoModelSerializerCreator.Read(null, source);
+                        proto.p_player p_player = ProtoModelSerializerCreator.Read((proto.p_player)null, source);
                         ProtoReader.EndSubItem(t, source);
                         players.Add(p_player);
                     } while (source.TryReadFieldHeader(id_tmp));
@@ -615,7 +615,7 @@ public sealed partial class ProtoModelSerializerCreator : ProtoBuf.Meta.TypeMode
                     {
                         List<proto.p_player> players = list;
                         SubItemToken t = ProtoReader.StartSubItem(source);
-                        proto.p_player p_player = ProtoModelSerializerCreator.Read(null, source);
+                        proto.p_player p_player = ProtoModelSerializerCreator.Read((proto.p_player)null, source);
                         ProtoReader.EndSubItem(t, source);
                         players.Add(p_player);
                     } while (source.TryReadFieldHeader(id_tmp));

@@ -9,10 +9,10 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
 	{
 		if(instance.GetType()!=typeof(proto.t_rank_info))ThrowUnexpectedSubtype(typeof(proto.t_rank_info), instance.GetType());
 		int num1 = instance.rank;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num1, dest);
 		int num2 = instance.player_id;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num2, dest);
 		if(instance.nick != null)
 		{
@@ -21,16 +21,16 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
 		ProtoWriter.WriteString(str, dest);
 		}
 		int num3 = instance.level;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num3, dest);
 		int num4 = instance.avatar;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num4, dest);
 		int num5 = instance.data1;
-		ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num5, dest);
 		int num6 = instance.data2;
-		ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num6, dest);
 		ProtoWriter.AppendExtensionData(instance, dest);
 	}
@@ -120,7 +120,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
 	{
 		if(instance.GetType()!=typeof(proto.m_rank_info_tos))ThrowUnexpectedSubtype(typeof(proto.m_rank_info_tos), instance.GetType());
 		int num1 = instance.rank_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num1, dest);
 		ProtoWriter.AppendExtensionData(instance, dest);
 	}
@@ -160,10 +160,10 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
 	{
 		if(instance.GetType()!=typeof(proto.m_rank_info_toc))ThrowUnexpectedSubtype(typeof(proto.m_rank_info_toc), instance.GetType());
 		int num1 = instance.result;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num1, dest);
 		int num2 = instance.rank_id;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num2, dest);
 		if(instance.player_rank_info != null)
 		{
@@ -236,7 +236,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
 					do {
 						List<proto.t_rank_info> list1 = list;
 						SubItemToken key1 = ProtoReader.StartSubItem(source);
-						proto.t_rank_info val1 = Read(null, source);
+						proto.t_rank_info val1 = Read((proto.t_rank_info)null, source);
 						ProtoReader.EndSubItem(key1, source);
 						list1.Add(val1);
 					}
@@ -264,10 +264,10 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
 	{
 		if(instance.GetType()!=typeof(proto.t_charge_shop_buy_times))ThrowUnexpectedSubtype(typeof(proto.t_charge_shop_buy_times), instance.GetType());
 		int num1 = instance.id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num1, dest);
 		int num2 = instance.times;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num2, dest);
 		ProtoWriter.AppendExtensionData(instance, dest);
 	}
@@ -315,20 +315,20 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
 	{
 		if(instance.GetType()!=typeof(proto.t_charge_state))ThrowUnexpectedSubtype(typeof(proto.t_charge_state), instance.GetType());
 		int num1 = instance.acc_gold;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num1, dest);
 		int num2 = instance.last_charge_time;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num2, dest);
 		int num3 = instance.cont_charge_times;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num3, dest);
 		if(instance.acc_awards_got != null)
 		{
 		List<int> list = instance.acc_awards_got;
 		foreach (Int32 val in list)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(val, dest);
 		}
 		}
@@ -337,7 +337,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
 		List<int> list = instance.acc_awards;
 		foreach (Int32 val in list)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(val, dest);
 		}
 		}
@@ -346,7 +346,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
 		List<int> list = instance.cont_awards;
 		foreach (Int32 val in list)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(val, dest);
 		}
 		}
@@ -399,7 +399,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
 						} while (source.TryReadFieldHeader(numK));
 					} else {
 						SubItemToken token = ProtoReader.StartSubItem(source);
-						while(ProtoReader.HasSubValue(WireType.Varint, source))
+						while(ProtoReader.HasSubValue(WireType.Variant, source))
 							list.Add(source.ReadInt32());
 						ProtoReader.EndSubItem(token, source);
 					}
@@ -422,7 +422,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
 						} while (source.TryReadFieldHeader(numK));
 					} else {
 						SubItemToken token = ProtoReader.StartSubItem(source);
-						while(ProtoReader.HasSubValue(WireType.Varint, source))
+						while(ProtoReader.HasSubValue(WireType.Variant, source))
 							list.Add(source.ReadInt32());
 						ProtoReader.EndSubItem(token, source);
 					}
@@ -445,7 +445,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
 						} while (source.TryReadFieldHeader(numK));
 					} else {
 						SubItemToken token = ProtoReader.StartSubItem(source);
-						while(ProtoReader.HasSubValue(WireType.Varint, source))
+						while(ProtoReader.HasSubValue(WireType.Variant, source))
 							list.Add(source.ReadInt32());
 						ProtoReader.EndSubItem(token, source);
 					}
@@ -473,25 +473,25 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
 	{
 		if(instance.GetType()!=typeof(proto.t_section_charge_state))ThrowUnexpectedSubtype(typeof(proto.t_section_charge_state), instance.GetType());
 		int num1 = instance.state;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num1, dest);
 		int num2 = instance.goods_tid;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num2, dest);
 		int num3 = instance.goods_num;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num3, dest);
 		int num4 = instance.charge_acc;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num4, dest);
 		int num5 = instance.charge_need;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num5, dest);
 		int num6 = instance.expire_time;
-		ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num6, dest);
 		int num7 = instance.tag;
-		ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num7, dest);
 		ProtoWriter.AppendExtensionData(instance, dest);
 	}
@@ -579,17 +579,17 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
 	{
 		if(instance.GetType()!=typeof(proto.t_player_sign_state))ThrowUnexpectedSubtype(typeof(proto.t_player_sign_state), instance.GetType());
 		int num1 = instance.month;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num1, dest);
 		int num2 = instance.sign_times;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num2, dest);
 		if(instance.sign_days != null)
 		{
 		List<int> list = instance.sign_days;
 		foreach (Int32 val in list)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(val, dest);
 		}
 		}
@@ -598,7 +598,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
 		List<int> list = instance.gift_got_list;
 		foreach (Int32 val in list)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(val, dest);
 		}
 		}
@@ -643,7 +643,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
 						} while (source.TryReadFieldHeader(numK));
 					} else {
 						SubItemToken token = ProtoReader.StartSubItem(source);
-						while(ProtoReader.HasSubValue(WireType.Varint, source))
+						while(ProtoReader.HasSubValue(WireType.Variant, source))
 							list.Add(source.ReadInt32());
 						ProtoReader.EndSubItem(token, source);
 					}
@@ -666,7 +666,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
 						} while (source.TryReadFieldHeader(numK));
 					} else {
 						SubItemToken token = ProtoReader.StartSubItem(source);
-						while(ProtoReader.HasSubValue(WireType.Varint, source))
+						while(ProtoReader.HasSubValue(WireType.Variant, source))
 							list.Add(source.ReadInt32());
 						ProtoReader.EndSubItem(token, source);
 					}

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace proto
-{
+using proto;
   public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.TypeModel
   {
     private static global::proto.m_dungeon_farm_toc Read(global::proto.m_dungeon_farm_toc value, global::ProtoBuf.ProtoReader reader)
@@ -56,7 +55,7 @@ namespace proto
           do
           {
             global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-            global::proto.p_dungeon_dungeon_drops dungeonDungeonDrops = global::proto.ProtoModelSerializerCreator.Read((global::proto.p_dungeon_dungeon_drops) null, reader);
+            global::proto.p_dungeon_dungeon_drops dungeonDungeonDrops = global::ProtoModelSerializerCreator.Read((global::proto.p_dungeon_dungeon_drops) null, reader);
             global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
             pDungeonDungeonDropsList.Add(dungeonDungeonDrops);
           }
@@ -75,7 +74,7 @@ namespace proto
           do
           {
             global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-            global::proto.p_dungeon_drops pDungeonDrops = global::proto.ProtoModelSerializerCreator.Read((global::proto.p_dungeon_drops) null, reader);
+            global::proto.p_dungeon_drops pDungeonDrops = global::ProtoModelSerializerCreator.Read((global::proto.p_dungeon_drops) null, reader);
             global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
             pDungeonDropsList.Add(pDungeonDrops);
           }
@@ -94,7 +93,7 @@ namespace proto
           do
           {
             global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-            global::proto.t_dungeon_state tDungeonState = global::proto.ProtoModelSerializerCreator.Read((global::proto.t_dungeon_state) null, reader);
+            global::proto.t_dungeon_state tDungeonState = global::ProtoModelSerializerCreator.Read((global::proto.t_dungeon_state) null, reader);
             global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
             tDungeonStateList.Add(tDungeonState);
           }
@@ -113,7 +112,7 @@ namespace proto
           do
           {
             global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-            global::proto.p_player pPlayer = global::proto.ProtoModelSerializerCreator.Read((global::proto.p_player) null, reader);
+            global::proto.p_player pPlayer = global::ProtoModelSerializerCreator.Read((global::proto.p_player) null, reader);
             global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
             pPlayerList.Add(pPlayer);
           }
@@ -206,7 +205,7 @@ namespace proto
             global::proto.t_dungeon_state tDungeonState = enumerator.Current;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
             global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) tDungeonState, writer);
-            global::proto.ProtoModelSerializerCreator.Write(tDungeonState, writer);
+            global::ProtoModelSerializerCreator.Write(tDungeonState, writer);
             global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, writer);
           }
         }
@@ -226,7 +225,7 @@ namespace proto
             global::proto.p_player pPlayer = enumerator.Current;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
             global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) pPlayer, writer);
-            global::proto.ProtoModelSerializerCreator.Write(pPlayer, writer);
+            global::ProtoModelSerializerCreator.Write(pPlayer, writer);
             global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, writer);
           }
         }
@@ -278,7 +277,7 @@ namespace proto
           do
           {
             global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-            global::proto.t_dungeon_state tDungeonState = global::proto.ProtoModelSerializerCreator.Read((global::proto.t_dungeon_state) null, reader);
+            global::proto.t_dungeon_state tDungeonState = global::ProtoModelSerializerCreator.Read((global::proto.t_dungeon_state) null, reader);
             global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
             tDungeonStateList.Add(tDungeonState);
           }
@@ -297,7 +296,7 @@ namespace proto
           do
           {
             global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-            global::proto.p_player pPlayer = global::proto.ProtoModelSerializerCreator.Read((global::proto.p_player) null, reader);
+            global::proto.p_player pPlayer = global::ProtoModelSerializerCreator.Read((global::proto.p_player) null, reader);
             global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
             pPlayerList.Add(pPlayer);
           }
@@ -544,7 +543,7 @@ namespace proto
             global::proto.p_player pPlayer = enumerator.Current;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
             global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) pPlayer, writer);
-            global::proto.ProtoModelSerializerCreator.Write(pPlayer, writer);
+            global::ProtoModelSerializerCreator.Write(pPlayer, writer);
             global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, writer);
           }
         }
@@ -614,7 +613,7 @@ namespace proto
           do
           {
             global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-            global::proto.p_player pPlayer = global::proto.ProtoModelSerializerCreator.Read((global::proto.p_player) null, reader);
+            global::proto.p_player pPlayer = global::ProtoModelSerializerCreator.Read((global::proto.p_player) null, reader);
             global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
             pPlayerList.Add(pPlayer);
           }
@@ -740,4 +739,3 @@ namespace proto
       global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) value, writer);
     }
   }
-}

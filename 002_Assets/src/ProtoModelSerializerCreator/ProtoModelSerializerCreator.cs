@@ -212,7 +212,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
             TypeModel.ThrowUnexpectedSubtype(typeof(proto.p_hero_skill), obj.GetType());
         }
         int skill_idTmp = obj.skill_id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(skill_idTmp, writer);
         ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -248,19 +248,19 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
             TypeModel.ThrowUnexpectedSubtype(typeof(proto.p_hero_equip), obj.GetType());
         }
         int idTmp = obj.id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(idTmp, writer);
         int tidTmp = obj.tid;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(tidTmp, writer);
         int strenTmp = obj.stren;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(strenTmp, writer);
         int starTmp = obj.star;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(starTmp, writer);
         int expTmp = obj.exp;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteInt32(expTmp, writer);
         ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -335,86 +335,86 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
             TypeModel.ThrowUnexpectedSubtype(typeof(proto.p_hero), obj.GetType());
         }
         int idTmp = obj.id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(idTmp, writer);
         int hero_tidTmp = obj.hero_tid;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(hero_tidTmp, writer);
         int levelTmp = obj.level;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(levelTmp, writer);
         int expTmp = obj.exp;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(expTmp, writer);
         int exp_maxTmp = obj.exp_max;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteInt32(exp_maxTmp, writer);
         if (obj.name != null) {
             ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
             ProtoWriter.WriteString(obj.name, writer);
         }
         int avatarTmp = obj.avatar;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
         ProtoWriter.WriteInt32(avatarTmp, writer);
         int seqTmp = obj.seq;
-        ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
         ProtoWriter.WriteInt32(seqTmp, writer);
         int colorTmp = obj.color;
-        ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
         ProtoWriter.WriteInt32(colorTmp, writer);
         int rowTmp = obj.row;
-        ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
         ProtoWriter.WriteInt32(rowTmp, writer);
         int hpTmp = obj.hp;
-        ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
         ProtoWriter.WriteInt32(hpTmp, writer);
         int energyTmp = obj.energy;
-        ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
         ProtoWriter.WriteInt32(energyTmp, writer);
         int phy_attTmp = obj.phy_att;
-        ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
         ProtoWriter.WriteInt32(phy_attTmp, writer);
         int mag_attTmp = obj.mag_att;
-        ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
         ProtoWriter.WriteInt32(mag_attTmp, writer);
         int phy_defTmp = obj.phy_def;
-        ProtoWriter.WriteFieldHeader(15, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
         ProtoWriter.WriteInt32(phy_defTmp, writer);
         int mag_defTmp = obj.mag_def;
-        ProtoWriter.WriteFieldHeader(16, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
         ProtoWriter.WriteInt32(mag_defTmp, writer);
         int phy_breakTmp = obj.phy_break;
-        ProtoWriter.WriteFieldHeader(17, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(17, WireType.Variant, writer);
         ProtoWriter.WriteInt32(phy_breakTmp, writer);
         int mag_breakTmp = obj.mag_break;
-        ProtoWriter.WriteFieldHeader(18, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(18, WireType.Variant, writer);
         ProtoWriter.WriteInt32(mag_breakTmp, writer);
         int critTmp = obj.crit;
-        ProtoWriter.WriteFieldHeader(19, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(19, WireType.Variant, writer);
         ProtoWriter.WriteInt32(critTmp, writer);
         int crit_avoidTmp = obj.crit_avoid;
-        ProtoWriter.WriteFieldHeader(20, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(20, WireType.Variant, writer);
         ProtoWriter.WriteInt32(crit_avoidTmp, writer);
         int dodgeTmp = obj.dodge;
-        ProtoWriter.WriteFieldHeader(21, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(21, WireType.Variant, writer);
         ProtoWriter.WriteInt32(dodgeTmp, writer);
         int hitTmp = obj.hit;
-        ProtoWriter.WriteFieldHeader(22, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(22, WireType.Variant, writer);
         ProtoWriter.WriteInt32(hitTmp, writer);
         int hp_recoverTmp = obj.hp_recover;
-        ProtoWriter.WriteFieldHeader(23, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(23, WireType.Variant, writer);
         ProtoWriter.WriteInt32(hp_recoverTmp, writer);
         int energy_recoverTmp = obj.energy_recover;
-        ProtoWriter.WriteFieldHeader(24, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(24, WireType.Variant, writer);
         ProtoWriter.WriteInt32(energy_recoverTmp, writer);
         int att_speedTmp = obj.att_speed;
-        ProtoWriter.WriteFieldHeader(25, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(25, WireType.Variant, writer);
         ProtoWriter.WriteInt32(att_speedTmp, writer);
         int speedTmp = obj.speed;
-        ProtoWriter.WriteFieldHeader(26, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(26, WireType.Variant, writer);
         ProtoWriter.WriteInt32(speedTmp, writer);
         int battle_forceTmp = obj.battle_force;
-        ProtoWriter.WriteFieldHeader(27, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(27, WireType.Variant, writer);
         ProtoWriter.WriteInt32(battle_forceTmp, writer);
         if (obj.skills != null) {
             List<proto.p_hero_skill> skillsTmp = obj.skills;
@@ -435,7 +435,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
             }
         }
         int starTmp = obj.star;
-        ProtoWriter.WriteFieldHeader(30, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(30, WireType.Variant, writer);
         ProtoWriter.WriteInt32(starTmp, writer);
         ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -755,19 +755,19 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
             TypeModel.ThrowUnexpectedSubtype(typeof(proto.p_hero_base), obj.GetType());
         }
         int hero_idTmp = obj.hero_id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(hero_idTmp, writer);
         int hero_tidTmp = obj.hero_tid;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(hero_tidTmp, writer);
         int levelTmp = obj.level;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(levelTmp, writer);
         int colorTmp = obj.color;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(colorTmp, writer);
         int starTmp = obj.star;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteInt32(starTmp, writer);
         ProtoWriter.AppendExtensionData(obj, writer);
     }

@@ -109,7 +109,7 @@ public sealed partial class ProtoModelSerializerCreator : ProtoBuf.Meta.TypeMode
 
             System.Int32 result = message.result;
             
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(result, writer);
 
             if (message.player != null){
@@ -193,12 +193,12 @@ public sealed partial class ProtoModelSerializerCreator : ProtoBuf.Meta.TypeMode
             
             value = message.type;
             
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value, writer);
 
             value = message.value;
             
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value, writer);
 
             ProtoWriter.AppendExtensionData(message, writer);
@@ -260,17 +260,17 @@ public sealed partial class ProtoModelSerializerCreator : ProtoBuf.Meta.TypeMode
 
             value = message.result;
 
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value, writer);
 
             value = message.type;
 
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value, writer);
 
             value = message.value;
 
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value, writer);
 
             ProtoWriter.AppendExtensionData(message, writer);
@@ -352,7 +352,7 @@ public sealed partial class ProtoModelSerializerCreator : ProtoBuf.Meta.TypeMode
             
             value = message.type;
             
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value, writer);
             ProtoWriter.AppendExtensionData(message, writer);
         }
@@ -399,7 +399,7 @@ public sealed partial class ProtoModelSerializerCreator : ProtoBuf.Meta.TypeMode
             
             System.Int32 type = message.type;
             
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(type, writer);
 
             if (message.values != null){
@@ -408,7 +408,7 @@ public sealed partial class ProtoModelSerializerCreator : ProtoBuf.Meta.TypeMode
                     while (enumerator.MoveNext())
                     {
                         System.Int32 value = enumerator.Current;
-                        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt32(value, writer);
                     }
                 }
@@ -451,7 +451,7 @@ public sealed partial class ProtoModelSerializerCreator : ProtoBuf.Meta.TypeMode
                             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(
                                                                                 reader);
                             while (ProtoBuf.ProtoReader.HasSubValue(
-                                                    ProtoBuf.WireType.Varint,
+                                                    ProtoBuf.WireType.Variant,
                                                     reader)){
                                 list.Add(reader.ReadInt32());
                             }
@@ -600,7 +600,7 @@ public sealed partial class ProtoModelSerializerCreator : ProtoBuf.Meta.TypeMode
             
             System.Int32 id = message.id;
 
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(id, writer);
 
             string str  = message.order_id;
@@ -705,7 +705,7 @@ public sealed partial class ProtoModelSerializerCreator : ProtoBuf.Meta.TypeMode
 
             System.Int32 result = message.result;
 
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(result, writer);
 
             if (message.player != null)

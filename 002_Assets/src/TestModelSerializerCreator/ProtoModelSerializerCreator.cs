@@ -2,7 +2,7 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 public sealed partial class ProtoModelSerializerCreator : TypeModel
 {
-    protected internal override object Deserialize(int key, object value, ProtoReader source)
+    protected override object Deserialize(int key, object value, ProtoReader source)
     {
         switch(key)
         {

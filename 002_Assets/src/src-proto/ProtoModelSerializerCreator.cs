@@ -1,6 +1,5 @@
 #pragma warning disable CS1591, CS0612, CS3021
-namespace proto
-{
+using proto;
   public sealed partial class ProtoModelSerializerCreator : ProtoBuf.Meta.TypeModel
   {
 
@@ -16,10 +15,10 @@ namespace proto
         ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_hero_upgrade_star_toc), message .GetType());
       }
       int num = message.result;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       num = message.hero_id;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       if(message.hero_change != null)
       {
@@ -192,10 +191,10 @@ namespace proto
         ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_hero_use_card_tos), message .GetType());
       }
       int num = message.goods_id;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       num = message.goods_tid;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }
@@ -251,10 +250,10 @@ namespace proto
         ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_hero_use_card_toc), message .GetType());
       }
       int num = message.result;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       num = message.goods_id;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       if(message.hero_change != null)
       {
@@ -276,13 +275,13 @@ namespace proto
         }
       }
       num = message.goods_tid;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       num = message.goods_num;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       num = message.card_goods_tid;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }
@@ -391,10 +390,10 @@ namespace proto
         ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_hero_upgrade_skill_tos), message .GetType());
       }
       int num = message.hero_id;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       num = message.skill_id;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }
@@ -450,13 +449,13 @@ namespace proto
         ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_hero_upgrade_skill_toc), message .GetType());
       }
       int num = message.result;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       num = message.hero_id;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       num = message.skill_id;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       if(message.hero_change != null)
       {
@@ -632,7 +631,7 @@ namespace proto
         ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_hero_buy_skill_point_toc), message .GetType());
       }
       int num = message.result;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       if(message.player_change != null)
       {
@@ -716,10 +715,10 @@ namespace proto
         ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(proto.t_guild_war_round1_guild_hurt), message .GetType());
       }
       int num = message.guild_id;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       num = message.icon;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       string str = message.guild_name;
       if(str == null)
@@ -740,10 +739,10 @@ namespace proto
         ProtoBuf.ProtoWriter.WriteString(str , writer);
       }
       num = message.hurt;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       num = message.rank;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }
@@ -752,6 +751,5 @@ namespace proto
 
   }
 
-}
 
 #pragma warning restore CS1591, CS0612, CS3021

@@ -43,7 +43,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
                         {
                             List<proto.t_arena_state> list = arena_state;
                             SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
-                            proto.t_arena_state item = Read(null, reader);
+                            proto.t_arena_state item = Read((proto.t_arena_state)null, reader);
                             ProtoReader.EndSubItem(subItemToken, reader);
                             list.Add(item);
                         }
@@ -119,7 +119,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_arena_challenge_time_reset_toc), obj.GetType());
         }
         int result = obj.result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(result, writer);
         List<proto.t_arena_state> arena_state = obj.arena_state;
         if (arena_state != null)
@@ -187,7 +187,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
                         {
                             List<proto.p_player> list = player_change;
                             SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
-                            proto.p_player item = Read(null, reader);
+                            proto.p_player item = Read((proto.p_player)null, reader);
                             ProtoReader.EndSubItem(subItemToken, reader);
                             list.Add(item);
                         }
@@ -212,7 +212,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
                     {
                         List<proto.t_arena_state> list2 = arena_state;
                         SubItemToken subItemToken2 = ProtoReader.StartSubItem(reader);
-                        proto.t_arena_state item2 = Read(null, reader);
+                        proto.t_arena_state item2 = Read((proto.t_arena_state)null, reader);
                         ProtoReader.EndSubItem(subItemToken2, reader);
                         list2.Add(item2);
                     }
@@ -277,7 +277,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_arena_challenge_times_reset_toc), obj.GetType());
         }
         int result = obj.result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(result, writer);
         List<proto.t_arena_state> arena_state = obj.arena_state;
         if (arena_state != null)
@@ -345,7 +345,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
                         {
                             List<proto.p_player> list = player_change;
                             SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
-                            proto.p_player item = Read(null, reader);
+                            proto.p_player item = Read((proto.p_player)null, reader);
                             ProtoReader.EndSubItem(subItemToken, reader);
                             list.Add(item);
                         }
@@ -370,7 +370,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
                     {
                         List<proto.t_arena_state> list2 = arena_state;
                         SubItemToken subItemToken2 = ProtoReader.StartSubItem(reader);
-                        proto.t_arena_state item2 = Read(null, reader);
+                        proto.t_arena_state item2 = Read((proto.t_arena_state)null, reader);
                         ProtoReader.EndSubItem(subItemToken2, reader);
                         list2.Add(item2);
                     }
@@ -483,7 +483,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
                 {
                     List<proto.t_arena_battle_record> list = battle_records;
                     SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
-                    proto.t_arena_battle_record item = Read(null, reader);
+                    proto.t_arena_battle_record item = Read((proto.t_arena_battle_record)null, reader);
                     ProtoReader.EndSubItem(subItemToken, reader);
                     list.Add(item);
                 }
@@ -506,7 +506,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_arena_battle_record_tos), obj.GetType());
         }
         int record_id = obj.record_id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(record_id, writer);
         ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -553,7 +553,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_arena_battle_record_toc), obj.GetType());
         }
         int result = obj.result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(result, writer);
         List<proto.p_battle_record> battle_record = obj.battle_record;
         if (battle_record != null)
@@ -606,7 +606,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
                     {
                         List<proto.p_battle_record> list = battle_record;
                         SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
-                        proto.p_battle_record item = Read(null, reader);
+                        proto.p_battle_record item = Read((proto.p_battle_record)null, reader);
                         ProtoReader.EndSubItem(subItemToken, reader);
                         list.Add(item);
                     }
@@ -671,7 +671,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_arena_change_target_toc), obj.GetType());
         }
         int result = obj.result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(result, writer);
         List<proto.t_arena_state> arena_state = obj.arena_state;
         if (arena_state != null)
@@ -724,7 +724,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
                     {
                         List<proto.t_arena_state> list = arena_state;
                         SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
-                        proto.t_arena_state item = Read(null, reader);
+                        proto.t_arena_state item = Read((proto.t_arena_state)null, reader);
                         ProtoReader.EndSubItem(subItemToken, reader);
                         list.Add(item);
                     }
@@ -795,7 +795,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             while (enumerator.MoveNext())
             {
                 int current = enumerator.Current;
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(current, writer);
             }
         }

@@ -886,4 +886,482 @@ public sealed partial class ProtoModelSerializerCreator : ProtoBuf.Meta.TypeMode
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 	}
+
+	private static proto.m_goods_upgrade_star_tos Read(proto.m_goods_upgrade_star_tos obj, ProtoBuf.ProtoReader source)
+	{
+		int fieldNumber;
+		while ((fieldNumber = source.ReadFieldHeader()) > 0)
+		{
+			if (obj == null)
+			{
+				obj = new proto.m_goods_upgrade_star_tos();
+				ProtoBuf.ProtoReader.NoteObject(obj, source);
+			}
+			switch (fieldNumber)
+			{
+				case 1:
+					obj.goods_id = source.ReadInt32();
+					break;
+				case 2:
+					do
+					{
+						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+						obj.goods_list.Add(Read((proto.p_goods_list)null, source));
+						ProtoBuf.ProtoReader.EndSubItem(token, source);
+					}
+					while (source.TryReadFieldHeader(2));
+					break;
+				default:
+					source.AppendExtensionData(obj);
+					break;
+			}
+		}
+		if (obj == null)
+		{
+			obj = new proto.m_goods_upgrade_star_tos();
+			ProtoBuf.ProtoReader.NoteObject(obj, source);
+		}
+		return obj;
+	}
+
+	private static void Write(proto.m_goods_upgrade_star_toc obj, ProtoBuf.ProtoWriter dest)
+	{
+		if (obj.GetType() != typeof(proto.m_goods_upgrade_star_toc))
+		{
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_goods_upgrade_star_toc), obj.GetType());
+		}
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(obj.result, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(obj.goods_id, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(obj.star, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(obj.exp, dest);
+		if (obj.goods_change != null)
+		{
+			foreach (proto.p_goods_list item in obj.goods_change)
+			{
+				ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
+				ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+				Write(item, dest);
+				ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+			}
+		}
+		if (obj.hero_change != null)
+		{
+			foreach (proto.p_hero item in obj.hero_change)
+			{
+				ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, dest);
+				ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+				Write(item, dest);
+				ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+			}
+		}
+		if (obj.player != null)
+		{
+			foreach (proto.p_player item in obj.player)
+			{
+				ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.String, dest);
+				ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+				Write(item, dest);
+				ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+			}
+		}
+		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
+	}
+
+	private static proto.m_goods_upgrade_star_toc Read(proto.m_goods_upgrade_star_toc obj, ProtoBuf.ProtoReader source)
+	{
+		int fieldNumber;
+		while ((fieldNumber = source.ReadFieldHeader()) > 0)
+		{
+			if (obj == null)
+			{
+				obj = new proto.m_goods_upgrade_star_toc();
+				ProtoBuf.ProtoReader.NoteObject(obj, source);
+			}
+			switch (fieldNumber)
+			{
+				case 1:
+					obj.result = source.ReadInt32();
+					break;
+				case 2:
+					obj.goods_id = source.ReadInt32();
+					break;
+				case 3:
+					obj.star = source.ReadInt32();
+					break;
+				case 4:
+					obj.exp = source.ReadInt32();
+					break;
+				case 5:
+					do
+					{
+						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+						obj.goods_change.Add(Read((proto.p_goods_list)null, source));
+						ProtoBuf.ProtoReader.EndSubItem(token, source);
+					}
+					while (source.TryReadFieldHeader(5));
+					break;
+				case 6:
+					do
+					{
+						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+						obj.hero_change.Add(Read((proto.p_hero)null, source));
+						ProtoBuf.ProtoReader.EndSubItem(token, source);
+					}
+					while (source.TryReadFieldHeader(6));
+					break;
+				case 7:
+					do
+					{
+						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+						obj.player.Add(Read((proto.p_player)null, source));
+						ProtoBuf.ProtoReader.EndSubItem(token, source);
+					}
+					while (source.TryReadFieldHeader(7));
+					break;
+				default:
+					source.AppendExtensionData(obj);
+					break;
+			}
+		}
+		if (obj == null)
+		{
+			obj = new proto.m_goods_upgrade_star_toc();
+			ProtoBuf.ProtoReader.NoteObject(obj, source);
+		}
+		return obj;
+	}
+
+	private static void Write(proto.m_goods_shop_info_tos obj, ProtoBuf.ProtoWriter dest)
+	{
+		if (obj.GetType() != typeof(proto.m_goods_shop_info_tos))
+		{
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_goods_shop_info_tos), obj.GetType());
+		}
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(obj.shop_id, dest);
+		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
+	}
+
+	private static proto.m_goods_shop_info_tos Read(proto.m_goods_shop_info_tos obj, ProtoBuf.ProtoReader source)
+	{
+		int fieldNumber;
+		while ((fieldNumber = source.ReadFieldHeader()) > 0)
+		{
+			if (obj == null)
+			{
+				obj = new proto.m_goods_shop_info_tos();
+				ProtoBuf.ProtoReader.NoteObject(obj, source);
+			}
+			switch (fieldNumber)
+			{
+				case 1:
+					obj.shop_id = source.ReadInt32();
+					break;
+				default:
+					source.AppendExtensionData(obj);
+					break;
+			}
+		}
+		if (obj == null)
+		{
+			obj = new proto.m_goods_shop_info_tos();
+			ProtoBuf.ProtoReader.NoteObject(obj, source);
+		}
+		return obj;
+	}
+
+	private static void Write(proto.m_goods_shop_info_toc obj, ProtoBuf.ProtoWriter dest)
+	{
+		if (obj.GetType() != typeof(proto.m_goods_shop_info_toc))
+		{
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_goods_shop_info_toc), obj.GetType());
+		}
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(obj.result, dest);
+		if (obj.shop_info != null)
+		{
+			foreach (proto.t_goods_shop_info item in obj.shop_info)
+			{
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
+				ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+				Write(item, dest);
+				ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+			}
+		}
+		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
+	}
+
+	private static proto.m_goods_shop_info_toc Read(proto.m_goods_shop_info_toc obj, ProtoBuf.ProtoReader source)
+	{
+		int fieldNumber;
+		while ((fieldNumber = source.ReadFieldHeader()) > 0)
+		{
+			if (obj == null)
+			{
+				obj = new proto.m_goods_shop_info_toc();
+				ProtoBuf.ProtoReader.NoteObject(obj, source);
+			}
+			switch (fieldNumber)
+			{
+				case 1:
+					obj.result = source.ReadInt32();
+					break;
+				case 2:
+					do
+					{
+						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+						obj.shop_info.Add(Read((proto.t_goods_shop_info)null, source));
+						ProtoBuf.ProtoReader.EndSubItem(token, source);
+					}
+					while (source.TryReadFieldHeader(2));
+					break;
+				default:
+					source.AppendExtensionData(obj);
+					break;
+			}
+		}
+		if (obj == null)
+		{
+			obj = new proto.m_goods_shop_info_toc();
+			ProtoBuf.ProtoReader.NoteObject(obj, source);
+		}
+		return obj;
+	}
+
+	private static void Write(proto.m_goods_shop_buy_tos obj, ProtoBuf.ProtoWriter dest)
+	{
+		if (obj.GetType() != typeof(proto.m_goods_shop_buy_tos))
+		{
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_goods_shop_buy_tos), obj.GetType());
+		}
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(obj.shop_id, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(obj.shop_goods_id, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(obj.goods_tid, dest);
+		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
+	}
+
+	private static proto.m_goods_shop_buy_tos Read(proto.m_goods_shop_buy_tos obj, ProtoBuf.ProtoReader source)
+	{
+		int fieldNumber;
+		while ((fieldNumber = source.ReadFieldHeader()) > 0)
+		{
+			if (obj == null)
+			{
+				obj = new proto.m_goods_shop_buy_tos();
+				ProtoBuf.ProtoReader.NoteObject(obj, source);
+			}
+			switch (fieldNumber)
+			{
+				case 1:
+					obj.shop_id = source.ReadInt32();
+					break;
+				case 2:
+					obj.shop_goods_id = source.ReadInt32();
+					break;
+				case 3:
+					obj.goods_tid = source.ReadInt32();
+					break;
+				default:
+					source.AppendExtensionData(obj);
+					break;
+			}
+		}
+		if (obj == null)
+		{
+			obj = new proto.m_goods_shop_buy_tos();
+			ProtoBuf.ProtoReader.NoteObject(obj, source);
+		}
+		return obj;
+	}
+
+	private static void Write(proto.m_goods_shop_buy_toc obj, ProtoBuf.ProtoWriter dest)
+	{
+		if (obj.GetType() != typeof(proto.m_goods_shop_buy_toc))
+		{
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_goods_shop_buy_toc), obj.GetType());
+		}
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(obj.result, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(obj.shop_id, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(obj.goods_tid, dest);
+		if (obj.player_change != null)
+		{
+			foreach (proto.p_player item in obj.player_change)
+			{
+				ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
+				ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+				Write(item, dest);
+				ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+			}
+		}
+		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
+	}
+
+	private static proto.m_goods_shop_buy_toc Read(proto.m_goods_shop_buy_toc obj, ProtoBuf.ProtoReader source)
+	{
+		int fieldNumber;
+		while ((fieldNumber = source.ReadFieldHeader()) > 0)
+		{
+			if (obj == null)
+			{
+				obj = new proto.m_goods_shop_buy_toc();
+				ProtoBuf.ProtoReader.NoteObject(obj, source);
+			}
+			switch (fieldNumber)
+			{
+				case 1:
+					obj.result = source.ReadInt32();
+					break;
+				case 2:
+					obj.shop_id = source.ReadInt32();
+					break;
+				case 3:
+					obj.goods_tid = source.ReadInt32();
+					break;
+				case 4:
+					do
+					{
+						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+						obj.player_change.Add(Read((proto.p_player)null, source));
+						ProtoBuf.ProtoReader.EndSubItem(token, source);
+					}
+					while (source.TryReadFieldHeader(4));
+					break;
+				default:
+					source.AppendExtensionData(obj);
+					break;
+			}
+		}
+		if (obj == null)
+		{
+			obj = new proto.m_goods_shop_buy_toc();
+			ProtoBuf.ProtoReader.NoteObject(obj, source);
+		}
+		return obj;
+	}
+
+	private static void Write(proto.m_goods_shop_refresh_tos obj, ProtoBuf.ProtoWriter dest)
+	{
+		if (obj.GetType() != typeof(proto.m_goods_shop_refresh_tos))
+		{
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_goods_shop_refresh_tos), obj.GetType());
+		}
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(obj.shop_id, dest);
+		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
+	}
+
+	private static proto.m_goods_shop_refresh_tos Read(proto.m_goods_shop_refresh_tos obj, ProtoBuf.ProtoReader source)
+	{
+		int fieldNumber;
+		while ((fieldNumber = source.ReadFieldHeader()) > 0)
+		{
+			if (obj == null)
+			{
+				obj = new proto.m_goods_shop_refresh_tos();
+				ProtoBuf.ProtoReader.NoteObject(obj, source);
+			}
+			switch (fieldNumber)
+			{
+				case 1:
+					obj.shop_id = source.ReadInt32();
+					break;
+				default:
+					source.AppendExtensionData(obj);
+					break;
+			}
+		}
+		if (obj == null)
+		{
+			obj = new proto.m_goods_shop_refresh_tos();
+			ProtoBuf.ProtoReader.NoteObject(obj, source);
+		}
+		return obj;
+	}
+
+	private static void Write(proto.m_goods_shop_refresh_toc obj, ProtoBuf.ProtoWriter dest)
+	{
+		if (obj.GetType() != typeof(proto.m_goods_shop_refresh_toc))
+		{
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_goods_shop_refresh_toc), obj.GetType());
+		}
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(obj.result, dest);
+		if (obj.player_change != null)
+		{
+			foreach (proto.p_player item in obj.player_change)
+			{
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
+				ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+				Write(item, dest);
+				ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+			}
+		}
+		if (obj.shop_info != null)
+		{
+			foreach (proto.t_goods_shop_info item in obj.shop_info)
+			{
+				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
+				ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+				Write(item, dest);
+				ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+			}
+		}
+		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
+	}
+
+	private static proto.m_goods_shop_refresh_toc Read(proto.m_goods_shop_refresh_toc obj, ProtoBuf.ProtoReader source)
+	{
+		int fieldNumber;
+		while ((fieldNumber = source.ReadFieldHeader()) > 0)
+		{
+			if (obj == null)
+			{
+				obj = new proto.m_goods_shop_refresh_toc();
+				ProtoBuf.ProtoReader.NoteObject(obj, source);
+			}
+			switch (fieldNumber)
+			{
+				case 1:
+					obj.result = source.ReadInt32();
+					break;
+				case 2:
+					do
+					{
+						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+						obj.player_change.Add(Read((proto.p_player)null, source));
+						ProtoBuf.ProtoReader.EndSubItem(token, source);
+					}
+					while (source.TryReadFieldHeader(2));
+					break;
+				case 3:
+					do
+					{
+						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+						obj.shop_info.Add(Read((proto.t_goods_shop_info)null, source));
+						ProtoBuf.ProtoReader.EndSubItem(token, source);
+					}
+					while (source.TryReadFieldHeader(3));
+					break;
+				default:
+					source.AppendExtensionData(obj);
+					break;
+			}
+		}
+		if (obj == null)
+		{
+			obj = new proto.m_goods_shop_refresh_toc();
+			ProtoBuf.ProtoReader.NoteObject(obj, source);
+		}
+		return obj;
+	}
 }

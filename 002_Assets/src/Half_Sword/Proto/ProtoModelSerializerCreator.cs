@@ -24,11 +24,11 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
 		List<int> _local = ___instance.stage_id_list;
 		if (_local != null) { List<int>.Enumerator _locals = _local.GetEnumerator(); while (_locals.MoveNext()) {
 			int _local0 = _locals.Current;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(_local0, writer);
 		} }
 		int _local2 = ___instance.in_war;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(_local2, writer);
 		ProtoWriter.AppendExtensionData(___instance, writer);
 	}
@@ -40,7 +40,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
 				List<int> _local1 = ___instance.stage_id_list;
 				if(_local1 == null)  _local1 = new List<int>();
 				if(reader.WireType != WireType.String) { fieldNumber = reader.FieldNumber; do { _local1.Add(reader.ReadInt32()); } while(reader.TryReadFieldHeader(fieldNumber)); }
-				else { SubItemToken _local2 = ProtoReader.StartSubItem(reader); while(ProtoReader.HasSubValue(WireType.Varint, reader)) _local1.Add(reader.ReadInt32()); ProtoReader.EndSubItem(_local2, reader); }
+				else { SubItemToken _local2 = ProtoReader.StartSubItem(reader); while(ProtoReader.HasSubValue(WireType.Variant, reader)) _local1.Add(reader.ReadInt32()); ProtoReader.EndSubItem(_local2, reader); }
 			} break;
 			case 2: {
 				if(___instance == null)  ProtoReader.NoteObject(___instance = new proto.m_guild_war_get_state_toc(), reader);
@@ -72,7 +72,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
 	private static void Write(proto.m_guild_war_round1_player_state_toc ___instance, ProtoWriter writer) {
 		if (___instance.GetType() != typeof(proto.m_guild_war_round1_player_state_toc)) TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_guild_war_round1_player_state_toc), ___instance.GetType());
 		int _local = ___instance.result;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(_local, writer);
 		List<proto.t_guild_war_round1_player_state> _local0 = ___instance.state;
 		if (_local0 != null) { List<proto.t_guild_war_round1_player_state>.Enumerator _locals = _local0.GetEnumerator(); while (_locals.MoveNext()) {
@@ -127,13 +127,13 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
 	private static void Write(proto.m_guild_war_round1_challenge_toc ___instance, ProtoWriter writer) {
 		if (___instance.GetType() != typeof(proto.m_guild_war_round1_challenge_toc)) TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_guild_war_round1_challenge_toc), ___instance.GetType());
 		int _local = ___instance.result;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(_local, writer);
 		int _local0 = ___instance.time;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(_local0, writer);
 		int _local1 = ___instance.seed;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(_local1, writer);
 		List<proto.p_player> _local2 = ___instance.player_change;
 		if (_local2 != null) { List<proto.p_player>.Enumerator _locals = _local2.GetEnumerator(); while (_locals.MoveNext()) {
@@ -181,10 +181,10 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
 	private static void Write(proto.m_guild_war_round1_challenge_result_tos ___instance, ProtoWriter writer) {
 		if (___instance.GetType() != typeof(proto.m_guild_war_round1_challenge_result_tos)) TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_guild_war_round1_challenge_result_tos), ___instance.GetType());
 		int _local = ___instance.battle_hurt;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(_local, writer);
 		int _local0 = ___instance.check_num;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(_local0, writer);
 		ProtoWriter.AppendExtensionData(___instance, writer);
 	}
@@ -210,7 +210,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
 	private static void Write(proto.m_guild_war_round1_challenge_result_toc ___instance, ProtoWriter writer) {
 		if (___instance.GetType() != typeof(proto.m_guild_war_round1_challenge_result_toc)) TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_guild_war_round1_challenge_result_toc), ___instance.GetType());
 		int _local = ___instance.result;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(_local, writer);
 		List<proto.p_player> _local0 = ___instance.player_change;
 		if (_local0 != null) { List<proto.p_player>.Enumerator _locals = _local0.GetEnumerator(); while (_locals.MoveNext()) {
@@ -221,10 +221,10 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
 			ProtoWriter.EndSubItem(_local3, writer);
 		} }
 		int _local4 = ___instance.coin;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(_local4, writer);
 		int _local5 = ___instance.battle_hurt;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(_local5, writer);
 		List<proto.t_guild_war_round1_player_state> _local6 = ___instance.state;
 		if (_local6 != null) { List<proto.t_guild_war_round1_player_state>.Enumerator _locals0 = _local6.GetEnumerator(); while (_locals0.MoveNext()) {
@@ -297,7 +297,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
 	private static void Write(proto.m_guild_war_round1_hurt_list_toc ___instance, ProtoWriter writer) {
 		if (___instance.GetType() != typeof(proto.m_guild_war_round1_hurt_list_toc)) TypeModel.ThrowUnexpectedSubtype(typeof(proto.m_guild_war_round1_hurt_list_toc), ___instance.GetType());
 		int _local = ___instance.result;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(_local, writer);
 		List<proto.t_guild_war_round1_guild_hurt> _local0 = ___instance.guild_hurt_list;
 		if (_local0 != null) { List<proto.t_guild_war_round1_guild_hurt>.Enumerator _locals = _local0.GetEnumerator(); while (_locals.MoveNext()) {
@@ -308,7 +308,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
 			ProtoWriter.EndSubItem(_local3, writer);
 		} }
 		int _local4 = ___instance.rank;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(_local4, writer);
 		ProtoWriter.AppendExtensionData(___instance, writer);
 	}

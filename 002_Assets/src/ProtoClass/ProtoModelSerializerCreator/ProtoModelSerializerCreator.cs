@@ -35,7 +35,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(m_tower_open_treasure_toc), obj.GetType());
 		}
 		int result = obj.result;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(result, writer);
 		List<p_player> list = obj.player;
 		if (list != null) {
@@ -51,16 +51,16 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
 			}
 		}
 		int coin = obj.coin;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(coin, writer);
 		int score = obj.score;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(score, writer);
 		int goods_tid = obj.goods_tid;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(goods_tid, writer);
 		int goods_num = obj.goods_num;
-		ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(goods_num, writer);
 		ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
 	}
@@ -184,7 +184,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(m_tower_reset_toc), obj.GetType());
 		}
 		int result = obj.result;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(result, writer);
 		List<m_tower_info_toc> tower_info = obj.tower_info;
 		if (tower_info != null) {
@@ -256,16 +256,16 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(t_task_content), obj.GetType());
 		}
 		int type = obj.type;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(type, writer);
 		int complete = obj.complete;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(complete, writer);
 		int num = obj.num;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(num, writer);
 		int now_num = obj.now_num;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(now_num, writer);
 		ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
 	}
@@ -334,13 +334,13 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(t_task), obj.GetType());
 		}
 		int state = obj.state;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(state, writer);
 		int task_id = obj.task_id;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(task_id, writer);
 		int type = obj.type;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(type, writer);
 		List<t_task_content> content = obj.content;
 		if (content != null) {
@@ -432,7 +432,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(t_task_update), obj.GetType());
 		}
 		int task_id = obj.task_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(task_id, writer);
 		ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
 	}
@@ -553,7 +553,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(m_task_finish_tos), obj.GetType());
 		}
 		int task_id = obj.task_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(task_id, writer);
 		ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
 	}
@@ -591,10 +591,10 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(m_task_finish_toc), obj.GetType());
 		}
 		int result = obj.result;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(result, writer);
 		int task_id = obj.task_id;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(task_id, writer);
 		List<p_player> player_change = obj.player_change;
 		if (player_change != null) {

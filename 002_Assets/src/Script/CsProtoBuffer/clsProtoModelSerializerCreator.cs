@@ -1,4 +1,3 @@
-using ProtoModelDll;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -7,7 +6,6 @@ using ProtoBuf.Meta;
 
 public sealed partial class ProtoModelSerializerCreator : TypeModel
 {
-	private static readonly Dictionary<Type, int> knownTypes;
 
 	public ProtoModelSerializerCreator()
 	{

@@ -11,7 +11,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(t_guild_list_one), message.GetType());
         }
         int guildId = message.guild_id;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(guildId, writer);
         string guildName = message.guild_name;
         if (guildName != null)
@@ -20,16 +20,16 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             global::ProtoBuf.ProtoWriter.WriteString(guildName, writer);
         }
         int memberNum = message.member_num;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(memberNum, writer);
         int memberMax = message.member_max;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(memberMax, writer);
         int createTime = message.create_time;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(createTime, writer);
         int icon = message.icon;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(icon, writer);
         string notice = message.notice;
         if (notice != null)
@@ -159,7 +159,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(t_guild_apply_list_one), message.GetType());
         }
         int playerId = message.player_id;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(playerId, writer);
         string nick = message.nick;
         if (nick != null)
@@ -168,13 +168,13 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             global::ProtoBuf.ProtoWriter.WriteString(nick, writer);
         }
         int icon = message.icon;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(icon, writer);
         int level = message.level;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(level, writer);
         int applyTime = message.apply_time;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(applyTime, writer);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }
@@ -271,7 +271,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(t_guild_member_one), message.GetType());
         }
         int playerId = message.player_id;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(playerId, writer);
         string nick = message.nick;
         if (nick != null)
@@ -280,16 +280,16 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             global::ProtoBuf.ProtoWriter.WriteString(nick, writer);
         }
         int icon = message.icon;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(icon, writer);
         int level = message.level;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(level, writer);
         int guildPos = message.guild_pos;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(guildPos, writer);
         int lastLoginTime = message.last_login_time;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(lastLoginTime, writer);
         string msg = message.msg;
         if (msg != null)
@@ -419,10 +419,10 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(t_guild_event_one), message.GetType());
         }
         int type = message.type;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(type, writer);
         int eventTime = message.event_time;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(eventTime, writer);
         string nick = message.nick;
         if (nick != null)
@@ -609,7 +609,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             global::ProtoBuf.ProtoWriter.WriteString(guildName, writer);
         }
         int icon = message.icon;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(icon, writer);
         string notice = message.notice;
         if (notice != null)
@@ -691,7 +691,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(m_guild_create_toc), message.GetType());
         }
         int result = message.result;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(result, writer);
         List<t_guild_info> guildInfo = message.guild_info;
         if (guildInfo != null)
@@ -817,7 +817,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(m_guild_apply_tos), message.GetType());
         }
         int guildId = message.guild_id;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(guildId, writer);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }
@@ -863,7 +863,7 @@ public sealed partial class ProtoModelSerializerCreator : TypeModel
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(m_guild_apply_toc), message.GetType());
         }
         int result = message.result;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(result, writer);
         List<t_guild_info> guildInfo = message.guild_info;
         if (guildInfo != null)

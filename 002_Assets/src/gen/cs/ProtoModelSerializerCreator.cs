@@ -150,12 +150,12 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
 
         {
             int z = ((global::proto.m_lucky_wheel_turn_toc)a).result;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(z, b);
         }
         {
             int y = ((global::proto.m_lucky_wheel_turn_toc)a).pos;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(y, b);
         }
         {
@@ -335,7 +335,7 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
 
         {
             int y = ((global::proto.m_lucky_wheel_get_award_tos)a).award_id;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(y, b);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(((global::ProtoBuf.IExtensible)a), b);
@@ -397,7 +397,7 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
 
         {
             int z = ((global::proto.m_lucky_wheel_get_award_toc)a).result;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(z, b);
         }
         {
@@ -511,7 +511,7 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
 
         {
             int y = ((global::proto.m_rank_activity_state_tos)a).activity_id;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(y, b);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(((global::ProtoBuf.IExtensible)a), b);
@@ -573,17 +573,17 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
 
         {
             int ba = ((global::proto.m_rank_activity_state_toc)a).result;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(ba, b);
         }
         {
             int aa = ((global::proto.m_rank_activity_state_toc)a).activity_id;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(aa, b);
         }
         {
             int z = ((global::proto.m_rank_activity_state_toc)a).activity_state;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(z, b);
         }
         {
@@ -598,7 +598,7 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
                     {
                         int j = ab__e.Current;
                         {
-                            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, b);
+                            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, b);
                             global::ProtoBuf.ProtoWriter.WriteInt32(j, b);
                         }
                     }
@@ -607,12 +607,12 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
         }
         {
             int y = ((global::proto.m_rank_activity_state_toc)a).end_time;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(y, b);
         }
         {
             int x = ((global::proto.m_rank_activity_state_toc)a).rank;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(x, b);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(((global::ProtoBuf.IExtensible)a), b);
@@ -695,7 +695,7 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
                             else
                             {
                                 global::ProtoBuf.SubItemToken h_identity = global::ProtoBuf.ProtoReader.StartSubItem(b);
-                                while ((global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, b)))
+                                while ((global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, b)))
                                 {
                                     g.Add(((b.ReadInt32())));
                                 }
@@ -768,7 +768,7 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
 
         {
             int y = ((global::proto.m_rank_activity_get_rank_award_tos)a).award_id;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(y, b);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(((global::ProtoBuf.IExtensible)a), b);
@@ -830,12 +830,12 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
 
         {
             int ba = ((global::proto.m_rank_activity_get_rank_award_toc)a).result;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(ba, b);
         }
         {
             int aa = ((global::proto.m_rank_activity_get_rank_award_toc)a).award_id;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(aa, b);
         }
         {
@@ -987,12 +987,12 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
         }
         {
             int aa = ((global::proto.m_account_check_tos)a).reconnect;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(aa, b);
         }
         {
             int w = ((global::proto.m_account_check_tos)a).server_id;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(w, b);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(((global::ProtoBuf.IExtensible)a), b);

@@ -1,13 +1,13 @@
-namespace proto {
+using proto;
 public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.TypeModel {
 	private static void Write(global::proto.m_daily_activity_finish_toc @this, global::ProtoBuf.ProtoWriter dest)
 	{
 		if (@this.GetType() != typeof(global::proto.m_daily_activity_finish_toc)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_daily_activity_finish_toc), @this.GetType());
 		int val0 = @this.result;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
 		int val1 = @this.activity_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
 		if (@this.player_change != null) {
 			global::System.Collections.Generic.List<global::proto.p_player> list = @this.player_change;
@@ -103,7 +103,7 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
 	{
 		if (@this.GetType() != typeof(global::proto.m_daily_activity_update_toc)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_daily_activity_update_toc), @this.GetType());
 		int val0 = @this.has_complete;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(@this, dest);
 	}
@@ -209,7 +209,7 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
 	{
 		if (@this.GetType() != typeof(global::proto.m_daily_activity_get_award_toc)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_daily_activity_get_award_toc), @this.GetType());
 		int val0 = @this.result;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
 		if (@this.daily_activity_state != null) {
 			global::System.Collections.Generic.List<global::proto.t_daily_activity_state> list = @this.daily_activity_state;
@@ -223,7 +223,7 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
 		if (@this.award_id_list != null) {
 			global::System.Collections.Generic.List<int> list = @this.award_id_list;
 			foreach (int val2 in list) {
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
 			}
 		}
@@ -259,7 +259,7 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
 					if (source.WireType == global::ProtoBuf.WireType.String) // packed
 					{
 						var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-						while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source)) list1.Add(source.ReadInt32());
+						while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source)) list1.Add(source.ReadInt32());
 						global::ProtoBuf.ProtoReader.EndSubItem(token, source);
 					}
 					else
@@ -303,13 +303,13 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
 	{
 		if (@this.GetType() != typeof(global::proto.m_day_login_state_toc)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_day_login_state_toc), @this.GetType());
 		int val0 = @this.day;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
 		int val1 = @this.charge_gold;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
 		int val2 = @this.today_end_time;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
 		if (@this.gift_state != null) {
 			global::System.Collections.Generic.List<global::proto.t_day_login_gift_state> list = @this.gift_state;
@@ -368,7 +368,7 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
 	{
 		if (@this.GetType() != typeof(global::proto.m_day_login_get_gift_tos)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_day_login_get_gift_tos), @this.GetType());
 		int val0 = @this.day;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(@this, dest);
 	}
@@ -396,7 +396,7 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
 	{
 		if (@this.GetType() != typeof(global::proto.m_day_login_get_gift_toc)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_day_login_get_gift_toc), @this.GetType());
 		int val0 = @this.result;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
 		if (@this.player_change != null) {
 			global::System.Collections.Generic.List<global::proto.p_player> list = @this.player_change;
@@ -461,5 +461,4 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
 		if (value == null) { global::proto.m_lucky_wheel_state_tos newValue = new global::proto.m_lucky_wheel_state_tos(); global::ProtoBuf.ProtoReader.NoteObject(newValue, source); value = newValue; }
 		return value;
 	}
-}
 }

@@ -68,13 +68,13 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
   
   private static void Write(global::proto.t_mail_goods_one instance, global::ProtoBuf.ProtoWriter dest) {
     if ((object)(instance.GetType()) != typeof(global::proto.t_mail_goods_one)) {
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.t_mail_goods_one), (object)(instance.GetType()));
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.t_mail_goods_one), instance.GetType());
     }
     global::System.Int32 val1 = instance.goods_tid;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
     global::System.Int32 val2 = instance.goods_num;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
     global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -115,10 +115,10 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
   
   private static void Write(global::proto.t_mail_one instance, global::ProtoBuf.ProtoWriter dest) {
     if ((object)(instance.GetType()) != typeof(global::proto.t_mail_one)) {
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.t_mail_one), (object)(instance.GetType()));
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.t_mail_one), instance.GetType());
     }
     global::System.Int32 val1 = instance.id;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
     global::System.String val2 = instance.from;
     if (val2 != null) {
@@ -136,10 +136,10 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
       global::ProtoBuf.ProtoWriter.WriteString(val4, dest);
     }
     global::System.Int32 val5 = instance.gold;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(val5, dest);
     global::System.Int32 val6 = instance.coin;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(val6, dest);
     {
       global::System.Collections.Generic.List<global::proto.t_mail_goods_one> expVal = instance.mail_goods;
@@ -155,16 +155,16 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
       }
     }
     global::System.Int32 val7 = instance.is_read;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(val7, dest);
     global::System.Int32 val8 = instance.expire_time;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(val8, dest);
     global::System.Int32 val9 = instance.send_time;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(val9, dest);
     global::System.Int32 val10 = instance.mail_type;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, dest);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(val10, dest);
     global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -284,7 +284,7 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
   
   private static void Write(global::proto.m_mail_list_tos instance, global::ProtoBuf.ProtoWriter dest) {
     if ((object)(instance.GetType()) != typeof(global::proto.m_mail_list_tos)) {
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_mail_list_tos), (object)(instance.GetType()));
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_mail_list_tos), instance.GetType());
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -311,7 +311,7 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
   
   private static void Write(global::proto.m_mail_list_toc instance, global::ProtoBuf.ProtoWriter dest) {
     if ((object)(instance.GetType()) != typeof(global::proto.m_mail_list_toc)) {
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_mail_list_toc), (object)(instance.GetType()));
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_mail_list_toc), instance.GetType());
     }
     {
       global::System.Collections.Generic.List<global::proto.t_mail_one> expVal = instance.mail_list;
@@ -368,10 +368,10 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
   
   private static void Write(global::proto.m_mail_read_tos instance, global::ProtoBuf.ProtoWriter dest) {
     if ((object)(instance.GetType()) != typeof(global::proto.m_mail_read_tos)) {
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_mail_read_tos), (object)(instance.GetType()));
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_mail_read_tos), instance.GetType());
     }
     global::System.Int32 val1 = instance.id;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
     global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -405,16 +405,16 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
   
   private static void Write(global::proto.m_mail_read_toc instance, global::ProtoBuf.ProtoWriter dest) {
     if ((object)(instance.GetType()) != typeof(global::proto.m_mail_read_toc)) {
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_mail_read_toc), (object)(instance.GetType()));
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_mail_read_toc), instance.GetType());
     }
     global::System.Int32 val1 = instance.result;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
     global::System.Int32 val2 = instance.id;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
     global::System.Int32 val3 = instance.is_del;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(val3, dest);
     global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -462,10 +462,10 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
   
   private static void Write(global::proto.m_mail_get_attachment_tos instance, global::ProtoBuf.ProtoWriter dest) {
     if ((object)(instance.GetType()) != typeof(global::proto.m_mail_get_attachment_tos)) {
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_mail_get_attachment_tos), (object)(instance.GetType()));
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_mail_get_attachment_tos), instance.GetType());
     }
     global::System.Int32 val1 = instance.id;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
     global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -499,13 +499,13 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
   
   private static void Write(global::proto.m_mail_get_attachment_toc instance, global::ProtoBuf.ProtoWriter dest) {
     if ((object)(instance.GetType()) != typeof(global::proto.m_mail_get_attachment_toc)) {
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_mail_get_attachment_toc), (object)(instance.GetType()));
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_mail_get_attachment_toc), instance.GetType());
     }
     global::System.Int32 val1 = instance.result;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
     global::System.Int32 val2 = instance.id;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
     {
       global::System.Collections.Generic.List<global::proto.p_player> expVal = instance.player;
@@ -521,7 +521,7 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
       }
     }
     global::System.Int32 val3 = instance.is_del;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(val3, dest);
     global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -586,7 +586,7 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
   
   private static void Write(global::proto.m_mail_has_new_toc instance, global::ProtoBuf.ProtoWriter dest) {
     if ((object)(instance.GetType()) != typeof(global::proto.m_mail_has_new_toc)) {
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_mail_has_new_toc), (object)(instance.GetType()));
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_mail_has_new_toc), instance.GetType());
     }
     {
       global::proto.t_mail_one expVal = instance.mail;
@@ -637,7 +637,7 @@ public sealed partial class ProtoModelSerializerCreator : global::ProtoBuf.Meta.
   
   private static void Write(global::proto.m_hero_get_hero_list_tos instance, global::ProtoBuf.ProtoWriter dest) {
     if ((object)(instance.GetType()) != typeof(global::proto.m_hero_get_hero_list_tos)) {
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_hero_get_hero_list_tos), (object)(instance.GetType()));
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::proto.m_hero_get_hero_list_tos), instance.GetType());
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
   }

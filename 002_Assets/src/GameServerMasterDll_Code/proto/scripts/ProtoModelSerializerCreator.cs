@@ -5,8 +5,7 @@ using ProtoBuf;
 using proto;
 
 // ReSharper disable once CheckNamespace
-namespace ProtoBuf.Meta
-{
+
     public sealed partial class ProtoModelSerializerCreator : TypeModel
     {
         private static m_guild_war_round2_war_detail_info_toc Read(m_guild_war_round2_war_detail_info_toc obj,
@@ -727,4 +726,3 @@ namespace ProtoBuf.Meta
             ProtoWriter.AppendExtensionData(obj, dest);
         }
     }
-}

@@ -10,13 +10,13 @@ public sealed partial class ProtoModelSerializerCreator
 	private static void Write(global::proto.m_goods_open_box_toc obj,ProtoWriter dest)
 	{if(obj.GetType() != typeof(global::proto.m_goods_open_box_toc)){ThrowUnexpectedSubtype(typeof(global::proto.m_goods_open_box_toc),obj.GetType());}
 {int x__=obj.result;
-{ProtoWriter.WriteFieldHeader(1,WireType.Varint,dest);
+{ProtoWriter.WriteFieldHeader(1,WireType.Variant,dest);
 ProtoWriter.WriteInt32(x__,dest);}}
 {int x__=obj.goods_id;
-{ProtoWriter.WriteFieldHeader(2,WireType.Varint,dest);
+{ProtoWriter.WriteFieldHeader(2,WireType.Variant,dest);
 ProtoWriter.WriteInt32(x__,dest);}}
 {int x__=obj.key_id;
-{ProtoWriter.WriteFieldHeader(3,WireType.Varint,dest);
+{ProtoWriter.WriteFieldHeader(3,WireType.Variant,dest);
 ProtoWriter.WriteInt32(x__,dest);}}
 {System.Collections.Generic.List<global::proto.p_goods_type_list>x__ = obj.goods_type_list;
 if(x__!=null){
@@ -51,7 +51,7 @@ if(obj==null){global::proto.m_goods_open_box_toc _dummy__=new global::proto.m_go
 {int gnum__=source.FieldNumber;
 do{
 global::proto.p_goods_type_list currenttype_goods_type_list;{SubItemToken token__ = ProtoReader.StartSubItem(source);
-currenttype_goods_type_list=Read(null,source);
+currenttype_goods_type_list=Read((global::proto.p_goods_type_list)null,source);
 ProtoReader.EndSubItem(token__,source);}
 x__.Add(currenttype_goods_type_list);}
 while(source.TryReadFieldHeader(gnum__));}}
@@ -63,7 +63,7 @@ return obj;}
 	private static void Write(global::proto.m_goods_shop_open_toc obj,ProtoWriter dest)
 	{if(obj.GetType() != typeof(global::proto.m_goods_shop_open_toc)){ThrowUnexpectedSubtype(typeof(global::proto.m_goods_shop_open_toc),obj.GetType());}
 {int x__=obj.shop_id;
-{ProtoWriter.WriteFieldHeader(1,WireType.Varint,dest);
+{ProtoWriter.WriteFieldHeader(1,WireType.Variant,dest);
 ProtoWriter.WriteInt32(x__,dest);}}
 ProtoWriter.AppendExtensionData(obj,dest);}
 private static global::proto.m_goods_shop_open_toc Read(global::proto.m_goods_shop_open_toc obj, ProtoReader source)
@@ -80,14 +80,14 @@ return obj;}
 	private static void Write(global::proto.t_gateway_server obj,ProtoWriter dest)
 	{if(obj.GetType() != typeof(global::proto.t_gateway_server)){ThrowUnexpectedSubtype(typeof(global::proto.t_gateway_server),obj.GetType());}
 {int x__=obj.server_id;
-{ProtoWriter.WriteFieldHeader(1,WireType.Varint,dest);
+{ProtoWriter.WriteFieldHeader(1,WireType.Variant,dest);
 ProtoWriter.WriteInt32(x__,dest);}}
 {string x__=obj.server_ip;
 if(x__!=null){
 {ProtoWriter.WriteFieldHeader(2,WireType.String,dest);
 ProtoWriter.WriteString(x__,dest);}}}
 {int x__=obj.port;
-{ProtoWriter.WriteFieldHeader(3,WireType.Varint,dest);
+{ProtoWriter.WriteFieldHeader(3,WireType.Variant,dest);
 ProtoWriter.WriteInt32(x__,dest);}}
 {string x__=obj.server_name;
 if(x__!=null){
@@ -150,10 +150,10 @@ return obj;}
 	private static void Write(global::proto.m_gateway_account_login_toc obj,ProtoWriter dest)
 	{if(obj.GetType() != typeof(global::proto.m_gateway_account_login_toc)){ThrowUnexpectedSubtype(typeof(global::proto.m_gateway_account_login_toc),obj.GetType());}
 {int x__=obj.result;
-{ProtoWriter.WriteFieldHeader(1,WireType.Varint,dest);
+{ProtoWriter.WriteFieldHeader(1,WireType.Variant,dest);
 ProtoWriter.WriteInt32(x__,dest);}}
 {int x__=obj.timestamp;
-{ProtoWriter.WriteFieldHeader(2,WireType.Varint,dest);
+{ProtoWriter.WriteFieldHeader(2,WireType.Variant,dest);
 ProtoWriter.WriteInt32(x__,dest);}}
 {string x__=obj.safecode;
 if(x__!=null){
@@ -210,7 +210,7 @@ if(obj==null){global::proto.m_gateway_server_list_toc _dummy__=new global::proto
 {int gnum__=source.FieldNumber;
 do{
 global::proto.t_gateway_server currenttype_server_list;{SubItemToken token__ = ProtoReader.StartSubItem(source);
-currenttype_server_list=Read(null,source);
+currenttype_server_list=Read((global::proto.t_gateway_server)null,source);
 ProtoReader.EndSubItem(token__,source);}
 x__.Add(currenttype_server_list);}
 while(source.TryReadFieldHeader(gnum__));}}
@@ -222,19 +222,19 @@ return obj;}
 	private static void Write(global::proto.t_dungeon_state obj,ProtoWriter dest)
 	{if(obj.GetType() != typeof(global::proto.t_dungeon_state)){ThrowUnexpectedSubtype(typeof(global::proto.t_dungeon_state),obj.GetType());}
 {int x__=obj.dungeon_id;
-{ProtoWriter.WriteFieldHeader(1,WireType.Varint,dest);
+{ProtoWriter.WriteFieldHeader(1,WireType.Variant,dest);
 ProtoWriter.WriteInt32(x__,dest);}}
 {int x__=obj.star;
-{ProtoWriter.WriteFieldHeader(2,WireType.Varint,dest);
+{ProtoWriter.WriteFieldHeader(2,WireType.Variant,dest);
 ProtoWriter.WriteInt32(x__,dest);}}
 {int x__=obj.reset;
-{ProtoWriter.WriteFieldHeader(3,WireType.Varint,dest);
+{ProtoWriter.WriteFieldHeader(3,WireType.Variant,dest);
 ProtoWriter.WriteInt32(x__,dest);}}
 {int x__=obj.times;
-{ProtoWriter.WriteFieldHeader(4,WireType.Varint,dest);
+{ProtoWriter.WriteFieldHeader(4,WireType.Variant,dest);
 ProtoWriter.WriteInt32(x__,dest);}}
 {int x__=obj.last_finish_time;
-{ProtoWriter.WriteFieldHeader(5,WireType.Varint,dest);
+{ProtoWriter.WriteFieldHeader(5,WireType.Variant,dest);
 ProtoWriter.WriteInt32(x__,dest);}}
 ProtoWriter.AppendExtensionData(obj,dest);}
 private static global::proto.t_dungeon_state Read(global::proto.t_dungeon_state obj, ProtoReader source)
@@ -271,7 +271,7 @@ return obj;}
 	private static void Write(global::proto.m_dungeon_enter_tos obj,ProtoWriter dest)
 	{if(obj.GetType() != typeof(global::proto.m_dungeon_enter_tos)){ThrowUnexpectedSubtype(typeof(global::proto.m_dungeon_enter_tos),obj.GetType());}
 {int x__=obj.dungeon_id;
-{ProtoWriter.WriteFieldHeader(1,WireType.Varint,dest);
+{ProtoWriter.WriteFieldHeader(1,WireType.Variant,dest);
 ProtoWriter.WriteInt32(x__,dest);}}
 {global::proto.p_dungeon_formation x__=obj.formation;
 if(x__!=null){
@@ -280,7 +280,7 @@ SubItemToken currentToken__ = ProtoWriter.StartSubItem(x__,dest);
 {Write(x__,dest);}
 ProtoWriter.EndSubItem(currentToken__,dest);}}}
 {int x__=obj.battle_type;
-{ProtoWriter.WriteFieldHeader(3,WireType.Varint,dest);
+{ProtoWriter.WriteFieldHeader(3,WireType.Variant,dest);
 ProtoWriter.WriteInt32(x__,dest);}}
 ProtoWriter.AppendExtensionData(obj,dest);}
 private static global::proto.m_dungeon_enter_tos Read(global::proto.m_dungeon_enter_tos obj, ProtoReader source)
@@ -312,10 +312,10 @@ return obj;}
 	private static void Write(global::proto.m_dungeon_enter_toc obj,ProtoWriter dest)
 	{if(obj.GetType() != typeof(global::proto.m_dungeon_enter_toc)){ThrowUnexpectedSubtype(typeof(global::proto.m_dungeon_enter_toc),obj.GetType());}
 {int x__=obj.result;
-{ProtoWriter.WriteFieldHeader(1,WireType.Varint,dest);
+{ProtoWriter.WriteFieldHeader(1,WireType.Variant,dest);
 ProtoWriter.WriteInt32(x__,dest);}}
 {int x__=obj.dungeon_id;
-{ProtoWriter.WriteFieldHeader(2,WireType.Varint,dest);
+{ProtoWriter.WriteFieldHeader(2,WireType.Variant,dest);
 ProtoWriter.WriteInt32(x__,dest);}}
 {System.Collections.Generic.List<global::proto.p_dungeon_stage_drops>x__ = obj.drops;
 if(x__!=null){
@@ -326,7 +326,7 @@ SubItemToken currentToken__ = ProtoWriter.StartSubItem(current_drops,dest);
 {Write(current_drops,dest);}
 ProtoWriter.EndSubItem(currentToken__,dest);}}}}
 {int x__=obj.battle_type;
-{ProtoWriter.WriteFieldHeader(4,WireType.Varint,dest);
+{ProtoWriter.WriteFieldHeader(4,WireType.Variant,dest);
 ProtoWriter.WriteInt32(x__,dest);}}
 {System.Collections.Generic.List<global::proto.p_player>x__ = obj.player;
 if(x__!=null){

@@ -1,0 +1,32 @@
+using System;
+using ProtoBuf;
+using System.Collections.Generic;
+namespace proto
+{
+  [global::ProtoBuf.ProtoContract(Name=@"m_goods_compose_tos")]
+  [Serializable]
+  public class m_goods_compose_tos : IExtensible
+  {
+    public m_goods_compose_tos() {}
+    
+    private int _compose_id;
+    [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name=@"compose_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int compose_id
+    {
+      get { return _compose_id; }
+      set { _compose_id = value; }
+    }
+    private readonly List<p_goods_list> _goods_list = new List<p_goods_list>();
+    [global::ProtoBuf.ProtoMember(2, Name=@"goods_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public List<p_goods_list> goods_list
+    {
+      get { return _goods_list; }
+    }
+  
+    private IExtension extensionObject;
+  
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}

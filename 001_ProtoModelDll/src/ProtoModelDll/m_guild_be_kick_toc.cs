@@ -1,0 +1,17 @@
+using System;
+using ProtoBuf;
+namespace proto
+{
+  [global::ProtoBuf.ProtoContract(Name=@"m_guild_be_kick_toc")]
+  [Serializable]
+  public class m_guild_be_kick_toc : IExtensible
+  {
+    public m_guild_be_kick_toc() {}
+    
+    private IExtension extensionObject;
+  
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}

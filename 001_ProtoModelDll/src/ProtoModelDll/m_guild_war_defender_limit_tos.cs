@@ -1,0 +1,31 @@
+using System;
+using ProtoBuf;
+namespace proto
+{
+  [global::ProtoBuf.ProtoContract(Name=@"m_guild_war_defender_limit_tos")]
+  [Serializable]
+  public class m_guild_war_defender_limit_tos : IExtensible
+  {
+    public m_guild_war_defender_limit_tos() {}
+    
+    private int _defend_id;
+    [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name=@"defend_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int defend_id
+    {
+      get { return _defend_id; }
+      set { _defend_id = value; }
+    }
+    private int _max_player;
+    [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = true, Name=@"max_player", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int max_player
+    {
+      get { return _max_player; }
+      set { _max_player = value; }
+    }
+    private IExtension extensionObject;
+  
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}

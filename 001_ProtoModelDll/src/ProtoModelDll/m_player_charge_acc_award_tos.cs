@@ -1,0 +1,24 @@
+using System;
+using ProtoBuf;
+namespace proto
+{
+  [global::ProtoBuf.ProtoContract(Name=@"m_player_charge_acc_award_tos")]
+  [Serializable]
+  public class m_player_charge_acc_award_tos : IExtensible
+  {
+    public m_player_charge_acc_award_tos() {}
+    
+    private int _id;
+    [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int id
+    {
+      get { return _id; }
+      set { _id = value; }
+    }
+    private IExtension extensionObject;
+  
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}

@@ -1,0 +1,17 @@
+using System;
+using ProtoBuf;
+namespace proto
+{
+  [global::ProtoBuf.ProtoContract(Name=@"m_player_get_vip_gift_tos")]
+  [Serializable]
+  public class m_player_get_vip_gift_tos : IExtensible
+  {
+    public m_player_get_vip_gift_tos() {}
+    
+    private IExtension extensionObject;
+  
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}

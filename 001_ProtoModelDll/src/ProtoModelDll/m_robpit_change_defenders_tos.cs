@@ -1,0 +1,25 @@
+using System;
+using ProtoBuf;
+using System.Collections.Generic;
+namespace proto
+{
+  [global::ProtoBuf.ProtoContract(Name=@"m_robpit_change_defenders_tos")]
+  [Serializable]
+  public class m_robpit_change_defenders_tos : IExtensible
+  {
+    public m_robpit_change_defenders_tos() {}
+    
+    private readonly List<int> _hero_ids = new List<int>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"hero_ids", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public List<int> hero_ids
+    {
+      get { return _hero_ids; }
+    }
+  
+    private IExtension extensionObject;
+  
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}

@@ -1,0 +1,101 @@
+using System;
+using ProtoBuf;
+namespace proto
+{
+  [global::ProtoBuf.ProtoContract(Name=@"t_guild_info")]
+  [Serializable]
+  public class t_guild_info : IExtensible
+  {
+    public t_guild_info() {}
+    
+    private int _guild_id;
+    [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name=@"guild_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int guild_id
+    {
+      get { return _guild_id; }
+      set { _guild_id = value; }
+    }
+    private string _guild_name = null;
+    [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = true, Name=@"guild_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string guild_name
+    {
+      get { return _guild_name; }
+      set { _guild_name = value; }
+    }
+    private int _member_num;
+    [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true, Name=@"member_num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int member_num
+    {
+      get { return _member_num; }
+      set { _member_num = value; }
+    }
+    private int _member_max;
+    [global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = true, Name=@"member_max", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int member_max
+    {
+      get { return _member_max; }
+      set { _member_max = value; }
+    }
+    private int _create_time;
+    [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = true, Name=@"create_time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int create_time
+    {
+      get { return _create_time; }
+      set { _create_time = value; }
+    }
+    private int _icon;
+    [global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = true, Name=@"icon", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int icon
+    {
+      get { return _icon; }
+      set { _icon = value; }
+    }
+    private string _notice = null;
+    [global::ProtoBuf.ProtoMemberAttribute(7, IsRequired = true, Name=@"notice", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string notice
+    {
+      get { return _notice; }
+      set { _notice = value; }
+    }
+    private string _creater = null;
+    [global::ProtoBuf.ProtoMemberAttribute(8, IsRequired = true, Name=@"creater", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string creater
+    {
+      get { return _creater; }
+      set { _creater = value; }
+    }
+    private string _master = null;
+    [global::ProtoBuf.ProtoMemberAttribute(9, IsRequired = true, Name=@"master", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string master
+    {
+      get { return _master; }
+      set { _master = value; }
+    }
+    private int _guild_pos;
+    [global::ProtoBuf.ProtoMemberAttribute(10, IsRequired = true, Name=@"guild_pos", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int guild_pos
+    {
+      get { return _guild_pos; }
+      set { _guild_pos = value; }
+    }
+    private int _level_limit;
+    [global::ProtoBuf.ProtoMemberAttribute(11, IsRequired = true, Name=@"level_limit", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int level_limit
+    {
+      get { return _level_limit; }
+      set { _level_limit = value; }
+    }
+    private int _auto_deal;
+    [global::ProtoBuf.ProtoMemberAttribute(12, IsRequired = true, Name=@"auto_deal", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int auto_deal
+    {
+      get { return _auto_deal; }
+      set { _auto_deal = value; }
+    }
+    private IExtension extensionObject;
+  
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}

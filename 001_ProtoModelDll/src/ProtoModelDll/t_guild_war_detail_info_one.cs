@@ -1,0 +1,53 @@
+using System;
+using ProtoBuf;
+using System.Collections.Generic;
+namespace proto
+{
+  [global::ProtoBuf.ProtoContract(Name=@"t_guild_war_detail_info_one")]
+  [Serializable]
+  public class t_guild_war_detail_info_one : IExtensible
+  {
+    public t_guild_war_detail_info_one() {}
+    
+    private int _defend_id;
+    [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name=@"defend_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int defend_id
+    {
+      get { return _defend_id; }
+      set { _defend_id = value; }
+    }
+    private int _buff_id;
+    [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = true, Name=@"buff_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int buff_id
+    {
+      get { return _buff_id; }
+      set { _buff_id = value; }
+    }
+    private int _max_player;
+    [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true, Name=@"max_player", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int max_player
+    {
+      get { return _max_player; }
+      set { _max_player = value; }
+    }
+    private readonly List<t_guild_war_defender> _defender_list = new List<t_guild_war_defender>();
+    [global::ProtoBuf.ProtoMember(4, Name=@"defender_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public List<t_guild_war_defender> defender_list
+    {
+      get { return _defender_list; }
+    }
+  
+    private int _buff_id2;
+    [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = true, Name=@"buff_id2", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int buff_id2
+    {
+      get { return _buff_id2; }
+      set { _buff_id2 = value; }
+    }
+    private IExtension extensionObject;
+  
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}

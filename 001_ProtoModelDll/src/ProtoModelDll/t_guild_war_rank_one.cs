@@ -1,0 +1,87 @@
+using System;
+using ProtoBuf;
+namespace proto
+{
+  [global::ProtoBuf.ProtoContract(Name=@"t_guild_war_rank_one")]
+  [Serializable]
+  public class t_guild_war_rank_one : IExtensible
+  {
+    public t_guild_war_rank_one() {}
+    
+    private int _rank;
+    [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name=@"rank", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int rank
+    {
+      get { return _rank; }
+      set { _rank = value; }
+    }
+    private int _guild_id;
+    [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = true, Name=@"guild_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int guild_id
+    {
+      get { return _guild_id; }
+      set { _guild_id = value; }
+    }
+    private string _guild_name = null;
+    [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true, Name=@"guild_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string guild_name
+    {
+      get { return _guild_name; }
+      set { _guild_name = value; }
+    }
+    private int _icon;
+    [global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = true, Name=@"icon", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int icon
+    {
+      get { return _icon; }
+      set { _icon = value; }
+    }
+    private int _member_max;
+    [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = true, Name=@"member_max", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int member_max
+    {
+      get { return _member_max; }
+      set { _member_max = value; }
+    }
+    private int _member_num;
+    [global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = true, Name=@"member_num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int member_num
+    {
+      get { return _member_num; }
+      set { _member_num = value; }
+    }
+    private int _guild_master_id;
+    [global::ProtoBuf.ProtoMemberAttribute(7, IsRequired = true, Name=@"guild_master_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int guild_master_id
+    {
+      get { return _guild_master_id; }
+      set { _guild_master_id = value; }
+    }
+    private string _guild_master_name = null;
+    [global::ProtoBuf.ProtoMemberAttribute(8, IsRequired = true, Name=@"guild_master_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string guild_master_name
+    {
+      get { return _guild_master_name; }
+      set { _guild_master_name = value; }
+    }
+    private int _guild_master_avatar;
+    [global::ProtoBuf.ProtoMemberAttribute(9, IsRequired = true, Name=@"guild_master_avatar", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int guild_master_avatar
+    {
+      get { return _guild_master_avatar; }
+      set { _guild_master_avatar = value; }
+    }
+    private int _level;
+    [global::ProtoBuf.ProtoMemberAttribute(10, IsRequired = true, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int level
+    {
+      get { return _level; }
+      set { _level = value; }
+    }
+    private IExtension extensionObject;
+  
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}
