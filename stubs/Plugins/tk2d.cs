@@ -1,0 +1,399 @@
+// Stand-in for 2D Toolkit (tk2d): UI items raise their events from SimulateClick(), toggles and groups keep real selection; sprites, texts, bars, scroll areas and cameras keep their values as state.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class tk2dSpriteCollectionData : MonoBehaviour
+{
+}
+
+public class tk2dSpriteCollectionSize
+{
+    public float orthoSize, height;
+
+    public static tk2dSpriteCollectionSize Explicit(float orthographicSize, float targetHeight) =>
+        new tk2dSpriteCollectionSize { orthoSize = orthographicSize, height = targetHeight };
+}
+
+public class tk2dSpriteDefinition
+{
+    public string name;
+
+    public Bounds GetBounds() => new Bounds(Vector3.zero, Vector3.zero);
+}
+
+public class tk2dBaseSprite : MonoBehaviour
+{
+    public enum Anchor { LowerLeft, LowerCenter, LowerRight, MiddleLeft, MiddleCenter, MiddleRight, UpperLeft, UpperCenter, UpperRight }
+
+    // Sprite ids are indexes into one name table shared by all collections.
+    static readonly List<string> spriteNames = new List<string>();
+
+    [SerializeField] Color _color = Color.white;
+    [SerializeField] Vector3 _scale = Vector3.one;
+    [SerializeField] int _spriteId = -1;
+    tk2dSpriteCollectionData _collection;
+
+    public Color color { get => _color; set => _color = value; }
+    public Vector3 scale { get => _scale; set => _scale = value; }
+    public int SortingOrder { get; set; }
+    public tk2dSpriteCollectionData Collection { get => _collection; set => _collection = value; }
+
+    public int spriteId { get => _spriteId; set => _spriteId = value; }
+    public tk2dSpriteDefinition CurrentSprite =>
+        new tk2dSpriteDefinition { name = _spriteId >= 0 && _spriteId < spriteNames.Count ? spriteNames[_spriteId] : null };
+
+    public bool SetSprite(string spriteName) => SetSprite(_collection, spriteName);
+
+    public bool SetSprite(tk2dSpriteCollectionData newCollection, string spriteName)
+    {
+        _collection = newCollection;
+        if (spriteName == null) return false;
+        int id = spriteNames.IndexOf(spriteName);
+        if (id < 0) { id = spriteNames.Count; spriteNames.Add(spriteName); }
+        _spriteId = id;
+        return true;
+    }
+
+    public void SetSprite(int newSpriteId) => _spriteId = newSpriteId;
+
+    public void SetSprite(tk2dSpriteCollectionData newCollection, int newSpriteId)
+    {
+        _collection = newCollection;
+        _spriteId = newSpriteId;
+    }
+}
+
+public class tk2dSprite : tk2dBaseSprite
+{
+    public static GameObject CreateFromTexture(Texture texture, tk2dSpriteCollectionSize size, Rect region, Vector2 anchor)
+    {
+        var go = new GameObject("Sprite");
+        var sprite = go.AddComponent<tk2dSprite>();
+        var data = new GameObject("SpriteCollection").AddComponent<tk2dSpriteCollectionData>();
+        sprite.SetSprite(data, texture != null ? texture.name : "texture");
+        return go;
+    }
+}
+
+public class tk2dSlicedSprite : tk2dBaseSprite
+{
+    [SerializeField] Vector2 _dimensions = new Vector2(50, 50);
+
+    public Vector2 dimensions { get => _dimensions; set => _dimensions = value; }
+}
+
+public class tk2dClippedSprite : tk2dBaseSprite
+{
+}
+
+// Plain: an animation here has no frames, so it is never playing.
+public class tk2dAnimatedSprite : tk2dSprite
+{
+    public bool Playing => false;
+    public void Play() { }
+    public void Stop() { }
+    public void Pause() { }
+    public void Resume() { }
+}
+
+public class tk2dSpriteAnimator : MonoBehaviour
+{
+    public void Play() { }
+    public void Stop() { }
+    public void StopAndResetFrame() { }
+}
+
+public class tk2dTextMesh : MonoBehaviour
+{
+    [SerializeField] string _text = "";
+    [SerializeField] Color _color = Color.white;
+    [SerializeField] Vector3 _scale = Vector3.one;
+
+    public string text { get => _text; set => _text = value; }
+    public Color color { get => _color; set => _color = value; }
+    public Vector3 scale { get => _scale; set => _scale = value; }
+    public int textureGradient { get; set; }
+
+    public void Commit() { }
+}
+
+public class tk2dCamera : MonoBehaviour
+{
+    public float zoomScale = 1f;
+
+    public Vector2 TargetResolution { get; set; } = new Vector2(960, 640);
+
+    public Camera ScreenCamera => GetComponent<Camera>() ?? gameObject.AddComponent<Camera>();
+}
+
+public class tk2dCameraAnchor : MonoBehaviour
+{
+    public tk2dBaseSprite.Anchor AnchorPoint { get; set; }
+    public Camera AnchorCamera { get; set; }
+}
+
+public struct tk2dUITouch
+{
+    public Vector2 position { get; set; }
+}
+
+// The UI input manager: one per run, on a hidden object; owns the UI camera and raises OnInputUpdate every frame.
+public class tk2dUIManager : MonoBehaviour
+{
+    static tk2dUIManager instance;
+    Camera uiCamera;
+
+    public event Action OnAnyPress;
+    public event Action OnInputUpdate;
+
+    public tk2dUIItem PressedUIItem { get; private set; }
+
+    public static tk2dUIManager Instance
+    {
+        get
+        {
+            if (instance == null)
+            {
+                var go = new GameObject("tk2dUIManager");
+                DontDestroyOnLoad(go);
+                instance = go.AddComponent<tk2dUIManager>();
+            }
+            return instance;
+        }
+    }
+
+    public static tk2dUIManager Instance__NoCreate => instance == null ? null : instance;
+
+    public Camera GetUICameraForControl(GameObject control)
+    {
+        if (uiCamera == null)
+        {
+            var go = new GameObject("tk2dUICamera");
+            go.transform.parent = transform;
+            uiCamera = go.AddComponent<tk2dCamera>().ScreenCamera;
+        }
+        return uiCamera;
+    }
+
+    internal void Press(tk2dUIItem item)
+    {
+        PressedUIItem = item;
+        OnAnyPress?.Invoke();
+    }
+
+    internal void Release() => PressedUIItem = null;
+
+    void Update() => OnInputUpdate?.Invoke();
+}
+
+public class tk2dUIItem : MonoBehaviour
+{
+    GameObject _sendMessageTarget;
+
+    public string SendMessageOnDownMethodName = "";
+    public string SendMessageOnUpMethodName = "";
+    public string SendMessageOnClickMethodName = "";
+    public string SendMessageOnReleaseMethodName = "";
+
+    public event Action OnDown, OnUp, OnClick, OnRelease;
+    public event Action<tk2dUIItem> OnDownUIItem, OnUpUIItem, OnClickUIItem, OnReleaseUIItem;
+
+    public GameObject sendMessageTarget { get => _sendMessageTarget; set => _sendMessageTarget = value; }
+    public tk2dUITouch Touch { get; set; }
+
+    public void UpdateParent() { }
+    public void RemoveParent() { }
+
+    // A touch on this item as the input manager reports it: down, up, click, release; only while active and enabled.
+    public void SimulateClick()
+    {
+        if (!isActiveAndEnabled) return;
+        var manager = tk2dUIManager.Instance;
+        manager.Press(this);
+        try
+        {
+            Raise(OnDown, OnDownUIItem, SendMessageOnDownMethodName);
+            Raise(OnUp, OnUpUIItem, SendMessageOnUpMethodName);
+            Raise(OnClick, OnClickUIItem, SendMessageOnClickMethodName);
+            Raise(OnRelease, OnReleaseUIItem, SendMessageOnReleaseMethodName);
+        }
+        finally
+        {
+            manager.Release();
+        }
+    }
+
+    void Raise(Action plain, Action<tk2dUIItem> withItem, string message)
+    {
+        plain?.Invoke();
+        withItem?.Invoke(this);
+        if (_sendMessageTarget != null && !string.IsNullOrEmpty(message))
+            _sendMessageTarget.SendMessage(message, this, SendMessageOptions.RequireReceiver);
+    }
+
+    void OnEnable() => _ = tk2dUIManager.Instance;
+}
+
+public class tk2dUIBaseItemControl : MonoBehaviour
+{
+    tk2dUIItem _uiItem;
+
+    // The item on this object (added if the object has none).
+    public tk2dUIItem uiItem
+    {
+        get
+        {
+            if (_uiItem == null) _uiItem = GetComponent<tk2dUIItem>() ?? gameObject.AddComponent<tk2dUIItem>();
+            return _uiItem;
+        }
+    }
+
+    public static void ChangeGameObjectActiveState(GameObject go, bool isActive) => go.SetActive(isActive);
+
+    public static void ChangeGameObjectActiveStateWithNullCheck(GameObject go, bool isActive)
+    {
+        if (go != null) go.SetActive(isActive);
+    }
+}
+
+public class tk2dUITweenItem : tk2dUIBaseItemControl
+{
+}
+
+public class tk2dUIToggleButton : tk2dUIBaseItemControl
+{
+    [SerializeField] bool isOn;
+    internal tk2dUIToggleButtonGroup group;
+
+    public event Action<tk2dUIToggleButton> OnToggle;
+
+    public bool IsOn
+    {
+        get => isOn;
+        set
+        {
+            if (isOn == value) return;
+            isOn = value;
+            OnToggle?.Invoke(this);
+            if (group != null) group.ButtonToggled(this);
+        }
+    }
+
+    // In a group a click only switches a button on.
+    void Clicked()
+    {
+        if (group == null || !isOn) IsOn = !isOn;
+    }
+
+    void OnEnable() => uiItem.OnClick += Clicked;
+    void OnDisable() => uiItem.OnClick -= Clicked;
+}
+
+public class tk2dUIToggleButtonGroup : MonoBehaviour
+{
+    [SerializeField] tk2dUIToggleButton[] toggleBtns;
+    [SerializeField] int selectedIndex;
+    bool changing;
+
+    public event Action<tk2dUIToggleButtonGroup> OnChange;
+
+    // The buttons (the serialized ones, else the toggle buttons below this object), each linked to this group.
+    public tk2dUIToggleButton[] ToggleBtns
+    {
+        get
+        {
+            if (toggleBtns == null || toggleBtns.Length == 0) toggleBtns = GetComponentsInChildren<tk2dUIToggleButton>(true);
+            bool linked = true;
+            foreach (var b in toggleBtns) linked &= b == null || b.group == this;
+            if (!linked)
+            {
+                changing = true;
+                for (int i = 0; i < toggleBtns.Length; i++)
+                    if (toggleBtns[i] != null) { toggleBtns[i].group = this; toggleBtns[i].IsOn = i == selectedIndex; }
+                changing = false;
+            }
+            return toggleBtns;
+        }
+    }
+
+    public int SelectedIndex
+    {
+        get { _ = ToggleBtns; return selectedIndex; }
+        set
+        {
+            var btns = ToggleBtns;
+            int index = value >= 0 && value < btns.Length ? value : -1;
+            if (index == selectedIndex) return;
+            changing = true;
+            selectedIndex = index;
+            for (int i = 0; i < btns.Length; i++)
+                if (btns[i] != null) btns[i].IsOn = i == index;
+            changing = false;
+            OnChange?.Invoke(this);
+        }
+    }
+
+    public tk2dUIToggleButton SelectedToggleButton
+    {
+        get => SelectedIndex >= 0 ? toggleBtns[selectedIndex] : null;
+        set => SelectedIndex = Array.IndexOf(ToggleBtns, value);
+    }
+
+    internal void ButtonToggled(tk2dUIToggleButton button)
+    {
+        if (!changing && button.IsOn) SelectedIndex = Array.IndexOf(ToggleBtns, button);
+    }
+
+    void Awake() => _ = ToggleBtns;
+}
+
+public class tk2dUIProgressBar : MonoBehaviour
+{
+    [SerializeField] float percent;
+    public tk2dClippedSprite clippedSpriteBar;
+
+    public float Value { get => percent; set => percent = Mathf.Clamp01(value); }
+}
+
+public class tk2dUIScrollableArea : MonoBehaviour
+{
+    public enum Axes { XAxis, YAxis }
+
+    [SerializeField] float percent, contentLength, visibleAreaLength = 1f;
+    public bool allowSwipeScrolling = true;
+
+    public event Action<tk2dUIScrollableArea> OnScroll;
+
+    public float ContentLength { get => contentLength; set => contentLength = value; }
+    public float VisibleAreaLength { get => visibleAreaLength; set => visibleAreaLength = value; }
+
+    public float Value
+    {
+        get => percent;
+        set
+        {
+            value = Mathf.Clamp01(value);
+            if (value == percent) return;
+            percent = value;
+            OnScroll?.Invoke(this);
+        }
+    }
+
+    public void SetScrollPercentWithoutEvent(float newScrollPercent) => percent = Mathf.Clamp01(newScrollPercent);
+}
+
+public class tk2dUILayout : MonoBehaviour
+{
+    [SerializeField] Vector3 boundsMin, boundsMax;
+
+    public event Action<Vector3, Vector3> OnReshape;
+
+    public void SetBounds(Vector3 pMin, Vector3 pMax)
+    {
+        Vector3 dMin = pMin - boundsMin, dMax = pMax - boundsMax;
+        boundsMin = pMin;
+        boundsMax = pMax;
+        OnReshape?.Invoke(dMin, dMax);
+    }
+}

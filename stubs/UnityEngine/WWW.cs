@@ -1,0 +1,86 @@
+// Stand-in for the Unity engine: WWW (real HTTP in the background via System.Net.Http, and file://) and WWWForm.
+// Every http/https URL's authority is replaced by StandIn.HostRedirect when that is set (no fixed host is ever called).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+    public sealed class WWW : IDisposable
+    {
+        static readonly HttpClient Http = new HttpClient();
+        byte[] _bytes;
+        string _error;
+        volatile bool _done;
+        AssetBundle _bundle;
+
+        public WWW(string url) : this(url, null, null) { }
+        public WWW(string url, WWWForm form) : this(url, form.data, "application/x-www-form-urlencoded") { }
+        public WWW(string url, byte[] postData) : this(url, postData, "application/x-www-form-urlencoded") { }
+
+        WWW(string url, byte[] post, string contentType)
+        {
+            this.url = url;
+            Task.Run(async () =>
+            {
+                try
+                {
+                    if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) _bytes = File.ReadAllBytes(FilePath(url));
+                    else
+                    {
+                        var req = new HttpRequestMessage(post == null ? HttpMethod.Get : HttpMethod.Post, Redirect(url));
+                        if (post != null)
+                        {
+                            req.Content = new ByteArrayContent(post);
+                            req.Content.Headers.ContentType = MediaTypeHeaderValue.Parse(contentType);
+                        }
+                        using (var resp = await Http.SendAsync(req))
+                        {
+                            _bytes = await resp.Content.ReadAsByteArrayAsync();
+                            if (!resp.IsSuccessStatusCode) _error = (int)resp.StatusCode + " " + resp.ReasonPhrase;
+                        }
+                    }
+                }
+                catch (Exception e) { _error = e.Message; }
+                finally { _done = true; }
+            });
+        }
+
+        internal static string Redirect(string url)
+        {
+            if (string.IsNullOrEmpty(StandIn.HostRedirect)) return url;
+            var u = new Uri(url);
+            if (u.Scheme != "http" && u.Scheme != "https") return url;
+            return "http://" + StandIn.HostRedirect + u.PathAndQuery;
+        }
+
+        static string FilePath(string url)
+        {
+            var rest = url.Substring(7);
+            var trimmed = rest.TrimStart('/');
+            return trimmed.Length > 1 && trimmed[1] == ':' ? trimmed : "/" + trimmed;
+        }
+
+        public string url { get; }
+        public bool isDone => _done;
+        public float progress => _done ? 1f : 0f;
+        public string error => _done ? _error : null;
+        public byte[] bytes => _done ? _bytes ?? new byte[0] : new byte[0];
+        public string text => _done ? TextAsset.Decode(_bytes) : "";
+        public AssetBundle assetBundle => _bundle ?? (_done && _bytes != null ? _bundle = AssetBundle.FromBytes(_bytes) : null);
+        public void Dispose() { }
+    }
+
+    public sealed class WWWForm
+    {
+        readonly List<KeyValuePair<string, string>> _fields = new List<KeyValuePair<string, string>>();
+        public void AddField(string fieldName, string value) => _fields.Add(new KeyValuePair<string, string>(fieldName, value ?? ""));
+        public void AddField(string fieldName, int i) => AddField(fieldName, i.ToString());
+        public byte[] data => Encoding.UTF8.GetBytes(string.Join("&", _fields.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value))));
+    }
+}
