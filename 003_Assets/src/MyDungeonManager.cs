@@ -489,6 +489,7 @@ public class DungeonChapter
     //章节宝箱状态
     Dictionary<int, DungeonChestState> _chestStates = null;
     public int Count = 0;
+    public IEnumerator<DungeonState> GetEnumerator() { for (LinkedListNode<DungeonState> n = First; n != null; n = n == Last ? null : n.Next) yield return n.Value; }
 
     /// <summary>
     /// 属性，章节宝箱状态

@@ -92,7 +92,7 @@ public class MyFeatureManager : mySingleton<MyFeatureManager>
         return result;
     }
 
-    public FeatureConfig GetFeatureConfig(UIConfig ui, int param)
+    public FeatureConfig GetFeatureConfig(UIConfig ui, int param = 0)
     {
         FeatureConfig config = null;
         if (ui != UIConfig.ui_None)

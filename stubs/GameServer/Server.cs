@@ -26,7 +26,7 @@ namespace GameServer
         public static Server Start(int httpPort, int tcpPort, string repoRoot)
         {
             var s = new Server { Root = Path.GetFullPath(repoRoot) };
-            s.World = new World(s, File.ReadAllText(s.Template("seed.json")));
+            s.World = new World(s, File.ReadAllText(s.Template("seed.json")), Path.Combine(s.Root, "003_Assets", "src", "Assets", "StreamingAssets", "Data", "Android", "configs"));
             s._http = new TcpListener(IPAddress.Loopback, httpPort);
             s._tcp = new TcpListener(IPAddress.Loopback, tcpPort);
             s._http.Start(); s._tcp.Start();
@@ -93,13 +93,15 @@ namespace GameServer
             const string bin = "application/octet-stream", txt = "text/plain; charset=utf-8";
             if (path.EndsWith(".pak")) return (200, bin, Zip(new[] { "server.txt", "version.json" }.ToDictionary(n => n, n => Encoding.UTF8.GetBytes(Fill(File.ReadAllText(Template(n)))))));
             if (path.StartsWith("/notice/")) return (200, txt, File.ReadAllBytes(Template("notice.txt")));
-            if (path.EndsWith("configs.unity3d"))
+            if (path.EndsWith(".unity3d"))
             {
-                var dir = Path.Combine(Root, "003_Assets", "src", "Assets", "StreamingAssets");
-                var files = Directory.Exists(dir) ? Directory.GetFiles(dir, "*.json") : new string[0];
+                // a bundle is a zip of the files in the folder of its name under StreamingAssets/Data/Android (configs → the config tables)
+                var i = path.IndexOf("/res/");
+                var name = i >= 0 ? path.Substring(path.IndexOf('/', i + 5) + 1) : path.Substring(path.LastIndexOf('/') + 1);
+                var dir = Path.Combine(Root, "003_Assets", "src", "Assets", "StreamingAssets", "Data", "Android", name.Substring(0, name.Length - ".unity3d".Length));
+                var files = Directory.Exists(dir) ? Directory.GetFiles(dir) : new string[0];
                 return (200, bin, Zip(files.ToDictionary(f => Path.GetFileName(f), File.ReadAllBytes)));
             }
-            if (path.EndsWith(".unity3d")) return (200, bin, Zip(new Dictionary<string, byte[]>()));
             if (path.EndsWith("/login") || path.EndsWith("/register"))
             {
                 var acc = body.Split('&').Select(p => p.Split('=')).Where(p => p.Length == 2 && p[0] == "username").Select(p => Uri.UnescapeDataString(p[1])).FirstOrDefault() ?? "guest";
@@ -169,6 +171,8 @@ namespace GameServer
             BitConverter.TryWriteBytes(frame.AsSpan(2, 2), (ushort)frame.Length);
             try { lock (_stream) _stream.Write(frame); } catch (Exception) { Close(); }
         }
+
+        public static T Clone<T>(T x) => (T)Serializer.DeepClone(x);
 
         public static T Parse<T>(byte[] body) where T : new() =>
             body.Length == 0 ? new T() : (T)Serializer.Deserialize(new MemoryStream(body), new T(), typeof(T));

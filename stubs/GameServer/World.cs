@@ -11,9 +11,7 @@ using proto;
 
 namespace GameServer
 {
-    public sealed class Item { public int hero, exp, coin, gold, energy, sell, skill_point; public bool equip; public List<int[]> box = new List<int[]>(); }
     public sealed class Reward { public int coin, gold, exp, energy, arena, tower; public List<int[]> goods = new List<int[]>(); }
-    public sealed class Compose { public int tid, coin; }
     public sealed class Guild
     {
         public t_guild_info info = new t_guild_info();
@@ -52,9 +50,10 @@ namespace GameServer
         public List<t_goods_shop_info> shops = new List<t_goods_shop_info>();
         public List<t_goods_treasurebox_info> chests = new List<t_goods_treasurebox_info>();
         public t_player_sign_state sign = new t_player_sign_state();
-        public int midas_times, energy_times, first_charge_state, day_login_day, guild_sign_time, tower_stage, tower_state = 1, tower_reset_times;
+        public int midas_times, energy_times, first_charge_state, day_login_day, guild_sign_time, tower_stage = 1, tower_state = 1, tower_reset_times;
         public Dictionary<int, List<int>> client_values = new Dictionary<int, List<int>>();
         public List<int> blacklist = new List<int>();
+        public List<t_chat_channel_times> chat_times = new List<t_chat_channel_times>();
         public t_arena_state arena = new t_arena_state();
         public List<t_arena_battle_record> arena_records = new List<t_arena_battle_record>();
         public t_charge_state charge = new t_charge_state();
@@ -66,7 +65,7 @@ namespace GameServer
         public List<string> gift_cards = new List<string>();
         public t_guild_war_round1_player_state war1 = new t_guild_war_round1_player_state();
         public List<t_guild_war_guess_one> guesses = new List<t_guild_war_guess_one>();
-        [JsonIgnore] public int pending_dungeon, pending_battle_type, pending_target, pending_tree, pending_pit;
+        [JsonIgnore] public int pending_dungeon, pending_battle_type, pending_target, pending_tree, pending_pit, pending_seed;
         [JsonIgnore] public List<int> pending_heroes = new List<int>();
     }
 
@@ -77,16 +76,9 @@ namespace GameServer
         public List<Guild> guilds = new List<Guild>();
         public List<t_chat_msg> chat = new List<t_chat_msg>();
         public List<t_robpit_pit_state> pits = new List<t_robpit_pit_state>();
-        public List<p_hero> hero_templates = new List<p_hero>();
-        public Dictionary<int, Item> items = new Dictionary<int, Item>();
         public Dictionary<string, Reward> rewards = new Dictionary<string, Reward>();
         public Dictionary<string, int> rules = new Dictionary<string, int>();
-        public Dictionary<int, Compose> compose = new Dictionary<int, Compose>();
-        public Dictionary<int, int> charge_gold = new Dictionary<int, int>();
-        public Dictionary<int, int> sign_treasures = new Dictionary<int, int>();
         public Dictionary<string, Reward> gift_cards = new Dictionary<string, Reward>();
-        public Dictionary<int, List<int[]>> dungeon_drops = new Dictionary<int, List<int[]>>();
-        public Dictionary<int, Reward> rank_awards = new Dictionary<int, Reward>();
         public List<m_chat_notice_toc> notices = new List<m_chat_notice_toc>();
         public List<m_chat_notice_string_toc> gm_notices = new List<m_chat_notice_string_toc>();
         public List<t_mail_one> kick_mail = new List<t_mail_one>();
@@ -106,20 +98,65 @@ namespace GameServer
         public readonly Seed Seed;
         public readonly Dictionary<string, PlayerState> Players = new Dictionary<string, PlayerState>();
         public readonly HashSet<string> PaidOrders = new HashSet<string>();
+        public readonly Dictionary<int, p_battle_record> Replays = new Dictionary<int, p_battle_record>();
         readonly Server _server;
         int _nextId = 100000;
 
-        public World(Server server, string seedJson)
+        readonly string _configDir;
+        readonly Dictionary<string, JsonNode> _tables = new Dictionary<string, JsonNode>();
+
+        public World(Server server, string seedJson, string configDir)
         {
             _server = server;
+            _configDir = configDir;
             Seed = JsonSerializer.Deserialize<Seed>(seedJson, Json);
+            foreach (var h in Seed.guild_war.defender_heroes) Complete(h);
+        }
+
+        // The client's own config tables (StreamingAssets/Data/Android/configs/<name>.json): costs, rewards, limits.
+        public JsonNode Table(string name)
+        {
+            if (!_tables.TryGetValue(name, out var t))
+            {
+                var f = System.IO.Path.Combine(_configDir, name + ".json");
+                _tables[name] = t = System.IO.File.Exists(f) ? JsonNode.Parse(System.IO.File.ReadAllText(f)) : null;
+            }
+            return t;
+        }
+        public List<JsonObject> Rows(string name)
+        {
+            var t = Table(name);
+            var arr = t as JsonArray ?? (t as JsonObject)?.Select(p => p.Value).OfType<JsonArray>().FirstOrDefault();
+            return arr?.OfType<JsonObject>().ToList() ?? new List<JsonObject>();
+        }
+        public JsonObject Row(string name, string key, int value) => Rows(name).FirstOrDefault(r => I(r, key, int.MinValue) == value);
+        public JsonObject Rules(string name) => Table(name)?["rules"] as JsonObject ?? new JsonObject();
+        public static int I(JsonNode o, string key, int fallback = 0) =>
+            o?[key] is JsonValue v && v.TryGetValue<double>(out var d) ? (int)d : fallback;
+        public static int[] A(JsonNode o, string key) =>
+            o?[key] is JsonArray a ? a.Select(x => x is JsonValue v && v.TryGetValue<double>(out var d) ? (int)d : 0).ToArray() : o?[key] is JsonValue ? new[] { I(o, key) } : new int[0];
+        public static int At(int[] a, int i, int fallback = 0) => a.Length == 0 ? fallback : a[Math.Max(0, Math.Min(i, a.Length - 1))];
+        public int[] GameConfig(string key) =>
+            Table("game_config")?[key] is JsonValue v && v.TryGetValue<string>(out var s) ? s.Trim('[', ']').Split(',').Select(x => int.TryParse(x, out var n) ? n : 0).ToArray() : new int[0];
+        public JsonObject Vip(int level) => Row("vip", "level", level) ?? new JsonObject();
+
+        // A reward as a config row gives it: coin/gold/exp/power/scores and goods (tid and count arrays, or single values).
+        public Reward RowReward(JsonObject r, string tids = "goods_tid", string nums = "goods_num")
+        {
+            if (r == null) return new Reward();
+            int[] t = A(r, tids), n = A(r, nums);
+            return new Reward
+            {
+                coin = I(r, "coin"), gold = I(r, "gold"), exp = I(r, "exp"), energy = I(r, "power"), arena = I(r, "arena_score"), tower = I(r, "tower_score"),
+                goods = t.Select((tid, i) => new[] { tid, At(n, i, 1) }).Where(g => g[0] > 0).ToList(),
+            };
         }
 
         public static int Now => (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         public static string Safecode(string accid) => ((uint)accid.GetHashCode()).ToString("x8");
         public int NextId() => ++_nextId;
         public int Rule(string key, int fallback) => Seed.rules.TryGetValue(key, out var v) ? v : fallback;
-        public Item Item(int tid) => Seed.items.TryGetValue(tid, out var i) ? i : new Item();
+        public JsonObject Goods(int tid) => Row("goods", "id", tid) ?? new JsonObject();
         public Reward Reward(string key) => Seed.rewards.TryGetValue(key, out var r) ? r : new Reward();
 
         // The first account plays the seed player; later accounts get a copy with their own id and name.
@@ -127,6 +164,9 @@ namespace GameServer
         {
             if (Players.TryGetValue(account, out var ps)) return ps;
             ps = JsonSerializer.Deserialize<PlayerState>(Seed.player.ToJsonString(), Json);
+            foreach (var h in ps.heroes) Complete(h);
+            if (ps.player.energy_refresh_lasttime == 0) ps.player.energy_refresh_lasttime = Now;
+            if (ps.player.skill_point_last_time == 0) ps.player.skill_point_last_time = Now;
             if (Players.Count > 0)
             {
                 ps.player.id += Players.Count;
@@ -134,6 +174,21 @@ namespace GameServer
                 ps.arena.rank = Players.Values.Max(p => p.arena.rank) + 1;
             }
             return Players[account] = ps;
+        }
+
+        // Fills a hero's unset numbers (attributes, colour, star…) and its skills from the hero's config row.
+        public p_hero Complete(p_hero h)
+        {
+            var r = Row("hero", "id", h.hero_tid) ?? new JsonObject();
+            foreach (var p in typeof(p_hero).GetProperties())
+                if (p.PropertyType == typeof(int) && p.CanWrite && p.Name != "id" && (int)p.GetValue(h) == 0) p.SetValue(h, I(r, p.Name));
+            if (h.level == 0) h.level = 1;
+            if (h.avatar == 0) h.avatar = I(r, "icon");
+            if (h.exp_max == 0) h.exp_max = I(Row("hero_growth", "lv", h.level), "exp", 100);
+            if (h.battle_force == 0) h.battle_force = h.hp / 10 + h.phy_att + h.mag_att + h.phy_def + h.mag_def;
+            h.name = h.name ?? r["name"]?.ToString() ?? "";
+            if (h.skills.Count == 0) h.skills.AddRange(A(r, "skills").Select(s => new p_hero_skill { skill_id = s }));
+            return h;
         }
 
         // Everyone another player can meet: the npcs and the players of the accounts seen so far.

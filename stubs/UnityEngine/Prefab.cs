@@ -21,7 +21,8 @@
 //   Stars = [3]
 //   Panel/BtnClose: tk2dUIItem.SendMessageOnClickMethodName = OnClose
 //
-// After the lines are read, every still-null serialized field (public, or [SerializeField]) of a GameObject/Component type,
+// After the lines are read, every still-null serialized field (public, or [SerializeField]; not [HideInInspector], which the
+// editor never sets) of a GameObject/Component type,
 // or an array/List of them, on every component gets a placeholder: the descendant named after the field if there is one
 // (given the field's component if it lacks it), else a new child named after the field carrying the field's type.
 // Placeholder components are filled the same way (a type already being filled on the current path is left null).
@@ -216,7 +217,7 @@ namespace UnityEngine
             for (var t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
                 foreach (var f in t.GetFields(Members))
                 {
-                    if (!IsSerialized(f) || f.GetValue(c) != null) continue;
+                    if (!IsSerialized(f) || f.IsDefined(typeof(HideInInspector), true) || f.GetValue(c) != null) continue;
                     var ft = f.FieldType;
                     if (Holds(ft)) f.SetValue(c, Blank(go, ft, f.Name, path));
                     else if ((ft.IsArray && ft.GetArrayRank() == 1 && Holds(ft.GetElementType())) || (IsList(ft) && Holds(ft.GetGenericArguments()[0])))

@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Assets.Scripts.Model;
-using Assets.Scripts.Common.Resources;
 using Assets.Scripts.Misc.Networking.Rpc.Loaders;
 
 public class MySoundManager : MonoBehaviour

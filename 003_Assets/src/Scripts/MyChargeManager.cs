@@ -369,7 +369,8 @@ public class MyChargeManager : mySingleton<MyChargeManager>
     {
         avail,
         unavail,
-        awarded
+        awarded,
+        sent = avail
     }
 
     #endregion

@@ -33,7 +33,7 @@ namespace model
 			}
 			else
 			{
-				Framework.GetComponent<ServerNoticeDetector>().IsNewComer=false;
+				Framework.GetComponent<ServerNoticeDetector>(true).IsNewComer=false;
 				mySingleton<MyTutorialManager>.Instance.InitializeAvailables();
 			}
 			if(!ServerTime.Initialized)

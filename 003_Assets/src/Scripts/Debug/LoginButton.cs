@@ -1,9 +1,5 @@
 using UnityEngine;
 using model;
-using protocol.rooms;
-using protocol;
-using protocol.game;
-using protocol.account;
 
 public class LoginButton : MonoBehaviour
 {

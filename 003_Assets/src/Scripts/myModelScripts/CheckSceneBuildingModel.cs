@@ -1,6 +1,5 @@
 using UnityEngine;
 using proto;
-using cmd = proto.command;
 
 namespace model
 {

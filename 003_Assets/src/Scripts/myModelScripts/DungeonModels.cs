@@ -5,7 +5,6 @@ using System.IO;
 using ProtoBuf;
 using UnityEngine;
 using proto;
-using cmd = proto.command;
 
 namespace model
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.IO;
 using ProtoBuf;
 using proto;
-using cmd = proto.command;
 
 namespace model
 {

@@ -10,7 +10,7 @@ using mypacket;
 using proto;
 using ProtoBuf.Meta;
 
-public class MyNetManager
+public class MyNetManager : mySingleton<MyNetManager>
 {
 	
 	#region private

@@ -9,6 +9,7 @@ public enum UIEffectType
 	SpriteEx,
 	BoneAnimation,
 	BoneAnimationEx,
+	chest_open1, chest_open2, chest_open3, dungeon_chest, equip_starup, equip_strengthen, hero_equipon, hero_upgrade, midas_click, sign_chest, skill_upgrade, tower_effect1, tower_effect2,
 }
 
 public class UIEffect: MonoBehaviour 

@@ -3,7 +3,6 @@ using proto;
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using Misc.ExtensionMethods;
 using Holoville.HOTween;
 
 public class UIHeroEquipList : UIPopBase,IGoodsModule

@@ -1,7 +1,6 @@
 using UnityEngine;
 using proto;
 using System.Collections.Generic;
-using FastBuf;
 
 public class UIHeroListItem : UIGridItem
 {

@@ -1,8 +1,5 @@
 using UnityEngine;
 using proto;
-using FastBuf;
-using Misc.ExtensionMethods;
-using Collections.Fast;
 
 public class UIHeroSkillItem : UIGridItem
 {

@@ -109,6 +109,14 @@ public class UIControl : MonoBehaviour
         }
     }
 
+    public UIBase ShowUI(UIConfig key, UIMode mode)
+    {
+        if (mode == UIMode.HideOther) CreateLayer();
+        UIBase ui = ShowUI(key);
+        if (ui != null && mode == UIMode.HideMain) ui.UIMainMode = UIMainMode.None;
+        return ui;
+    }
+
     public UIBase ShowUI(UIConfig key, int index = 0)
     {
         if (key != UIConfig.ui_ChatBlacklist && key != UIConfig.ui_ChatPop && MyUIManager.Instance.UI_Chat != null && MyUIManager.Instance.UI_Chat.IsShow)

@@ -10,8 +10,8 @@ namespace model
 		}
 		public override void setData(MemoryStream stream)
 		{
-			m_robpit_change_defenders_tos m_robpit_change_defenders_tos = new m_robpit_change_defenders_tos();
-			mySingleton<MyNetManager>.Instance.serizlizer.Deserialize(stream, m_robpit_change_defenders_tos, m_robpit_change_defenders_tos.GetType());
+			m_robpit_change_defenders_toc message = new m_robpit_change_defenders_toc();
+			mySingleton<MyNetManager>.Instance.serizlizer.Deserialize(stream, message, message.GetType());
 		}
 		public override bool Update()
 		{

@@ -48,7 +48,7 @@ public class UIGuildWarDefendInfo : UIPopBase
             UIEmbattle embattle = mySingleton<MyUIManager>.Instance.UI_Control.ShowUI(UIConfig.ui_Embattle) as UIEmbattle;
             embattle.SetEmbattle(BattleType.GuildWarDefendHeroList1, delegate (int[] heroes)
             {
-                mySingleton<MyNetManager>.Instance.guildwarcontroller.SetDefend(_defend_id, _pos, heroes);
+                mySingleton<MyNetManager>.Instance.guildwarcontroller.SetDefend(_defend_id, _pos, heroes, null);
                 embattle.Close();
             }, -1);
         }

@@ -113,7 +113,7 @@ public class UITimerCounter : MonoBehaviour {
         _callbackParam = param;
     }
 
-    public void StartCountDown(int start, int end)
+    public void StartCountDown(int start, int end = 0)
     {
         StartCountDown(start, end, null, null);
     }

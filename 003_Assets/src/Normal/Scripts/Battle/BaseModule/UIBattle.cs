@@ -1,6 +1,4 @@
 using UnityEngine;
-using Tutorial;
-using Plugins.Core.EventDispatcher;
 
 public class UIBattle : MonoBehaviour,ITutorialActivator,IUIMain
 {

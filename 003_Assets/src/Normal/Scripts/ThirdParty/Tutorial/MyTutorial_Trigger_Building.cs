@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Plugins.Core.EventDispatcher;
 using Object = UnityEngine.Object;
 
 

@@ -437,7 +437,7 @@ public class Hero : MonoBehaviour, IAnimationReceiver
 		}
 	}
 
-	public void MoveTo(Vector3 movePos, Hero.HeroHandler m, ushort hKey, int newSpeed = 0)
+	public void MoveTo(Vector3 movePos, Hero.HeroHandler m, ushort hKey = 0, int newSpeed = 0)
 	{
 		if (this.isDy)
 		{
@@ -583,7 +583,7 @@ public class Hero : MonoBehaviour, IAnimationReceiver
 			}
 			if (this.unitRoot.firstAtt == 0)
 			{
-				mySingleton<MyTutorialManager>.Instance.SendEvent(TutorialEventType.StageStart, (double)this.unitRoot.CurrentStage);
+				mySingleton<MyTutorialManager>.Instance.SendEvent(TutorialEventType.StageStart, this.unitRoot.CurrentStage);
 				this.unitRoot.firstAtt++;
 			}
 		}

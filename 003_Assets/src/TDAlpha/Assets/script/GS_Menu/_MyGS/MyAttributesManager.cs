@@ -380,7 +380,7 @@ public class GoodsUpgradeConfig
 {
     public GoodsColor color;
     public int star;
-    public double multiple;
+    public float multiple;
     public int num;
     public MoneyType consume_type;
     public int consume_value;

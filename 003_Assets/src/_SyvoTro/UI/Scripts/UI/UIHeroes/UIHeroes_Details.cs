@@ -1,4 +1,3 @@
-using MelreLor;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using MelreLor;
 using UnityEngine;
 
 public class UIHeroes_Equips : UIMovingSubBase, ITutorialActivator, IHeroesSubPanel {

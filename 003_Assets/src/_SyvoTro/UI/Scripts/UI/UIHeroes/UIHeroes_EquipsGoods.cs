@@ -1,4 +1,3 @@
-using MelreLor;
 using System;
 using UnityEngine;
 

@@ -796,8 +796,8 @@ public class BattleSceneObject : MonoBehaviour {
         {
             if (mySingleton<MyBattleManager>.Instance.battleType == BattleType.Normal)
             {
-                DungeonState? state = mySingleton<MyDungeonManager>.Instance.GetDungeonState(mySingleton<MyBattleManager>.Instance.DungeonId);
-                DungeonState ds = (DungeonState)state;
+                LinkedListNode<DungeonState> state = mySingleton<MyDungeonManager>.Instance.GetDungeonState(mySingleton<MyBattleManager>.Instance.DungeonId);
+                DungeonState ds = state.Value;
                 if (ds.dungeonState != null && ds.dungeonState.star == 3)
                 {
                     UIHeroList.gameObj.SetActive(true);

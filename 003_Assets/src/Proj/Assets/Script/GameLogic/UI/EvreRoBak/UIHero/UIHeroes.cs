@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Misc.Core.Signals;
-using Proto_GoodsModule;
 using UnityEngine;
 
 public class UIHeroes : UIPanelBase, ITutorialActivator, IGoodsModule, IHeroModule, ICraftModule, IBackwards

@@ -1,0 +1,5 @@
+// The platform named in the gateway and CDN URLs.
+public enum MyPlatformType
+{
+    android,
+}
