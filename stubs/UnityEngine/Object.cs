@@ -150,6 +150,7 @@ namespace UnityEngine
         public GameObject gameObject => _go;
         public Transform transform => _go?.transform;
         public override string name { get => _go?.name; set { if (_go != null) _go.name = value; } }
+        public string tag { get => _go.tag; set => _go.tag = value; }
 
         public Renderer renderer => _go.renderer;
         public Collider collider => _go.collider;
