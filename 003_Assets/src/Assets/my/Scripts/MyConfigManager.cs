@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// Reads the game tables out of configs.unity3d: one JSON text asset per table, shaped like its …JsonData wrapper.
+// Reads the game tables out of configs.unity3d: one JSON text asset per table, shaped like its …JsonData wrapper;
+// then the managers that index the tables build their pools (InitManagers), before any server answer needs them.
 public class MyConfigManager : mySingleton<MyConfigManager>
 {
     private readonly Dictionary<string, object> _Collections = new Dictionary<string, object>();
@@ -28,6 +29,34 @@ public class MyConfigManager : mySingleton<MyConfigManager>
         _Collections["system"] = new SystemConfigCollection(bundle);
         _Collections["tutorials"] = new TutorialConfigCollection(bundle);
         AllInitialized = true;
+        InitManagers();
+    }
+
+    private static void InitManagers()
+    {
+        mySingleton<MyHeroManager>.Instance.Initialize();
+        mySingleton<MySkillManager>.Instance.Initialize();
+        mySingleton<MyDungeonManager>.Instance.Initialize();
+        mySingleton<MyTowerManager>.Instance.Initialize();
+        mySingleton<MyAttributesManager>.Instance.Initialize();
+        mySingleton<MyFeatureManager>.Instance.Initialize();
+        mySingleton<MyTaskManager>.Instance.Initialize();
+        mySingleton<MyTodolistManager>.Instance.Initialize();
+        mySingleton<MyChatManager>.Instance.Initialize();
+        mySingleton<MyChargeManager>.Instance.Initialize();
+        mySingleton<MySignManager>.Instance.Initialize();
+        mySingleton<MyMidasManager>.Instance.Initialize();
+        mySingleton<MyChestManager>.Instance.Initialize();
+        mySingleton<MyActivityManage>.Instance.Initialize();
+        mySingleton<MyRobpitManager>.Instance.Initialize();
+        mySingleton<MyGuildManage>.Instance.Initialize();
+        mySingleton<MyGuildWarManage>.Instance.Initialize();
+        mySingleton<MyResourceManager>.Instance.Initialize();
+        mySingleton<MyTutorialManager>.Instance.Initialize();
+        MyShopManager.Instance.Initialize();
+        MyEnergyManager.Instance.Initialize();
+        MyGoodsManager.CreateInstance();
+        MyGoodsManager.Instance.Initialize();
     }
 
     public static T Read<T>(AssetBundle bundle, string name)
