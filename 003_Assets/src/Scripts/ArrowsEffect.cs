@@ -39,7 +39,7 @@ public class ArrowsEffect : Shockwave {
 		
 		Vector3 end = _target.DefaultPosition;
 		end.y += 50;
-		end = GameUtil.GetNewPoint(DefaultPosition, end, endX);
+		end = GameUtility.GetNewPoint(DefaultPosition, end, endX);
 		Vector3[] vecArr = new Vector3[2];
 		vecArr[0] = startMovePos;
 		vecArr[1] = end;

@@ -61,7 +61,7 @@ public class MyChatManager : mySingleton<MyChatManager>
             return false;
         }
         bool removeLeader = false;
-        removeLeader = (int)GameLayer.MainCity == Application.loadedLevel;
+        removeLeader = (int)SceneDefine.MyHome == Application.loadedLevel;
 
         if (immediately)
         {
@@ -80,7 +80,7 @@ public class MyChatManager : mySingleton<MyChatManager>
         {
             return;
         }
-        if (Application.loadedLevel != (int)GameLayer.MainCity)
+        if (Application.loadedLevel != (int)SceneDefine.MyHome)
         {
             return;
         }

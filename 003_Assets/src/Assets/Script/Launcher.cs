@@ -9,10 +9,10 @@ public class MyLauncher : MonoBehaviour
         {
             return;
         }
-        GameUtil.LastVersion();
+        GameUtility.LastVersion();
 
         Application.targetFrameRate = 60;
-        GameUtil.InitPersistentFolder();
+        GameUtility.InitPersistentFolder();
 
 		MySystemManager.Instance.LogGameStart ();
 

@@ -5,17 +5,3 @@ public enum SceneDefine
     MyHome = 2,
     Battle = 3,
 }
-
-public static class AppEntry
-{
-    public enum GAME_LEVEL_TYPE
-    {
-        LAUNCHER = SceneDefine.Login,
-        GAME = SceneDefine.MyHome,
-    }
-}
-
-public enum GameLayer
-{
-    MainCity = SceneDefine.MyHome,
-}

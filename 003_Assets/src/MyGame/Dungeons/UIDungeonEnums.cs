@@ -13,12 +13,6 @@ public enum UIDungeonChapterNodeType
     Key,
 }
 
-// The handbook's name for UIDungeonChapterNodeType (compared with it directly).
-public static class DungeonNodeType
-{
-    public const UIDungeonChapterNodeType key = UIDungeonChapterNodeType.Key;
-}
-
 // Index into UIFactory.dungeonStars.
 public enum UIDungeonMiniStarType
 {

@@ -25,7 +25,7 @@ public class UIGroupBattle : MonoBehaviour
     }
     public void SetTimer(float timer)
     {
-        string str = GameUtil.GetTimerFormat((int)timer);
+        string str = GameUtility.GetTimerFormat((int)timer);
         Text_Timer.text = str;
     }
 

@@ -38,7 +38,7 @@ public class MyNetManager : mySingleton<MyNetManager>
 	
 	private void _NetReconnect()
 	{
-		if( UnityEngine.Application.loadedLevel != (int)AppEntry.GAME_LEVEL_TYPE.LAUNCHER )
+		if( UnityEngine.Application.loadedLevel != (int)SceneDefine.Login )
 		{
 			mySingleton<MyModelManager>.Instance.AddModel( new ConnectServerModel( ip, port ) );
 		}

@@ -307,7 +307,7 @@ public class HeroInfo : IGridDataHolder
     public HeroInfo Clone()
     {
         HeroInfo CloneValue = new HeroInfo(_finalAttrs.Clone(), _equipAttrs.Clone());
-        CloneValue.heroData = GameUtil.CloneOf(heroData);
+        CloneValue.heroData = GameUtility.CloneOf(heroData);
         CloneValue.heroConfig = heroConfig;
         CloneValue._heroDirty = _heroDirty;
         CloneValue._equipDirty = _equipDirty;

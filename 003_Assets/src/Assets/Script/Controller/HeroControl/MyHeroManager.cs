@@ -166,7 +166,7 @@ public class MyHeroManager : mySingleton<MyHeroManager>
 							unlockData.unlockedSkills = new List<int>();
 							unlockData.old_hero=info.heroData;
 							SkillUnlockDataList.Enqueue(unlockData);
-							if(Application.loadedLevel == (int)AppEntry.GAME_LEVEL_TYPE.GAME)
+							if(Application.loadedLevel == (int)SceneDefine.MyHome)
 							{
 								_updateTimes=2;
 								MySystemManager.Instance.UpdateSignal.Connect(ShowSkillUnlock);
@@ -201,7 +201,7 @@ public class MyHeroManager : mySingleton<MyHeroManager>
     }
     private void ShowSkillUnlock(int level)
     {
-        if(level==(int)AppEntry.GAME_LEVEL_TYPE.GAME)
+        if(level==(int)SceneDefine.MyHome)
         {
 			_updateTimes=2;
             MySystemManager.Instance.LevelLoadedSignal.Disconnect(this.ShowSkillUnlock);

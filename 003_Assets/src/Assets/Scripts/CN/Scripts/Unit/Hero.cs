@@ -485,7 +485,7 @@ public class Hero : MonoBehaviour, IAnimationReceiver
 			this.moveAnimationTimer = 0f;
 			this.isAnimation |= this.isMoveAnimation;
 			this.moveAnimationTime = Vector3.Distance(this.startMovePos, this.endMovePos) / (float)num3;
-			this.Dir = GameUtil.GetDir(this.startMovePos, this.endMovePos, this.group);
+			this.Dir = GameUtility.GetDir(this.startMovePos, this.endMovePos, this.group);
 			if (this.unitSpriteAnimation.CurrentState == null || this.unitSpriteAnimation.CurrentState.name != "run")
 			{
 				this.unitSpriteAnimation.Play("run", null, 0f);
@@ -640,7 +640,7 @@ public class Hero : MonoBehaviour, IAnimationReceiver
 					}
 					this.currentSound = text2;
 					this.playSkillEffect(text);
-					this.Dir = GameUtil.GetDir(this.defaultPosition, hero.defaultPosition, (int)this.group);
+					this.Dir = GameUtility.GetDir(this.defaultPosition, hero.defaultPosition, (int)this.group);
 					this.addSkillBuff(skillLvConfigInfo);
 					this.unitSpriteAnimation.Play(text, new BoneAnimationUnit.AnimationHandler(this.AttackEnd), 0f);
 					if (mySingleton<MyBattleManager>.Instance.battleType == BattleType.ArenaRecord && this.fightTimers.Count > 0)

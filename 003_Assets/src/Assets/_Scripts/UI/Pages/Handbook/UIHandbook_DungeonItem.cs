@@ -76,7 +76,7 @@ public class UIHandbook_DungeonItem : UIGridItem
                 if (index < chapter.Map.Nodes.Count)
                 {
                     UIDungeonChapterNode_Base node = chapter.Map.Nodes[index];
-                    if (node.NodeType == DungeonNodeType.key)
+                    if (node.NodeType == UIDungeonChapterNodeType.Key)
                     {
                         spriteName = (node as UIDungeonChapterNode_Key).Body_Unlocked;
                     }

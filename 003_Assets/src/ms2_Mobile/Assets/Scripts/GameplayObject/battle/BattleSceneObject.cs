@@ -946,7 +946,7 @@ public class BattleSceneObject : MonoBehaviour {
         HeroInfo hero = mySingleton<MyHeroManager>.Instance.getHeroInfo(id);
         HeroFightInfo info = new HeroFightInfo();
         info.id = id;
-        info.heroData = GameUtil.CloneOf(hero.heroData);
+        info.heroData = GameUtility.CloneOf(hero.heroData);
         int i = 0;
         info.skills = new int[5];
         foreach (p_hero_skill skill in info.heroData.skills)
@@ -1200,7 +1200,7 @@ public class BattleSceneObject : MonoBehaviour {
 
         HeroFightInfo info = new HeroFightInfo();
         info.id = hero.id;
-        info.heroData = GameUtil.CloneOf(hero.heroFightInfo.heroData);
+        info.heroData = GameUtility.CloneOf(hero.heroFightInfo.heroData);
         info.skills = hero.heroFightInfo.skills;
         info.sounds = hero.heroFightInfo.sounds;
         info.icon = hero.heroFightInfo.icon;
