@@ -36,7 +36,7 @@ public class ConfigTests
         StandIn.StreamingAssetsPath = Path.Combine(dir, "streaming");
         StandIn.PersistentDataPath = Path.Combine(dir, "persistent");
         StandIn.ResourcesPath = Path.Combine(Src, "Assets", "Resources");
-        GameUtil.InitPersistentFolder();
+        GameUtility.InitPersistentFolder();
 
         var queue = new TaskQueue();
         queue.Add(new PreloadingConfigCollectionTask());

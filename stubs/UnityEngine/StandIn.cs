@@ -4,6 +4,7 @@
 //   Settings: ResourcesPath, PersistentDataPath, StreamingAssetsPath, HostRedirect ("127.0.0.1:5123"), Scenes.
 //   Frame(dt): one player-loop frame. Reset(): drop all objects, time and scene state (settings and Scenes stay).
 //   Exceptions: exceptions thrown by message methods, coroutines and invokes (also written to the console, as Unity logs them).
+//   Roots: the scene's live root objects (for the Host's screen and object paths).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,6 +22,7 @@ namespace UnityEngine
         public static string HostRedirect;
         public static readonly Dictionary<int, Action> Scenes = new Dictionary<int, Action>();
         public static readonly List<Exception> Exceptions = new List<Exception>();
+        public static GameObject[] Roots => Objects.Where(g => !g._destroyed && g.transform._parent == null).ToArray();
 
         internal static readonly List<GameObject> Objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> Behaviours = new List<MonoBehaviour>();

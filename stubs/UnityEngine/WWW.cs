@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: WWW (real HTTP in the background via System.Net.Http, and file://) and WWWForm.
 // Every http/https URL's authority is replaced by StandIn.HostRedirect when that is set (no fixed host is ever called).
+// As in Unity, a request is never seen done in the frame that made it (the player publishes results between frames).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,6 +18,7 @@ namespace UnityEngine
         byte[] _bytes;
         string _error;
         volatile bool _done;
+        readonly int _frame = Time.frameCount;
         AssetBundle _bundle;
 
         public WWW(string url) : this(url, null, null) { }
@@ -67,12 +69,12 @@ namespace UnityEngine
         }
 
         public string url { get; }
-        public bool isDone => _done;
-        public float progress => _done ? 1f : 0f;
-        public string error => _done ? _error : null;
-        public byte[] bytes => _done ? _bytes ?? new byte[0] : new byte[0];
-        public string text => _done ? TextAsset.Decode(_bytes) : "";
-        public AssetBundle assetBundle => _bundle ?? (_done && _bytes != null ? _bundle = AssetBundle.FromBytes(_bytes) : null);
+        public bool isDone => _done && Time.frameCount > _frame;
+        public float progress => isDone ? 1f : 0f;
+        public string error => isDone ? _error : null;
+        public byte[] bytes => isDone ? _bytes ?? new byte[0] : new byte[0];
+        public string text => isDone ? TextAsset.Decode(_bytes) : "";
+        public AssetBundle assetBundle => _bundle ?? (isDone && _bytes != null ? _bundle = AssetBundle.FromBytes(_bytes) : null);
         public void Dispose() { }
     }
 
