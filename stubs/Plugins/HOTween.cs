@@ -66,15 +66,6 @@ namespace Holoville.HOTween.Core
             HOTween.Remove(this);
         }
 
-        // Jumps to the end and fires the completion callbacks; an endless loop never completes.
-        public void Complete()
-        {
-            if (Endless) return;
-            for (int i = 0; i < 10000 && !isComplete && !killed; i++) Step(1e6f);
-            HOTween.Remove(this);
-        }
-
-        internal abstract bool Endless { get; }
         internal abstract bool Targets(object target);
         internal abstract float Duration { get; }
         // Advances by dt seconds; true when finished (completed or gone).
@@ -106,12 +97,8 @@ namespace Holoville.HOTween
         public object[] parms { get; }
     }
 
-    public abstract class ABSTweenPlugin
-    {
-    }
-
     // A path tween over the given points (Curved is followed as straight segments).
-    public class PlugVector3Path : ABSTweenPlugin
+    public class PlugVector3Path
     {
         internal readonly Vector3[] path;
         internal readonly bool relative;
@@ -139,7 +126,6 @@ namespace Holoville.HOTween
         internal object[] onCompleteParms;
 
         public TweenParms Prop(string propName, object endVal) => Prop(propName, endVal, false);
-        public TweenParms Prop(string propName, ABSTweenPlugin plugin) => Prop(propName, plugin, false);
 
         public TweenParms Prop(string propName, object endVal, bool isRelative)
         {
@@ -199,7 +185,6 @@ namespace Holoville.HOTween
             updateType = p.updateType;
         }
 
-        internal override bool Endless => p.loops < 0;
         internal override bool Targets(object t) => ReferenceEquals(t, target);
         internal override float Duration => p.delay + duration * Math.Max(1, p.loops);
 
@@ -251,6 +236,7 @@ namespace Holoville.HOTween
             readonly FieldInfo field;
             readonly Type type;
             readonly float[][] points;
+            public readonly float Length;
 
             public PropTween(object target, string name, object end, bool relative)
             {
@@ -280,16 +266,7 @@ namespace Holoville.HOTween
                     var q = (float[])start.Clone();
                     for (int j = 0; j < Math.Min(q.Length, b.Length); j++) q[j] = rel ? q[j] + b[j] : b[j];
                     points[i + 1] = q;
-                }
-            }
-
-            public float Length
-            {
-                get
-                {
-                    float len = 0f;
-                    for (int i = 1; i < points.Length; i++) len += Dist(points[i - 1], points[i]);
-                    return len;
+                    Length += Dist(points[i], q);
                 }
             }
 
@@ -374,7 +351,6 @@ namespace Holoville.HOTween
             HOTween.Add(this);
         }
 
-        internal override bool Endless => items.Exists(i => i is ABSTweenComponent c && c.Endless);
         internal override bool Targets(object t) => items.Exists(i => i is ABSTweenComponent c && c.Targets(t));
         internal override float Duration
         {

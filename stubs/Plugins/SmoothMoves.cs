@@ -24,7 +24,7 @@ namespace SmoothMoves
     public class BoneAnimation : MonoBehaviour
     {
         // Which tags a clip raises when its state is first made: attack and skill clips raise "hit".
-        public static Func<string, string[]> TriggerTags = clip =>
+        static string[] TriggerTags(string clip) =>
             clip != null && (clip == "bigattack" || clip.StartsWith("skill") || clip.StartsWith("attack")) ? new[] { "hit" } : new string[0];
 
         public AnimationStateSM[] mAnimationStates = new AnimationStateSM[0];

@@ -1,6 +1,5 @@
 // Stand-in for 2D Toolkit (tk2d): UI items raise their events from SimulateClick(), toggles and groups keep real selection; sprites, texts, bars, scroll areas and cameras keep their values as state.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class tk2dSpriteCollectionData : MonoBehaviour
@@ -9,16 +8,11 @@ public class tk2dSpriteCollectionData : MonoBehaviour
 
 public class tk2dSpriteCollectionSize
 {
-    public float orthoSize, height;
-
-    public static tk2dSpriteCollectionSize Explicit(float orthographicSize, float targetHeight) =>
-        new tk2dSpriteCollectionSize { orthoSize = orthographicSize, height = targetHeight };
+    public static tk2dSpriteCollectionSize Explicit(float orthographicSize, float targetHeight) => new tk2dSpriteCollectionSize();
 }
 
 public class tk2dSpriteDefinition
 {
-    public string name;
-
     public Bounds GetBounds() => new Bounds(Vector3.zero, Vector3.zero);
 }
 
@@ -26,41 +20,18 @@ public class tk2dBaseSprite : MonoBehaviour
 {
     public enum Anchor { LowerLeft, LowerCenter, LowerRight, MiddleLeft, MiddleCenter, MiddleRight, UpperLeft, UpperCenter, UpperRight }
 
-    // Sprite ids are indexes into one name table shared by all collections.
-    static readonly List<string> spriteNames = new List<string>();
-
-    [SerializeField] Color _color = Color.white;
-    [SerializeField] Vector3 _scale = Vector3.one;
-    [SerializeField] int _spriteId = -1;
-    tk2dSpriteCollectionData _collection;
-
-    public Color color { get => _color; set => _color = value; }
-    public Vector3 scale { get => _scale; set => _scale = value; }
+    public Color color { get; set; } = Color.white;
+    public Vector3 scale { get; set; } = Vector3.one;
     public int SortingOrder { get; set; }
-    public tk2dSpriteCollectionData Collection { get => _collection; set => _collection = value; }
+    public tk2dSpriteCollectionData Collection { get; private set; }
+    public tk2dSpriteDefinition CurrentSprite => new tk2dSpriteDefinition();
 
-    public int spriteId { get => _spriteId; set => _spriteId = value; }
-    public tk2dSpriteDefinition CurrentSprite =>
-        new tk2dSpriteDefinition { name = _spriteId >= 0 && _spriteId < spriteNames.Count ? spriteNames[_spriteId] : null };
-
-    public bool SetSprite(string spriteName) => SetSprite(_collection, spriteName);
+    public bool SetSprite(string spriteName) => SetSprite(Collection, spriteName);
 
     public bool SetSprite(tk2dSpriteCollectionData newCollection, string spriteName)
     {
-        _collection = newCollection;
-        if (spriteName == null) return false;
-        int id = spriteNames.IndexOf(spriteName);
-        if (id < 0) { id = spriteNames.Count; spriteNames.Add(spriteName); }
-        _spriteId = id;
-        return true;
-    }
-
-    public void SetSprite(int newSpriteId) => _spriteId = newSpriteId;
-
-    public void SetSprite(tk2dSpriteCollectionData newCollection, int newSpriteId)
-    {
-        _collection = newCollection;
-        _spriteId = newSpriteId;
+        Collection = newCollection;
+        return spriteName != null;
     }
 }
 
@@ -78,9 +49,7 @@ public class tk2dSprite : tk2dBaseSprite
 
 public class tk2dSlicedSprite : tk2dBaseSprite
 {
-    [SerializeField] Vector2 _dimensions = new Vector2(50, 50);
-
-    public Vector2 dimensions { get => _dimensions; set => _dimensions = value; }
+    public Vector2 dimensions { get; set; } = new Vector2(50, 50);
 }
 
 public class tk2dClippedSprite : tk2dBaseSprite
@@ -106,13 +75,9 @@ public class tk2dSpriteAnimator : MonoBehaviour
 
 public class tk2dTextMesh : MonoBehaviour
 {
-    [SerializeField] string _text = "";
-    [SerializeField] Color _color = Color.white;
-    [SerializeField] Vector3 _scale = Vector3.one;
-
-    public string text { get => _text; set => _text = value; }
-    public Color color { get => _color; set => _color = value; }
-    public Vector3 scale { get => _scale; set => _scale = value; }
+    public string text { get; set; } = "";
+    public Color color { get; set; } = Color.white;
+    public Vector3 scale { get; set; } = Vector3.one;
     public int textureGradient { get; set; }
 
     public void Commit() { }
@@ -189,17 +154,12 @@ public class tk2dUIManager : MonoBehaviour
 
 public class tk2dUIItem : MonoBehaviour
 {
-    GameObject _sendMessageTarget;
-
-    public string SendMessageOnDownMethodName = "";
-    public string SendMessageOnUpMethodName = "";
     public string SendMessageOnClickMethodName = "";
-    public string SendMessageOnReleaseMethodName = "";
 
     public event Action OnDown, OnUp, OnClick, OnRelease;
-    public event Action<tk2dUIItem> OnDownUIItem, OnUpUIItem, OnClickUIItem, OnReleaseUIItem;
+    public event Action<tk2dUIItem> OnDownUIItem, OnClickUIItem;
 
-    public GameObject sendMessageTarget { get => _sendMessageTarget; set => _sendMessageTarget = value; }
+    public GameObject sendMessageTarget { get; set; }
     public tk2dUITouch Touch { get; set; }
 
     public void UpdateParent() { }
@@ -213,23 +173,19 @@ public class tk2dUIItem : MonoBehaviour
         manager.Press(this);
         try
         {
-            Raise(OnDown, OnDownUIItem, SendMessageOnDownMethodName);
-            Raise(OnUp, OnUpUIItem, SendMessageOnUpMethodName);
-            Raise(OnClick, OnClickUIItem, SendMessageOnClickMethodName);
-            Raise(OnRelease, OnReleaseUIItem, SendMessageOnReleaseMethodName);
+            OnDown?.Invoke();
+            OnDownUIItem?.Invoke(this);
+            OnUp?.Invoke();
+            OnClick?.Invoke();
+            OnClickUIItem?.Invoke(this);
+            if (sendMessageTarget != null && !string.IsNullOrEmpty(SendMessageOnClickMethodName))
+                sendMessageTarget.SendMessage(SendMessageOnClickMethodName, this, SendMessageOptions.RequireReceiver);
+            OnRelease?.Invoke();
         }
         finally
         {
             manager.Release();
         }
-    }
-
-    void Raise(Action plain, Action<tk2dUIItem> withItem, string message)
-    {
-        plain?.Invoke();
-        withItem?.Invoke(this);
-        if (_sendMessageTarget != null && !string.IsNullOrEmpty(message))
-            _sendMessageTarget.SendMessage(message, this, SendMessageOptions.RequireReceiver);
     }
 
     void OnEnable() => _ = tk2dUIManager.Instance;
@@ -334,11 +290,7 @@ public class tk2dUIToggleButtonGroup : MonoBehaviour
         }
     }
 
-    public tk2dUIToggleButton SelectedToggleButton
-    {
-        get => SelectedIndex >= 0 ? toggleBtns[selectedIndex] : null;
-        set => SelectedIndex = Array.IndexOf(ToggleBtns, value);
-    }
+    public tk2dUIToggleButton SelectedToggleButton => SelectedIndex >= 0 ? toggleBtns[selectedIndex] : null;
 
     internal void ButtonToggled(tk2dUIToggleButton button)
     {
@@ -360,13 +312,13 @@ public class tk2dUIScrollableArea : MonoBehaviour
 {
     public enum Axes { XAxis, YAxis }
 
-    [SerializeField] float percent, contentLength, visibleAreaLength = 1f;
+    [SerializeField] float percent;
     public bool allowSwipeScrolling = true;
 
     public event Action<tk2dUIScrollableArea> OnScroll;
 
-    public float ContentLength { get => contentLength; set => contentLength = value; }
-    public float VisibleAreaLength { get => visibleAreaLength; set => visibleAreaLength = value; }
+    public float ContentLength { get; set; }
+    public float VisibleAreaLength { get; set; } = 1f;
 
     public float Value
     {

@@ -69,22 +69,9 @@ namespace UnityEngine
                     var v = f.GetValue(src);
                     if (v == null || v is string || v.GetType().IsValueType) { f.SetValue(dst, v); continue; }
                     if (v is Object o) { f.SetValue(dst, Map(o, map)); continue; }
-                    if (v is Array arr && arr.Rank == 1)
-                    {
-                        var na = Array.CreateInstance(arr.GetType().GetElementType(), arr.Length);
-                        for (int i = 0; i < arr.Length; i++) na.SetValue(Map(arr.GetValue(i), map), i);
-                        f.SetValue(dst, na);
-                        continue;
-                    }
-                    var vt = v.GetType();
-                    if (vt.IsGenericType && vt.GetGenericTypeDefinition() == typeof(List<>))
-                    {
-                        var nl = (IList)Activator.CreateInstance(vt);
-                        foreach (var e in (IList)v) nl.Add(Map(e, map));
-                        f.SetValue(dst, nl);
-                        continue;
-                    }
-                    if (!(v is Delegate) && !(v is IEnumerable) && Prefab.IsSerialized(f)) f.SetValue(dst, v);
+                    if (Prefab.Elem(v.GetType()) is Type elem)
+                        f.SetValue(dst, Prefab.Collection(v.GetType(), elem, ((IList)v).Cast<object>().Select(e => Map(e, map)).ToList()));
+                    else if (!(v is Delegate) && !(v is IEnumerable) && Prefab.IsSerialized(f)) f.SetValue(dst, v);
                 }
         }
 

@@ -8,12 +8,10 @@ namespace UnityEngine
     public class Renderer : Component
     {
         Material _material;
-        Material[] _materials;
-        public bool enabled { get; set; } = true;
         public Bounds bounds { get; set; }
         public Material material { get => _material ?? (_material = new Material((Shader)null) { name = "Default-Material" }); set => _material = value; }
-        public Material sharedMaterial { get => material; set => material = value; }
-        public Material[] materials { get => _materials ?? new[] { material }; set => _materials = value; }
+        public Material sharedMaterial => material;
+        public Material[] materials => new[] { material };
         public int sortingLayerID { get; set; }
         public string sortingLayerName { get; set; } = "Default";
         public int sortingOrder { get; set; }
@@ -125,12 +123,11 @@ namespace UnityEngine
     public class TouchScreenKeyboard
     {
         public static bool hideInput { get; set; }
-        public static TouchScreenKeyboard Last { get; private set; }
         public string text { get; set; }
         public bool active { get; set; } = true;
         public bool done { get; set; }
         public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType, bool autocorrection, bool multiline, bool secure, bool alert) =>
-            Last = new TouchScreenKeyboard { text = text };
+            new TouchScreenKeyboard { text = text };
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }

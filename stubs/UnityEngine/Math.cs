@@ -57,7 +57,7 @@ namespace UnityEngine
         public static Quaternion Euler(Vector3 e) =>
             AngleAxis(e.y, Vector3.up) * AngleAxis(e.x, new Vector3(1, 0, 0)) * AngleAxis(e.z, Vector3.forward);
 
-        public Vector3 eulerAngles
+        Vector3 eulerAngles
         {
             get
             {
@@ -67,7 +67,6 @@ namespace UnityEngine
                 double ez = Math.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z));
                 return new Vector3(Deg(ex), Deg(ey), Deg(ez));
             }
-            set => this = Euler(value);
         }
         static float Deg(double r) { var d = (float)(r * Mathf.Rad2Deg) % 360; return d < 0 ? d + 360 : d; }
 
@@ -119,7 +118,7 @@ namespace UnityEngine
     {
         public Vector3 center, extents;
         public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
-        public Vector3 size { get => extents * 2; set => extents = value * 0.5f; }
+        public Vector3 size => extents * 2;
     }
 
     public struct Ray
@@ -135,7 +134,6 @@ namespace UnityEngine
         public const float Deg2Rad = (float)Math.PI / 180f, Rad2Deg = 180f / (float)Math.PI;
         public static float Abs(float f) => Math.Abs(f);
         public static int Abs(int v) => Math.Abs(v);
-        public static float Min(float a, float b) => a < b ? a : b;
         public static int Min(int a, int b) => a < b ? a : b;
         public static float Max(float a, float b) => a > b ? a : b;
         public static int Max(int a, int b) => a > b ? a : b;
@@ -153,9 +151,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random _rng = new System.Random();
-        static int _seed;
-        public static int seed { get => _seed; set { _seed = value; _rng = new System.Random(value); } }
+        static readonly System.Random _rng = new System.Random();
         public static float value => (float)(_rng.Next() / (double)(int.MaxValue - 1));
         public static int Range(int min, int max) => max <= min ? min : _rng.Next(min, max);
         public static float Range(float min, float max) => min + value * (max - min);

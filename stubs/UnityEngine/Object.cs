@@ -30,7 +30,6 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) { if (obj) StandIn.DestroyLater(obj); }
         public static void DestroyObject(Object obj) => Destroy(obj);
-        public static void DestroyImmediate(Object obj) => StandIn.DestroyNow(obj);
         public static void DontDestroyOnLoad(Object target)
         {
             if (target is Component c) target = c.gameObject;
@@ -70,9 +69,7 @@ namespace UnityEngine
             if (_active == value) return;
             bool was = activeInHierarchy;
             _active = value;
-            if (!_inScene || _destroyed) return;
-            if (value && activeInHierarchy) StandIn.Activate(this);
-            else if (!value && was) StandIn.Deactivate(this);
+            StandIn.ActiveChanged(this, was);
         }
 
         internal void Attach(Component c)
@@ -156,7 +153,6 @@ namespace UnityEngine
         public Collider collider => _go.collider;
         public AudioSource audio => _go.audio;
 
-        public Component GetComponent(Type type) => _go.GetComponent(type);
         public T GetComponent<T>() => _go.GetComponent<T>();
         public T GetComponentInChildren<T>() => _go.GetComponentInChildren<T>();
         public T[] GetComponentsInChildren<T>() => _go.GetComponentsInChildren<T>(false);

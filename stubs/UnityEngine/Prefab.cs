@@ -112,8 +112,7 @@ namespace UnityEngine
             return go;
         }
 
-        static Component Get(GameObject go, Type t) =>
-            go.GetComponent(t) ?? (t == typeof(Transform) ? go.transform : go.AddComponent(t));
+        static Component Get(GameObject go, Type t) => go.GetComponent(t) ?? go.AddComponent(t);
 
         static MemberInfo FindMember(Type type, string name)
         {
@@ -129,7 +128,7 @@ namespace UnityEngine
 
         static object Parse(GameObject root, GameObject go, Type type, string member, string value, Type owner)
         {
-            var elem = type.IsArray ? type.GetElementType() : IsList(type) ? type.GetGenericArguments()[0] : null;
+            var elem = type.IsArray ? type.GetElementType() : Elem(type);
             if (elem == null || elem == typeof(char)) return Item(root, type, value);
             IList items;
             if (value.StartsWith("[") && value.EndsWith("]") && int.TryParse(value.Substring(1, value.Length - 2), out int n))
@@ -193,9 +192,12 @@ namespace UnityEngine
                 .Where(x => typeof(Component).IsAssignableFrom(x) && (x.FullName == name || x.Name == name))
                 .OrderBy(x => x.FullName == name ? 0 : 1).FirstOrDefault();
 
-        internal static bool IsList(Type t) => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
+        // The item type of a one-dimensional array or a List<T>; null for other types.
+        internal static Type Elem(Type t) =>
+            t.IsArray ? (t.GetArrayRank() == 1 ? t.GetElementType() : null)
+            : t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null;
 
-        static object Collection(Type type, Type elem, IList items)
+        internal static object Collection(Type type, Type elem, IList items)
         {
             IList c = type.IsArray ? Array.CreateInstance(elem, items.Count) : (IList)Activator.CreateInstance(type);
             for (int i = 0; i < items.Count; i++) if (type.IsArray) c[i] = items[i]; else c.Add(items[i]);
@@ -220,8 +222,7 @@ namespace UnityEngine
                     if (!IsSerialized(f) || f.IsDefined(typeof(HideInInspector), true) || f.GetValue(c) != null) continue;
                     var ft = f.FieldType;
                     if (Holds(ft)) f.SetValue(c, Blank(go, ft, f.Name, path));
-                    else if ((ft.IsArray && ft.GetArrayRank() == 1 && Holds(ft.GetElementType())) || (IsList(ft) && Holds(ft.GetGenericArguments()[0])))
-                        f.SetValue(c, Collection(ft, ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0], new List<object>()));
+                    else if (Elem(ft) is Type et && Holds(et)) f.SetValue(c, Collection(ft, et, new List<object>()));
                 }
         }
 
@@ -242,7 +243,7 @@ namespace UnityEngine
             if (type == typeof(GameObject)) return found;
             var comp = found.GetComponent(type);
             if (comp != null) return comp;
-            comp = Get(found, type);
+            comp = found.AddComponent(type);
             path.Add(type);
             Fill(comp, path);
             path.Remove(type);

@@ -59,7 +59,6 @@ namespace UnityEngine
         readonly byte[] _bytes;
         public TextAsset() : this(new byte[0]) { }
         internal TextAsset(byte[] bytes) { _bytes = bytes; }
-        public byte[] bytes => _bytes;
         public string text => Decode(_bytes);
         internal static string Decode(byte[] b)
         {
@@ -75,7 +74,6 @@ namespace UnityEngine
         bool _done;
         public bool isDone => _done;
         public float progress => _done ? 1f : 0.9f;
-        public bool allowSceneActivation { get; set; } = true;
         internal void Finish() => _done = true;
     }
 
@@ -120,21 +118,20 @@ namespace UnityEngine
         public Object Load(string name) => Load(name, typeof(Object));
         public Object Load(string name, Type type)
         {
-            var e = _entries.FirstOrDefault(x => string.Equals(x.Key, name, StringComparison.OrdinalIgnoreCase))
-                .Key ?? _entries.FirstOrDefault(x => string.Equals(Short(x.Key), name, StringComparison.OrdinalIgnoreCase)).Key;
-            if (e == null) return null;
+            var e = _entries.FirstOrDefault(x => string.Equals(x.Key, name, StringComparison.OrdinalIgnoreCase));
+            if (e.Key == null) e = _entries.FirstOrDefault(x => string.Equals(Short(x.Key), name, StringComparison.OrdinalIgnoreCase));
+            if (e.Key == null) return null;
             type = type ?? typeof(Object);
-            var key = type.FullName + ":" + e;
+            var key = type.FullName + ":" + e.Key;
             if (_loaded.TryGetValue(key, out var o)) return o;
-            var bytes = _entries.First(x => x.Key == e).Value;
-            if (type.IsAssignableFrom(typeof(TextAsset))) o = new TextAsset(bytes);
-            else if (typeof(Component).IsAssignableFrom(type)) o = new GameObject(Short(e), false).AddComponent(type);
+            var shortName = Short(e.Key);
+            if (type.IsAssignableFrom(typeof(TextAsset))) o = new TextAsset(e.Value);
+            else if (typeof(Component).IsAssignableFrom(type)) o = new GameObject(shortName, false).AddComponent(type);
             else if (type != typeof(GameObject) && !type.IsAbstract) o = (Object)Activator.CreateInstance(type, true);
-            else o = new GameObject(Short(e), false);
-            o.name = Short(e);
+            else o = new GameObject(shortName, false);
+            o.name = shortName;
             return _loaded[key] = o;
         }
-        public Object[] LoadAll() => _entries.Select(e => Load(e.Key)).ToArray();
         public AssetBundleRequest LoadAsync(string name, Type type)
         {
             var r = new AssetBundleRequest { asset = Load(name, type) };

@@ -23,7 +23,6 @@ namespace UnityEngine
             time += deltaTime;
             realtimeSinceStartup += dt;
         }
-        internal static void Reset() { time = deltaTime = unscaledDeltaTime = realtimeSinceStartup = 0; timeScale = 1; frameCount = 0; }
     }
 
     public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
@@ -47,7 +46,6 @@ namespace UnityEngine
         static string FilePath => Path.Combine(StandIn.PersistentDataPath, "PlayerPrefs.json");
         static Dictionary<string, string> Prefs => _prefs ?? (_prefs = File.Exists(FilePath)
             ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(FilePath)) : new Dictionary<string, string>());
-        internal static void Unload() => _prefs = null;
 
         static string Get(string key, char kind) => Prefs.TryGetValue(key, out var v) && v.Length > 0 && v[0] == kind ? v.Substring(1) : null;
         public static int GetInt(string key, int defaultValue = 0) => int.TryParse(Get(key, 'i'), out var v) ? v : defaultValue;
@@ -65,7 +63,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-        public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
     }
 
@@ -78,9 +75,8 @@ namespace UnityEngine
     {
         public static Vector3 mousePosition { get; set; }
         public static string inputString { get; set; } = "";
-        public static bool[] MouseDown = new bool[3], MouseUp = new bool[3];
-        public static bool GetMouseButtonDown(int button) => MouseDown[button];
-        public static bool GetMouseButtonUp(int button) => MouseUp[button];
+        public static bool GetMouseButtonDown(int button) => false;
+        public static bool GetMouseButtonUp(int button) => false;
     }
 
     public static class Physics

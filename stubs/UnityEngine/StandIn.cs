@@ -2,7 +2,7 @@
 // part: the scene registry, message dispatch (Awake, OnEnable, Start, Update, ...), coroutines, Invoke, the frame loop,
 // deferred Destroy and level loading through the Scenes table the Host registers.
 //   Settings: ResourcesPath, PersistentDataPath, StreamingAssetsPath, HostRedirect ("127.0.0.1:5123"), Scenes.
-//   Frame(dt): one player-loop frame. Reset(): drop all objects, time and scene state (settings and Scenes stay).
+//   Frame(dt): one player-loop frame.
 //   Exceptions: exceptions thrown by message methods, coroutines and invokes (also written to the console, as Unity logs them).
 //   Roots: the scene's live root objects (for the Host's screen and object paths).
 using System;
@@ -57,16 +57,6 @@ namespace UnityEngine
             Coroutines.RemoveAll(c => c.Done);
         }
 
-        public static void Reset()
-        {
-            foreach (var g in Objects.ToArray()) if (!g._destroyed && g.transform._parent == null) DestroyNow(g);
-            Objects.Clear(); Behaviours.Clear(); Coroutines.Clear(); Invokes.Clear(); Doomed.Clear(); Exceptions.Clear();
-            LoadedLevel = 0; PendingLevel = -1; PendingOp = null; _building = false;
-            Time.Reset();
-            Resources.Cache.Clear();
-            PlayerPrefs.Unload();
-        }
-
         static void Tick(string message)
         {
             foreach (var mb in Behaviours.ToArray())
@@ -96,21 +86,32 @@ namespace UnityEngine
                 foreach (var mb in g._comps.OfType<MonoBehaviour>().ToArray()) Wake(mb);
         }
 
-        internal static void Deactivate(GameObject go)
+        static void Deactivate(GameObject go)
         {
             foreach (var g in go.Tree(true).ToArray())
-                foreach (var mb in g._comps.OfType<MonoBehaviour>().ToArray())
-                {
-                    StopCoroutines(mb, null);
-                    if (mb._onEnabled) { mb._onEnabled = false; Send(mb, "OnDisable"); }
-                }
+                foreach (var mb in g._comps.OfType<MonoBehaviour>().ToArray()) Disable(mb, true);
+        }
+
+        static void Disable(MonoBehaviour mb, bool stopCoroutines)
+        {
+            if (stopCoroutines) StopCoroutines(mb, null);
+            if (mb._onEnabled) { mb._onEnabled = false; Send(mb, "OnDisable"); }
+        }
+
+        // After a GameObject's activeSelf or parent changed (was: its activeInHierarchy before).
+        internal static void ActiveChanged(GameObject go, bool was)
+        {
+            if (!go._inScene || go._destroyed) return;
+            bool now = go.activeInHierarchy;
+            if (now && !was) Activate(go);
+            else if (!now && was) Deactivate(go);
         }
 
         internal static void EnabledChanged(MonoBehaviour mb)
         {
             if (mb._destroyed || mb._go == null || !mb._go._inScene || !mb._go.activeInHierarchy) return;
             if (mb.enabled) Wake(mb);
-            else if (mb._onEnabled) { mb._onEnabled = false; Send(mb, "OnDisable"); }
+            else Disable(mb, false);
         }
 
         internal static void DestroyLater(Object o) => Doomed.Add(o);
@@ -122,7 +123,7 @@ namespace UnityEngine
             {
                 var tree = go.Tree(true).ToList();
                 var mbs = tree.SelectMany(g => g._comps.OfType<MonoBehaviour>()).ToList();
-                foreach (var mb in mbs) { StopCoroutines(mb, null); if (mb._onEnabled) { mb._onEnabled = false; Send(mb, "OnDisable"); } }
+                foreach (var mb in mbs) Disable(mb, true);
                 foreach (var mb in mbs) if (mb._awoken && !mb._destroyed) Send(mb, "OnDestroy");
                 go.transform._parent?._children.Remove(go.transform);
                 go.transform._parent = null;
@@ -133,8 +134,7 @@ namespace UnityEngine
             {
                 if (c is MonoBehaviour mb)
                 {
-                    StopCoroutines(mb, null);
-                    if (mb._onEnabled) { mb._onEnabled = false; Send(mb, "OnDisable"); }
+                    Disable(mb, true);
                     if (mb._awoken) Send(mb, "OnDestroy");
                 }
                 c._go?._comps.Remove(c);
@@ -146,7 +146,7 @@ namespace UnityEngine
         static void Kill(Component c)
         {
             c._destroyed = true;
-            if (c is MonoBehaviour mb) Invokes.RemoveAll(i => i.Owner == mb);
+            if (c is MonoBehaviour mb) mb.CancelInvoke();
         }
 
         // ---- messages ----
@@ -268,8 +268,6 @@ namespace UnityEngine
             PendingLevel = -1; PendingOp = null;
             foreach (var g in Objects.ToArray())
                 if (!g._destroyed && !g._keep && g.transform._parent == null) DestroyNow(g);
-            Objects.RemoveAll(g => g._destroyed);
-            Behaviours.RemoveAll(b => b._destroyed);
             LoadedLevel = level;
             // As in Unity, the scene's objects wake (Awake, OnEnable) once all of them exist.
             _building = true;

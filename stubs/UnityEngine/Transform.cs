@@ -60,10 +60,7 @@ namespace UnityEngine
                 var ps = p == null ? Vector3.one : p.lossyScale;
                 localScale = new Vector3(ps.x == 0 ? scale.x : scale.x / ps.x, ps.y == 0 ? scale.y : scale.y / ps.y, ps.z == 0 ? scale.z : scale.z / ps.z);
             }
-            if (!go._inScene || go._destroyed) return;
-            bool now = go.activeInHierarchy;
-            if (now && !was) StandIn.Activate(go);
-            else if (!now && was) StandIn.Deactivate(go);
+            StandIn.ActiveChanged(go, was);
         }
 
         public int childCount => _children.Count;

@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public sealed class WWW : IDisposable
+    public sealed class WWW
     {
         static readonly HttpClient Http = new HttpClient();
         byte[] _bytes;
@@ -23,11 +23,9 @@ namespace UnityEngine
 
         public WWW(string url) : this(url, null, null) { }
         public WWW(string url, WWWForm form) : this(url, form.data, "application/x-www-form-urlencoded") { }
-        public WWW(string url, byte[] postData) : this(url, postData, "application/x-www-form-urlencoded") { }
 
         WWW(string url, byte[] post, string contentType)
         {
-            this.url = url;
             Task.Run(async () =>
             {
                 try
@@ -68,21 +66,18 @@ namespace UnityEngine
             return trimmed.Length > 1 && trimmed[1] == ':' ? trimmed : "/" + trimmed;
         }
 
-        public string url { get; }
         public bool isDone => _done && Time.frameCount > _frame;
         public float progress => isDone ? 1f : 0f;
         public string error => isDone ? _error : null;
         public byte[] bytes => isDone ? _bytes ?? new byte[0] : new byte[0];
         public string text => isDone ? TextAsset.Decode(_bytes) : "";
         public AssetBundle assetBundle => _bundle ?? (isDone && _bytes != null ? _bundle = AssetBundle.FromBytes(_bytes) : null);
-        public void Dispose() { }
     }
 
     public sealed class WWWForm
     {
         readonly List<KeyValuePair<string, string>> _fields = new List<KeyValuePair<string, string>>();
         public void AddField(string fieldName, string value) => _fields.Add(new KeyValuePair<string, string>(fieldName, value ?? ""));
-        public void AddField(string fieldName, int i) => AddField(fieldName, i.ToString());
         public byte[] data => Encoding.UTF8.GetBytes(string.Join("&", _fields.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value))));
     }
 }
