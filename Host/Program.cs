@@ -43,7 +43,7 @@ static class Program
         }
         Out = new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true };
         Console.SetOut(Console.Error);
-        string root = GameServer.Program.FindRoot(Directory.GetCurrentDirectory()) ?? GameServer.Program.FindRoot(AppContext.BaseDirectory);
+        string root = GameServer.Program.FindRoot();
         GameServer.Server server = null;
         if (serve)
         {
@@ -239,11 +239,13 @@ static class Program
     static string PathOf(GameObject g)
     {
         var parent = g.transform.parent;
-        var siblings = parent == null ? StandIn.Roots : Enumerable.Range(0, parent.childCount).Select(i => parent.GetChild(i).gameObject).ToArray();
+        var siblings = parent == null ? StandIn.Roots : Children(parent);
         int n = siblings.TakeWhile(s => s != g).Count(s => s.name == g.name);
         string name = n == 0 ? g.name : g.name + "#" + n;
         return parent == null ? name : PathOf(parent.gameObject) + "/" + name;
     }
+
+    static GameObject[] Children(Transform t) => Enumerable.Range(0, t.childCount).Select(i => t.GetChild(i).gameObject).ToArray();
 
     // The active object at a path, or null.
     static GameObject Find(string path)
@@ -257,7 +259,7 @@ static class Program
             if (hash > 0 && int.TryParse(part.Substring(hash + 1), out var n)) name = part.Substring(0, hash); else n = 0;
             found = level.Where(g => g.name == name).Skip(n).FirstOrDefault();
             if (found == null) return null;
-            level = Enumerable.Range(0, found.transform.childCount).Select(i => found.transform.GetChild(i).gameObject).ToArray();
+            level = Children(found.transform);
         }
         return found != null && found.activeInHierarchy ? found : null;
     }

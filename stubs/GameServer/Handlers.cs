@@ -132,6 +132,17 @@ namespace GameServer
 
         static List<p_goods_type_list> Give(Ctx c, JsonObject row, string tids = "goods_tid", string nums = "goods_num") => Give(c, c.W.RowReward(row, tids, nums));
 
+        // A once-only award from a config row: BadArg without the row, Done once got, Nothing until reached; else noted in got and given.
+        static T Claim<T>(Ctx c, T t, JsonObject row, List<int> got, int id, Func<JsonObject, bool> reached, Func<JsonObject, Reward> reward = null)
+        {
+            if (row == null) return Err(t, BadArg);
+            if (got.Contains(id)) return Err(t, Done);
+            if (!reached(row)) return Err(t, Nothing);
+            got.Add(id);
+            Give(c, reward?.Invoke(row) ?? c.W.RowReward(row));
+            return t;
+        }
+
         static void PlayerExp(Ctx c, int exp)
         {
             var p = c.P;
@@ -298,28 +309,10 @@ namespace GameServer
                 return t;
             });
             On<m_player_charge_state_tos>(11015, (c, r) => new m_player_charge_state_toc { charge_state = c.Ps.charge });
-            On<m_player_charge_acc_award_tos>(11016, (c, r) =>
-            {
-                var t = new m_player_charge_acc_award_toc { id = r.id, charge_state = { c.Ps.charge } };
-                var row = c.W.Row("charge_acc", "id", r.id);
-                if (row == null) return Err(t, BadArg);
-                if (c.Ps.charge.acc_awards_got.Contains(r.id)) return Err(t, Done);
-                if (c.Ps.charge.acc_gold < I(row, "gold")) return Err(t, Nothing);
-                c.Ps.charge.acc_awards_got.Add(r.id);
-                Give(c, c.W.RowReward(row).With(x => x.gold = 0));
-                return t;
-            });
-            On<m_player_charge_cont_award_tos>(11017, (c, r) =>
-            {
-                var t = new m_player_charge_cont_award_toc { id = r.id, charge_state = { c.Ps.charge } };
-                var row = c.W.Row("charge_cont", "id", r.id);
-                if (row == null) return Err(t, BadArg);
-                if (c.Ps.charge.cont_awards.Contains(r.id)) return Err(t, Done);
-                if (c.Ps.charge.cont_charge_times < I(row, "day")) return Err(t, Nothing);
-                c.Ps.charge.cont_awards.Add(r.id);
-                Give(c, row);
-                return t;
-            });
+            On<m_player_charge_acc_award_tos>(11016, (c, r) => Claim(c, new m_player_charge_acc_award_toc { id = r.id, charge_state = { c.Ps.charge } }, c.W.Row("charge_acc", "id", r.id),
+                c.Ps.charge.acc_awards_got, r.id, row => c.Ps.charge.acc_gold >= I(row, "gold"), row => c.W.RowReward(row).With(x => x.gold = 0)));
+            On<m_player_charge_cont_award_tos>(11017, (c, r) => Claim(c, new m_player_charge_cont_award_toc { id = r.id, charge_state = { c.Ps.charge } }, c.W.Row("charge_cont", "id", r.id),
+                c.Ps.charge.cont_awards, r.id, row => c.Ps.charge.cont_charge_times >= I(row, "day")));
             On<m_player_charge_first_state_tos>(11018, (c, r) => new m_player_charge_first_state_toc { state = c.Ps.first_charge_state });
             On<m_player_charge_first_get_tos>(11019, (c, r) =>
             {
@@ -363,17 +356,8 @@ namespace GameServer
                 t.sign_state.Add(SignState(c));
                 return t;
             });
-            On<m_player_sign_get_treasure_tos>(11026, (c, r) =>
-            {
-                var t = new m_player_sign_get_treasure_toc { treasure_id = r.treasure_id, sign_state = { SignState(c) } };
-                var row = c.W.Row("sign_treasure", "id", r.treasure_id);
-                if (row == null) return Err(t, BadArg);
-                if (c.Ps.sign.gift_got_list.Contains(r.treasure_id)) return Err(t, Done);
-                if (c.Ps.sign.sign_times < I(row, "times")) return Err(t, Nothing);
-                c.Ps.sign.gift_got_list.Add(r.treasure_id);
-                Give(c, row, "goods_tid", "num");
-                return t;
-            });
+            On<m_player_sign_get_treasure_tos>(11026, (c, r) => Claim(c, new m_player_sign_get_treasure_toc { treasure_id = r.treasure_id, sign_state = { SignState(c) } },
+                c.W.Row("sign_treasure", "id", r.treasure_id), c.Ps.sign.gift_got_list, r.treasure_id, row => c.Ps.sign.sign_times >= I(row, "times"), row => c.W.RowReward(row, "goods_tid", "num")));
         }
 
         static t_player_sign_state SignState(Ctx c)

@@ -39,7 +39,7 @@ namespace GameServer
                 if (s.last_finish_time + I(cfg, "cd") > World.Now) return Err(t, Cooldown);
                 if (c.P.energy < Power(c, cfg)) return Err(t, NoEnergy);
                 c.P.energy -= Power(c, cfg);
-                c.Ps.pending_dungeon = r.dungeon_id; c.Ps.pending_battle_type = r.battle_type;
+                c.Ps.pending_dungeon = r.dungeon_id;
                 c.Ps.pending_heroes = r.formation?.heroid.Where(id => id > 0).ToList() ?? new List<int>();
                 foreach (var stage in A(cfg, "stages").DefaultIfEmpty(1))
                     t.drops.Add(new p_dungeon_stage_drops { stateid = stage }.With(d => { if (stage == A(cfg, "stages").LastOrDefault()) d.drops.AddRange(Drops(c, r.dungeon_id)); }));
@@ -111,17 +111,8 @@ namespace GameServer
                 return t;
             });
             On<m_dungeon_treasure_state_tos>(14006, (c, r) => new m_dungeon_treasure_state_toc { dungeon_type = r.dungeon_type }.With(t => t.treasure_id_got.AddRange(c.Ps.dungeon_chests)));
-            On<m_dungeon_treasure_open_tos>(14007, (c, r) =>
-            {
-                var t = new m_dungeon_treasure_open_toc { treasure_id = r.treasure_id };
-                var cfg = c.W.Row("dungeon_chest", "id", r.treasure_id);
-                if (cfg == null) t.result = BadArg;
-                else if (c.Ps.dungeon_chests.Contains(r.treasure_id)) t.result = Done;
-                else if (A(cfg, "dungeons").Any(d => (c.Ps.dungeons.FirstOrDefault(x => x.dungeon_id == d)?.star ?? 0) < I(cfg, "star"))) t.result = Nothing;
-                else { c.Ps.dungeon_chests.Add(r.treasure_id); Give(c, cfg); }
-                t.treasure_id_got.AddRange(c.Ps.dungeon_chests);
-                return t;
-            });
+            On<m_dungeon_treasure_open_tos>(14007, (c, r) => Claim(c, new m_dungeon_treasure_open_toc { treasure_id = r.treasure_id }, c.W.Row("dungeon_chest", "id", r.treasure_id), c.Ps.dungeon_chests, r.treasure_id,
+                cfg => A(cfg, "dungeons").All(d => (c.Ps.dungeons.FirstOrDefault(x => x.dungeon_id == d)?.star ?? 0) >= I(cfg, "star"))).With(t => t.treasure_id_got.AddRange(c.Ps.dungeon_chests)));
         }
 
         static m_tower_info_toc TowerInfo(Ctx c) => new m_tower_info_toc { stage = c.Ps.tower_stage, state = c.Ps.tower_state, reset_times = c.Ps.tower_reset_times };
@@ -274,31 +265,17 @@ namespace GameServer
                 if (award != null) AddGoods(c, I(award, "goods_tid"), I(award, "goods_num"));
                 return t;
             });
-            On<m_lucky_wheel_get_award_tos>(18010, (c, r) =>
-            {
-                var cfg = c.W.Row("lucky_wheel_star", "id", r.award_id);
-                if (cfg == null) return new m_lucky_wheel_get_award_toc { result = BadArg };
-                if (c.Ps.lucky_awards.Contains(r.award_id)) return new m_lucky_wheel_get_award_toc { result = Done };
-                if (c.Ps.lucky.star < I(cfg, "star")) return new m_lucky_wheel_get_award_toc { result = Nothing };
-                c.Ps.lucky_awards.Add(r.award_id);
-                Give(c, cfg);
-                return new m_lucky_wheel_get_award_toc();
-            });
+            On<m_lucky_wheel_get_award_tos>(18010, (c, r) => Claim(c, new m_lucky_wheel_get_award_toc(), c.W.Row("lucky_wheel_star", "id", r.award_id), c.Ps.lucky_awards, r.award_id,
+                cfg => c.Ps.lucky.star >= I(cfg, "star")));
             On<m_rank_activity_state_tos>(18011, (c, r) => new m_rank_activity_state_toc
             {
                 activity_id = r.activity_id, activity_state = 1, end_time = World.Now + 3 * 86400, rank = c.W.Rule("rank_activity_rank", 3),
             }.With(t => t.award_ids.AddRange(c.Ps.rank_awards)));
             On<m_rank_activity_get_rank_award_tos>(18012, (c, r) =>
             {
-                var t = new m_rank_activity_get_rank_award_toc { award_id = r.award_id };
-                var cfg = c.W.Row("rank_activity", "award_id", r.award_id);
                 int rank = c.W.Rule("rank_activity_rank", 3);
-                if (cfg == null) return Err(t, BadArg);
-                if (c.Ps.rank_awards.Contains(r.award_id)) return Err(t, Done);
-                if (rank < I(cfg, "from") || rank > I(cfg, "to")) return Err(t, Nothing);
-                c.Ps.rank_awards.Add(r.award_id);
-                Give(c, cfg);
-                return t;
+                return Claim(c, new m_rank_activity_get_rank_award_toc { award_id = r.award_id }, c.W.Row("rank_activity", "award_id", r.award_id), c.Ps.rank_awards, r.award_id,
+                    cfg => rank >= I(cfg, "from") && rank <= I(cfg, "to"));
             });
         }
 
@@ -456,8 +433,9 @@ namespace GameServer
                 var times = t.channel_times.FirstOrDefault(x => x.channel == r.channel);
                 var rule = c.W.Rows("chat_channel").FirstOrDefault(x => I(x, "channel") == r.channel);
                 bool whisper = r.channel == Whisper, guild = r.channel == GuildCh;
+                var g = c.W.GuildOf(c.P.id);
                 if (times == null || content.Length == 0 || content.Length > I(rule, "word_limit", 100) || (whisper && c.W.Person(r.player_id) == null)) return Err(t, BadArg);
-                if (guild && c.W.GuildOf(c.P.id) == null) return Err(t, NoGuild);
+                if (guild && g == null) return Err(t, NoGuild);
                 if (whisper && c.W.PlayerById(r.player_id)?.blacklist.Contains(c.P.id) == true) return Err(t, Blocked);
                 if (times.times >= I(rule, "free_times"))
                 {
@@ -465,7 +443,6 @@ namespace GameServer
                     if (e != OK) return Err(t, e);
                 }
                 times.times++;
-                var g = c.W.GuildOf(c.P.id);
                 var m = new t_chat_msg
                 {
                     msg_id = c.W.Seed.chat.Select(x => x.msg_id).DefaultIfEmpty(0).Max() + 1, channel = r.channel, player_id = c.P.id, level = c.P.level,

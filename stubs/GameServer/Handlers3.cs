@@ -43,14 +43,14 @@ namespace GameServer
             else if (m?.guild_pos == Master) { g.members[0].guild_pos = Master; g.info.master = g.members[0].nick; }
         }
 
-        // Runs f on the caller's guild; T is the response, given the "not in a guild" error when there is none.
-        static T InGuild<T>(Ctx c, T t, Func<Guild, t_guild_member_one, T> f, bool master = false)
+        // Runs f on the response t and the caller's guild; t gets the "not in a guild" error when there is none.
+        static T InGuild<T>(Ctx c, T t, Func<T, Guild, t_guild_member_one, T> f, bool master = false)
         {
             var g = c.W.GuildOf(c.P.id);
             if (g == null) return Err(t, NoGuild);
             var me = g.members.First(m => m.player_id == c.P.id);
             if (master && me.guild_pos != Master) return Err(t, NoRight);
-            return f(g, me);
+            return f(t, g, me);
         }
 
         static void Guilds()
@@ -95,31 +95,31 @@ namespace GameServer
                 c.After.Add(() => c.W.Push(masterId, GuildHasApply, new m_guild_has_apply_toc()));
                 return t;
             });
-            On<m_guild_apply_list_tos>(22005, (c, r) => InGuild(c, new m_guild_apply_list_toc(), (g, me) => new m_guild_apply_list_toc().With(t => t.apply_list.AddRange(g.applies))));
-            On<m_guild_deal_apply_tos>(22006, (c, r) => InGuild(c, new m_guild_deal_apply_toc(), (g, me) =>
+            On<m_guild_apply_list_tos>(22005, (c, r) => InGuild(c, new m_guild_apply_list_toc(), (t, g, me) => t.With(x => x.apply_list.AddRange(g.applies))));
+            On<m_guild_deal_apply_tos>(22006, (c, r) => InGuild(c, new m_guild_deal_apply_toc(), (t, g, me) =>
             {
                 var a = g.applies.FirstOrDefault(x => x.player_id == r.player_id);
-                if (a == null) return new m_guild_deal_apply_toc { result = BadArg };
+                if (a == null) return Err(t, BadArg);
                 g.applies.Remove(a);
-                if (r.deal_res != 1) return new m_guild_deal_apply_toc();
-                if (c.W.GuildOf(r.player_id) != null) return new m_guild_deal_apply_toc { result = AlreadyInGuild };
-                if (g.members.Count >= g.info.member_max) return new m_guild_deal_apply_toc { result = GuildFull };
+                if (r.deal_res != 1) return t;
+                if (c.W.GuildOf(r.player_id) != null) return Err(t, AlreadyInGuild);
+                if (g.members.Count >= g.info.member_max) return Err(t, GuildFull);
                 g.members.Add(Member(c, r.player_id, c.W.Rule("guild_pos_member", 3)));
                 Event(c, g, "join", a.nick);
                 c.After.Add(() => c.W.Push(r.player_id, GuildApplySucc, new m_guild_apply_succ_toc { guild_id = g.info.guild_id, guild_name = g.info.guild_name ?? "" }));
-                return new m_guild_deal_apply_toc();
+                return t;
             }, true));
-            On<m_guild_kick_tos>(22008, (c, r) => InGuild(c, new m_guild_kick_toc { player_id = r.player_id }, (g, me) =>
+            On<m_guild_kick_tos>(22008, (c, r) => InGuild(c, new m_guild_kick_toc { player_id = r.player_id }, (t, g, me) =>
             {
                 var m = g.members.FirstOrDefault(x => x.player_id == r.player_id);
-                if (m == null || m == me) return new m_guild_kick_toc { player_id = r.player_id, result = BadArg };
+                if (m == null || m == me) return Err(t, BadArg);
                 g.members.Remove(m);
                 Event(c, g, "kick", m.nick);
                 c.After.Add(() => c.W.Push(r.player_id, GuildBeKick, new m_guild_be_kick_toc()));
                 SendMail(c, r.player_id, c.W.Seed.kick_mail);
-                return new m_guild_kick_toc { player_id = r.player_id };
+                return t;
             }, true));
-            On<m_guild_disband_tos>(22010, (c, r) => InGuild(c, new m_guild_disband_toc(), (g, me) =>
+            On<m_guild_disband_tos>(22010, (c, r) => InGuild(c, new m_guild_disband_toc(), (t, g, me) =>
             {
                 c.W.Seed.guilds.Remove(g);
                 foreach (var m in g.members.Where(m => m != me).ToList())
@@ -127,16 +127,16 @@ namespace GameServer
                     c.After.Add(() => c.W.Push(m.player_id, GuildBeDisband, new m_guild_be_disband_toc()));
                     SendMail(c, m.player_id, c.W.Seed.kick_mail);
                 }
-                return new m_guild_disband_toc();
+                return t;
             }, true));
-            On<m_guild_leave_tos>(22012, (c, r) => InGuild(c, new m_guild_leave_toc(), (g, me) =>
+            On<m_guild_leave_tos>(22012, (c, r) => InGuild(c, new m_guild_leave_toc(), (t, g, me) =>
             {
                 LeaveGuild(c, g, c.P.id);
                 Event(c, g, "leave", c.P.nick);
-                return new m_guild_leave_toc();
+                return t;
             }));
-            On<m_guild_change_notice_tos>(22013, (c, r) => InGuild(c, new m_guild_change_notice_toc(), (g, me) =>
-                new m_guild_change_notice_toc { guild_info = { Info(c, g.With(x => x.info.notice = r.notice ?? ""), c.P.id) } }, true));
+            On<m_guild_change_notice_tos>(22013, (c, r) => InGuild(c, new m_guild_change_notice_toc(), (t, g, me) =>
+                t.With(x => x.guild_info.Add(Info(c, g.With(y => y.info.notice = r.notice ?? ""), c.P.id))), true));
             On<m_guild_list_tos>(22014, (c, r) => new m_guild_list_toc().With(t => t.guild_list.AddRange(c.W.Seed.guilds.Select(g => ListOne(c, g)))));
             On<m_guild_search_tos>(22015, (c, r) =>
             {
@@ -144,36 +144,37 @@ namespace GameServer
                 return new m_guild_search_toc { search_str = r.search_str ?? "" }.With(t => t.guild_list.AddRange(c.W.Seed.guilds
                     .Where(g => s.Length > 0 && ((g.info.guild_name ?? "").Contains(s) || g.info.guild_id.ToString() == s)).Select(g => ListOne(c, g))));
             });
-            On<m_guild_member_list_tos>(22016, (c, r) => InGuild(c, new m_guild_member_list_toc(), (g, me) => new m_guild_member_list_toc().With(t => t.member_list.AddRange(g.members.Select(m =>
+            On<m_guild_member_list_tos>(22016, (c, r) => InGuild(c, new m_guild_member_list_toc(), (t, g, me) => t.With(x => x.member_list.AddRange(g.members.Select(m =>
             {
                 var p = c.W.PlayerById(m.player_id)?.player;
                 if (p != null) { m.nick = p.nick ?? ""; m.level = p.level; m.icon = p.avatar; }
                 return m;
             })))));
-            On<m_guild_event_list_tos>(22017, (c, r) => InGuild(c, new m_guild_event_list_toc(), (g, me) => new m_guild_event_list_toc().With(t => t.event_list.AddRange(g.events))));
-            On<m_guild_change_auto_deal_tos>(22018, (c, r) => InGuild(c, new m_guild_change_auto_deal_toc(), (g, me) =>
-                new m_guild_change_auto_deal_toc { guild_info = { Info(c, g.With(x => x.info.auto_deal = r.auto_deal), c.P.id) } }, true));
-            On<m_guild_change_level_limit_tos>(22019, (c, r) => InGuild(c, new m_guild_change_level_limit_toc(), (g, me) =>
-                new m_guild_change_level_limit_toc { guild_info = { Info(c, g.With(x => x.info.level_limit = r.level_limit), c.P.id) } }, true));
-            On<m_guild_change_icon_tos>(22024, (c, r) => InGuild(c, new m_guild_change_icon_toc(), (g, me) =>
-                new m_guild_change_icon_toc { guild_info = { Info(c, g.With(x => x.info.icon = r.icon), c.P.id) } }, true));
-            On<m_guild_sign_tos>(22020, (c, r) => InGuild(c, new m_guild_sign_toc(), (g, me) =>
+            On<m_guild_event_list_tos>(22017, (c, r) => InGuild(c, new m_guild_event_list_toc(), (t, g, me) => t.With(x => x.event_list.AddRange(g.events))));
+            On<m_guild_change_auto_deal_tos>(22018, (c, r) => InGuild(c, new m_guild_change_auto_deal_toc(), (t, g, me) =>
+                t.With(x => x.guild_info.Add(Info(c, g.With(y => y.info.auto_deal = r.auto_deal), c.P.id))), true));
+            On<m_guild_change_level_limit_tos>(22019, (c, r) => InGuild(c, new m_guild_change_level_limit_toc(), (t, g, me) =>
+                t.With(x => x.guild_info.Add(Info(c, g.With(y => y.info.level_limit = r.level_limit), c.P.id))), true));
+            On<m_guild_change_icon_tos>(22024, (c, r) => InGuild(c, new m_guild_change_icon_toc(), (t, g, me) =>
+                t.With(x => x.guild_info.Add(Info(c, g.With(y => y.info.icon = r.icon), c.P.id))), true));
+            On<m_guild_sign_tos>(22020, (c, r) => InGuild(c, new m_guild_sign_toc(), (t, g, me) =>
             {
-                if (Today(c.Ps.guild_sign_time)) return new m_guild_sign_toc { result = Done };
+                if (Today(c.Ps.guild_sign_time)) return Err(t, Done);
                 c.Ps.guild_sign_time = World.Now;
                 Give(c, c.W.Row("guild_sign", "level", c.W.Rule("guild_level", 1)));
-                return new m_guild_sign_toc();
+                return t;
             }));
             On<m_guild_sign_state_tos>(22023, (c, r) => new m_guild_sign_state_toc { sign_state = Today(c.Ps.guild_sign_time) ? 1 : 0 });
-            On<m_guild_change_player_msg_tos>(22021, (c, r) => InGuild(c, new m_guild_change_player_msg_toc(), (g, me) =>
-                new m_guild_change_player_msg_toc { member_info = { me.With(m => m.msg = r.msg ?? "") } }));
-            On<m_guild_change_master_tos>(22022, (c, r) => InGuild(c, new m_guild_change_master_toc(), (g, me) =>
+            On<m_guild_change_player_msg_tos>(22021, (c, r) => InGuild(c, new m_guild_change_player_msg_toc(), (t, g, me) =>
+                t.With(x => x.member_info.Add(me.With(m => m.msg = r.msg ?? "")))));
+            On<m_guild_change_master_tos>(22022, (c, r) => InGuild(c, new m_guild_change_master_toc(), (t, g, me) =>
             {
                 var m = g.members.FirstOrDefault(x => x.player_id == r.player_id);
-                if (m == null || m == me) return new m_guild_change_master_toc { result = BadArg };
+                if (m == null || m == me) return Err(t, BadArg);
                 me.guild_pos = m.guild_pos; m.guild_pos = Master;
                 Event(c, g, "master", m.nick);
-                return new m_guild_change_master_toc { guild_info = { Info(c, g, c.P.id) } };
+                t.guild_info.Add(Info(c, g, c.P.id));
+                return t;
             }, true));
         }
 
@@ -298,11 +299,10 @@ namespace GameServer
                 .Select(d => new t_guild_war_basic_info_one { defend_id = d.defend_id, buff_id = d.buff_id, max_player = d.max_player, buff_id2 = d.buff_id2 }))));
             On<m_guild_war_detail_info_tos>(24008, (c, r) => Defend(c, r.defend_id) is var d && d != null
                 ? new m_guild_war_detail_info_toc { basic_info_list = { d } } : new m_guild_war_detail_info_toc { result = BadArg });
-            On<m_guild_war_member_list_tos>(24009, (c, r) => InGuild(c, new m_guild_war_member_list_toc(), (g, me) => new m_guild_war_member_list_toc().With(t => t.member_list.AddRange(g.members
+            On<m_guild_war_member_list_tos>(24009, (c, r) => InGuild(c, new m_guild_war_member_list_toc(), (t, g, me) => t.With(x => x.member_list.AddRange(g.members
                 .Select(m => new t_guild_war_member_one { player_id = m.player_id, nick = m.nick ?? "", avatar = m.icon, level = m.level, battle_force = LineUp(c, m.player_id).Sum(h => h.battle_force) })))));
-            On<m_guild_war_set_defender_tos>(24010, (c, r) => InGuild(c, new m_guild_war_set_defender_toc { defend_id = r.defend_id, pos = r.pos, player_id = r.player_id }, (g, me) =>
+            On<m_guild_war_set_defender_tos>(24010, (c, r) => InGuild(c, new m_guild_war_set_defender_toc { defend_id = r.defend_id, pos = r.pos, player_id = r.player_id }, (t, g, me) =>
             {
-                var t = new m_guild_war_set_defender_toc { defend_id = r.defend_id, pos = r.pos, player_id = r.player_id };
                 var d = Defend(c, r.defend_id);
                 if (d == null || !g.members.Any(m => m.player_id == r.player_id)) return Err(t, BadArg);
                 if (d.defender_list.Count(x => x.pos != r.pos) >= d.max_player && d.max_player > 0) return Err(t, NoTimes);
@@ -310,10 +310,10 @@ namespace GameServer
                 d.defender_list.Add(Defender(c, r.player_id, r.pos));
                 return t;
             }, true));
-            On<m_guild_war_kick_tos>(24011, (c, r) => InGuild(c, new m_guild_war_kick_toc { defend_id = r.defend_id, pos = r.pos, player_id = r.player_id }, (g, me) =>
-                new m_guild_war_kick_toc { defend_id = r.defend_id, pos = r.pos, player_id = r.player_id, result = Defend(c, r.defend_id)?.defender_list.RemoveAll(x => x.pos == r.pos) > 0 ? OK : BadArg }, true));
-            On<m_guild_war_defender_limit_tos>(24012, (c, r) => InGuild(c, new m_guild_war_defender_limit_toc { defend_id = r.defend_id, max_player = r.max_player }, (g, me) =>
-                new m_guild_war_defender_limit_toc { defend_id = r.defend_id, max_player = r.max_player, result = Defend(c, r.defend_id)?.With(d => d.max_player = r.max_player) != null ? OK : BadArg }, true));
+            On<m_guild_war_kick_tos>(24011, (c, r) => InGuild(c, new m_guild_war_kick_toc { defend_id = r.defend_id, pos = r.pos, player_id = r.player_id }, (t, g, me) =>
+                t.With(x => x.result = Defend(c, r.defend_id)?.defender_list.RemoveAll(d => d.pos == r.pos) > 0 ? OK : BadArg), true));
+            On<m_guild_war_defender_limit_tos>(24012, (c, r) => InGuild(c, new m_guild_war_defender_limit_toc { defend_id = r.defend_id, max_player = r.max_player }, (t, g, me) =>
+                t.With(x => x.result = Defend(c, r.defend_id)?.With(d => d.max_player = r.max_player) != null ? OK : BadArg), true));
             On<m_guild_war_set_buff_tos>(24013, (c, r) =>
             {
                 var d = Defend(c, r.defend_id);
@@ -354,10 +354,10 @@ namespace GameServer
                     defend_id = g.Key, defender_num_rest = g.Sum(d => d.defender_num_rest), forbid_attack = g.First().forbid_attack, can_attack = g.First().can_attack, @break = g.First().@break,
                 }))));
             On<m_guild_war_round2_war_detail_info_tos>(24020, (c, r) => new m_guild_war_round2_war_detail_info_toc().With(t => t.defend_info.AddRange(gw(c).round2.Where(d => d.defend_id == r.defend_id))));
-            On<m_guild_war_forbid_attack_tos>(24021, (c, r) => InGuild(c, new m_guild_war_forbid_attack_toc { defend_id = r.defend_id, forbid_attack = r.forbid_attack }, (g, me) =>
+            On<m_guild_war_forbid_attack_tos>(24021, (c, r) => InGuild(c, new m_guild_war_forbid_attack_toc { defend_id = r.defend_id, forbid_attack = r.forbid_attack }, (t, g, me) =>
             {
                 foreach (var d in gw(c).round2.Where(d => d.defend_id == r.defend_id)) d.forbid_attack = r.forbid_attack;
-                return new m_guild_war_forbid_attack_toc { defend_id = r.defend_id, forbid_attack = r.forbid_attack };
+                return t;
             }, true));
             On<m_guild_war_round2_challenge_tos>(24022, (c, r) =>
             {
@@ -392,12 +392,11 @@ namespace GameServer
             });
             On<m_guild_war_rank_tos>(24024, (c, r) => new m_guild_war_rank_toc().With(t => t.rank_list.AddRange(gw(c).rank)));
             On<m_guild_war_award_list_tos>(24025, (c, r) => new m_guild_war_award_list_toc().With(t => t.award_list.AddRange(gw(c).awards)));
-            On<m_guild_war_member_contribution_list_tos>(24026, (c, r) => InGuild(c, new m_guild_war_member_contribution_list_toc(), (g, me) => new m_guild_war_member_contribution_list_toc()
-                .With(t => t.member_list.AddRange(g.members.Select(m => new t_guild_war_member_contribution_one
+            On<m_guild_war_member_contribution_list_tos>(24026, (c, r) => InGuild(c, new m_guild_war_member_contribution_list_toc(), (t, g, me) => t
+                .With(x => x.member_list.AddRange(g.members.Select(m => new t_guild_war_member_contribution_one
                 { player_id = m.player_id, nick = m.nick ?? "", level = m.level, avatar = m.icon, score = c.W.PlayerById(m.player_id)?.war1.hurt ?? m.level * 10 })))));
-            On<m_guild_war_assign_award_tos>(24027, (c, r) => InGuild(c, new m_guild_war_assign_award_toc { player_id = r.player_id, award_id = r.award_id }, (g, me) =>
+            On<m_guild_war_assign_award_tos>(24027, (c, r) => InGuild(c, new m_guild_war_assign_award_toc { player_id = r.player_id, award_id = r.award_id }, (t, g, me) =>
             {
-                var t = new m_guild_war_assign_award_toc { player_id = r.player_id, award_id = r.award_id };
                 var a = gw(c).awards.FirstOrDefault(x => x.award_id == r.award_id);
                 if (a == null || !g.members.Any(m => m.player_id == r.player_id)) return Err(t, BadArg);
                 gw(c).awards.Remove(a);

@@ -18,7 +18,7 @@ namespace GameServer
                 else if (args[i] == "--tcp") tcp = int.Parse(args[i + 1]);
                 else if (args[i] == "--root") root = args[i + 1];
             }
-            var server = Server.Start(http, tcp, root ?? FindRoot(Directory.GetCurrentDirectory()) ?? FindRoot(AppContext.BaseDirectory));
+            var server = Server.Start(http, tcp, root ?? FindRoot());
             Console.WriteLine($"GameServer http=127.0.0.1:{server.HttpPort} tcp=127.0.0.1:{server.TcpPort}");
             var quit = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; quit.Set(); };
@@ -26,10 +26,12 @@ namespace GameServer
             server.Stop();
         }
 
-        public static string FindRoot(string dir)
+        // The repository root: the nearest folder holding Game.sln above the working folder, else above the program's own.
+        public static string FindRoot()
         {
-            for (var d = new DirectoryInfo(dir); d != null; d = d.Parent)
-                if (File.Exists(Path.Combine(d.FullName, "Game.sln"))) return d.FullName;
+            foreach (var dir in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+                for (var d = new DirectoryInfo(dir); d != null; d = d.Parent)
+                    if (File.Exists(Path.Combine(d.FullName, "Game.sln"))) return d.FullName;
             return null;
         }
     }

@@ -26,7 +26,7 @@ namespace GameServer
         public static Server Start(int httpPort, int tcpPort, string repoRoot)
         {
             var s = new Server { Root = Path.GetFullPath(repoRoot) };
-            s.World = new World(s, File.ReadAllText(s.Template("seed.json")), Path.Combine(s.Root, "003_Assets", "src", "Assets", "StreamingAssets", "Data", "Android", "configs"));
+            s.World = new World(s, File.ReadAllText(s.Template("seed.json")), s.Android("configs"));
             s._http = new TcpListener(IPAddress.Loopback, httpPort);
             s._tcp = new TcpListener(IPAddress.Loopback, tcpPort);
             s._http.Start(); s._tcp.Start();
@@ -52,6 +52,7 @@ namespace GameServer
         }
 
         internal string Template(string name) => Path.Combine(Root, "stubs", "GameServer", name);
+        string Android(string name) => Path.Combine(Root, "003_Assets", "src", "Assets", "StreamingAssets", "Data", "Android", name);
 
         async Task Accept(TcpListener l, Action<TcpClient> serve)
         {
@@ -98,7 +99,7 @@ namespace GameServer
                 // a bundle is a zip of the files in the folder of its name under StreamingAssets/Data/Android (configs → the config tables)
                 var i = path.IndexOf("/res/");
                 var name = i >= 0 ? path.Substring(path.IndexOf('/', i + 5) + 1) : path.Substring(path.LastIndexOf('/') + 1);
-                var dir = Path.Combine(Root, "003_Assets", "src", "Assets", "StreamingAssets", "Data", "Android", name.Substring(0, name.Length - ".unity3d".Length));
+                var dir = Android(name.Substring(0, name.Length - ".unity3d".Length));
                 var files = Directory.Exists(dir) ? Directory.GetFiles(dir) : new string[0];
                 return (200, bin, Zip(files.ToDictionary(f => Path.GetFileName(f), File.ReadAllBytes)));
             }

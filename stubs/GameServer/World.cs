@@ -65,7 +65,7 @@ namespace GameServer
         public List<string> gift_cards = new List<string>();
         public t_guild_war_round1_player_state war1 = new t_guild_war_round1_player_state();
         public List<t_guild_war_guess_one> guesses = new List<t_guild_war_guess_one>();
-        [JsonIgnore] public int pending_dungeon, pending_battle_type, pending_target, pending_tree, pending_pit, pending_seed;
+        [JsonIgnore] public int pending_dungeon, pending_target, pending_tree, pending_pit, pending_seed;
         [JsonIgnore] public List<int> pending_heroes = new List<int>();
     }
 
