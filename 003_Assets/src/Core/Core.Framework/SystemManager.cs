@@ -18,7 +18,10 @@ namespace Misc.Core.Managers
 
         public Signal<int> LevelLoadedSignal { get; private set; }
 
-        public float DeltaTime { get; private set; }
+        public float DeltaTime
+        {
+            get { return Time.deltaTime; }
+        }
 
         protected virtual void Initialize()
         {
@@ -60,7 +63,6 @@ namespace Misc.Core.Managers
 
             void Update()
             {
-                _instance.DeltaTime = Time.deltaTime;
                 _instance.ProcessUpdate();
                 if (Input.GetMouseButtonUp(0))
                 {

@@ -30,12 +30,7 @@ public static class StringUtil
 
     public static string WarpWord(string[] lines, int width)
     {
-        string[] wrapped = new string[lines.Length];
-        for (int i = 0; i < lines.Length; i++)
-        {
-            wrapped[i] = WarpWord(lines[i], width);
-        }
-        return string.Join("\n", wrapped);
+        return WarpWord(string.Join("\n", lines), width);
     }
 
     // Puts separator after every count characters.

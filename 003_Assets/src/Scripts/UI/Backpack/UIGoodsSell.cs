@@ -43,8 +43,6 @@ public class UIGoodsSell : UIPopBase
 
     private void OnSellClick()
     {
-        proto.m_goods_shop_sell_tos request = new proto.m_goods_shop_sell_tos();
-        request.goods_list.Add(new proto.p_goods_list { goods_id = _goods.Id, num = _count });
-        mySingleton<MyNetManager>.Instance.Send((ushort)mypacket.PacketType.Goods_ShopSell, request, true);
+        mySingleton<MyNetManager>.Instance.goodsController.Shop_Sell(_goods.Id, _count);
     }
 }

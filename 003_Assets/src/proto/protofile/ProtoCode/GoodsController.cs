@@ -155,6 +155,13 @@ namespace control
 			MyNetManager.Instance.Send((ushort)mypacket.PacketType.Goods_ShopRefresh, request, true);
 		}
 		
+		public void Shop_Sell(int goods_id, int num)
+		{
+			proto.m_goods_shop_sell_tos request = new proto.m_goods_shop_sell_tos();
+			request.goods_list.Add(new proto.p_goods_list { goods_id = goods_id, num = num });
+			MyNetManager.Instance.Send((ushort)mypacket.PacketType.Goods_ShopSell, request, true);
+		}
+		
 		public void GetChestInfo()
 		{
 			MyNetManager.Instance.Send((ushort)mypacket.PacketType.Chest_Info, true);
