@@ -8,6 +8,7 @@ using System.Net.Sockets;
 using proto;
 using UnityEngine;
 using Xunit;
+using static Shared;
 
 // A robpit fight from the city: the client asks to challenge, the server (a loopback socket here) answers with the
 // defenders, MyBattleManager.EnterBattleScene loads the battle scene (3), the fight runs in BattleSceneObject on the heroes'
@@ -15,9 +16,6 @@ using Xunit;
 [Collection("Player loop")]
 public class BattleTests
 {
-    static readonly string Root = FindRoot();
-    static readonly ProtoModelSerializerCreator Serializer = new ProtoModelSerializerCreator();
-
     [Fact]
     public void TheStrongerLineUpWinsAndTheResultIsReportedForTheRobpit()
     {
@@ -99,7 +97,7 @@ public class BattleTests
     // holding the scene's UI root.
     static void StartClient()
     {
-        string assets = Path.Combine(Root, "003_Assets", "src", "Assets");
+        string assets = Path.Combine(Src, "Assets");
         StandIn.ResourcesPath = Path.Combine(assets, "Resources");
         StandIn.StreamingAssetsPath = Path.Combine(assets, "StreamingAssets");
         StandIn.Scenes[(int)SceneDefine.MyHome] = () => new GameObject("UIRoot").AddComponent<UIRoot>();
@@ -123,15 +121,6 @@ public class BattleTests
 
         Application.LoadLevel((int)SceneDefine.MyHome);
         StandIn.Frame();
-    }
-
-    static void Pump(Func<bool> until, int frames = 600)
-    {
-        for (int i = 0; !until(); i++)
-        {
-            Assert.True(i < frames, "not reached in " + frames + " frames");
-            StandIn.Frame(0.05f);
-        }
     }
 
     // The server's side of the socket: frames of a 4-byte header (type, whole length; both UInt16 LE) and a protobuf body.
@@ -180,22 +169,7 @@ public class BattleTests
 
         public void Send(mypacket.PacketType type, object message)
         {
-            var body = new MemoryStream();
-            Serializer.Serialize(body, message);
-            int length = (int)body.Length + 4;
-            var frame = new List<byte> { (byte)type, (byte)((int)type >> 8), (byte)length, (byte)(length >> 8) };
-            frame.AddRange(body.ToArray());
-            _socket.Send(frame.ToArray());
+            _socket.Send(Frame(type, message));
         }
-    }
-
-    static string FindRoot()
-    {
-        var dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!File.Exists(Path.Combine(dir.FullName, "Game.sln")))
-        {
-            dir = dir.Parent;
-        }
-        return dir.FullName;
     }
 }

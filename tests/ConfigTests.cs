@@ -10,21 +10,13 @@ using System.Text.RegularExpressions;
 using Misc.Core.Tasks;
 using UnityEngine;
 using Xunit;
+using static Shared;
 
 // The shipped config tables and language file: the JSON packed into configs.unity3d as the build does, loaded by the
 // game's own PreloadingConfigCollectionTask, read by the managers; every language key the code names has a text.
 [Collection("Player loop")]
 public class ConfigTests
 {
-    static readonly string Src = Path.Combine(RepoRoot(), "003_Assets", "src");
-
-    static string RepoRoot()
-    {
-        var dir = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(dir, "Game.sln"))) dir = Path.GetDirectoryName(dir);
-        return dir;
-    }
-
     static void LoadShippedTables()
     {
         if (MyConfigManager.Instance.AllInitialized) return;

@@ -11,6 +11,7 @@ using Misc.Networking.Rpc.Multiplicators;
 using mypacket;
 using UnityEngine;
 using Xunit;
+using static Shared;
 
 // The client's TCP path: MyNetManager.NetClient against a loopback listener that plays the server, writing frames
 // (little-endian header: type, total length) in pieces; responses go through the controllers to their models.
@@ -35,17 +36,6 @@ public class NetworkTests : IDisposable
         _net.Close();
         _server.Close();
         _listener.Stop();
-    }
-
-    static byte[] Frame(PacketType type, object body)
-    {
-        var data = new MemoryStream();
-        if (body != null) MyNetManager.Instance.serizlizer.Serialize(data, body);
-        var frame = new List<byte>();
-        frame.AddRange(BitConverter.GetBytes((ushort)type));
-        frame.AddRange(BitConverter.GetBytes((ushort)(data.Length + 4)));
-        frame.AddRange(data.ToArray());
-        return frame.ToArray();
     }
 
     void Write(byte[] bytes, int from, int count)
@@ -144,11 +134,6 @@ public class NetworkTests : IDisposable
 [Collection("Player loop")]
 public class HttpLoaderTests
 {
-    static void Frames(Func<bool> until)
-    {
-        for (int i = 0; i < 200 && !until(); i++) { Thread.Sleep(5); StandIn.Frame(0.05f); }
-    }
-
     [Fact]
     public void BundleIsLoadedOnceForAllCallersAndASilentServerTimesOut()
     {
@@ -159,7 +144,7 @@ public class HttpLoaderTests
         int calls = 0;
         AsyncToken token = loader.Load(path, r => calls++);
         Assert.Same(token, loader.Load(path, r => calls++));
-        Frames(() => calls == 2);
+        Pump(() => calls == 2, 200, 5);
         Assert.Equal(2, calls);
         Assert.Equal(1f, token.Progress);
         Assert.Equal("1.0.2", ((TextAsset)loader.Get(path).Load("version", typeof(TextAsset))).text);
@@ -173,7 +158,7 @@ public class HttpLoaderTests
         bool timedOut = false, answered = false;
         connector.OnTimeout.Connect(p => timedOut = true);
         connector.Call("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/notice.txt", r => answered = true);
-        Frames(() => timedOut);
+        Pump(() => timedOut, 200, 5);
         listener.Stop();
         Assert.True(timedOut);
         Assert.False(answered);

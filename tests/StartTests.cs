@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Xunit;
+using static Shared;
 
 // The start as a player goes it, in a fresh Host process: scene 0 (MyLauncher), the server list from the gateway, Enter,
 // sign-in (10002, 10001), the player (11001), the preloading tasks, the main city with the seed player in the HUD;
@@ -10,15 +11,8 @@ public class StartTests
 {
     const string Enter = "Login/Gateway/Selected/ButtonEnter";
 
-    static string Root()
-    {
-        var dir = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(dir, "Game.sln"))) dir = Path.GetDirectoryName(dir);
-        return dir;
-    }
-
     static string Text(string key) =>
-        File.ReadLines(Path.Combine(Root(), "003_Assets", "src", "Assets", "Resources", "cn", "config", "language.txt"))
+        File.ReadLines(Path.Combine(Src, "Assets", "Resources", "cn", "config", "language.txt"))
             .First(l => l.StartsWith(key + "=")).Substring(key.Length + 1);
 
     static void ToMainCity(HostProcess host)
@@ -32,7 +26,7 @@ public class StartTests
     [Fact]
     public void FromSceneZeroToTheMainCityShowingTheSeedPlayer()
     {
-        var server = GameServer.Server.Start(0, 0, Root());
+        var server = GameServer.Server.Start(0, 0, Root);
         string account = "start-" + Guid.NewGuid().ToString("N");
         try
         {
@@ -55,7 +49,7 @@ public class StartTests
     [Fact]
     public void LostConnectionShowsTheReconnectBoxAndItsButtonBringsThePlayerBack()
     {
-        var server = GameServer.Server.Start(0, 0, Root());
+        var server = GameServer.Server.Start(0, 0, Root);
         string account = "reconnect-" + Guid.NewGuid().ToString("N");
         try
         {

@@ -1,7 +1,7 @@
-using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Shared;
 
 // The UI framework: MyUIManager's static UI, UIControl's layer stack, UIFactory's prefabs and pool.
 [Collection("Player loop")]
@@ -12,23 +12,13 @@ public class UITests
         for (int i = 0; i < n; i++) StandIn.Frame(0.1f);
     }
 
-    static string ResourcesDir()
-    {
-        for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
-        {
-            var path = Path.Combine(dir.FullName, "003_Assets", "src", "Assets", "Resources");
-            if (Directory.Exists(path)) return path;
-        }
-        throw new DirectoryNotFoundException("003_Assets/src/Assets/Resources");
-    }
-
     // A panel opened by UI_Control.ShowUI comes from its prefab file on a layer of its own; a pop-up over it shares
     // the layer and becomes the active top; a click on the pop-up's mask closes it; the back button closes the panel,
     // the layer goes, and the panel waits in the UIFactory pool for the next ShowUI.
     [Fact]
     public void PanelOpensFromItsPrefabAndClosesThroughTheLayerStack()
     {
-        StandIn.ResourcesPath = ResourcesDir();
+        StandIn.ResourcesPath = Path.Combine(Src, "Assets", "Resources");
         var system = MySystemManager.Instance;
         MyUIManager ui = mySingleton<MyUIManager>.Instance;
         ui.Init();

@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// What several test classes use: the repository's folders, a frame as the server writes it, and the player loop's frames.
+static class Shared
+{
+    public static readonly string Root = GameServer.Program.FindRoot();
+    public static readonly string Src = Path.Combine(Root, "003_Assets", "src");
+    public static readonly ProtoModelSerializerCreator Serializer = new ProtoModelSerializerCreator();
+
+    // Little-endian header (type, whole length), then the protobuf body (none for null).
+    public static byte[] Frame(mypacket.PacketType type, object body)
+    {
+        var data = new MemoryStream();
+        if (body != null) Serializer.Serialize(data, body);
+        var frame = new List<byte>();
+        frame.AddRange(BitConverter.GetBytes((ushort)type));
+        frame.AddRange(BitConverter.GetBytes((ushort)(data.Length + 4)));
+        frame.AddRange(data.ToArray());
+        return frame.ToArray();
+    }
+
+    // Steps the player loop (0.05 s frames, each after sleepMs for work on other threads) until `until` holds; fails after `frames` frames.
+    public static void Pump(Func<bool> until, int frames = 600, int sleepMs = 0)
+    {
+        for (int i = 0; !until(); i++)
+        {
+            Assert.True(i < frames, "not reached in " + frames + " frames");
+            Thread.Sleep(sleepMs);
+            StandIn.Frame(0.05f);
+        }
+    }
+}
