@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -11,6 +12,37 @@ static class Shared
     public static readonly string Root = GameServer.Program.FindRoot();
     public static readonly string Src = Path.Combine(Root, "003_Assets", "src");
     public static readonly ProtoModelSerializerCreator Serializer = new ProtoModelSerializerCreator();
+
+    // A text of language.txt by its key, as MyLanguageManager.GetSysText gives it.
+    public static string Text(string key) =>
+        File.ReadLines(Path.Combine(Src, "Assets", "Resources", "cn", "config", "language.txt"))
+            .First(l => l.StartsWith(key + "=")).Substring(key.Length + 1);
+
+    // One job's run: a fresh server stand-in and a Host process (a new account) that has entered the main city;
+    // the job gets both and the account's name. No exception may be printed on the way.
+    public static void InCity(string account, Action<GameServer.Server, HostProcess, string> job)
+    {
+        var server = GameServer.Server.Start(0, 0, Root);
+        account += "-" + Guid.NewGuid().ToString("N");
+        try
+        {
+            using (var host = new HostProcess(server.HttpPort, account))
+            {
+                ToMainCity(host);
+                job(server, host, account);
+                Assert.Empty(host.Exceptions);
+            }
+        }
+        finally { server.Stop(); }
+    }
+
+    public static void ToMainCity(HostProcess host)
+    {
+        const string enter = "Login/Gateway/Selected/ButtonEnter";
+        host.Run("wait " + enter);
+        host.Run("click " + enter);
+        host.Run("wait UIMain/Head");
+    }
 
     // Little-endian header (type, whole length), then the protobuf body (none for null).
     public static byte[] Frame(mypacket.PacketType type, object body)

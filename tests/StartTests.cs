@@ -9,18 +9,11 @@ using static Shared;
 // and a lost connection: the reconnect box, and the player back after its button.
 public class StartTests
 {
-    const string Enter = "Login/Gateway/Selected/ButtonEnter";
-
-    static string Text(string key) =>
-        File.ReadLines(Path.Combine(Src, "Assets", "Resources", "cn", "config", "language.txt"))
-            .First(l => l.StartsWith(key + "=")).Substring(key.Length + 1);
-
     static void ToMainCity(HostProcess host)
     {
-        host.Run("wait " + Enter);
+        host.Run("wait Login/Gateway/Selected/ButtonEnter");
         Assert.Contains(host.Run("screen"), l => l.StartsWith("  Login/Gateway/Selected/Server/ServerName = "));
-        host.Run("click " + Enter);
-        host.Run("wait UIMain/Head");
+        Shared.ToMainCity(host);
     }
 
     [Fact]

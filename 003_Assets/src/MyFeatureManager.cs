@@ -18,6 +18,7 @@ public class MyFeatureManager : mySingleton<MyFeatureManager>
             }
 
             _initialized = true;
+            InitFeatures();
         }
     }
 
