@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+using static Shared;
+
+// Issue 19's jobs from the main city as a player runs them: sign-in, quests, the to-do list, the login-days gift, the
+// lucky wheel, the ranking activities, mail and the leaderboards, and the main menu's red dots.
+public class DailyTests
+{
+    // The award pop-up opens on a layer of its own over the pop-up that asked for it.
+    const string Award = "GameUI2/UILayer_2/ui_AwardPanel(Clone)";
+
+    static void Menu(HostProcess host, string button)
+    {
+        host.Run("click UIMain/Menu/MainButton");
+        host.Run("click UIMain/Menu/Buttons/" + button);
+    }
+
+    // Waits for the award pop-up, returns the screen with it and closes it.
+    static List<string> TakeAward(HostProcess host)
+    {
+        host.Run("wait " + Award + "/Button");
+        var screen = host.Run("screen");
+        host.Run("click " + Award + "/Button");
+        host.Run("wait !" + Award);
+        return screen;
+    }
+
+    [Fact]
+    public void SignInSignsTodayPatchesMissedDaysForGoldAndOpensTheReachedChest()
+    {
+        InCity("sign", (server, host, account) =>
+        {
+            const string sign = "GameUI2/UILayer_1/ui_Sign(Clone)";
+            var ps = server.World.Players[account];
+            int today = DateTime.Today.Day, refreshes = 0;
+            // the grid reuses its day items last in, first out: after each refresh the days run the other way round
+            Func<int, string> day = d =>
+            {
+                int i = refreshes % 2 == 0 ? d - 1 : 30 - d;
+                return "click " + sign + "/Content/ui_SignItem(Clone)" + (i > 0 ? "#" + i : "");
+            };
+            Menu(host, "btn_sign");
+            host.Run("wait " + day(today).Substring(6));
+            host.Run(day(today));
+            Assert.Contains("  " + Award + "/Title = " + Text("sign_awards_tint"), TakeAward(host));
+            refreshes++;
+            host.Run("wait " + string.Format(Text("sign_times"), 1));
+            Assert.Equal(new[] { today }, ps.sign.sign_days);
+
+            // today again: already signed, nothing is sent; missed days are patched for their cost in gold
+            host.Run(day(today));
+            int patches = Math.Min(4, today - 1), gold = ps.player.gold;
+            for (int d = 1; d <= patches; d++)
+            {
+                var row = server.World.Rows("sign").First(r => GameServer.World.I(r, "month") == DateTime.Today.Month && GameServer.World.I(r, "day") == d);
+                int cost = GameServer.World.I(row, "cost"), won = GameServer.World.I(row, "goods_tid") == 2 ? GameServer.World.I(row, "num") : 0;
+                host.Run(day(d));
+                host.Run("wait " + string.Format(Text("sign_patch_tint"), cost));
+                host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
+                TakeAward(host);
+                refreshes++;
+                host.Run("wait " + string.Format(Text("sign_times"), d + 1));
+                Assert.Equal(gold += won - cost, ps.player.gold);
+            }
+            Assert.Equal(patches + 1, ps.sign.sign_times);
+            Assert.Equal(patches + 1, ps.sign.sign_days.Count);
+
+            // a chest not reached only shows what it holds; the reached one (5 signs) is opened on the server
+            host.Run("click " + sign + "/Chests/Chest2/UIItem");
+            Assert.Contains("  " + Award + "/Title = " + Text("sign_treasure_tint"), TakeAward(host));
+            Assert.Empty(ps.sign.gift_got_list);
+            if (patches < 4) return;
+            host.Run("wait " + string.Format(Text("sign_times"), 5));
+            int coin = ps.player.coin;
+            host.Run("click " + sign + "/Chests/Chest1/UIItem");
+            var screen = TakeAward(host);
+            Assert.Contains("  " + Award + "/Title = " + Text("sign_treasure_tint3"), screen);
+            Assert.Equal(new[] { 1 }, ps.sign.gift_got_list);
+            Assert.Contains("  " + Award + "/Awards/ui_AwardItem(Clone)/Count = x" + (ps.player.coin - coin), screen);
+        });
+    }
+}
