@@ -81,4 +81,46 @@ public class DailyTests
             Assert.Contains("  " + Award + "/Awards/ui_AwardItem(Clone)/Count = x" + (ps.player.coin - coin), screen);
         });
     }
+
+    [Fact]
+    public void MailOpensMarkedReadAndItsAttachmentsAreTakenOnce()
+    {
+        InCity("mail", (server, host, account) =>
+        {
+            const string box = "GameUI2/UILayer_1/ui_Mailbox(Clone)", mail = "GameUI2/UILayer_1/ui_MailboxContent(Clone)";
+            var ps = server.World.Players[account];
+            var gift = ps.mails[0];
+            int gold = ps.player.gold, coin = ps.player.coin, goods = ps.goods.Where(g => g.goods_tid == gift.mail_goods[0].goods_tid).Sum(g => g.num);
+            Menu(host, "btn_mailbox");
+            host.Run("wait " + box + "/Content/ui_MailboxItem(Clone)#1");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + box + "/Content/ui_MailboxItem(Clone)/Title = " + gift.title, screen);
+            Assert.Contains("  " + box + "/Content/ui_MailboxItem(Clone)#1/Title = " + ps.mails[1].title, screen);
+
+            host.Run("click " + box + "/Content/ui_MailboxItem(Clone)");
+            host.Run("wait " + gift.content);
+            screen = host.Run("screen");
+            Assert.Contains("  " + mail + "/Button/ButtonLabel = " + Text("mail_receive"), screen);
+            Assert.Contains("  " + mail + "/MailContent/Attachments/Awards/ui_AwardItem(Clone)/Count = x" + gift.coin, screen);
+            Assert.Equal(1, gift.is_read);
+            host.Run("click " + mail + "/Button");
+            host.Run("wait !" + mail);
+            host.Run("wait " + (coin + gift.coin));
+            Assert.Equal(gold + gift.gold, ps.player.gold);
+            Assert.Equal(goods + gift.mail_goods[0].goods_num, ps.goods.Where(g => g.goods_tid == gift.mail_goods[0].goods_tid).Sum(g => g.num));
+            Assert.DoesNotContain(gift, ps.mails);
+            screen = host.Run("screen");
+            Assert.Contains("  UIMain/Infos/Gold/Text = " + ps.player.gold, screen);
+            Assert.DoesNotContain(screen, l => l.EndsWith("/Title = " + gift.title));
+
+            // a mail without attachments only closes: nothing more is given
+            host.Run("click " + box + "/Content/ui_MailboxItem(Clone)#1");
+            host.Run("wait " + ps.mails[0].content);
+            Assert.Contains("  " + mail + "/Button/ButtonLabel = " + Text("system_close"), host.Run("screen"));
+            host.Run("click " + mail + "/Button");
+            host.Run("wait !" + mail);
+            Assert.Equal(gold + gift.gold, ps.player.gold);
+            Assert.Equal(1, ps.mails.Single().is_read);
+        });
+    }
 }
