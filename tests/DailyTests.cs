@@ -123,4 +123,39 @@ public class DailyTests
             Assert.Equal(1, ps.mails.Single().is_read);
         });
     }
+
+    [Fact]
+    public void AFinishedQuestIsClaimedAndTheNextStartsAnUnfinishedAchievementIsNot()
+    {
+        InCity("task", (server, host, account) =>
+        {
+            const string target = "GameUI2/UILayer_1/ui_TaskTarget(Clone)", achievement = "GameUI2/UILayer_1/ui_TaskAchievement(Clone)";
+            var ps = server.World.Players[account];
+            int coin = ps.player.coin, gold = ps.player.gold;
+            Menu(host, "btn_task");
+            host.Run("wait " + target + "/Content/ui_TaskItem(Clone)");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + target + "/Content/ui_TaskItem(Clone)/TaskName = 初出茅庐", screen);
+            Assert.Contains("  " + target + "/Content/ui_TaskItem(Clone)/TaskCount = 1/1", screen);
+            host.Run("click " + target + "/Content/ui_TaskItem(Clone)");
+            screen = TakeAward(host);
+            Assert.Contains("  " + Award + "/Title = " + string.Format(Text("task_awards_tint"), "初出茅庐"), screen);
+            Assert.Contains("  " + Award + "/Awards/ui_AwardItem(Clone)#1/Count = x1000", screen);
+            Assert.Equal(coin + 1000, ps.player.coin);
+            Assert.Equal(new[] { 102, 201 }, ps.tasks.Select(t => t.task_id).OrderBy(id => id));
+            host.Run("wait 强盗克星");
+            Assert.Contains("  " + target + "/Content/ui_TaskItem(Clone)/TaskCount = 0/1", host.Run("screen"));
+            host.Run("click " + target + "/ButtonClose");
+            host.Run("wait !" + target);
+
+            // an unfinished achievement (4/10) is not claimed
+            Menu(host, "btn_achievement");
+            host.Run("wait " + achievement + "/Content/ui_TaskItem(Clone)");
+            Assert.Contains("  " + achievement + "/Content/ui_TaskItem(Clone)/TaskCount = 4/10", host.Run("screen"));
+            host.Run("click " + achievement + "/Content/ui_TaskItem(Clone)");
+            Assert.DoesNotContain(host.Run("screen"), l => l.StartsWith("panel " + Award));
+            Assert.Equal(gold, ps.player.gold);
+            Assert.Equal(0, ps.tasks.Single(t => t.task_id == 201).state);
+        });
+    }
 }
