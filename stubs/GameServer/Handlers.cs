@@ -143,6 +143,17 @@ namespace GameServer
             return t;
         }
 
+        // The charge state as the client reads it: acc_awards and cont_awards are the reached rewards not yet claimed.
+        static t_charge_state ChargeState(Ctx c)
+        {
+            var ch = c.Ps.charge;
+            ch.acc_awards.Clear();
+            ch.acc_awards.AddRange(c.W.Rows("charge_acc").Where(r => ch.acc_gold >= I(r, "gold")).Select(r => I(r, "id")).Except(ch.acc_awards_got));
+            ch.cont_awards.Clear();
+            ch.cont_awards.AddRange(c.W.Rows("charge_cont").Where(r => ch.cont_charge_times >= I(r, "day")).Select(r => I(r, "id")).Except(c.Ps.cont_awards_got));
+            return ch;
+        }
+
         static void PlayerExp(Ctx c, int exp)
         {
             var p = c.P;
@@ -306,13 +317,15 @@ namespace GameServer
                 c.Ps.section.charge_acc += I(row, "gold");
                 if (c.Ps.first_charge_state == 0) c.Ps.first_charge_state = 1;
                 foreach (var d in c.Ps.day_login.Where(d => d.day == c.Ps.day_login_day && d.state == 0)) d.state = 1;
+                // then the server pushes the new charge state and first-recharge state
+                c.After.Add(() => { c.Push(11015, new m_player_charge_state_toc { charge_state = ChargeState(c) }); c.Push(11018, new m_player_charge_first_state_toc { state = c.Ps.first_charge_state }); });
                 return t;
             });
-            On<m_player_charge_state_tos>(11015, (c, r) => new m_player_charge_state_toc { charge_state = c.Ps.charge });
+            On<m_player_charge_state_tos>(11015, (c, r) => new m_player_charge_state_toc { charge_state = ChargeState(c) });
             On<m_player_charge_acc_award_tos>(11016, (c, r) => Claim(c, new m_player_charge_acc_award_toc { id = r.id, charge_state = { c.Ps.charge } }, c.W.Row("charge_acc", "id", r.id),
-                c.Ps.charge.acc_awards_got, r.id, row => c.Ps.charge.acc_gold >= I(row, "gold"), row => c.W.RowReward(row).With(x => x.gold = 0)));
+                c.Ps.charge.acc_awards_got, r.id, row => c.Ps.charge.acc_gold >= I(row, "gold"), row => c.W.RowReward(row).With(x => x.gold = 0)).With(t => ChargeState(c)));
             On<m_player_charge_cont_award_tos>(11017, (c, r) => Claim(c, new m_player_charge_cont_award_toc { id = r.id, charge_state = { c.Ps.charge } }, c.W.Row("charge_cont", "id", r.id),
-                c.Ps.charge.cont_awards, r.id, row => c.Ps.charge.cont_charge_times >= I(row, "day")));
+                c.Ps.cont_awards_got, r.id, row => c.Ps.charge.cont_charge_times >= I(row, "day")).With(t => ChargeState(c)));
             On<m_player_charge_first_state_tos>(11018, (c, r) => new m_player_charge_first_state_toc { state = c.Ps.first_charge_state });
             On<m_player_charge_first_get_tos>(11019, (c, r) =>
             {

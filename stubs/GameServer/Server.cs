@@ -175,6 +175,8 @@ namespace GameServer
 
         public static T Clone<T>(T x) => (T)Serializer.DeepClone(x);
 
+        public static byte[] Body(object msg) { var ms = new MemoryStream(); Serializer.Serialize(ms, msg); return ms.ToArray(); }
+
         public static T Parse<T>(byte[] body) where T : new() =>
             body.Length == 0 ? new T() : (T)Serializer.Deserialize(new MemoryStream(body), new T(), typeof(T));
 

@@ -63,6 +63,7 @@ namespace GameServer
         public t_lucky_wheel_state lucky = new t_lucky_wheel_state();
         public List<int> lucky_awards = new List<int>(), rank_awards = new List<int>();
         public List<string> gift_cards = new List<string>();
+        public List<int> cont_awards_got = new List<int>();
         public t_guild_war_round1_player_state war1 = new t_guild_war_round1_player_state();
         public List<t_guild_war_guess_one> guesses = new List<t_guild_war_guess_one>();
         [JsonIgnore] public int pending_dungeon, pending_target, pending_tree, pending_pit, pending_seed;
@@ -205,6 +206,18 @@ namespace GameServer
         internal IEnumerable<Session> Online(Func<Session, bool> which)
         {
             lock (_server.Sessions) return _server.Sessions.Where(s => s.P != null && which(s)).ToList();
+        }
+        // A payment the platform reports done (only a test calls this; nothing else pays): an order for the charge-shop item
+        // is marked paid and handed on as the account's purchase (11014), whose answer the server pushes to its client.
+        public void CompletePayment(string account, int chargeId)
+        {
+            lock (this)
+            {
+                var s = Online(x => x.Account == account).First();
+                var order = "order-" + NextId();
+                PaidOrders.Add(order);
+                Handlers.Dispatch(new Ctx(this, s, 11014), Session.Body(new m_player_charge_shop_buy_tos { id = chargeId, order_id = order }));
+            }
         }
         public void Push(int playerId, int type, object msg) { foreach (var s in Online(s => s.P.player.id == playerId)) s.Send(type, msg); }
     }
