@@ -27,6 +27,13 @@ public class DailyTests
         return screen;
     }
 
+    // The path of the list item whose text at `field` reads `text` (grids reuse their items, so the order changes).
+    static string Item(List<string> screen, string field, string text)
+    {
+        var line = screen.Single(l => l.EndsWith("/" + field + " = " + text));
+        return line.Trim().Substring(0, line.Trim().Length - field.Length - text.Length - 4);
+    }
+
     [Fact]
     public void SignInSignsTodayPatchesMissedDaysForGoldAndOpensTheReachedChest()
     {
@@ -156,6 +163,43 @@ public class DailyTests
             Assert.DoesNotContain(host.Run("screen"), l => l.StartsWith("panel " + Award));
             Assert.Equal(gold, ps.player.gold);
             Assert.Equal(0, ps.tasks.Single(t => t.task_id == 201).state);
+        });
+    }
+
+    [Fact]
+    public void ADoneToDoIsFinishedForPointsAndTheReachedChestIsTaken()
+    {
+        InCity("todo", (server, host, account) =>
+        {
+            const string todo = "GameUI2/UILayer_1/ui_ToDoList(Clone)";
+            var ps = server.World.Players[account];
+            int coin = ps.player.coin, points = ps.activity.act_value;
+            Menu(host, "btn_todolist");
+            host.Run("wait " + todo + "/Content/ui_TodolistItem(Clone)#4");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + todo + "/TotalScore = " + points, screen);
+            Assert.Contains("  " + Item(screen, "TaskName", "冒险") + "/TaskCount = 3/3", screen);
+            Assert.DoesNotContain("button " + todo + "/AwardBtn", screen.Select(l => l.Trim()));
+
+            // an activity not done yet is not finished
+            host.Run("click " + Item(screen, "TaskName", "精英挑战"));
+            host.Run("click " + Item(screen, "TaskName", "冒险"));
+            screen = TakeAward(host);
+            Assert.Contains("  " + Award + "/Title = " + string.Format(Text("task_awards_tint"), "冒险"), screen);
+            Assert.Equal(2, ps.todolist.Single(a => a.activity_id == 1).state);
+            Assert.Equal(0, ps.todolist.Single(a => a.activity_id == 2).state);
+            Assert.Equal(points + 10, ps.activity.act_value);
+            Assert.Equal(coin + 2000, ps.player.coin);
+
+            // 20 points reach the first chest
+            host.Run("wait " + todo + "/AwardBtn");
+            Assert.Contains("  " + todo + "/TotalScore = " + (points + 10), host.Run("screen"));
+            int goods = ps.goods.Where(g => g.goods_tid == 2001).Sum(g => g.num);
+            host.Run("click " + todo + "/AwardBtn");
+            screen = TakeAward(host);
+            Assert.Contains("  " + Award + "/Title = " + Text("todolist_award_title"), screen);
+            Assert.Equal(new[] { 1 }, ps.activity.award_id_list);
+            Assert.Equal(goods + 2, ps.goods.Where(g => g.goods_tid == 2001).Sum(g => g.num));
         });
     }
 }
