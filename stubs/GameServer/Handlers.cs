@@ -553,6 +553,7 @@ namespace GameServer
             {
                 var shops = c.Ps.shops.Where(s => (r.shop_id == 0 || s.shop_id == r.shop_id) && (I(c.W.Row("shop", "id", s.shop_id), "disappear_time") == 0 || s.disappear_time > World.Now)).ToList();
                 if (shops.Count == 0) return new m_goods_shop_info_toc { result = ShopClosed };
+                foreach (var s in shops.Where(s => s.refresh_time <= World.Now)) s.refresh_time = NextRefresh(A(c.W.Row("shop", "id", s.shop_id), "refresh_time"));
                 foreach (var s in shops.Take(shops.Count - 1)) c.Push(ShopInfo, new m_goods_shop_info_toc { result = OK, shop_info = { s } });
                 return new m_goods_shop_info_toc { shop_info = { shops.Last() } };
             });
@@ -578,7 +579,7 @@ namespace GameServer
                 var cfg = c.W.Row("shop", "id", shop.shop_id);
                 int e = Pay(c, I(cfg, "refresh_cost_type", Gold), World.At(A(cfg, "refresh_cost"), shop.refresh_times, shop.refresh_cost));
                 if (e != OK) return Err(t, e);
-                shop.refresh_times++; shop.refresh_time = World.Now;
+                shop.refresh_times++;
                 shop.refresh_cost = World.At(A(cfg, "refresh_cost"), shop.refresh_times, shop.refresh_cost);
                 foreach (var g in shop.shop_goods) g.num = Math.Max(g.num, 1);
                 if (shop.shop_goods.Count > 1) { var first = shop.shop_goods[0]; shop.shop_goods.RemoveAt(0); shop.shop_goods.Add(first); }
@@ -645,6 +646,14 @@ namespace GameServer
                 t.goods_type_list.AddRange(Give(c, contents));
                 return t;
             });
+        }
+
+        // The next of the shop table's refresh hours (local time), from now.
+        static int NextRefresh(int[] hours)
+        {
+            var now = DateTime.Now;
+            var next = hours.Select(h => now.Date.AddHours(h)).Select(t => t > now ? t : t.AddDays(1)).DefaultIfEmpty(now.Date.AddDays(1)).Min();
+            return (int)new DateTimeOffset(next).ToUnixTimeSeconds();
         }
 
         static void EquipChanged(Ctx c, p_goods_goods_info g, List<p_hero> heroChange)
