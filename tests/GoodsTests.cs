@@ -22,6 +22,25 @@ public class GoodsTests
         JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "goods.json")))["goods"]
             .AsArray().First(g => (int)g["id"] == tid)["name"].ToString();
 
+    static int GoodsType(int tid) =>
+        (int)JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "goods.json")))["goods"]
+            .AsArray().First(g => (int)g["id"] == tid)["type"];
+
+    // The place of a goods in a backpack list of these goods types: the unequipped goods, highest type id first (the
+    // order of a list's items until it is filled again: a grid reuses its items in another order).
+    static int Place(GameServer.PlayerState ps, int tid, params int[] types) =>
+        ps.goods.Where(g => g.hero_id == 0 && types.Contains(GoodsType(g.goods_tid))).Select(g => g.goods_tid)
+            .OrderByDescending(t => t).ToList().IndexOf(tid);
+
+    static string Item(string grid, int place) => grid + "ui_Backpack_GoodsItem(Clone)" + (place > 0 ? "#" + place : "");
+
+    // The object whose text line on the screen starts with prefix and ends with "/" + child + " = " + text.
+    static string Find(HostProcess host, string prefix, string child, string text)
+    {
+        var line = host.Run("screen").First(l => l.StartsWith("  " + prefix) && l.EndsWith("/" + child + " = " + text));
+        return line.Substring(2, line.Length - 2 - ("/" + child + " = " + text).Length);
+    }
+
     // Waits (on the test's side) until the server's state holds.
     static void Until(Func<bool> done)
     {
@@ -67,7 +86,7 @@ public class GoodsTests
             // too little gold: the server's refusal in the code's tint
             int gold = ps.player.gold;
             var dear = shop.shop_goods.First(g => g.price > gold);
-            host.Run("click " + Shop + "Content/ui_ShopItem(Clone)#" + shop.shop_goods.IndexOf(dear));
+            host.Run("click " + Find(host, Shop + "Content/", "Name", GoodsName(dear.goods_tid)));
             host.Run("click " + Layer + "ui_ShopPop(Clone)/ButtonSingle");
             host.Run("wait " + ServerError(4));
             Assert.Equal(gold, ps.player.gold);
@@ -114,6 +133,84 @@ public class GoodsTests
             Assert.Equal(0, item.num);
             Assert.Contains(ps.goods, g => g.goods_tid == tid);
             Screen(host, l => l.Contains("  " + tabbed + "Money/TextMoney = " + ps.player.gold));
+        });
+    }
+
+    [Fact]
+    public void BackpackUsesAConsumableAndFragmentsComposeUntilTooFew()
+    {
+        InCity("backpack", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            const string bag = Layer + "ui_Backpack(Clone)/";
+            host.Run("click UIMain/Menu/MainButton");
+            host.Run("click UIMain/Menu/Buttons/btn_backpack");
+            // the energy potion (subtype 10): its detail, then use one
+            var potion = ps.goods.First(g => g.goods_tid == 2011);
+            int num = potion.num, energy = ps.player.energy;
+            host.Run("click " + Item(bag + "Goods/", Place(ps, 2011, 1, 2, 3, 6)));
+            host.Run("wait " + bag + "Details/ButotnRight");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + bag + "Details/Name = " + GoodsName(2011), screen);
+            Assert.Contains("  " + bag + "Details/Count = " + string.Format(Text("backpack_count"), num), screen);
+            Assert.Contains("  " + bag + "Details/ButotnRight/Text = " + Text("backpack_use_consumable"), screen);
+            host.Run("click " + bag + "Details/ButotnRight");
+            Until(() => potion.num == num - 1 && ps.player.energy > energy);
+            Screen(host, l => l.Contains("  " + bag + "Details/Count = " + string.Format(Text("backpack_count"), num - 1))
+                && l.Contains("  UIMain/Infos/Energy/Text = " + ps.player.energy + "/" + ps.player.energy_max));
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !" + bag + "Tabs");
+
+            // fragments: compose the legendary sword while there are enough, then the code's message
+            const string frag = Layer + "ui_Fragments(Clone)/";
+            var pieces = ps.goods.First(g => g.goods_tid == 5001);
+            int coin = ps.player.coin, swords = ps.goods.Count(g => g.goods_tid == 4004);
+            host.Run("click UIMain/Menu/MainButton");
+            host.Run("click UIMain/Menu/Buttons/btn_fragments");
+            host.Run("click " + Item(frag + "Goods/", 0));
+            host.Run("wait " + frag + "Details/ButotnRight");
+            Assert.Contains("  " + frag + "Details/ButotnRight/Text = " + Text("backpack_compose"), host.Run("screen"));
+            host.Run("click " + frag + "Details/ButotnRight");
+            Until(() => ps.goods.Count(g => g.goods_tid == 4004) == swords + 1);
+            Assert.Equal(2, pieces.num);
+            Assert.Equal(coin - 2000, ps.player.coin);
+            Screen(host, l => l.Contains("  " + frag + "Details/Count = " + string.Format(Text("backpack_count"), 2)));
+            host.Run("click " + frag + "Details/ButotnRight");
+            host.Run("wait " + Text("compose_material_notenough"));
+            Assert.Equal(2, pieces.num);
+        });
+    }
+
+    [Fact]
+    public void SellingFromTheBackpackDetailRaisesCoinsByTheChosenCount()
+    {
+        InCity("sell", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            const string bag = Layer + "ui_Backpack(Clone)/", sell = Layer + "ui_GoodsSell(Clone)/";
+            var potion = ps.goods.First(g => g.goods_tid == 2001);
+            int num = potion.num, coin = ps.player.coin, price = 50;
+            host.Run("click UIMain/Menu/MainButton");
+            host.Run("click UIMain/Menu/Buttons/btn_backpack");
+            host.Run("click " + Item(bag + "Goods/", Place(ps, 2001, 1, 2, 3, 6)));
+            host.Run("wait " + bag + "Details/ButtonLeft");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + bag + "Details/ButtonLeft/Text = " + Text("backpack_sell"), screen);
+            Assert.Contains("  " + bag + "Details/Price = " + price, screen);
+            host.Run("click " + bag + "Details/ButtonLeft");
+            host.Run("wait " + sell + "ButtonSell");
+            host.Run("click " + sell + "ButtonAdd");
+            host.Run("click " + sell + "ButtonAdd");
+            screen = host.Run("screen");
+            Assert.Contains("  " + sell + "GoodsName = " + GoodsName(2001), screen);
+            Assert.Contains("  " + sell + "Count = 3/" + num, screen);
+            Assert.Contains("  " + sell + "Price = " + 3 * price, screen);
+            host.Run("click " + sell + "ButtonSell");
+            Until(() => ps.player.coin == coin + 3 * price);
+            Assert.Equal(num - 3, potion.num);
+            host.Run("wait !" + sell + "ButtonSell");
+            Screen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + ps.player.coin)
+                && l.Contains("  " + bag + "Details/Count = " + string.Format(Text("backpack_count"), num - 3)));
         });
     }
 }
