@@ -213,4 +213,91 @@ public class GoodsTests
                 && l.Contains("  " + bag + "Details/Count = " + string.Format(Text("backpack_count"), num - 3)));
         });
     }
+
+    const string Smith = Layer + "ui_Blacksmith(Clone)/";
+
+    // The place of an equipment in a blacksmith list: worn first, then by colour and type id, highest first.
+    static int EquipPlace(GameServer.PlayerState ps, int goodsId)
+    {
+        var goods = JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "goods.json")))["goods"].AsArray();
+        Func<int, JsonNode> cfg = tid => goods.First(g => (int)g["id"] == tid);
+        return ps.goods.Where(g => (int)cfg(g.goods_tid)["type"] == 2 && (int)cfg(g.goods_tid)["subtype"] < 14)
+            .OrderByDescending(g => g.hero_id != 0).ThenByDescending(g => (int)cfg(g.goods_tid)["color"]).ThenByDescending(g => g.goods_tid)
+            .ToList().FindIndex(g => g.goods_id == goodsId);
+    }
+
+    [Fact]
+    public void BlacksmithStrengthensForCoinsRefusesWithoutCoinsAndLinksOneKeyToRecharge()
+    {
+        InCity("strengthen", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            var sword = ps.goods.First(g => g.goods_tid == 4002);
+            host.Run("click City/Buildings/Blacksmith");
+            host.Run("click " + Smith + "Strengthen/EquipListPanel/EquipList/ui_Blacksmith_EquipItem(Clone)#" + EquipPlace(ps, sword.goods_id));
+            host.Run("wait " + Smith + "Strengthen/Container/Available/Button_Strength");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + Smith + "Strengthen/Container/EquipName = " + GoodsName(4002), screen);
+            Assert.Contains("  " + Smith + "Strengthen/Container/EquipLocation = " + Text("equip_unequipped"), screen);
+            Assert.Contains("  " + Smith + "Strengthen/Container/Available/Cost_OneTime = 400", screen);
+
+            // a player who has spent all but a little more than one level's coins: the level rises, then the server refuses
+            ps.player.coin = 500;
+            host.Run("click " + Smith + "Strengthen/Container/Available/Button_Strength");
+            Until(() => sword.stren == 1);
+            Assert.Equal(100, ps.player.coin);
+            Screen(host, l => l.Contains("  " + Smith + "Strengthen/Container/Available/Cost_OneTime = 800")
+                && l.Contains("  UIMain/Infos/Coin/Text = 100"));
+            host.Run("click " + Smith + "Strengthen/Container/Available/Button_Strength");
+            host.Run("wait " + ServerError(3));
+            Assert.Equal(1, sword.stren);
+            Assert.Equal(100, ps.player.coin);
+
+            // strengthen up to the player level needs a higher VIP level: the code's box offers the recharge
+            host.Run("click " + Smith + "Strengthen/Container/Available/Button_Onekey");
+            host.Run("wait " + string.Format(Text("charge_vip_tint"), Text("vip_tint_stren_onkey"), 3));
+            host.Run("click ui_Static(Clone)/MessageBox/ButtonCancel");
+            Assert.Equal(1, sword.stren);
+        });
+    }
+
+    [Fact]
+    public void BlacksmithUpgradeTabStarsUpWithMaterialsAndAsksForThemWhenNoneIsChosen()
+    {
+        InCity("upgrade", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            var sword = ps.goods.First(g => g.goods_tid == 4002);
+            var stones = ps.goods.First(g => g.goods_tid == 2021);
+            int num = stones.num, coin = ps.player.coin;
+            const string up = Smith + "Upgrade/";
+            host.Run("click City/Buildings/Blacksmith");
+            host.Run("click " + Smith + "Tabs/Upgrade");
+            host.Run("click " + up + "EquipListPanel/EquipList/ui_Blacksmith_EquipItem(Clone)#" + EquipPlace(ps, sword.goods_id));
+            // the stones come first among the materials (consumables before equipment and fragments)
+            string stone = up + "MaterialListPanel/Materials/ui_Blacksmith_UpgradeItem(Clone)";
+            host.Run("wait " + stone);
+            var screen = host.Run("screen");
+            Assert.Contains("  " + up + "Container/EquipName = " + GoodsName(4002), screen);
+            Assert.Contains("  " + stone + "/Count = 0/" + num, screen);
+            string before = screen.First(l => l.StartsWith("  " + up + "Container/Property_Before = "));
+
+            // a stone chosen and taken back: the code asks for materials
+            host.Run("click " + stone);
+            host.Run("click " + stone + "/Remove");
+            host.Run("click " + up + "Container/ButtonUpgrade");
+            host.Run("wait " + Text("equip_upgrade_invaildmaterial"));
+            Assert.Equal(0, sword.star);
+
+            host.Run("click " + stone);
+            Assert.Contains("  " + up + "Container/CostText = 4000", host.Run("screen"));
+            host.Run("click " + up + "Container/ButtonUpgrade");
+            Until(() => sword.star == 1);
+            Assert.Equal(num - 1, stones.num);
+            Assert.Equal(coin - 4000, ps.player.coin);
+            // SetEquipUpgradeResult shows the equipment with its new star's properties
+            Screen(host, l => l.Any(x => x.StartsWith("  " + up + "Container/Property_Before = ") && x != before)
+                && l.Contains("  " + up + "Container/EquipName = " + GoodsName(4002)) && l.Contains("  UIMain/Infos/Coin/Text = " + ps.player.coin));
+        });
+    }
 }
