@@ -601,10 +601,10 @@ namespace GameServer
                 var cfg = c.W.Row("chest", "id", r.box_id);
                 if (box == null || cfg == null || (r.times != 1 && r.times != 10)) return Err(t, BadArg);
                 t.box_info.Add(box);
-                bool free = r.times == 1 && box.free_now_times > 0 && box.free_next_time <= World.Now;
+                bool free = r.times == 1 && box.free_now_times < I(cfg, "times") && box.free_next_time <= World.Now;
                 int e = free ? OK : Pay(c, I(cfg, "price_type"), r.times == 1 ? World.At(A(cfg, "price_one"), box.today_times) : I(cfg, "price_ten"));
                 if (e != OK) return Err(t, e);
-                if (free) { box.free_now_times--; box.free_next_time = World.Now + c.W.Rule("chest_free_cd", 600); }
+                if (free) { box.free_now_times++; box.free_next_time = World.Now + c.W.Rule("chest_free_cd", 600); }
                 box.times += r.times; box.today_times += r.times;
                 if (r.times == 10) box.ten_open_times++;
                 var listed = (cfg["goods_list"]?.ToString() ?? "").Split(',', '&').Select(x => int.TryParse(x, out var n) ? new[] { n, 1 } : null).Where(x => x != null).ToList();
