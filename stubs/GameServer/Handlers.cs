@@ -566,6 +566,7 @@ namespace GameServer
             {
                 var shops = c.Ps.shops.Where(s => (r.shop_id == 0 || s.shop_id == r.shop_id) && (I(c.W.Row("shop", "id", s.shop_id), "disappear_time") == 0 || s.disappear_time > World.Now)).ToList();
                 if (shops.Count == 0) return new m_goods_shop_info_toc { result = ShopClosed };
+                foreach (var s in shops.Where(s => s.refresh_time <= World.Now)) s.refresh_time = NextRefresh(A(c.W.Row("shop", "id", s.shop_id), "refresh_time"));
                 foreach (var s in shops.Take(shops.Count - 1)) c.Push(ShopInfo, new m_goods_shop_info_toc { result = OK, shop_info = { s } });
                 return new m_goods_shop_info_toc { shop_info = { shops.Last() } };
             });
@@ -591,7 +592,7 @@ namespace GameServer
                 var cfg = c.W.Row("shop", "id", shop.shop_id);
                 int e = Pay(c, I(cfg, "refresh_cost_type", Gold), World.At(A(cfg, "refresh_cost"), shop.refresh_times, shop.refresh_cost));
                 if (e != OK) return Err(t, e);
-                shop.refresh_times++; shop.refresh_time = World.Now;
+                shop.refresh_times++;
                 shop.refresh_cost = World.At(A(cfg, "refresh_cost"), shop.refresh_times, shop.refresh_cost);
                 foreach (var g in shop.shop_goods) g.num = Math.Max(g.num, 1);
                 if (shop.shop_goods.Count > 1) { var first = shop.shop_goods[0]; shop.shop_goods.RemoveAt(0); shop.shop_goods.Add(first); }
@@ -613,10 +614,10 @@ namespace GameServer
                 var cfg = c.W.Row("chest", "id", r.box_id);
                 if (box == null || cfg == null || (r.times != 1 && r.times != 10)) return Err(t, BadArg);
                 t.box_info.Add(box);
-                bool free = r.times == 1 && box.free_now_times > 0 && box.free_next_time <= World.Now;
+                bool free = r.times == 1 && box.free_now_times < I(cfg, "times") && box.free_next_time <= World.Now;
                 int e = free ? OK : Pay(c, I(cfg, "price_type"), r.times == 1 ? World.At(A(cfg, "price_one"), box.today_times) : I(cfg, "price_ten"));
                 if (e != OK) return Err(t, e);
-                if (free) { box.free_now_times--; box.free_next_time = World.Now + c.W.Rule("chest_free_cd", 600); }
+                if (free) { box.free_now_times++; box.free_next_time = World.Now + c.W.Rule("chest_free_cd", 600); }
                 box.times += r.times; box.today_times += r.times;
                 if (r.times == 10) box.ten_open_times++;
                 var listed = (cfg["goods_list"]?.ToString() ?? "").Split(',', '&').Select(x => int.TryParse(x, out var n) ? new[] { n, 1 } : null).Where(x => x != null).ToList();
@@ -658,6 +659,14 @@ namespace GameServer
                 t.goods_type_list.AddRange(Give(c, contents));
                 return t;
             });
+        }
+
+        // The next of the shop table's refresh hours (local time), from now.
+        static int NextRefresh(int[] hours)
+        {
+            var now = DateTime.Now;
+            var next = hours.Select(h => now.Date.AddHours(h)).Select(t => t > now ? t : t.AddDays(1)).DefaultIfEmpty(now.Date.AddDays(1)).Min();
+            return (int)new DateTimeOffset(next).ToUnixTimeSeconds();
         }
 
         static void EquipChanged(Ctx c, p_goods_goods_info g, List<p_hero> heroChange)
