@@ -151,12 +151,13 @@ namespace GameServer
 
         static void HeroExp(Ctx c, p_hero h, int exp)
         {
-            for (h.exp += exp; h.exp_max > 0 && h.exp >= h.exp_max && h.level < c.P.level;)
+            for (h.exp += exp; h.exp_max > 0 && h.exp >= h.exp_max && h.level < c.P.hero_level;)
             {
                 h.exp -= h.exp_max;
                 h.level++;
                 h.exp_max = I(c.W.Row("hero_growth", "lv", h.level), "exp", h.exp_max);
             }
+            c.W.OpenSkills(h);
         }
 
         static p_hero Hero(Ctx c, int id) => c.Ps.heroes.FirstOrDefault(h => h.id == id);
@@ -404,12 +405,12 @@ namespace GameServer
                 if (I(c.W.Goods(g.goods_tid), "lv") > h.level) return Err(t, NoLevel);
                 foreach (var old in h.equips.Where(e => I(c.W.Goods(e.tid), "subtype") == I(c.W.Goods(g.goods_tid), "subtype")).ToList())
                 {
-                    h.equips.Remove(old);
+                    h.equips[h.equips.IndexOf(old)] = new p_hero_equip();
                     var og = GoodsById(c, old.id);
                     if (og != null) { og.hero_id = 0; t.equip_change.Add(og); }
                 }
                 g.hero_id = h.id;
-                h.equips.Add(new p_hero_equip { id = g.goods_id, tid = g.goods_tid, stren = g.stren, star = g.star, exp = g.exp });
+                h.equips[I(c.W.Goods(g.goods_tid), "subtype") - 10] = new p_hero_equip { id = g.goods_id, tid = g.goods_tid, stren = g.stren, star = g.star, exp = g.exp };
                 t.equip_change.Add(g); t.hero_new.Add(h);
                 return t;
             });
@@ -421,7 +422,7 @@ namespace GameServer
                 if (h == null) return Err(t, NoHero);
                 if (g == null || g.hero_id != h.id) return Err(t, NoGoods);
                 g.hero_id = 0;
-                h.equips.RemoveAll(e => e.id == g.goods_id);
+                for (int i = 0; i < h.equips.Count; i++) if (h.equips[i].id == g.goods_id) h.equips[i] = new p_hero_equip();
                 t.equip_change.Add(g); t.hero_new.Add(h);
                 return t;
             });
@@ -440,6 +441,7 @@ namespace GameServer
                 if (left == null) return Err(t, NoGoods);
                 Pay(c, I(cost, "type"), I(cost, "value"));
                 h.star++;
+                c.W.OpenSkills(h);
                 t.hero_change.Add(h); t.goods_change.AddRange(left);
                 return t;
             });

@@ -176,7 +176,7 @@ namespace GameServer
             return Players[account] = ps;
         }
 
-        // Fills a hero's unset numbers (attributes, colour, star…) and its skills from the hero's config row.
+        // Fills a hero's unset numbers (attributes, colour, star…), its skills and equipment slots from the hero's config row.
         public p_hero Complete(p_hero h)
         {
             var r = Row("hero", "id", h.hero_tid) ?? new JsonObject();
@@ -187,8 +187,24 @@ namespace GameServer
             if (h.exp_max == 0) h.exp_max = I(Row("hero_growth", "lv", h.level), "exp", 100);
             if (h.battle_force == 0) h.battle_force = h.hp / 10 + h.phy_att + h.mag_att + h.phy_def + h.mag_def;
             h.name = h.name ?? r["name"]?.ToString() ?? "";
-            if (h.skills.Count == 0) h.skills.AddRange(A(r, "skills").Select(s => new p_hero_skill { skill_id = s }));
+            if (h.skills.Count == 0) h.skills.AddRange(A(r, "skills").Select((s, i) => new p_hero_skill { skill_id = i == 0 ? s : 0 }));
+            OpenSkills(h);
+            // The equipment as the client reads it: one slot per equipment subtype 10–15 in order, id 0 where empty.
+            var slots = Enumerable.Range(10, 6).Select(st => h.equips.FirstOrDefault(e => I(Goods(e.tid), "subtype") == st) ?? new p_hero_equip()).ToList();
+            h.equips.Clear(); h.equips.AddRange(slots);
             return h;
+        }
+
+        // Skills 1–4 open at the hero level and star of the client's hero_skill_open_rule ([index, level, star]); a closed one has id 0.
+        public void OpenSkills(p_hero h)
+        {
+            var ids = A(Row("hero", "id", h.hero_tid), "skills");
+            var rule = System.Text.RegularExpressions.Regex.Matches(Table("game_config")?["hero_skill_open_rule"]?.ToString() ?? "", @"\d+").Select(m => int.Parse(m.Value)).ToArray();
+            for (int i = 0; i + 2 < rule.Length; i += 3)
+            {
+                int k = rule[i];
+                if (k < h.skills.Count && k < ids.Length && h.skills[k].skill_id == 0 && h.level >= rule[i + 1] && h.star >= rule[i + 2]) h.skills[k].skill_id = ids[k];
+            }
         }
 
         // Everyone another player can meet: the npcs and the players of the accounts seen so far.

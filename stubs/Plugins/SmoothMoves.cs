@@ -21,6 +21,8 @@ namespace SmoothMoves
         public string[] triggerTags;
     }
 
+    // Drawn through its MeshRenderer, as in SmoothMoves (code sets its sorting through .renderer).
+    [RequireComponent(typeof(MeshRenderer))]
     public class BoneAnimation : MonoBehaviour
     {
         // Which tags a clip raises when its state is first made: attack and skill clips raise "hit".

@@ -16,6 +16,8 @@ public class tk2dSpriteDefinition
     public Bounds GetBounds() => new Bounds(Vector3.zero, Vector3.zero);
 }
 
+// Like tk2d's, every sprite comes with its MeshRenderer (code sets its sorting through .renderer).
+[RequireComponent(typeof(MeshRenderer))]
 public class tk2dBaseSprite : MonoBehaviour
 {
     public enum Anchor { LowerLeft, LowerCenter, LowerRight, MiddleLeft, MiddleCenter, MiddleRight, UpperLeft, UpperCenter, UpperRight }
