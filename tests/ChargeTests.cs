@@ -54,4 +54,43 @@ public class ChargeTests
             Assert.Contains("  " + ItemOf(screen, "Title", "300钻石") + "/Desc = 获得300钻石", screen);
         });
     }
+
+    [Fact]
+    public void VipShopSendsToRechargeUntilTheSectionIsReachedThenItsRewardIsClaimed()
+    {
+        InCity("vipshop", (server, host, account) =>
+        {
+            const string shop = "GameUI2/UILayer_2/ui_Shop_Vip(Clone)";
+            for (int i = 0; i < 11; i++) server.World.CompletePayment(account, 5);   // 11 x 1980 recharged: VIP 7
+            host.Run("wait City/Buildings/ShopVip");
+            host.Run("click City/Buildings/ShopVip");
+            host.Run("wait 21780/25000");
+
+            host.Run("click " + shop + "/SkillUIItem");
+            host.Run("wait GameUI2/UILayer_2/ui_Shop_Vip_HeroSkills(Clone)/Descs[0]");
+            host.Run("click GameUI2/UILayer_2/ui_Shop_Vip_HeroSkills(Clone)/CloseButton");
+            host.Run("wait !GameUI2/UILayer_2/ui_Shop_Vip_HeroSkills(Clone)");
+
+            // not reached: the prompt, then the recharge panel
+            host.Run("click " + shop + "/ButtonBuy");
+            host.Run("wait " + string.Format(Text("shop_recommend_pop"), 25000 - 21780));
+            host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
+            host.Run("wait GameUI2/UILayer_2/ui_Charge(Clone)");
+            Assert.Equal(0, Read(server, w => w.Players[account].section.state == 2 ? 1 : 0));
+
+            server.World.CompletePayment(account, 5);
+            server.World.CompletePayment(account, 5);
+            host.Run("click GameUI2/UILayer_2/ui_Charge(Clone)/ButtonClose");
+            host.Run("wait !GameUI2/UILayer_2/ui_Charge(Clone)");
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !" + shop);
+            host.Run("click City/Buildings/ShopVip");
+            host.Run("wait 25740/25000");
+            host.Run("click " + shop + "/ButtonBuy");
+            host.Run("wait " + shop + "/ButtonTextClaimed");
+            Assert.Contains("  " + shop + "/ButtonTextClaimed = " + Text("shop_claimed"), host.Run("screen"));
+            Assert.Equal(2, Read(server, w => w.Players[account].section.state));
+            Assert.Contains(Read(server, w => w.Players[account].goods), g => g.goods_tid == 8001);
+        });
+    }
 }

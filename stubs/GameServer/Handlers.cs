@@ -154,6 +154,15 @@ namespace GameServer
             return ch;
         }
 
+        // A shop's next refresh time: the next of its config's refresh hours, else the first one tomorrow.
+        static int NextRefresh(Ctx c, int shopId)
+        {
+            var now = DateTime.Now;
+            var hours = A(c.W.Row("shop", "id", shopId), "refresh_time").DefaultIfEmpty(0).ToList();
+            var next = hours.Select(h => now.Date.AddHours(h)).Where(t => t > now).DefaultIfEmpty(now.Date.AddDays(1).AddHours(hours.Min())).Min();
+            return (int)new DateTimeOffset(next).ToUnixTimeSeconds();
+        }
+
         static void PlayerExp(Ctx c, int exp)
         {
             var p = c.P;
@@ -566,6 +575,7 @@ namespace GameServer
             {
                 var shops = c.Ps.shops.Where(s => (r.shop_id == 0 || s.shop_id == r.shop_id) && (I(c.W.Row("shop", "id", s.shop_id), "disappear_time") == 0 || s.disappear_time > World.Now)).ToList();
                 if (shops.Count == 0) return new m_goods_shop_info_toc { result = ShopClosed };
+                foreach (var s in shops.Where(s => s.refresh_time <= World.Now)) s.refresh_time = NextRefresh(c, s.shop_id);
                 foreach (var s in shops.Take(shops.Count - 1)) c.Push(ShopInfo, new m_goods_shop_info_toc { result = OK, shop_info = { s } });
                 return new m_goods_shop_info_toc { shop_info = { shops.Last() } };
             });
