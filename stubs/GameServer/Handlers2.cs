@@ -289,7 +289,7 @@ namespace GameServer
                 var t = new m_arena_challenge_toc { player_id = r.player_id, seed = Rng.Next(1, 100000), timestamp = World.Now };
                 var a = ArenaState(c, false);
                 if (c.W.Person(r.player_id) == null || r.player_id == c.P.id) return Err(t, BadArg);
-                if (a.times <= 0) return Err(t, NoTimes);
+                if (a.times >= I(c.W.Rules("arena"), "challenge_times", 5)) return Err(t, NoTimes);
                 if (a.last_challenge_time + I(c.W.Rules("arena"), "challenge_cd") > World.Now) return Err(t, Cooldown);
                 c.Ps.pending_target = r.player_id; c.Ps.pending_seed = t.seed;
                 c.Ps.pending_heroes = r.formation?.heroid.Where(id => id > 0).ToList() ?? new List<int>();
@@ -303,7 +303,7 @@ namespace GameServer
                 var a = ArenaState(c, false);
                 if (target == null) return Err(t.With(x => x.arena_state.Add(a)), BadArg);
                 c.Ps.pending_target = 0;
-                a.times--; a.last_challenge_time = World.Now;
+                a.times++; a.last_challenge_time = World.Now;
                 int old = a.rank;
                 if (r.battle_result == 1 && target.rank < a.rank) { int won = target.rank; SetRank(c, target.player_id, old); a.rank = won; }
                 var rec = new t_arena_battle_record
@@ -339,7 +339,7 @@ namespace GameServer
                 if (a.challenge_times_reset_times >= I(c.W.Vip(c.P.vip), "buy_arena_times")) return Err(t, NoVip);
                 int e = Pay(c, Gold, World.At(A(c.W.Rules("arena"), "challenge_times_reset_cost"), a.challenge_times_reset_times, 50));
                 if (e != OK) return Err(t, e);
-                a.times = I(c.W.Rules("arena"), "challenge_times", 5); a.challenge_times_reset_times++;
+                a.times = 0; a.challenge_times_reset_times++;
                 return t;
             });
             On<m_arena_battle_record_list_tos>(19006, (c, r) => new m_arena_battle_record_list_toc().With(t => t.battle_records.AddRange(c.Ps.arena_records)));

@@ -16,6 +16,7 @@ public class tk2dSpriteDefinition
     public Bounds GetBounds() => new Bounds(Vector3.zero, Vector3.zero);
 }
 
+[RequireComponent(typeof(MeshRenderer))]
 public class tk2dBaseSprite : MonoBehaviour
 {
     public enum Anchor { LowerLeft, LowerCenter, LowerRight, MiddleLeft, MiddleCenter, MiddleRight, UpperLeft, UpperCenter, UpperRight }

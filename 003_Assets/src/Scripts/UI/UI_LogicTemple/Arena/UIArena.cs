@@ -242,7 +242,7 @@ public class UIArena : UIPanelBase
         {
             HeroInfo a = x as HeroInfo;
             HeroInfo b = y as HeroInfo;
-            return (a.heroConfig.row - b.heroConfig.row);
+            return (a == null || b == null) ? (a == null ? 1 : 0) - (b == null ? 1 : 0) : (a.heroConfig.row - b.heroConfig.row);
         });
         Defenders.SetData(heroes);
         Defenders.ManualUpdate();
