@@ -1,0 +1,172 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using Xunit;
+using static Shared;
+
+// The chat channels, blacklist and guild jobs (J1, J2, K1–K6), each from the city as a player runs them in a Host.
+public class GuildTests
+{
+    const string Layer = "GameUI2/UILayer_2/";
+    const string Finder = Layer + "ui_Guild(Clone)/", Create = Layer + "ui_GuildCreate(Clone)/", Mine = Layer + "ui_GuildMine(Clone)/",
+        Input = Layer + "ui_ChangeGuildText(Clone)/", Box = "ui_Static(Clone)/MessageBox/";
+
+    // A text of the server_error table, as MyLanguageManager.GetServerNotice gives it.
+    static string Error(int id) =>
+        JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "server_error.json")))["errors"]
+            .AsArray().First(e => (int)e["id"] == id)["desc"].ToString();
+
+    // The city asks for the player's guild on arrival; the answer to a later request (the chat opened and closed) comes after it.
+    static void Settle(HostProcess host)
+    {
+        host.Run("click UIMain/Chat/ControlToggle");
+        host.Run("wait Anyone for the tower?");
+        host.Run("click UIMain/Chat/ControlToggle");
+    }
+
+    // Taps the button that opens the guild text pop-up, types the text and confirms it.
+    static void Enter(HostProcess host, string button, string text)
+    {
+        host.Run("click " + button);
+        host.Run("type " + Input + "TextInput " + text);
+        host.Run("click " + Input + "ButtonOK");
+        host.Run("wait !" + Input.TrimEnd('/'));
+    }
+
+    // From the city: the Guild building, the finder's list, and the first guild (Iron Wolves, auto-approve) joined.
+    static void JoinIronWolves(HostProcess host)
+    {
+        Settle(host);
+        host.Run("click City/Buildings/Guild");
+        host.Run("wait Iron Wolves");
+        host.Run("click " + Finder + "GuildList/ui_GuildItem(Clone)/JoinBtn");
+        host.Run("wait " + Mine + "MemberList/ui_GuildMemberItem(Clone)#2");
+    }
+
+    [Fact]
+    public void K1_TheGuildBuildingListsSearchesAndAppliesToGuilds()
+    {
+        InCity("k1", (server, host, account) =>
+        {
+            var world = server.World;
+            int me = world.Players[account].player.id;
+            Settle(host);
+            host.Run("click City/Buildings/Guild");
+            host.Run("wait Dragon Peak");
+            var screen = host.Run("screen");
+            foreach (var g in world.Seed.guilds) Assert.Contains(screen, l => l.StartsWith("  " + Finder) && l.EndsWith("/GuildName = " + g.info.guild_name));
+
+            // search by name, then apply to a guild that approves by hand
+            Enter(host, Finder + "SearchTextBtn", "Hawk");
+            host.Run("click " + Finder + "SearchBtn");
+            host.Run("wait !Iron Wolves");
+            screen = host.Run("screen");
+            Assert.Contains("  " + Finder + "GuildList/ui_GuildItem(Clone)/GuildName = Silver Hawks", screen);
+            Assert.DoesNotContain(screen, l => l.Contains("Dragon Peak"));
+            host.Run("click " + Finder + "GuildList/ui_GuildItem(Clone)/JoinBtn");
+            host.Run("wait " + Text("guild_join_result"));
+            Assert.Contains(world.Seed.guilds.First(g => g.info.guild_name == "Silver Hawks").applies, a => a.player_id == me);
+            Assert.Null(world.GuildOf(me));
+
+            // a guild above the player's level says so
+            Enter(host, Finder + "SearchTextBtn", "Dragon");
+            host.Run("click " + Finder + "SearchBtn");
+            host.Run("wait Dragon Peak");
+            host.Run("click " + Finder + "GuildList/ui_GuildItem(Clone)/JoinBtn");
+            host.Run("wait " + Error(6));
+            Assert.Null(world.GuildOf(me));
+
+            // an auto-approving guild takes the player at once and shows it as the player's guild
+            Enter(host, Finder + "SearchTextBtn", "Wolves");
+            host.Run("click " + Finder + "SearchBtn");
+            host.Run("wait Iron Wolves");
+            host.Run("click " + Finder + "GuildList/ui_GuildItem(Clone)/JoinBtn");
+            host.Run("wait " + Mine + "GuildName");
+            host.Run("wait Fox");
+            Assert.Equal("Iron Wolves", world.GuildOf(me).info.guild_name);
+            Assert.Contains("  " + Mine + "GuildName = Iron Wolves", host.Run("screen"));
+        });
+    }
+
+    [Fact]
+    public void K2_CreatingAGuildSpendsGoldAndOpensIt()
+    {
+        InCity("k2", (server, host, account) =>
+        {
+            var world = server.World;
+            var player = world.Players[account].player;
+            int gold = player.gold, price = (int)JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "guild.json")))["rules"]["create_gold"];
+            Settle(host);
+            host.Run("click City/Buildings/Guild");
+            host.Run("wait Iron Wolves");
+            host.Run("click " + Finder + "CreateBtn");
+            host.Run("wait " + Create + "Create_Btn");
+            Assert.Contains("  " + Create + "Content = " + string.Format(Text("guild_create_desc"), price), host.Run("screen"));
+
+            // no name yet
+            host.Run("click " + Create + "Create_Btn");
+            host.Run("wait " + Error(11004));
+
+            // name, notice and icon; a name in use is refused by the server
+            Enter(host, Create + "NameInput", "Iron Wolves");
+            Enter(host, Create + "NoticeInput", "Night owls welcome");
+            host.Run("click " + Create + "HeadBtn");
+            host.Run("wait " + Layer + "ui_ChangeGuildIcon(Clone)/GuildIcon/ui_GuildIconItem(Clone)#2");
+            host.Run("click " + Layer + "ui_ChangeGuildIcon(Clone)/GuildIcon/ui_GuildIconItem(Clone)#2");
+            host.Run("wait !" + Layer + "ui_ChangeGuildIcon(Clone)");
+            host.Run("click " + Create + "Create_Btn");
+            host.Run("wait " + string.Format(Text("guild_create_messagebox"), price));
+            host.Run("click " + Box + "ButtonOk");
+            host.Run("wait " + Error(11));
+            Assert.Equal(gold, player.gold);
+
+            Enter(host, Create + "NameInput", "Night Owls");
+            host.Run("click " + Create + "Create_Btn");
+            host.Run("click " + Box + "ButtonOk");
+            host.Run("wait " + Mine + "GuildName");
+            host.Run("wait Lv." + player.level);
+            var guild = world.GuildOf(player.id);
+            Assert.Equal(("Night Owls", 3, "Night owls welcome"), (guild.info.guild_name, guild.info.icon, guild.info.notice));
+            Assert.Equal(gold - price, player.gold);
+            var screen = host.Run("screen");
+            Assert.Contains("  " + Mine + "GuildName = Night Owls", screen);
+            Assert.Contains("  " + Mine + "LeaveBtn/LeaveText = " + Text("guild_disband_btn"), screen);
+            Assert.Contains("  UIMain/Infos/Gold/Text = " + player.gold, screen);
+        });
+    }
+
+    [Fact]
+    public void K3_MyGuildShowsItsInfoAndMembersAndTakesMyMessage()
+    {
+        InCity("k3", (server, host, account) =>
+        {
+            var world = server.World;
+            int me = world.Players[account].player.id;
+            JoinIronWolves(host);
+
+            // the building opens the own guild now
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !" + Mine.TrimEnd('/'));
+            host.Run("click City/Buildings/Guild");
+            host.Run("wait " + Mine + "MemberList/ui_GuildMemberItem(Clone)#2");
+            var guild = world.GuildOf(me);
+            var screen = host.Run("screen");
+            Assert.Contains("  " + Mine + "GuildName = " + guild.info.guild_name, screen);
+            Assert.Contains("  " + Mine + "GuildCount = " + string.Format(Text("guild_info_count"), guild.members.Count, guild.info.member_max), screen);
+            Assert.Contains("  " + Mine + "GuildCreater = " + string.Format(Text("guild_info_creater"), "Wolf"), screen);
+            foreach (var m in guild.members) Assert.Contains(screen, l => l.EndsWith("/Name = Lv." + m.level + "  " + m.nick));
+
+            // only the own row has the message button
+            var alter = screen.Single(l => l.StartsWith("  button ") && l.EndsWith("/AlterBtn")).Substring("  button ".Length);
+            Enter(host, alter, "Hello all");
+            host.Run("wait Hello all");
+            Assert.Equal("Hello all", guild.members.First(m => m.player_id == me).msg);
+
+            // the guild dungeon is not open yet
+            host.Run("click " + Mine + "ActivityBtn");
+            host.Run("click " + Mine + "ActivityObj/FubenBtn");
+            host.Run("wait " + Text("guild_zwkf"));
+        });
+    }
+}
