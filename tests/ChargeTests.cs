@@ -18,6 +18,10 @@ public class ChargeTests
         return line.Trim().Substring(0, line.Trim().Length - ("/" + leaf + " = " + text).Length);
     }
 
+    // The path of an open panel by its object name (the layer it is on depends on what is open below).
+    static string Panel(HostProcess host, string name) =>
+        host.Run("screen").First(l => l.StartsWith("panel ") && l.EndsWith("/" + name)).Substring("panel ".Length);
+
     static T Read<T>(GameServer.Server server, System.Func<GameServer.World, T> f)
     {
         lock (server.World) return f(server.World);
@@ -91,6 +95,156 @@ public class ChargeTests
             Assert.Contains("  " + shop + "/ButtonTextClaimed = " + Text("shop_claimed"), host.Run("screen"));
             Assert.Equal(2, Read(server, w => w.Players[account].section.state));
             Assert.Contains(Read(server, w => w.Players[account].goods), g => g.goods_tid == 8001);
+        });
+    }
+
+    [Fact]
+    public void VipPrivilegesAndTheDailyGiftTakenOnceAndAVipGiftPackBought()
+    {
+        InCity("vip", (server, host, account) =>
+        {
+            const string vip = "GameUI2/UILayer_1/ui_Charge_Vip(Clone)", award = "GameUI2/UILayer_2/ui_AwardPanel(Clone)";
+            int coin = Read(server, w => w.Players[account].player.coin), gold = Read(server, w => w.Players[account].player.gold);
+            host.Run("click UIMain/InfoExtra/btn_vip");
+            host.Run("wait " + string.Format(Text("charge_vip1_awards"), 1));
+            var screen = host.Run("screen");
+            Assert.Contains("  " + vip + "/VipCurrent = 1", screen);
+            Assert.Contains("  " + vip + "/ProgressText = 0/240", screen);
+            Assert.Contains("  " + vip + "/VipCurrentDesc = 每日可购买体力3次\\n每日可点金7次\\n开启扫荡功能，每日领取VIP礼包\\n", screen);
+            host.Run("click " + vip + "/ButtonRight");
+            host.Run("wait 开启多次扫荡");
+
+            // the daily gift (gift 8002 of VIP 1), then a second take the same day
+            host.Run("click " + vip + "/ButtonGetAward");
+            host.Run("wait " + award + "/Title");
+            Assert.Contains("  " + award + "/Title = " + Text("vip_gift_title"), host.Run("screen"));
+            Assert.Equal(coin + 5000, Read(server, w => w.Players[account].player.coin));
+            host.Run("click " + award + "/Button");
+            host.Run("wait !" + award);
+            host.Run("click " + vip + "/ButtonGetAward");
+            host.Run("wait 奖励已领取");
+            Assert.Equal(coin + 5000, Read(server, w => w.Players[account].player.coin));
+
+            // the gift-shop tab: VIP 1 buys the VIP gift pack for 60 gold
+            host.Run("click ui_Static(Clone)/Masks/Mask2");
+            host.Run("wait !" + vip);
+            host.Run("click UIMain/Infos/Gold/btn_addgold");
+            host.Run("click " + Charge + "/TabButton/Vip");
+            host.Run("wait " + Charge + "/Tabs/Vip/Content/ui_Charge_GiftShopItem(Clone)/ButtonClaim");
+            Assert.Contains("  " + Charge + "/Tabs/Vip/Content/ui_Charge_GiftShopItem(Clone)/Price = 60", host.Run("screen"));
+            host.Run("click " + Charge + "/Tabs/Vip/Content/ui_Charge_GiftShopItem(Clone)/ButtonClaim");
+            host.Run("wait " + award + "/Title");
+            Assert.Equal(gold - 60, Read(server, w => w.Players[account].player.gold));
+            Assert.Contains(Read(server, w => w.Players[account].goods), g => g.goods_tid == 8002);
+            Assert.Equal(0, Read(server, w => w.Players[account].shops.First(x => x.shop_id == 6).shop_goods[0].num));
+            host.Run("wait " + (gold - 60));
+        });
+    }
+
+    [Fact]
+    public void AccumulatedAndConsecutiveRechargeRewardsAreClaimedOnceReached()
+    {
+        InCity("acc", (server, host, account) =>
+        {
+            const string award = "GameUI2/UILayer_2/ui_AwardPanel(Clone)";
+            int coin = Read(server, w => w.Players[account].player.coin);
+            host.Run("click UIMain/Infos/Gold/btn_addgold");
+            host.Run("click " + Charge + "/TabButton/Acc");
+            host.Run("wait 2000钻石");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + ItemOf(screen, "TextTitle", "累计充值\\n100钻石") + "/Content/ui_Charge_GoodsItem(Clone)/Count = 10000", screen);
+
+            // the seed has recharged 150: 500 is not reached, 100 is claimed once
+            host.Run("click " + ItemOf(screen, "TextTitle", "累计充值\\n500钻石") + "/ButtonGetAward");
+            host.Run("wait 没有可领取的奖励");
+            Thread.Sleep(500);   // the answer's charge state redraws the list
+            host.Run("click " + ItemOf(host.Run("screen"), "TextTitle", "累计充值\\n100钻石") + "/ButtonGetAward");
+            host.Run("wait " + award + "/Title");
+            Assert.Contains("  " + award + "/Title = " + Text("charge_label_acc"), host.Run("screen"));
+            Assert.Equal(coin + 10000, Read(server, w => w.Players[account].player.coin));
+            Assert.Equal(new[] { 1 }, Read(server, w => w.Players[account].charge.acc_awards_got.ToArray()));
+            host.Run("click " + award + "/Button");
+            host.Run("wait !" + award);
+
+            // consecutive: one day recharged, the first day's reward
+            host.Run("click " + Charge + "/TabButton/Cont");
+            host.Run("wait " + string.Format(Text("charge_contitem_label"), 1));
+            screen = host.Run("screen");
+            host.Run("click " + ItemOf(screen, "TextTitle", string.Format(Text("charge_contitem_label"), 1)) + "/ButtonGetAward");
+            host.Run("wait " + award + "/Title");
+            Assert.Contains("  " + award + "/Title = " + Text("charge_label_cont"), host.Run("screen"));
+            Assert.Equal(coin + 15000, Read(server, w => w.Players[account].player.coin));
+            Assert.Equal(new[] { 1 }, Read(server, w => w.Players[account].cont_awards_got.ToArray()));
+        });
+    }
+
+    [Fact]
+    public void AGiftCodeGivesItsRewardOnceAndAUsedUnknownOrEmptyCodeIsRefused()
+    {
+        InCity("giftcode", (server, host, account) =>
+        {
+            const string award = "GameUI2/UILayer_2/ui_AwardPanel(Clone)", card = Charge + "/Tabs/GiftCard";
+            int coin = Read(server, w => w.Players[account].player.coin);
+            host.Run("click UIMain/Infos/Gold/btn_addgold");
+            host.Run("click " + Charge + "/TabButton/GiftCard");
+            host.Run("wait " + Text("charge_gift_empty"));
+            host.Run("type " + card + "/CardText WELCOME");
+            host.Run("click " + card + "/OK_Btn");
+            host.Run("wait " + award + "/Title");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + award + "/Title = " + Text("charge_gift_get"), screen);
+            Assert.Contains("  " + award + "/Awards/ui_AwardItem(Clone)/Count = x10000", screen);
+            Assert.Equal(coin + 10000, Read(server, w => w.Players[account].player.coin));
+            Assert.Contains("WELCOME", Read(server, w => w.Players[account].gift_cards));
+            host.Run("click " + award + "/Button");
+            host.Run("wait !" + award);
+
+            foreach (var code in new[] { "WELCOME", "NOSUCHCODE", "" })
+            {
+                host.Run("type " + card + "/CardText " + code);
+                host.Run("click " + card + "/OK_Btn");
+                host.Run("wait 礼包码无效或已使用");
+                host.Run("wait !礼包码无效或已使用");
+            }
+            Assert.Equal(coin + 10000, Read(server, w => w.Players[account].player.coin));
+        });
+    }
+
+    [Fact]
+    public void FirstRechargeGiftIsClaimedOnceRecharged()
+    {
+        InCity("first", (server, host, account) =>
+        {
+            const string rank = "GameUI2/UILayer_2/ui_RankActivity(Clone)";
+            int coin = Read(server, w => w.Players[account].player.coin);
+            host.Run("click UIMain/Menu/MainButton");
+            host.Run("click UIMain/Menu/Buttons/btn_rankactivity");
+            host.Run("wait " + rank + "/First/ButtonAward");
+            Assert.Contains("  " + rank + "/First/UIAwardItemContainer/ui_Charge_GoodsItem(Clone)#1/Count = 5", host.Run("screen"));
+
+            // the seed has recharged: the gift (8001, with a hero card) is claimed
+            host.Run("click " + rank + "/First/ButtonAward");
+            host.Run("wait " + Text("charge_label_first"));   // the award panel (the hero card's panel then opens over it)
+            Assert.Equal(2, Read(server, w => w.Players[account].first_charge_state));
+            Assert.Equal(coin + 20000, Read(server, w => w.Players[account].player.coin));
+            Assert.Contains(Read(server, w => w.Players[account].goods), g => g.goods_tid == 7005);
+        });
+    }
+
+    // The first-recharge page's recharge button: the ranking panel closes and the recharge panel opens.
+    [Fact]
+    public void FirstRechargePageSendsToTheRechargePanel()
+    {
+        InCity("firstgo", (server, host, account) =>
+        {
+            const string rank = "GameUI2/UILayer_2/ui_RankActivity(Clone)";
+            host.Run("click UIMain/Menu/MainButton");
+            host.Run("click UIMain/Menu/Buttons/btn_rankactivity");
+            host.Run("wait " + rank + "/First/ButtonGoCharge");
+            host.Run("click " + rank + "/First/ButtonGoCharge");
+            host.Run("wait !" + rank);
+            host.Run("wait 300钻石");
+            Assert.Contains(host.Run("screen"), l => l.StartsWith("panel ") && l.EndsWith("/ui_Charge(Clone)"));
         });
     }
 }

@@ -341,7 +341,10 @@ namespace GameServer
                 var code = (r.card ?? "").Trim();
                 if (!c.W.Seed.gift_cards.TryGetValue(code, out var reward) || c.Ps.gift_cards.Contains(code)) return new m_player_gift_card_toc { result = BadCode };
                 c.Ps.gift_cards.Add(code);
-                return new m_player_gift_card_toc { gift_name = code }.With(t => t.goods_type_list.AddRange(Give(c, reward)));
+                // the money is listed as goods 1-5 (coin, gold, tower, arena, energy), as the client's award reads it
+                var money = new[] { reward.coin, reward.gold, reward.tower, reward.arena, reward.energy }
+                    .Select((n, i) => new p_goods_type_list { goods_tid = i + 1, num = n }).Where(m => m.num > 0).ToList();
+                return new m_player_gift_card_toc { gift_name = code }.With(t => { t.goods_type_list.AddRange(money); t.goods_type_list.AddRange(Give(c, reward)); });
             });
             On<m_player_section_charge_acc_tos>(11021, (c, r) => new m_player_section_charge_acc_toc { sec_charge_state = c.Ps.section });
             On<m_player_section_charge_acc_get_award_tos>(11022, (c, r) =>
