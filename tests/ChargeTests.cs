@@ -56,6 +56,12 @@ public class ChargeTests
             host.Run("wait 获得300钻石");
             screen = host.Run("screen");
             Assert.Contains("  " + ItemOf(screen, "Title", "300钻石") + "/Desc = 获得300钻石", screen);
+
+            // a month card paid, a second one while it runs is refused by the client
+            server.World.CompletePayment(account, 1);
+            host.Run("wait " + (gold + 930));
+            host.Run("click " + ItemOf(host.Run("screen"), "Title", "月卡"));
+            host.Run("wait " + Text("monthcard_notready"));
         });
     }
 
