@@ -70,7 +70,7 @@ public class ChargeTests
     {
         InCity("vipshop", (server, host, account) =>
         {
-            const string shop = "GameUI2/UILayer_2/ui_Shop_Vip(Clone)";
+            string shop = "GameUI2/UILayer_2/ui_Shop_Vip(Clone)";
             for (int i = 0; i < 11; i++) server.World.CompletePayment(account, 5);   // 11 x 1980 recharged: VIP 7
             host.Run("wait City/Buildings/ShopVip");
             host.Run("click City/Buildings/ShopVip");
@@ -86,7 +86,7 @@ public class ChargeTests
             host.Run("wait " + string.Format(Text("shop_recommend_pop"), 25000 - 21780));
             host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
             host.Run("wait GameUI2/UILayer_2/ui_Charge(Clone)");
-            Assert.Equal(0, Read(server, w => w.Players[account].section.state == 2 ? 1 : 0));
+            Assert.Equal(1, Read(server, w => w.Players[account].section.state));
 
             server.World.CompletePayment(account, 5);
             server.World.CompletePayment(account, 5);
@@ -94,8 +94,13 @@ public class ChargeTests
             host.Run("wait !GameUI2/UILayer_2/ui_Charge(Clone)");
             host.Run("click UIMain/btn_back");
             host.Run("wait !" + shop);
-            host.Run("click City/Buildings/ShopVip");
+
+            // from VIP 7 the VIP pop-up's button opens the VIP shop too; now reached, the reward is claimed
+            host.Run("click UIMain/InfoExtra/btn_vip");
+            host.Run("wait GameUI2/UILayer_1/ui_Charge_Vip(Clone)/ButtonLisbets");
+            host.Run("click GameUI2/UILayer_1/ui_Charge_Vip(Clone)/ButtonLisbets");
             host.Run("wait 25740/25000");
+            shop = Panel(host, "ui_Shop_Vip(Clone)");
             host.Run("click " + shop + "/ButtonBuy");
             host.Run("wait " + shop + "/ButtonTextClaimed");
             Assert.Contains("  " + shop + "/ButtonTextClaimed = " + Text("shop_claimed"), host.Run("screen"));
