@@ -297,7 +297,11 @@ public class tk2dUIToggleButtonGroup : MonoBehaviour
         if (!changing && button.IsOn) SelectedIndex = Array.IndexOf(ToggleBtns, button);
     }
 
-    void Awake() => _ = ToggleBtns;
+    // As tk2d's Setup: the selected button switches on and OnChange tells those already listening.
+    void Awake()
+    {
+        if (SelectedIndex >= 0) OnChange?.Invoke(this);
+    }
 }
 
 public class tk2dUIProgressBar : MonoBehaviour

@@ -1,0 +1,94 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using System.Threading;
+using Xunit;
+using static Shared;
+
+// PvE from the city, as a player goes it in a Host process: the story dungeons (chapters, entry sheet, line-up, the
+// battle in scene 3, its result and back to the city), the line-up, the battle's own buttons, the level-up.
+public class PveTests
+{
+    const string Dungeons = "GameUI2/UILayer_2/ui_Dungeons(Clone)";
+    const string Entry = "GameUI2/UILayer_2/ui_DungeonEntry(Clone)";
+    const string Embattle = "GameUI2/UILayer_3/ui_Embattle(Clone)";
+    const string HeroList = "GameUI3/UILayer_2/ui_BattleHeroList(Clone)";
+    const string Succ = "GameUI3/UILayer_2/ui_BattleSucc(Clone)";
+
+    // A row of a config table (StreamingAssets/.../configs/<file>.json) by its id.
+    static JsonNode Row(string file, int id) =>
+        JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", file + ".json")))
+            .AsObject().First().Value.AsArray().First(r => (int)r["id"] == id);
+
+    // The dungeon map as the city's Dungeons building opens it once the login's dungeon states have come (the player
+    // waits a moment), on the chapter of the next stage; Left goes back to chapter 1.
+    static void OpenChapterOne(HostProcess host)
+    {
+        Thread.Sleep(1500);
+        host.Run("click City/Buildings/Dungeons");
+        host.Run("wait " + Dungeons + "/Container/2(Clone)/Map/Node1");
+        host.Run("click " + Dungeons + "/LeftButton");
+        host.Run("wait " + Dungeons + "/Container/1(Clone)/Map/Node1");
+    }
+
+    // Entry sheet of chapter 1's first stage -> Enter -> the line-up.
+    static void ToLineUp(HostProcess host)
+    {
+        OpenChapterOne(host);
+        host.Run("click " + Dungeons + "/Container/1(Clone)/Map/Node1");
+        host.Run("wait " + Entry + "/EnterButton");
+        host.Run("click " + Entry + "/EnterButton");
+        host.Run("wait " + Embattle + "/StartButton");
+    }
+
+    [Fact]
+    public void H1_AStoryStageIsFoughtFromItsEntrySheetAndWonBackToTheCity()
+    {
+        InCity("pve-h1", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            OpenChapterOne(host);
+            // the seed's stars on chapter 1's nodes: 10101 three, 10103 two
+            host.Run("wait " + Dungeons + "/Container/1(Clone)/Map/Node1/ui_DungeonMiniStars(Clone)/Star3");
+            host.Run("wait " + Dungeons + "/Container/1(Clone)/Map/Node3/ui_DungeonMiniStars(Clone)/Star2");
+
+            var dungeon = Row("dungeon", 10101);
+            host.Run("click " + Dungeons + "/Container/1(Clone)/Map/Node1");
+            host.Run("wait " + Entry + "/EnterButton");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + Entry + "/Text_Title = " + dungeon["name"], screen);
+            Assert.Contains(screen, l => l.StartsWith("  button " + Entry + "/MonsterList/ui_DungeonMonsterItem(Clone)"));
+            Assert.Contains(screen, l => l.StartsWith("  button " + Entry + "/DropList/ui_DungeonDropItem(Clone)"));
+            host.Run("click " + Entry + "/EnterButton");
+            host.Run("wait " + Embattle + "/StartButton");
+
+            // too little energy: the server refuses and its message shows
+            ps.player.energy = 2;
+            host.Run("click " + Embattle + "/StartButton");
+            host.Run("wait " + (string)Row("server_error", 5)["desc"]);
+            ps.player.energy = 60;
+
+            int times = ps.dungeons.First(d => d.dungeon_id == 10101).times;
+            host.Run("click " + Embattle + "/StartButton");
+            host.Run("wait " + HeroList + "/gameObj/Auto");
+            host.Run("click " + HeroList + "/gameObj/Auto");
+            host.Run("wait " + Succ + "/ButtonContinue 150");
+            screen = host.Run("screen");
+            Assert.Contains("  " + Succ + "/TextExp = +" + dungeon["team_exp"], screen);
+            Assert.Contains("  " + Succ + "/TextLevel = Lv." + ps.player.level, screen);
+            Assert.Contains(screen, l => l.StartsWith("  button " + Succ + "/Drops/ui_BattleSuccDropItem(Clone)"));
+            Assert.Equal(3, screen.Count(l => l.StartsWith("  " + Succ + "/Heroes/") && l.Contains("/ExpChange = Exp +")));
+            Assert.Equal(60 - 6, ps.player.energy);
+            var state = ps.dungeons.First(d => d.dungeon_id == 10101);
+            Assert.Equal(times + 1, state.times);
+            Assert.True(state.star >= 1);
+
+            // back in the city, on the entry sheet over the map; the resource bar shows the energy spent
+            host.Run("click " + Succ + "/ButtonContinue");
+            host.Run("wait " + Entry + "/EnterButton");
+            host.Run("wait UIMain/Infos/Energy/Text");
+            Assert.Contains("  UIMain/Infos/Energy/Text = " + ps.player.energy + "/" + ps.player.energy_max, host.Run("screen"));
+        });
+    }
+}
