@@ -91,4 +91,31 @@ public class PveTests
             Assert.Contains("  UIMain/Infos/Energy/Text = " + ps.player.energy + "/" + ps.player.energy_max, host.Run("screen"));
         });
     }
+
+    [Fact]
+    public void N7_TheLineUpPicksHeroesForTheBattleAndRefusesAnEmptyOne()
+    {
+        InCity("pve-n7", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            ToLineUp(host);
+            // the normal line-up kept from before (seed: heroes 1, 2, 3) is picked; tapping each puts it back
+            var screen = host.Run("screen");
+            Assert.Equal(3, screen.Count(l => l.StartsWith("  button " + Embattle + "/HeroContainer/ui_EmbattleHero(Clone)")));
+            Assert.Contains("  " + Embattle + "/Score = " + ps.heroes.Sum(h => h.battle_force), screen);
+            for (int i = 0; i < 3; i++) host.Run("click " + Embattle + "/HeroContainer/ui_EmbattleHero(Clone)");
+            host.Run("wait !" + Embattle + "/HeroContainer/ui_EmbattleHero(Clone)");
+            host.Run("click " + Embattle + "/StartButton");
+            host.Run("wait " + Text("embattle_select_tint"));
+
+            // the list is sorted by level: its second hero is the seed's hero 2 (level 8); only it fights
+            Assert.Contains("  " + Embattle + "/Content/ui_EmbattleHero(Clone)#1/Level = 8", host.Run("screen"));
+            host.Run("click " + Embattle + "/Content/ui_EmbattleHero(Clone)#1");
+            host.Run("wait " + Embattle + "/HeroContainer/ui_EmbattleHero(Clone)");
+            host.Run("click " + Embattle + "/StartButton");
+            host.Run("wait " + HeroList + "/gameObj/Container/ui_BattleHeroItem(Clone)");
+            Assert.Equal(new[] { 2 }, ps.pending_heroes);
+            Assert.Single(host.Run("screen"), l => l.StartsWith("  button " + HeroList + "/gameObj/Container/ui_BattleHeroItem(Clone)"));
+        });
+    }
 }
