@@ -118,4 +118,74 @@ public class PveTests
             Assert.Single(host.Run("screen"), l => l.StartsWith("  button " + HeroList + "/gameObj/Container/ui_BattleHeroItem(Clone)"));
         });
     }
+
+    // Chapter 2's current stage (10201, harder monsters) from the map -> entry -> line-up.
+    static void ToChapterTwoLineUp(HostProcess host)
+    {
+        Thread.Sleep(1500);
+        host.Run("click City/Buildings/Dungeons");
+        host.Run("wait " + Dungeons + "/Container/2(Clone)/Map/Node1");
+        host.Run("click " + Dungeons + "/Container/2(Clone)/Map/Node1");
+        host.Run("wait " + Entry + "/EnterButton");
+        host.Run("click " + Entry + "/EnterButton");
+        host.Run("wait " + Embattle + "/StartButton");
+    }
+
+    [Fact]
+    public void N8_TheBattleWaitsForNextWaveCastsAnUltimatePausesAndQuitsToTheCity()
+    {
+        InCity("pve-n8", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            ToChapterTwoLineUp(host);
+            host.Run("click " + Embattle + "/StartButton");
+            string hero = HeroList + "/gameObj/Container/ui_BattleHeroItem(Clone)";
+            host.Run("wait " + hero);
+            Assert.Equal(10201, ps.pending_dungeon);
+            Assert.Contains("  BattleUI/Hud/Text_Stage = 1/" + Row("dungeon", 10201)["stages"].AsArray().Count, host.Run("screen"));
+
+            // without auto-fight a cleared wave waits for the next-wave button
+            host.Run("wait BattleScene/NextBattle 60");
+            host.Run("click BattleScene/NextBattle");
+            host.Run("wait BattleUI/Hud/Text_Stage");
+            host.Run("wait 2/2");
+
+            // a hero whose energy is full casts its ultimate on a tap
+            host.Run("wait " + hero + "/UseMark 60");
+            host.Run("click " + hero + "/UIItem");
+            host.Run("wait !" + hero + "/UseMark");
+
+            // the pause menu: resume closes it, quit leaves for the city without a result
+            const string menu = "GameUI3/UILayer_2/ui_BattleMenu(Clone)";
+            host.Run("click BattleUI/Hud/btn_pause");
+            host.Run("click " + menu + "/ButtonResume");
+            host.Run("wait !" + menu);
+            host.Run("click BattleUI/Hud/btn_pause");
+            host.Run("click " + menu + "/ButtonQuit");
+            host.Run("wait " + Entry + "/EnterButton");
+            Assert.Equal(10201, ps.pending_dungeon);
+            Assert.DoesNotContain(ps.dungeons, d => d.dungeon_id == 10201 && d.star > 0);
+        });
+    }
+
+    [Fact]
+    public void N8_ALostFightIsReportedLostAndShowsTheFailedPanel()
+    {
+        InCity("pve-n8-lost", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            ToChapterTwoLineUp(host);
+            // only the weakest hero (level 5, last in the list) against chapter 2
+            host.Run("click " + Embattle + "/HeroContainer/ui_EmbattleHero(Clone)");
+            host.Run("click " + Embattle + "/HeroContainer/ui_EmbattleHero(Clone)");
+            host.Run("wait " + Embattle + "/HeroContainer/ui_EmbattleHero(Clone)");
+            Assert.Contains("  " + Embattle + "/HeroContainer/ui_EmbattleHero(Clone)/Level = 5", host.Run("screen"));
+            host.Run("click " + Embattle + "/StartButton");
+            host.Run("wait GameUI3/UILayer_2/ui_BattleFailed(Clone)/ButtonContinue 120");
+            Assert.Equal(0, ps.pending_dungeon);
+            Assert.DoesNotContain(ps.dungeons, d => d.dungeon_id == 10201 && d.star > 0);
+            host.Run("click GameUI3/UILayer_2/ui_BattleFailed(Clone)/ButtonContinue");
+            host.Run("wait " + Entry + "/EnterButton");
+        });
+    }
 }
