@@ -6,7 +6,9 @@
 //   screen              the open panels: "panel PATH", then "  PATH = text" and "  button PATH" lines
 //   wait PATH|TEXT [s]  run frames until an active object PATH exists or a visible text contains TEXT (default 30 s);
 //   wait !PATH|TEXT [s] until neither is there
-//   quit
+//   drag X1 X2          a touch pressed at screen x X1, moved to X2 over a few frames and released; answers the city
+//                       camera's x (MainCameraControl) once it has settled: "camera X"
+//   quit                (the program also ends when the game calls Application.Quit)
 // PATH is the object's names from its root, joined by '/'; "name#2" is the third sibling of that name.
 // Options: --serve (start the game-server stand-in here), --http HOST:PORT (its HTTP side), --account NAME, --data DIR.
 // The game's own log goes to stderr; stdout carries only the answers and "exception: ..." lines.
@@ -62,7 +64,7 @@ static class Program
             Commands.Enqueue("quit");
         }) { IsBackground = true }.Start();
 
-        for (bool quit = false; !quit;)
+        for (bool quit = false; !quit && !StandIn.QuitRequested;)
         {
             Step();
             if (Commands.TryDequeue(out var line) && line.Trim().Length > 0) quit = Run(line.Trim());
@@ -187,6 +189,14 @@ static class Program
                     }
                     break;
                 }
+                case "drag":
+                {
+                    var x = arg.Split(' ');
+                    if (x.Length != 2 || !float.TryParse(x[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var x1) || !float.TryParse(x[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var x2)) { Out.WriteLine("error: drag X1 X2"); return false; }
+                    if (MainCameraControl.Instance == null) { Out.WriteLine("error: no city camera"); return false; }
+                    Drag(x1, x2);
+                    break;
+                }
                 default: Out.WriteLine("error: unknown command " + parts[0]); return false;
             }
             Out.WriteLine("ok");
@@ -197,6 +207,29 @@ static class Program
             Out.WriteLine("error: " + e.Message.Replace("\n", " "));
         }
         return false;
+    }
+
+    // A press at x1 (mid-height), ten moves to x2 and a release, a frame each; then frames until the camera stands still.
+    static void Drag(float x1, float x2)
+    {
+        const float y = 320;
+        Input.Press(new Vector3(x1, y, 0));
+        Step();
+        for (int i = 1; i <= 10; i++)
+        {
+            Input.Move(new Vector3(x1 + (x2 - x1) * i / 10, y, 0));
+            Step();
+        }
+        Input.Release();
+        Step();
+        var camera = MainCameraControl.Instance.transform;
+        float last = float.NaN;
+        for (var until = Clock.Elapsed.TotalSeconds + 5; Clock.Elapsed.TotalSeconds < until && camera.localPosition.x != last;)
+        {
+            last = camera.localPosition.x;
+            for (int i = 0; i < 10; i++) Step();
+        }
+        Out.WriteLine("camera " + camera.localPosition.x.ToString(System.Globalization.CultureInfo.InvariantCulture));
     }
 
     // ---- what a player sees ----

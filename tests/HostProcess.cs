@@ -5,20 +5,21 @@ using System.IO;
 using System.Linq;
 
 // The Host (Host.dll, built next to the tests) as a player's device: a fresh process from scene 0, driven by its typed
-// commands. Run sends one command and returns the lines it printed before "ok"; "error: ..." fails the test.
+// commands (further Host options, e.g. "--data", DIR, may follow the account). Run sends one command and returns the lines
+// it printed before "ok"; "error: ..." fails the test. Logged looks for a text in the game's log; Exited waits for the end.
 sealed class HostProcess : IDisposable
 {
     readonly Process _p;
     readonly List<string> _log = new List<string>();
     public readonly List<string> Exceptions = new List<string>();
 
-    public HostProcess(int httpPort, string account)
+    public HostProcess(int httpPort, string account, params string[] options)
     {
         var start = new ProcessStartInfo("dotnet")
         {
             RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false,
         };
-        foreach (var a in new[] { Path.Combine(AppContext.BaseDirectory, "Host.dll"), "--http", "127.0.0.1:" + httpPort, "--account", account })
+        foreach (var a in new[] { Path.Combine(AppContext.BaseDirectory, "Host.dll"), "--http", "127.0.0.1:" + httpPort, "--account", account }.Concat(options))
             start.ArgumentList.Add(a);
         _p = Process.Start(start);
         _p.ErrorDataReceived += (s, e) => { lock (_log) if (e.Data != null) _log.Add(e.Data); };
@@ -41,6 +42,10 @@ sealed class HostProcess : IDisposable
             if (line.StartsWith("exception:")) Exceptions.Add(line); else lines.Add(line);
         }
     }
+
+    public bool Logged(string text) { lock (_log) return _log.Any(l => l.Contains(text)); }
+
+    public bool Exited(int ms) => _p.WaitForExit(ms);
 
     IEnumerable<string> Log() { lock (_log) return _log.TakeLast(30).ToList(); }
 

@@ -36,13 +36,20 @@ static class Shared
         finally { server.Stop(); }
     }
 
-    public static void ToMainCity(HostProcess host)
+    // Enter, the city, and (first start of a data folder) the server notice it shows there closed again.
+    public static void ToMainCity(HostProcess host, bool notice = true)
     {
         const string enter = "Login/Gateway/Selected/ButtonEnter";
         host.Run("wait " + enter);
         host.Run("click " + enter);
         host.Run("wait UIMain/Head");
+        if (!notice) return;
+        host.Run("wait " + ServerNotice);
+        host.Run("click " + ServerNotice + "/ButtonClose");
+        host.Run("wait !" + ServerNotice);
     }
+
+    public const string ServerNotice = "GameUI2/UILayer_1/ui_ServerNotice(Clone)";
 
     // Little-endian header (type, whole length), then the protobuf body (none for null).
     public static byte[] Frame(mypacket.PacketType type, object body)

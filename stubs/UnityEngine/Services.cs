@@ -37,7 +37,7 @@ namespace UnityEngine
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
         public static int targetFrameRate { get; set; } = -1;
         public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
-        public static void Quit() => Debug.Log("Application.Quit");
+        public static void Quit() { Debug.Log("Application.Quit"); StandIn.QuitRequested = true; }
     }
 
     public static class PlayerPrefs
@@ -71,12 +71,17 @@ namespace UnityEngine
         public static int sleepTimeout { get; set; }
     }
 
+    // The left button as a player's touch: Press/Move/Release between frames; down and up hold for the next frame only.
     public static class Input
     {
+        static int _downFrame = -1, _upFrame = -1;
         public static Vector3 mousePosition { get; set; }
         public static string inputString { get; set; } = "";
-        public static bool GetMouseButtonDown(int button) => false;
-        public static bool GetMouseButtonUp(int button) => false;
+        public static bool GetMouseButtonDown(int button) => button == 0 && _downFrame == Time.frameCount;
+        public static bool GetMouseButtonUp(int button) => button == 0 && _upFrame == Time.frameCount;
+        public static void Press(Vector3 position) { mousePosition = position; _downFrame = Time.frameCount + 1; }
+        public static void Move(Vector3 position) => mousePosition = position;
+        public static void Release() => _upFrame = Time.frameCount + 1;
     }
 
     public static class Physics

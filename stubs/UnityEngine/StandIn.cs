@@ -5,6 +5,7 @@
 //   Frame(dt): one player-loop frame.
 //   Exceptions: exceptions thrown by message methods, coroutines and invokes (also written to the console, as Unity logs them).
 //   Roots: the scene's live root objects (for the Host's screen and object paths).
+//   QuitRequested: Application.Quit was called (the Host then ends the program).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,6 +23,7 @@ namespace UnityEngine
         public static string HostRedirect;
         public static readonly Dictionary<int, Action> Scenes = new Dictionary<int, Action>();
         public static readonly List<Exception> Exceptions = new List<Exception>();
+        public static bool QuitRequested;
         public static GameObject[] Roots => Objects.Where(g => !g._destroyed && g.transform._parent == null).ToArray();
 
         internal static readonly List<GameObject> Objects = new List<GameObject>();

@@ -70,7 +70,7 @@ public class UIMidas : UIPopBase, ITutorialActivator
     private void OnUseClick()
     {
         UpdateMidasInfo();
-        if(!ButtonUseToggle.IsOn)
+        if(!ButtonUseToggle.IsOn && MyMidasManager.Instance.midas_times < MyMidasManager.Instance.midas_max_times)
         {
             return;
         }
