@@ -150,14 +150,184 @@ public class HudTests
     }
 
     [Fact]
-    public void DraggingScrollsTheCityCameraWithinItsBounds()
+    public void CityBuildingsOpenTheirPanelsAndDraggingScrollsWithinTheCity()
     {
-        InCity(s => { }, (server, host, account) =>
+        InCity(s => SeedPlayer(s, "vip", 7), (server, host, account) =>
         {
+            // VIP 7: the VIP shop building stands, the mystery shop (closed, VIP below 9) does not
+            var screen = host.Run("screen");
+            Assert.Contains("  button City/Buildings/ShopVip", screen);
+            Assert.DoesNotContain("  button City/Buildings/ShopMystery", screen);
+            host.Run("click City/Buildings/Trial");
+            host.Run("wait GameUI2/UILayer_2/ui_MaterialDungeon(Clone)");
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !GameUI2/UILayer_2/ui_MaterialDungeon(Clone)");
+
             Assert.Equal(new[] { "camera 400" }, host.Run("drag 500 300"));
             Assert.Equal(new[] { "camera 200" }, host.Run("drag 300 400"));
             Assert.Equal(new[] { "camera 2000" }, host.Run("drag 900 0"));
             Assert.Equal(new[] { "camera 0" }, host.Run("drag 0 1500"));
         });
+    }
+
+    [Fact]
+    public void BroadcastsScrollCloseAndFollowTheirLink()
+    {
+        InCity(s => { }, (server, host, account) =>
+        {
+            const string notice = "ui_Static(Clone)/ui_SystemNotice(Clone)";
+            host.Run("wait " + server.World.Seed.gm_notices[0].notice_str);
+            host.Run("click " + notice + "/ButtonClose");
+            host.Run("wait !" + notice);
+
+            // a system notice (system_notice row 2: its text with the args, Go to recharge)
+            var broadcast = new proto.m_chat_notice_toc { notice_id = 2 };
+            broadcast.args.AddRange(new[] { "Hawk", "5" });
+            server.Push(20001, broadcast);
+            host.Run("wait 恭喜Hawk成为VIP5！");
+            host.Run("click " + notice + "/ButtonGo");
+            host.Run("wait GameUI2/UILayer_1/ui_Charge(Clone)");
+
+            // a GM notice from the server, shown once the current one is gone
+            server.Push(20002, new proto.m_chat_notice_string_toc { notice_str = "Maintenance at midnight", link_str = "" });
+            host.Run("wait Maintenance at midnight");
+            Assert.Contains(host.Run("screen"), l => l == "  " + notice + "/Content = Maintenance at midnight");
+        });
+    }
+
+    [Fact]
+    public void PlayerPanelShowsTheProfile()
+    {
+        InCity(s => s.World.Seed.guilds[0].members.Add(new proto.t_guild_member_one { player_id = 10001, nick = "Tester", level = 15, guild_pos = 3 }),
+            (server, host, account) =>
+        {
+            var p = server.World.Players[account].player;
+            host.Run("click UIMain/Head/btn_player");
+            host.Run("wait " + Panel + "/GuildInfo/GuildName");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + Panel + "/PlayerName = " + p.nick, screen);
+            Assert.Contains("  " + Panel + "/PlayerLevel = " + Text("player_level") + p.level, screen);
+            Assert.Contains("  " + Panel + "/PlayerExp = " + Text("player_exp") + p.exp + "/" + p.exp_max, screen);
+            Assert.Contains("  " + Panel + "/HeroLevelLimit = " + Text("player_herolevelmax") + p.hero_level, screen);
+            Assert.Contains("  " + Panel + "/PlayerID = " + Text("player_account_id") + p.id, screen);
+            Assert.Contains("  " + Panel + "/GuildInfo/GuildName = " + Text("player_guildname") + "Iron Wolves", screen);
+            Assert.Contains("  " + Panel + "/GuildInfo/GuildID = " + Text("player_guildid") + 30001, screen);
+            Assert.Contains("  button " + Panel + "/GuildInfo/OpenGuildBtn", screen);
+        });
+    }
+
+    static string Prefs(string data, string key) =>
+        System.Text.Json.JsonSerializer.Deserialize<System.Collections.Generic.Dictionary<string, string>>(
+            File.ReadAllText(Path.Combine(data, "PlayerPrefs.json"))).TryGetValue(key, out var v) ? v : null;
+
+    // Two starts of the Host with the same data folder, the first through the city.
+    static void TwoStarts(GameServer.Server server, Action<HostProcess, string> first, Action<HostProcess, string> second)
+    {
+        string data = Path.Combine(Path.GetTempPath(), "hud-" + Guid.NewGuid().ToString("N"));
+        string account = "hud-" + Guid.NewGuid().ToString("N");
+        try
+        {
+            using (var host = new HostProcess(server.HttpPort, account, "--data", data))
+            {
+                first(host, data);
+                Assert.Empty(host.Exceptions);
+            }
+            using (var host = new HostProcess(server.HttpPort, account, "--data", data))
+            {
+                second(host, data);
+                Assert.Empty(host.Exceptions);
+            }
+        }
+        finally
+        {
+            server.Stop();
+            try { Directory.Delete(data, true); } catch (IOException) { }
+        }
+    }
+
+    [Fact]
+    public void ChosenServerIsEnteredAndRememberedAtTheNextStart()
+    {
+        const string gateway = "Login/Gateway/";
+        TwoStarts(GameServer.Server.Start(0, 0, Root), (host, data) =>
+        {
+            host.Run("wait " + gateway + "Selected/ButtonEnter");
+            Assert.Contains("  " + gateway + "Selected/Server/ServerName = Loopback 2", host.Run("screen"));
+            host.Run("click " + gateway + "Selected/Server");
+            host.Run("wait " + gateway + "List/Servers/ui_GatewayItem(Clone)#1");
+            Assert.Contains("  " + gateway + "List/Servers/ui_GatewayItem(Clone)#1/ServerName = Loopback 1", host.Run("screen"));
+            host.Run("click " + gateway + "List/Servers/ui_GatewayItem(Clone)#1");
+            host.Run("wait " + gateway + "Selected/ButtonEnter");
+            Assert.Contains("  " + gateway + "Selected/Server/ServerName = Loopback 1", host.Run("screen"));
+            Assert.Equal("i1", Prefs(data, "player_server_id"));
+            ToMainCity(host);
+        }, (host, data) =>
+        {
+            host.Run("wait " + gateway + "Selected/ButtonEnter");
+            Assert.Contains("  " + gateway + "Selected/Server/ServerName = Loopback 1", host.Run("screen"));
+        });
+    }
+
+    [Fact]
+    public void MuteIsKeptAtTheNextStartAndExitEndsTheProgram()
+    {
+        TwoStarts(GameServer.Server.Start(0, 0, Root), (host, data) =>
+        {
+            ToMainCity(host);
+            host.Run("click UIMain/SoundControl");
+            Assert.Equal("i1", Prefs(data, "mute_sound"));
+        }, (host, data) =>
+        {
+            // muted from the start: a tap turns the sound on again (same day, same notice: none shown)
+            ToMainCity(host, false);
+            host.Run("click UIMain/SoundControl");
+            Assert.Equal("i0", Prefs(data, "mute_sound"));
+
+            host.Run("click UIMain/Head/btn_player");
+            host.Run("wait " + Panel);
+            host.Run("click " + Panel + "/ExitBtn");
+            host.Run("wait " + Text("player_panel_exitgame"));
+            host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
+            Assert.True(host.Exited(10000));
+        });
+    }
+
+    [Fact]
+    public void NewerPatchIsDownloadedOnceAndANewerMajorVersionAsksForTheApp()
+    {
+        // a newer patch (1.0.1): the newer bundle of the list comes from the CDN into the persistent folder, once
+        var server = GameServer.Server.Start(0, 0, Root);
+        server.VersionJson = "{\"lastversion\": \"1.0.1\", \"list\": [{\"path\": \"atlas.unity3d\", \"version\": \"1.0.1\"}, {\"path\": \"sound.unity3d\", \"version\": \"1.0.0\"}]}";
+        TwoStarts(server, (host, data) =>
+        {
+            ToMainCity(host);
+            Assert.True(File.Exists(Path.Combine(data, "res", "atlas.unity3d")));
+            Assert.False(File.Exists(Path.Combine(data, "res", "sound.unity3d")));
+            Assert.Equal("s1.0.1", Prefs(data, "Version"));
+            File.Delete(Path.Combine(data, "res", "atlas.unity3d"));
+        }, (host, data) =>
+        {
+            ToMainCity(host, false);
+            Assert.False(File.Exists(Path.Combine(data, "res", "atlas.unity3d")));
+        });
+
+        // a newer major version: Enter asks for the new app and opens its URL
+        server = GameServer.Server.Start(0, 0, Root);
+        server.VersionJson = "{\"lastversion\": \"2.0.0\", \"list\": []}";
+        try
+        {
+            using (var host = new HostProcess(server.HttpPort, "hud-" + Guid.NewGuid().ToString("N")))
+            {
+                host.Run("wait Login/Gateway/Selected/ButtonEnter");
+                host.Run("click Login/Gateway/Selected/ButtonEnter");
+                host.Run("wait " + Text("system_update"));
+                host.Run("click ui_Static(Clone)/MessageBox/ButtonSingleOk");
+                host.Run("wait !ui_Static(Clone)/MessageBox");
+                Assert.True(host.Logged("OpenURL http://127.0.0.1:" + server.HttpPort + "/app"));
+                Assert.DoesNotContain(host.Run("screen"), l => l.StartsWith("panel UIMain"));
+                Assert.Empty(host.Exceptions);
+            }
+        }
+        finally { server.Stop(); }
     }
 }

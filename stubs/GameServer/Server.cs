@@ -1,5 +1,6 @@
 // Stand-in for the game server: the listeners (HTTP gateway/notice/CDN, TCP game protocol), client sessions and the
-// public API for in-process tests: Server.Start(httpPort, tcpPort, repoRoot) → HttpPort, TcpPort, World, DropClients(), Stop().
+// public API for in-process tests: Server.Start(httpPort, tcpPort, repoRoot) → HttpPort, TcpPort, World, DropClients(), Stop(),
+// Push(id, message) to every client, VersionJson (the gateway's version.json; null: the file).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,6 +20,7 @@ namespace GameServer
         public int TcpPort { get; private set; }
         public string Root { get; private set; }
         public World World { get; private set; }
+        public string VersionJson;
         TcpListener _http, _tcp;
         volatile bool _stopped;
         internal readonly List<Session> Sessions = new List<Session>();
@@ -49,6 +51,14 @@ namespace GameServer
             Session[] all;
             lock (Sessions) all = Sessions.ToArray();
             foreach (var s in all) s.Close();
+        }
+
+        // A message pushed to every connected client (as a broadcast or GM notice is).
+        public void Push(int id, object message)
+        {
+            Session[] all;
+            lock (Sessions) all = Sessions.ToArray();
+            foreach (var s in all) s.Send(id, message);
         }
 
         internal string Template(string name) => Path.Combine(Root, "stubs", "GameServer", name);
@@ -92,7 +102,7 @@ namespace GameServer
         (int, string, byte[]) Route(string path, string body)
         {
             const string bin = "application/octet-stream", txt = "text/plain; charset=utf-8";
-            if (path.EndsWith(".pak")) return (200, bin, Zip(new[] { "server.txt", "version.json" }.ToDictionary(n => n, n => Encoding.UTF8.GetBytes(Fill(File.ReadAllText(Template(n)))))));
+            if (path.EndsWith(".pak")) return (200, bin, Zip(new[] { "server.txt", "version.json" }.ToDictionary(n => n, n => Encoding.UTF8.GetBytes(Fill(n == "version.json" && VersionJson != null ? VersionJson : File.ReadAllText(Template(n)))))));
             if (path.StartsWith("/notice/")) return (200, txt, File.ReadAllBytes(Template("notice.txt")));
             if (path.EndsWith(".unity3d"))
             {
