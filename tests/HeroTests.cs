@@ -113,4 +113,124 @@ public class HeroTests
             Screen(host, s => s.Contains("  " + Item(host, 1004) + "/HeroLevel = 1"));
         });
     }
+
+    // The path of the object whose screen line ends with "/" + child + " = " + text, under prefix.
+    static string Find(List<string> screen, string prefix, string child, string text)
+    {
+        string end = "/" + child + " = " + text;
+        var line = screen.First(l => l.StartsWith("  " + prefix) && l.EndsWith(end));
+        return line.Substring(2, line.Length - 2 - end.Length);
+    }
+
+    [Fact]
+    public void TheLevelUpTabFeedsExpItemsToTheHeroUntilTheHeroLevelCapAndAnOpenedSkillShowsAfterwards()
+    {
+        InCity("levelup", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            OpenHeroes(host);
+            var hero = ps.heroes.OrderByDescending(h => h.battle_force).First();
+            int level = hero.level, small = ps.goods.Single(g => g.goods_tid == 2001).num;
+            const string page = Heroes + "Levelup/";
+            host.Run("click " + Heroes + "Tabs/Levelup");
+            host.Run("wait " + page + "Content_List/ui_HeroLevelupItem(Clone)");
+            // the EXP items in the goods table's order, each "used/owned"
+            Assert.Contains("  " + page + "Content_List/ui_HeroLevelupItem(Clone)/Count = 0/" + small, host.Run("screen"));
+            Assert.Contains("  " + page + "TextProgress = " + hero.exp + "/" + hero.exp_max, host.Run("screen"));
+
+            // one small potion takes the hero to the next level: the server spends it and raises the hero
+            host.Run("click " + page + "Content_List/ui_HeroLevelupItem(Clone)");
+            Assert.Contains("  " + page + "TextLevel = " + string.Format(Text("heroes_levelup_expectlevel"), level + 1), host.Run("screen"));
+            host.Run("click " + page + "ButtonConfirm");
+            Until(() => hero.level == level + 1);
+            Assert.Equal(small - 1, ps.goods.Single(g => g.goods_tid == 2001).num);
+            Screen(host, s => s.Contains("  " + Heroes + "Details/Text_Level = " + (level + 1)) && s.Contains("  " + Heroes + "Details/Text_Exp = 0/" + hero.exp_max));
+
+            // the hero is at the player's hero level cap: once the bar is full, one more item is refused with the code's message
+            Assert.Equal(ps.player.hero_level, hero.level);
+            for (int i = 0; i < 3; i++) host.Run("click " + page + "Content_List/ui_HeroLevelupItem(Clone)#2");
+            Assert.Contains("  " + page + "TextProgress = " + hero.exp_max + "/" + hero.exp_max, host.Run("screen"));
+            host.Run("click " + page + "Content_List/ui_HeroLevelupItem(Clone)#2");
+            Assert.Contains("  ui_Static(Clone)/TextTint/Content = " + Text("backpack_usetint1"), host.Run("screen"));
+            Assert.Contains("  " + page + "Content_List/ui_HeroLevelupItem(Clone)#2/Count = 3/4", host.Run("screen"));
+
+            // the new level opened the hero's second skill (hero_skill_open_rule): shown once the panels are closed
+            Assert.NotEqual(0, hero.skills[2].skill_id);
+            host.Run("click UIMain/btn_back");
+            host.Run("click UIMain/btn_back");
+            host.Run("wait " + Layer + "ui_HeroSkillUnlock(Clone)/UnlockItem/SkillName");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + Layer + "ui_HeroSkillUnlock(Clone)/UnlockItem/SkillName = " + Config("skill", "skills", 2020)["name"], screen);
+            Assert.Contains("  " + Layer + "ui_HeroSkillUnlock(Clone)/UnlockItem/HeroLevel_Old = " + string.Format(Text("skill_unlock_herolevel"), level), screen);
+            host.Run("click ui_Static(Clone)/Masks/Mask2");
+            host.Run("wait !" + Layer + "ui_HeroSkillUnlock(Clone)");
+        });
+    }
+
+    [Fact]
+    public void TheUpgradeTabRaisesTheStarsWithSoulStonesAndRefusesWithTooFew()
+    {
+        InCity("star", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            OpenHeroes(host);
+            var hero = ps.heroes.OrderByDescending(h => h.battle_force).First();
+            int star = hero.star, coin = ps.player.coin;
+            var materials = Config("hero", "heros", hero.hero_tid)["materials"].AsArray().Select(n => (int)n).ToArray();
+            int stones = ps.goods.Single(g => g.goods_tid == 6001).num;
+            Assert.Equal(materials[star], stones);
+            host.Run("click " + Heroes + "Tabs/Upgrade");
+            host.Run("wait " + Heroes + "Upgrade/ButtonUpgrade");
+            host.Run("click " + Heroes + "Upgrade/ButtonUpgrade");
+            host.Run("wait ui_Static(Clone)/MessageBox/ButtonOk");
+            Assert.Contains("  ui_Static(Clone)/MessageBox/Content = " + string.Format(Text("hero_starup_tint"), stones, HeroName(hero.hero_tid)), host.Run("screen"));
+            host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
+
+            // the stones are spent and the star cost paid on the server; the page shows the next star's need
+            Until(() => hero.star == star + 1);
+            Assert.DoesNotContain(ps.goods, g => g.goods_tid == 6001);
+            Assert.True(ps.player.coin < coin);
+            Screen(host, s => s.Contains("  " + Heroes + "Details/Text_Stones = 0/" + materials[star + 1]));
+
+            // too few stones for the next star: the code's message, nothing sent
+            host.Run("click " + Heroes + "Upgrade/ButtonUpgrade");
+            Assert.Contains("  ui_Static(Clone)/TextTint/Content = " + Text("hero_starup_material_tint"), host.Run("screen"));
+            Assert.Equal(star + 1, hero.star);
+        });
+    }
+
+    [Fact]
+    public void TheSkillPageUpgradesASkillAndWithoutPointsBuysThemForGold()
+    {
+        InCity("skill", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            OpenHeroes(host);
+            var hero = ps.heroes.First(h => h.hero_tid == 1001);
+            int coin = ps.player.coin, gold = ps.player.gold, points = ps.player.skill_point;
+            Assert.Equal(1, points);
+            host.Run("click " + Item(host, 1001));
+            host.Run("wait " + Detail + "Skill/Content/ui_HeroSkillItem(Clone)");
+            var skill = Config("skill", "skills", 2010)["name"].ToString();
+            var item = Find(host.Run("screen"), Detail + "Skill/Content/", "Name", skill);
+            Assert.Contains("  " + item + "/Level = Lv.1", host.Run("screen"));
+            host.Run("click " + item + "/Button");
+
+            // the skill's next level: a point and its coins spent on the server, the page shows it
+            Until(() => hero.skills[1].skill_id == 2012);
+            Assert.Equal(0, ps.player.skill_point);
+            Assert.Equal(coin - (int)Config("skill_lv", "skills", 2012)["coin"], ps.player.coin);
+            var screen = Screen(host, s => s.Any(l => l.EndsWith("/Level = Lv.2")));
+            Assert.Contains("  " + Find(screen, Detail + "Skill/Content/", "Name", skill) + "/Level = Lv.2", screen);
+
+            // no points left: the buy box, and its OK buys points for gold
+            host.Run("click " + Find(screen, Detail + "Skill/Content/", "Name", skill) + "/Button");
+            host.Run("wait ui_Static(Clone)/MessageBox/ButtonOk");
+            Assert.Contains("  ui_Static(Clone)/MessageBox/Content = " + string.Format(Text("skill_buypoint"), 10, 10), host.Run("screen"));
+            host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
+            Until(() => ps.player.skill_point == 10);
+            Assert.Equal(gold - 10, ps.player.gold);
+            Screen(host, s => s.Contains("  " + Detail + "Skill/TimerCounter/Text = " + string.Format(Text("hero_skillpoint_left"), 10, "")));
+        });
+    }
 }
