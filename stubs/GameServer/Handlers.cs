@@ -143,6 +143,18 @@ namespace GameServer
             return t;
         }
 
+        // The charge state as the client reads it: acc_awards and cont_awards are the reached rewards not yet claimed.
+        static t_charge_state ChargeState(Ctx c)
+        {
+            var ch = c.Ps.charge;
+            ch.acc_awards.Clear();
+            ch.acc_awards.AddRange(c.W.Rows("charge_acc").Where(r => ch.acc_gold >= I(r, "gold")).Select(r => I(r, "id")).Except(ch.acc_awards_got));
+            ch.cont_awards.Clear();
+            ch.cont_awards.AddRange(c.W.Rows("charge_cont").Where(r => ch.cont_charge_times >= I(r, "day")).Select(r => I(r, "id")).Except(c.Ps.cont_awards_got));
+            return ch;
+        }
+
+        // A shop's next refresh time: the next of its config's refresh hours, else the first one tomorrow.
         static void PlayerExp(Ctx c, int exp)
         {
             var p = c.P;
@@ -307,13 +319,15 @@ namespace GameServer
                 c.Ps.section.charge_acc += I(row, "gold");
                 if (c.Ps.first_charge_state == 0) c.Ps.first_charge_state = 1;
                 foreach (var d in c.Ps.day_login.Where(d => d.day == c.Ps.day_login_day && d.state == 0)) d.state = 1;
+                // then the server pushes the new charge state and first-recharge state
+                c.After.Add(() => { c.Push(11015, new m_player_charge_state_toc { charge_state = ChargeState(c) }); c.Push(11018, new m_player_charge_first_state_toc { state = c.Ps.first_charge_state }); });
                 return t;
             });
-            On<m_player_charge_state_tos>(11015, (c, r) => new m_player_charge_state_toc { charge_state = c.Ps.charge });
+            On<m_player_charge_state_tos>(11015, (c, r) => new m_player_charge_state_toc { charge_state = ChargeState(c) });
             On<m_player_charge_acc_award_tos>(11016, (c, r) => Claim(c, new m_player_charge_acc_award_toc { id = r.id, charge_state = { c.Ps.charge } }, c.W.Row("charge_acc", "id", r.id),
-                c.Ps.charge.acc_awards_got, r.id, row => c.Ps.charge.acc_gold >= I(row, "gold"), row => c.W.RowReward(row).With(x => x.gold = 0)));
+                c.Ps.charge.acc_awards_got, r.id, row => c.Ps.charge.acc_gold >= I(row, "gold"), row => c.W.RowReward(row).With(x => x.gold = 0)).With(t => ChargeState(c)));
             On<m_player_charge_cont_award_tos>(11017, (c, r) => Claim(c, new m_player_charge_cont_award_toc { id = r.id, charge_state = { c.Ps.charge } }, c.W.Row("charge_cont", "id", r.id),
-                c.Ps.charge.cont_awards, r.id, row => c.Ps.charge.cont_charge_times >= I(row, "day")));
+                c.Ps.cont_awards_got, r.id, row => c.Ps.charge.cont_charge_times >= I(row, "day")).With(t => ChargeState(c)));
             On<m_player_charge_first_state_tos>(11018, (c, r) => new m_player_charge_first_state_toc { state = c.Ps.first_charge_state });
             On<m_player_charge_first_get_tos>(11019, (c, r) =>
             {
@@ -555,6 +569,7 @@ namespace GameServer
             {
                 var shops = c.Ps.shops.Where(s => (r.shop_id == 0 || s.shop_id == r.shop_id) && (I(c.W.Row("shop", "id", s.shop_id), "disappear_time") == 0 || s.disappear_time > World.Now)).ToList();
                 if (shops.Count == 0) return new m_goods_shop_info_toc { result = ShopClosed };
+                foreach (var s in shops.Where(s => s.refresh_time <= World.Now)) s.refresh_time = NextRefresh(A(c.W.Row("shop", "id", s.shop_id), "refresh_time"));
                 foreach (var s in shops.Take(shops.Count - 1)) c.Push(ShopInfo, new m_goods_shop_info_toc { result = OK, shop_info = { s } });
                 return new m_goods_shop_info_toc { shop_info = { shops.Last() } };
             });
@@ -580,7 +595,7 @@ namespace GameServer
                 var cfg = c.W.Row("shop", "id", shop.shop_id);
                 int e = Pay(c, I(cfg, "refresh_cost_type", Gold), World.At(A(cfg, "refresh_cost"), shop.refresh_times, shop.refresh_cost));
                 if (e != OK) return Err(t, e);
-                shop.refresh_times++; shop.refresh_time = World.Now;
+                shop.refresh_times++;
                 shop.refresh_cost = World.At(A(cfg, "refresh_cost"), shop.refresh_times, shop.refresh_cost);
                 foreach (var g in shop.shop_goods) g.num = Math.Max(g.num, 1);
                 if (shop.shop_goods.Count > 1) { var first = shop.shop_goods[0]; shop.shop_goods.RemoveAt(0); shop.shop_goods.Add(first); }
@@ -602,10 +617,10 @@ namespace GameServer
                 var cfg = c.W.Row("chest", "id", r.box_id);
                 if (box == null || cfg == null || (r.times != 1 && r.times != 10)) return Err(t, BadArg);
                 t.box_info.Add(box);
-                bool free = r.times == 1 && box.free_now_times > 0 && box.free_next_time <= World.Now;
+                bool free = r.times == 1 && box.free_now_times < I(cfg, "times") && box.free_next_time <= World.Now;
                 int e = free ? OK : Pay(c, I(cfg, "price_type"), r.times == 1 ? World.At(A(cfg, "price_one"), box.today_times) : I(cfg, "price_ten"));
                 if (e != OK) return Err(t, e);
-                if (free) { box.free_now_times--; box.free_next_time = World.Now + c.W.Rule("chest_free_cd", 600); }
+                if (free) { box.free_now_times++; box.free_next_time = World.Now + c.W.Rule("chest_free_cd", 600); }
                 box.times += r.times; box.today_times += r.times;
                 if (r.times == 10) box.ten_open_times++;
                 var listed = (cfg["goods_list"]?.ToString() ?? "").Split(',', '&').Select(x => int.TryParse(x, out var n) ? new[] { n, 1 } : null).Where(x => x != null).ToList();
@@ -647,6 +662,14 @@ namespace GameServer
                 t.goods_type_list.AddRange(Give(c, contents));
                 return t;
             });
+        }
+
+        // The next of the shop table's refresh hours (local time), from now.
+        static int NextRefresh(int[] hours)
+        {
+            var now = DateTime.Now;
+            var next = hours.Select(h => now.Date.AddHours(h)).Select(t => t > now ? t : t.AddDays(1)).DefaultIfEmpty(now.Date.AddDays(1)).Min();
+            return (int)new DateTimeOffset(next).ToUnixTimeSeconds();
         }
 
         static void EquipChanged(Ctx c, p_goods_goods_info g, List<p_hero> heroChange)

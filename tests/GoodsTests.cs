@@ -1,0 +1,303 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using System.Threading;
+using Xunit;
+using static Shared;
+
+// Goods, blacksmith, shops and chests from the main city (issue 17): each job through its menu button or building,
+// its panels, the server stand-in's state and what the screen shows.
+public class GoodsTests
+{
+    const string Layer = "GameUI2/UILayer_2/";
+    const string Shop = Layer + "ui_Shop(Clone)/";
+
+    // A text of the server_error table, as MyLanguageManager.GetServerNotice gives it.
+    static string ServerError(int id) =>
+        JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "server_error.json")))["errors"]
+            .AsArray().First(e => (int)e["id"] == id)["desc"].ToString();
+
+    static string GoodsName(int tid) =>
+        JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "goods.json")))["goods"]
+            .AsArray().First(g => (int)g["id"] == tid)["name"].ToString();
+
+    static int GoodsType(int tid) =>
+        (int)JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "goods.json")))["goods"]
+            .AsArray().First(g => (int)g["id"] == tid)["type"];
+
+    // The place of a goods in a backpack list of these goods types: the unequipped goods, highest type id first (the
+    // order of a list's items until it is filled again: a grid reuses its items in another order).
+    static int Place(GameServer.PlayerState ps, int tid, params int[] types) =>
+        ps.goods.Where(g => g.hero_id == 0 && types.Contains(GoodsType(g.goods_tid))).Select(g => g.goods_tid)
+            .OrderByDescending(t => t).ToList().IndexOf(tid);
+
+    static string Item(string grid, int place) => grid + "ui_Backpack_GoodsItem(Clone)" + (place > 0 ? "#" + place : "");
+
+    // The object whose text line on the screen starts with prefix and ends with "/" + child + " = " + text.
+    static string Find(HostProcess host, string prefix, string child, string text)
+    {
+        var line = host.Run("screen").First(l => l.StartsWith("  " + prefix) && l.EndsWith("/" + child + " = " + text));
+        return line.Substring(2, line.Length - 2 - ("/" + child + " = " + text).Length);
+    }
+
+    // Waits (on the test's side) until the server's state holds.
+    static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 200 && !done(); i++) Thread.Sleep(50);
+        Assert.True(done());
+    }
+
+    // Polls the screen until it holds; returns it.
+    static System.Collections.Generic.List<string> Screen(HostProcess host, Func<System.Collections.Generic.List<string>, bool> done)
+    {
+        var screen = host.Run("screen");
+        for (int i = 0; i < 100 && !done(screen); i++) { Thread.Sleep(50); screen = host.Run("screen"); }
+        Assert.True(done(screen), string.Join("\n", screen));
+        return screen;
+    }
+
+    [Fact]
+    public void ShopBuildingListsTheSeedGoodsBuysRefreshesAndRefusesWithoutGold()
+    {
+        InCity("shop", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            var shop = ps.shops.First(s => s.shop_id == 1);
+            host.Run("click City/Buildings/Shop");
+            host.Run("wait " + Shop + "Content/ui_ShopItem(Clone)");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + Shop + "Content/ui_ShopItem(Clone)/Name = " + GoodsName(shop.shop_goods[0].goods_tid), screen);
+            Assert.Contains("  " + Shop + "Content/ui_ShopItem(Clone)/PriceCount = " + shop.shop_goods[0].price, screen);
+            Assert.Contains("  " + Shop + "Money/TextMoney = " + ps.player.gold, screen);
+
+            // buy the first goods: coins fall, the server's stock is gone, and the list shows it sold out
+            int coin = ps.player.coin, price = shop.shop_goods[0].price;
+            host.Run("click " + Shop + "Content/ui_ShopItem(Clone)");
+            host.Run("wait " + Layer + "ui_ShopPop(Clone)/ButtonSingle");
+            Assert.Contains("  " + Layer + "ui_ShopPop(Clone)/GoodsPrice = " + price, host.Run("screen"));
+            host.Run("click " + Layer + "ui_ShopPop(Clone)/ButtonSingle");
+            host.Run("wait !" + Layer + "ui_ShopPop(Clone)");
+            Until(() => ps.player.coin == coin - price);
+            Assert.Equal(0, shop.shop_goods[0].num);
+            Screen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + (coin - price))
+                && !l.Any(x => x.StartsWith("  " + Shop + "Content/ui_ShopItem(Clone)/Icon/Count = ")));
+
+            // too little gold: the server's refusal in the code's tint
+            int gold = ps.player.gold;
+            var dear = shop.shop_goods.First(g => g.price > gold);
+            host.Run("click " + Find(host, Shop + "Content/", "Name", GoodsName(dear.goods_tid)));
+            host.Run("click " + Layer + "ui_ShopPop(Clone)/ButtonSingle");
+            host.Run("wait " + ServerError(4));
+            Assert.Equal(gold, ps.player.gold);
+            Assert.Equal(1, dear.num);
+
+            // refresh: gold is spent and the new list is shown
+            host.Run("click " + Shop + "ButtonRefresh");
+            host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
+            Until(() => ps.player.gold == gold - 10);
+            Screen(host, l => l.Contains("  " + Shop + "Content/ui_ShopItem(Clone)/Name = " + GoodsName(shop.shop_goods[0].goods_tid))
+                && l.Contains("  UIMain/Infos/Gold/Text = " + ps.player.gold));
+        });
+    }
+
+    [Fact]
+    public void MysteryShopPushShowsTheTintItsBuildingOpensTheTabbedShopAndSells()
+    {
+        InCity("mystery", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            Assert.Null(host.Run("screen").FirstOrDefault(l => l.Contains("City/Buildings/ShopMystery")));
+            // the server opens the mystery shop (as after a won stage) and tells the client
+            var shop = ps.shops.First(s => s.shop_id == 4);
+            shop.disappear_time = GameServer.World.Now + 3600;
+            server.World.Push(ps.player.id, 13013, new proto.m_goods_shop_open_toc { shop_id = 4 });
+            host.Run("wait " + Text("shop_mystery_tint"));
+            host.Run("click ui_Static(Clone)/Masks/Mask2");
+            host.Run("wait !" + Text("shop_mystery_tint"));
+
+            const string tabbed = Layer + "ui_ShopTabbed(Clone)/";
+            host.Run("click City/Buildings/ShopMystery");
+            host.Run("wait " + tabbed + "Content/ui_ShopItem(Clone)");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + tabbed + "Content/ui_ShopItem(Clone)/Name = " + GoodsName(shop.shop_goods[0].goods_tid), screen);
+            Assert.Contains("  " + tabbed + "Content/ui_ShopItem(Clone)/PriceCount = " + shop.shop_goods[0].price, screen);
+            Assert.Contains(screen, l => l.StartsWith("  " + tabbed + "DisappearTime"));
+
+            // a goods that is no hero card (a card would go on to ui_CardAcquired)
+            var item = shop.shop_goods[1];
+            int gold = ps.player.gold, tid = item.goods_tid;
+            host.Run("click " + tabbed + "Content/ui_ShopItem(Clone)#1");
+            host.Run("click " + Layer + "ui_ShopPop(Clone)/ButtonSingle");
+            Until(() => ps.player.gold == gold - item.price);
+            Assert.Equal(0, item.num);
+            Assert.Contains(ps.goods, g => g.goods_tid == tid);
+            Screen(host, l => l.Contains("  " + tabbed + "Money/TextMoney = " + ps.player.gold));
+        });
+    }
+
+    [Fact]
+    public void BackpackUsesAConsumableAndFragmentsComposeUntilTooFew()
+    {
+        InCity("backpack", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            const string bag = Layer + "ui_Backpack(Clone)/";
+            host.Run("click UIMain/Menu/MainButton");
+            host.Run("click UIMain/Menu/Buttons/btn_backpack");
+            // the energy potion (subtype 10): its detail, then use one
+            var potion = ps.goods.First(g => g.goods_tid == 2011);
+            int num = potion.num, energy = ps.player.energy;
+            host.Run("click " + Item(bag + "Goods/", Place(ps, 2011, 1, 2, 3, 6)));
+            host.Run("wait " + bag + "Details/ButotnRight");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + bag + "Details/Name = " + GoodsName(2011), screen);
+            Assert.Contains("  " + bag + "Details/Count = " + string.Format(Text("backpack_count"), num), screen);
+            Assert.Contains("  " + bag + "Details/ButotnRight/Text = " + Text("backpack_use_consumable"), screen);
+            host.Run("click " + bag + "Details/ButotnRight");
+            Until(() => potion.num == num - 1 && ps.player.energy > energy);
+            Screen(host, l => l.Contains("  " + bag + "Details/Count = " + string.Format(Text("backpack_count"), num - 1))
+                && l.Contains("  UIMain/Infos/Energy/Text = " + ps.player.energy + "/" + ps.player.energy_max));
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !" + bag + "Tabs");
+
+            // fragments: compose the legendary sword while there are enough, then the code's message
+            const string frag = Layer + "ui_Fragments(Clone)/";
+            var pieces = ps.goods.First(g => g.goods_tid == 5001);
+            int coin = ps.player.coin, swords = ps.goods.Count(g => g.goods_tid == 4004);
+            host.Run("click UIMain/Menu/MainButton");
+            host.Run("click UIMain/Menu/Buttons/btn_fragments");
+            host.Run("click " + Item(frag + "Goods/", 0));
+            host.Run("wait " + frag + "Details/ButotnRight");
+            Assert.Contains("  " + frag + "Details/ButotnRight/Text = " + Text("backpack_compose"), host.Run("screen"));
+            host.Run("click " + frag + "Details/ButotnRight");
+            Until(() => ps.goods.Count(g => g.goods_tid == 4004) == swords + 1);
+            Assert.Equal(2, pieces.num);
+            Assert.Equal(coin - 2000, ps.player.coin);
+            Screen(host, l => l.Contains("  " + frag + "Details/Count = " + string.Format(Text("backpack_count"), 2)));
+            host.Run("click " + frag + "Details/ButotnRight");
+            host.Run("wait " + Text("compose_material_notenough"));
+            Assert.Equal(2, pieces.num);
+        });
+    }
+
+    [Fact]
+    public void SellingFromTheBackpackDetailRaisesCoinsByTheChosenCount()
+    {
+        InCity("sell", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            const string bag = Layer + "ui_Backpack(Clone)/", sell = Layer + "ui_GoodsSell(Clone)/";
+            var potion = ps.goods.First(g => g.goods_tid == 2001);
+            int num = potion.num, coin = ps.player.coin, price = 50;
+            host.Run("click UIMain/Menu/MainButton");
+            host.Run("click UIMain/Menu/Buttons/btn_backpack");
+            host.Run("click " + Item(bag + "Goods/", Place(ps, 2001, 1, 2, 3, 6)));
+            host.Run("wait " + bag + "Details/ButtonLeft");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + bag + "Details/ButtonLeft/Text = " + Text("backpack_sell"), screen);
+            Assert.Contains("  " + bag + "Details/Price = " + price, screen);
+            host.Run("click " + bag + "Details/ButtonLeft");
+            host.Run("wait " + sell + "ButtonSell");
+            host.Run("click " + sell + "ButtonAdd");
+            host.Run("click " + sell + "ButtonAdd");
+            screen = host.Run("screen");
+            Assert.Contains("  " + sell + "GoodsName = " + GoodsName(2001), screen);
+            Assert.Contains("  " + sell + "Count = 3/" + num, screen);
+            Assert.Contains("  " + sell + "Price = " + 3 * price, screen);
+            host.Run("click " + sell + "ButtonSell");
+            Until(() => ps.player.coin == coin + 3 * price);
+            Assert.Equal(num - 3, potion.num);
+            host.Run("wait !" + sell + "ButtonSell");
+            Screen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + ps.player.coin)
+                && l.Contains("  " + bag + "Details/Count = " + string.Format(Text("backpack_count"), num - 3)));
+        });
+    }
+
+    const string Smith = Layer + "ui_Blacksmith(Clone)/";
+
+    // The place of an equipment in a blacksmith list: worn first, then by colour and type id, highest first.
+    static int EquipPlace(GameServer.PlayerState ps, int goodsId)
+    {
+        var goods = JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "goods.json")))["goods"].AsArray();
+        Func<int, JsonNode> cfg = tid => goods.First(g => (int)g["id"] == tid);
+        return ps.goods.Where(g => (int)cfg(g.goods_tid)["type"] == 2 && (int)cfg(g.goods_tid)["subtype"] < 14)
+            .OrderByDescending(g => g.hero_id != 0).ThenByDescending(g => (int)cfg(g.goods_tid)["color"]).ThenByDescending(g => g.goods_tid)
+            .ToList().FindIndex(g => g.goods_id == goodsId);
+    }
+
+    [Fact]
+    public void BlacksmithStrengthensForCoinsRefusesWithoutCoinsAndLinksOneKeyToRecharge()
+    {
+        InCity("strengthen", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            var sword = ps.goods.First(g => g.goods_tid == 4002);
+            host.Run("click City/Buildings/Blacksmith");
+            host.Run("click " + Smith + "Strengthen/EquipListPanel/EquipList/ui_Blacksmith_EquipItem(Clone)#" + EquipPlace(ps, sword.goods_id));
+            host.Run("wait " + Smith + "Strengthen/Container/Available/Button_Strength");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + Smith + "Strengthen/Container/EquipName = " + GoodsName(4002), screen);
+            Assert.Contains("  " + Smith + "Strengthen/Container/EquipLocation = " + Text("equip_unequipped"), screen);
+            Assert.Contains("  " + Smith + "Strengthen/Container/Available/Cost_OneTime = 400", screen);
+
+            // a player who has spent all but a little more than one level's coins: the level rises, then the server refuses
+            ps.player.coin = 500;
+            host.Run("click " + Smith + "Strengthen/Container/Available/Button_Strength");
+            Until(() => sword.stren == 1);
+            Assert.Equal(100, ps.player.coin);
+            Screen(host, l => l.Contains("  " + Smith + "Strengthen/Container/Available/Cost_OneTime = 800")
+                && l.Contains("  UIMain/Infos/Coin/Text = 100"));
+            host.Run("click " + Smith + "Strengthen/Container/Available/Button_Strength");
+            host.Run("wait " + ServerError(3));
+            Assert.Equal(1, sword.stren);
+            Assert.Equal(100, ps.player.coin);
+
+            // strengthen up to the player level needs a higher VIP level: the code's box offers the recharge
+            host.Run("click " + Smith + "Strengthen/Container/Available/Button_Onekey");
+            host.Run("wait " + string.Format(Text("charge_vip_tint"), Text("vip_tint_stren_onkey"), 3));
+            host.Run("click ui_Static(Clone)/MessageBox/ButtonCancel");
+            Assert.Equal(1, sword.stren);
+        });
+    }
+
+    [Fact]
+    public void BlacksmithUpgradeTabStarsUpWithMaterialsAndAsksForThemWhenNoneIsChosen()
+    {
+        InCity("upgrade", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            var sword = ps.goods.First(g => g.goods_tid == 4002);
+            var stones = ps.goods.First(g => g.goods_tid == 2021);
+            int num = stones.num, coin = ps.player.coin;
+            const string up = Smith + "Upgrade/";
+            host.Run("click City/Buildings/Blacksmith");
+            host.Run("click " + Smith + "Tabs/Upgrade");
+            host.Run("click " + up + "EquipListPanel/EquipList/ui_Blacksmith_EquipItem(Clone)#" + EquipPlace(ps, sword.goods_id));
+            // the stones come first among the materials (consumables before equipment and fragments)
+            string stone = up + "MaterialListPanel/Materials/ui_Blacksmith_UpgradeItem(Clone)";
+            host.Run("wait " + stone);
+            var screen = host.Run("screen");
+            Assert.Contains("  " + up + "Container/EquipName = " + GoodsName(4002), screen);
+            Assert.Contains("  " + stone + "/Count = 0/" + num, screen);
+            string before = screen.First(l => l.StartsWith("  " + up + "Container/Property_Before = "));
+
+            // a stone chosen and taken back: the code asks for materials
+            host.Run("click " + stone);
+            host.Run("click " + stone + "/Remove");
+            host.Run("click " + up + "Container/ButtonUpgrade");
+            host.Run("wait " + Text("equip_upgrade_invaildmaterial"));
+            Assert.Equal(0, sword.star);
+
+            host.Run("click " + stone);
+            Assert.Contains("  " + up + "Container/CostText = 4000", host.Run("screen"));
+            host.Run("click " + up + "Container/ButtonUpgrade");
+            Until(() => sword.star == 1);
+            Assert.Equal(num - 1, stones.num);
+            Assert.Equal(coin - 4000, ps.player.coin);
+            // SetEquipUpgradeResult shows the equipment with its new star's properties
+            Screen(host, l => l.Any(x => x.StartsWith("  " + up + "Container/Property_Before = ") && x != before)
+                && l.Contains("  " + up + "Container/EquipName = " + GoodsName(4002)) && l.Contains("  UIMain/Infos/Coin/Text = " + ps.player.coin));
+        });
+    }
+}
