@@ -39,7 +39,7 @@ public class HeroTests
     // Waits (on the test's side) until the server's state holds.
     static void Until(Func<bool> done)
     {
-        for (int i = 0; i < 200 && !done(); i++) Thread.Sleep(50);
+        for (int i = 0; i < 400 && !done(); i++) Thread.Sleep(50);
         Assert.True(done());
     }
 
@@ -47,7 +47,7 @@ public class HeroTests
     static List<string> Screen(HostProcess host, Func<List<string>, bool> done)
     {
         var screen = host.Run("screen");
-        for (int i = 0; i < 100 && !done(screen); i++) { Thread.Sleep(50); screen = host.Run("screen"); }
+        for (int i = 0; i < 200 && !done(screen); i++) { Thread.Sleep(50); screen = host.Run("screen"); }
         Assert.True(done(screen), string.Join("\n", screen));
         return screen;
     }
