@@ -256,7 +256,8 @@ public class GoodsTests
             // strengthen up to the player level needs a higher VIP level: the code's box offers the recharge
             host.Run("click " + Smith + "Strengthen/Container/Available/Button_Onekey");
             host.Run("wait " + string.Format(Text("charge_vip_tint"), Text("vip_tint_stren_onkey"), 3));
-            host.Run("click ui_Static(Clone)/MessageBox/ButtonCancel");
+            host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
+            host.Run("wait " + Layer + "ui_Charge(Clone)");
             Assert.Equal(1, sword.stren);
         });
     }
