@@ -78,8 +78,7 @@ public class GoodsTests
             Assert.Contains("  " + Layer + "ui_ShopPop(Clone)/GoodsPrice = " + price, host.Run("screen"));
             host.Run("click " + Layer + "ui_ShopPop(Clone)/ButtonSingle");
             host.Run("wait !" + Layer + "ui_ShopPop(Clone)");
-            Until(() => ps.player.coin == coin - price);
-            Assert.Equal(0, shop.shop_goods[0].num);
+            Until(() => ps.player.coin == coin - price && shop.shop_goods[0].num == 0);
             Screen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + (coin - price))
                 && !l.Any(x => x.StartsWith("  " + Shop + "Content/ui_ShopItem(Clone)/Icon/Count = ")));
 
@@ -102,7 +101,7 @@ public class GoodsTests
     }
 
     [Fact]
-    public void MysteryShopPushShowsTheTintItsBuildingOpensTheTabbedShopAndSells()
+    public void MysteryShopPushShowsTheTintItsBuildingOpensTheTabbedShopWhoseArenaTabSellsForArenaCoins()
     {
         InCity("mystery", (server, host, account) =>
         {
@@ -129,10 +128,28 @@ public class GoodsTests
             int gold = ps.player.gold, tid = item.goods_tid;
             host.Run("click " + tabbed + "Content/ui_ShopItem(Clone)#1");
             host.Run("click " + Layer + "ui_ShopPop(Clone)/ButtonSingle");
-            Until(() => ps.player.gold == gold - item.price);
-            Assert.Equal(0, item.num);
-            Assert.Contains(ps.goods, g => g.goods_tid == tid);
+            Until(() => ps.player.gold == gold - item.price && item.num == 0 && ps.goods.Any(g => g.goods_tid == tid));
             Screen(host, l => l.Contains("  " + tabbed + "Money/TextMoney = " + ps.player.gold));
+
+            // the arena tab: its goods for arena coins; the second is more than the coins left
+            var arena = ps.shops.First(s => s.shop_id == 2);
+            int score = ps.player.score_arena;
+            host.Run("wait !" + Layer + "ui_ShopPop(Clone)");
+            host.Run("click " + tabbed + "Tabs/Arena");
+            Screen(host, l => l.Contains("  " + tabbed + "Money/TextMoney = " + score)
+                && l.Any(x => x.StartsWith("  " + tabbed + "Content/") && x.EndsWith("/Name = " + GoodsName(arena.shop_goods[0].goods_tid))));
+            var dear = arena.shop_goods.OrderByDescending(g => g.price).First();
+            var cheap = arena.shop_goods.First(g => g != dear);
+            host.Run("click " + Find(host, tabbed + "Content/", "Name", GoodsName(dear.goods_tid)));
+            host.Run("click " + Layer + "ui_ShopPop(Clone)/ButtonSingle");
+            Until(() => ps.player.score_arena == score - dear.price);
+            host.Run("wait !" + Layer + "ui_ShopPop(Clone)");
+            Screen(host, l => l.Contains("  " + tabbed + "Money/TextMoney = " + ps.player.score_arena));
+            host.Run("click " + Find(host, tabbed + "Content/", "Name", GoodsName(cheap.goods_tid)));
+            host.Run("click " + Layer + "ui_ShopPop(Clone)/ButtonSingle");
+            host.Run("wait " + ServerError(8));
+            Assert.Equal(score - dear.price, ps.player.score_arena);
+            Assert.NotEqual(0, cheap.num);
         });
     }
 
@@ -171,9 +188,7 @@ public class GoodsTests
             host.Run("wait " + frag + "Details/ButotnRight");
             Assert.Contains("  " + frag + "Details/ButotnRight/Text = " + Text("backpack_compose"), host.Run("screen"));
             host.Run("click " + frag + "Details/ButotnRight");
-            Until(() => ps.goods.Count(g => g.goods_tid == 4004) == swords + 1);
-            Assert.Equal(2, pieces.num);
-            Assert.Equal(coin - 2000, ps.player.coin);
+            Until(() => ps.goods.Count(g => g.goods_tid == 4004) == swords + 1 && pieces.num == 2 && ps.player.coin == coin - 2000);
             Screen(host, l => l.Contains("  " + frag + "Details/Count = " + string.Format(Text("backpack_count"), 2)));
             host.Run("click " + frag + "Details/ButotnRight");
             host.Run("wait " + Text("compose_material_notenough"));
@@ -206,8 +221,7 @@ public class GoodsTests
             Assert.Contains("  " + sell + "Count = 3/" + num, screen);
             Assert.Contains("  " + sell + "Price = " + 3 * price, screen);
             host.Run("click " + sell + "ButtonSell");
-            Until(() => ps.player.coin == coin + 3 * price);
-            Assert.Equal(num - 3, potion.num);
+            Until(() => ps.player.coin == coin + 3 * price && potion.num == num - 3);
             host.Run("wait !" + sell + "ButtonSell");
             Screen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + ps.player.coin)
                 && l.Contains("  " + bag + "Details/Count = " + string.Format(Text("backpack_count"), num - 3)));
@@ -244,8 +258,7 @@ public class GoodsTests
             // a player who has spent all but a little more than one level's coins: the level rises, then the server refuses
             ps.player.coin = 500;
             host.Run("click " + Smith + "Strengthen/Container/Available/Button_Strength");
-            Until(() => sword.stren == 1);
-            Assert.Equal(100, ps.player.coin);
+            Until(() => sword.stren == 1 && ps.player.coin == 100);
             Screen(host, l => l.Contains("  " + Smith + "Strengthen/Container/Available/Cost_OneTime = 800")
                 && l.Contains("  UIMain/Infos/Coin/Text = 100"));
             host.Run("click " + Smith + "Strengthen/Container/Available/Button_Strength");
@@ -293,9 +306,7 @@ public class GoodsTests
             host.Run("click " + stone);
             Assert.Contains("  " + up + "Container/CostText = 4000", host.Run("screen"));
             host.Run("click " + up + "Container/ButtonUpgrade");
-            Until(() => sword.star == 1);
-            Assert.Equal(num - 1, stones.num);
-            Assert.Equal(coin - 4000, ps.player.coin);
+            Until(() => sword.star == 1 && stones.num == num - 1 && ps.player.coin == coin - 4000);
             // SetEquipUpgradeResult shows the equipment with its new star's properties
             Screen(host, l => l.Any(x => x.StartsWith("  " + up + "Container/Property_Before = ") && x != before)
                 && l.Contains("  " + up + "Container/EquipName = " + GoodsName(4002)) && l.Contains("  UIMain/Infos/Coin/Text = " + ps.player.coin));
