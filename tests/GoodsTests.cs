@@ -312,4 +312,62 @@ public class GoodsTests
                 && l.Contains("  " + up + "Container/EquipName = " + GoodsName(4002)) && l.Contains("  UIMain/Infos/Coin/Text = " + ps.player.coin));
         });
     }
+
+    [Fact]
+    public void ChestBuildingDrawsFreeThenOnceMoreForCoinsThenTenUntilTheCoinsRunOut()
+    {
+        InCity("chest", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            var box = ps.chests.First(b => b.box_id == 1);
+            const string chest = Layer + "ui_Chest(Clone)/Chest1/", open = Layer + "ui_ChestOpen(Clone)/";
+            host.Run("click City/Buildings/Chest");
+            host.Run("wait " + chest + "ButtonTimes1");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + chest + "ButtonTimes1/CostTimes1 = " + Text("chest_free"), screen);
+            Assert.Contains("  " + chest + "DescTimes1 = " + string.Format(Text("chest_freetimes"), 5, 5), screen);
+            Assert.Contains("  " + chest + "ButtonTImes10/CostTimes10 = 40000", screen);
+
+            // the free single draw: one goods, the free draw is used on the server, no coins spent
+            int coin = ps.player.coin, goods = ps.goods.Sum(g => g.num);
+            host.Run("click " + chest + "ButtonTimes1");
+            host.Run("wait " + open + "ButtonContainer/ButtonOncemore");
+            Assert.True(box.free_now_times == 1 && box.times == 1 && ps.player.coin == coin);
+            Assert.Equal(goods + 1, ps.goods.Sum(g => g.num));
+            screen = host.Run("screen");
+            Assert.Single(screen, l => l.StartsWith("  button " + open + "ItemContainer/ui_ChestGoodsItem(Clone)"));
+            Assert.Contains("  " + open + "ButtonContainer/ButtonOncemore/Cost = 10000", screen);
+
+            // once more: the next free draw waits, so it costs coins
+            host.Run("click " + open + "ButtonContainer/ButtonOncemore");
+            Until(() => box.times == 2);
+            Assert.Equal(1, box.free_now_times);
+            int afterSingle = ps.player.coin;
+            Assert.True(afterSingle < coin);
+            host.Run("wait " + open + "ButtonContainer/ButtonOncemore");
+            host.Run("click " + open + "ButtonContainer/ButtonClose");
+            host.Run("wait !" + open + "ButtonContainer");
+            // the chest shows its price and the count-down to the next free draw
+            string counter = Text("chest_label_counter");
+            counter = counter.Substring(counter.LastIndexOf('}') + 1);
+            Screen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + afterSingle) && l.Contains("  " + chest + "ButtonTimes1/CostTimes1 = 10000")
+                && l.Any(x => x.StartsWith("  " + chest + "TimerCounter") && x.EndsWith(counter)));
+
+            // ten draws for the chest's ten price: ten goods
+            host.Run("click " + chest + "ButtonTImes10");
+            Until(() => box.times == 12);
+            host.Run("wait " + open + "ButtonContainer/ButtonOncemore", 30);
+            screen = host.Run("screen");
+            Assert.Equal(10, screen.Count(l => l.StartsWith("  button " + open + "ItemContainer/ui_ChestGoodsItem(Clone)") && l.EndsWith("/Icon")));
+            Assert.Contains("  " + open + "ButtonContainer/ButtonOncemore/ButtonOncemoreText = " + Text("chest_10times_more"), screen);
+            Assert.True(ps.player.coin < afterSingle);
+
+            // ten more are more than the coins left: the server's refusal
+            int left = ps.player.coin;
+            host.Run("click " + open + "ButtonContainer/ButtonOncemore");
+            host.Run("wait " + ServerError(3));
+            Assert.Equal(12, box.times);
+            Assert.Equal(left, ps.player.coin);
+        });
+    }
 }

@@ -154,7 +154,6 @@ namespace GameServer
             return ch;
         }
 
-        // A shop's next refresh time: the next of its config's refresh hours, else the first one tomorrow.
         static void PlayerExp(Ctx c, int exp)
         {
             var p = c.P;
