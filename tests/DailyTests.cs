@@ -202,4 +202,36 @@ public class DailyTests
             Assert.Equal(goods + 2, ps.goods.Where(g => g.goods_tid == 2001).Sum(g => g.num));
         });
     }
+
+    [Fact]
+    public void TheLoginDaysGiftOfADayIsTakenOnceAndTodaysUnpaidOneLinksToRecharge()
+    {
+        InCity("daylogin", (server, host, account) =>
+        {
+            const string gift = "GameUI2/UILayer_2/ui_DayLogin(Clone)";
+            var ps = server.World.Players[account];
+            int coin = ps.player.coin;
+            host.Run("click UIMain/DayLogin");
+            host.Run("wait " + gift + "/PayBtn/PayText");
+            Assert.Contains("  " + gift + "/PayBtn/PayText = " + Text("day_login_pay_btn"), host.Run("screen"));
+
+            // day 1 was logged in and not taken yet
+            host.Run("click " + gift + "/Tabs/Day1");
+            host.Run("wait " + Text("endless_claimreward"));
+            host.Run("click " + gift + "/PayBtn");
+            var screen = TakeAward(host);
+            Assert.Contains("  " + Award + "/Title = " + Text("lucky_award_panel_title"), screen);
+            Assert.Contains("  " + Award + "/Awards/ui_AwardItem(Clone)/Count = x10000", screen);
+            Assert.Equal(2, ps.day_login.Single(d => d.day == 1).state);
+            Assert.Equal(coin + 10000, ps.player.coin);
+
+            // taken: its tab is off, today's stays chosen; today's button opens the recharge panel
+            host.Run("wait !" + Text("endless_claimreward"));
+            host.Run("click " + gift + "/Tabs/Day1");
+            Assert.Contains("  " + gift + "/PayBtn/PayText = " + Text("day_login_pay_btn"), host.Run("screen"));
+            host.Run("click " + gift + "/PayBtn");
+            host.Run("wait GameUI2/UILayer_2/ui_Charge(Clone)/ButtonClose");
+            Assert.Equal(0, ps.day_login.Single(d => d.day == 2).state);
+        });
+    }
 }
