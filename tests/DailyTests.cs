@@ -234,4 +234,40 @@ public class DailyTests
             Assert.Equal(0, ps.day_login.Single(d => d.day == 2).state);
         });
     }
+
+    [Fact]
+    public void TheLuckyWheelTurnsForItsPriceGivesTheDrawnPrizeAndAReachedStarAward()
+    {
+        InCity("lucky", (server, host, account) =>
+        {
+            const string wheel = "GameUI2/UILayer_2/ui_Thanksgiving(Clone)";
+            var ps = server.World.Players[account];
+            int stars = ps.lucky.star, gold = ps.player.gold;
+            host.Run("click UIMain/Lucky");
+            host.Run("wait " + wheel + "/Gold");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + wheel + "/FreeText = " + string.Format(Text("lucky_free_lable"), 0, 1), screen);
+            Assert.Contains("  " + wheel + "/StarTotle = " + stars, screen);
+            int cost = int.Parse(screen.Single(l => l.StartsWith("  " + wheel + "/Gold = ")).Split(" = ")[1]);
+
+            // the free turn is used: a turn for the gold the wheel shows, and the prize the server drew and gave
+            host.Run("click " + wheel + "/StartBtn");
+            screen = TakeAward(host);
+            Assert.Contains("  " + Award + "/Title = " + Text("lucky_award_panel_title"), screen);
+            int won = screen.Contains("  " + Award + "/Awards/ui_AwardItem(Clone)/Count = x50") ? 50 : 0;   // the gold prize
+            Assert.Equal(gold - cost + won, ps.player.gold);
+            Assert.Equal(2, ps.lucky.times);
+            Assert.Equal(stars + 1, ps.lucky.star);
+            Assert.Contains("  " + wheel + "/StarTotle = " + (stars + 1), host.Run("screen"));
+
+            // 30 stars are not reached: the server's answer is shown; 10 are, and that award is given once
+            host.Run("click " + wheel + "/GetAwardBtn[1]");
+            host.Run("wait " + server.World.Row("server_error", "id", 18)["desc"]);
+            int coin = ps.player.coin;
+            host.Run("click " + wheel + "/GetAwardBtn[0]");
+            Assert.Contains("  " + Award + "/Awards/ui_AwardItem(Clone)/Count = x20000", TakeAward(host));
+            Assert.Equal(new[] { 1 }, ps.lucky_awards);
+            Assert.Equal(coin + 20000, ps.player.coin);
+        });
+    }
 }

@@ -255,7 +255,7 @@ namespace GameServer
                 if (I(rules, "times_limit") > 0 && s.times >= I(rules, "times_limit")) return Err(t, NoTimes);
                 if (s.times >= I(rules, "free_times"))
                 {
-                    int e = Pay(c, Gold, World.At(A(rules, "cost"), s.times - I(rules, "free_times"), 20));
+                    int e = Pay(c, Gold, World.At(A(rules, "cost"), s.times, 20));   // the price the wheel shows for this turn
                     if (e != OK) return Err(t, e);
                 }
                 s.times++; s.star++;
