@@ -270,4 +270,35 @@ public class DailyTests
             Assert.Equal(coin + 20000, ps.player.coin);
         });
     }
+
+    [Fact]
+    public void ARankingActivitysReachedRewardIsClaimedOnce()
+    {
+        InCity("rankact", (server, host, account) =>
+        {
+            const string act = "GameUI2/UILayer_2/ui_RankActivity(Clone)";
+            var ps = server.World.Players[account];
+            int rank = server.World.Rule("rank_activity_rank", 3), gold = ps.player.gold;
+            Menu(host, "btn_rankactivity");
+            host.Run("wait " + act + "/Tabs/Level");
+            host.Run("click " + act + "/Tabs/Level");
+            host.Run("wait " + act + "/Obj/MyRank");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + act + "/Desc = " + Text("rank_activity_level_desc"), screen);
+            Assert.Contains("  " + act + "/Obj/MyRank = " + string.Format(Text("rank_my_rank"), rank), screen);
+            // the one tier the rank reaches (2-3 of the level activity: award 2) has the claim button
+            var claim = screen.Single(l => l.EndsWith("/AwardBtn")).Trim().Substring("button ".Length);
+            host.Run("click " + claim);
+            Assert.Contains("  " + Award + "/Awards/ui_AwardItem(Clone)/Count = x300", TakeAward(host));
+            Assert.Equal(new[] { 2 }, ps.rank_awards);
+            Assert.Equal(gold + 300, ps.player.gold);
+
+            // claimed: no button on that activity any more; the battle-force activity's is still there
+            host.Run("wait " + act + "/First/ButtonAward");   // the states asked again: back on the first tab
+            host.Run("click " + act + "/Tabs/Level");
+            Assert.DoesNotContain(host.Run("screen"), l => l.EndsWith("/AwardBtn"));
+            host.Run("click " + act + "/Tabs/Power");
+            host.Run("wait " + act + "/Obj/Grid/ui_RankActivityItem(Clone)#1/AwardBtn");
+        });
+    }
 }

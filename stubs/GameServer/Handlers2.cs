@@ -267,10 +267,12 @@ namespace GameServer
             });
             On<m_lucky_wheel_get_award_tos>(18010, (c, r) => Claim(c, new m_lucky_wheel_get_award_toc(), c.W.Row("lucky_wheel_star", "id", r.award_id), c.Ps.lucky_awards, r.award_id,
                 cfg => c.Ps.lucky.star >= I(cfg, "star")));
+            // award_ids: the activity's reward the player's rank reaches and has not taken yet (the client shows its claim button)
             On<m_rank_activity_state_tos>(18011, (c, r) => new m_rank_activity_state_toc
             {
                 activity_id = r.activity_id, activity_state = 1, end_time = World.Now + 3 * 86400, rank = c.W.Rule("rank_activity_rank", 3),
-            }.With(t => t.award_ids.AddRange(c.Ps.rank_awards)));
+            }.With(t => t.award_ids.AddRange(c.W.Rows("rank_activity").Where(x => I(x, "activity_id") == r.activity_id && t.rank >= I(x, "from") && t.rank <= I(x, "to"))
+                .Select(x => I(x, "award_id")).Where(id => !c.Ps.rank_awards.Contains(id)))));
             On<m_rank_activity_get_rank_award_tos>(18012, (c, r) =>
             {
                 int rank = c.W.Rule("rank_activity_rank", 3);

@@ -109,9 +109,10 @@ public class UIControl : MonoBehaviour
         }
     }
 
+    // HideMain hides the HUD for that UI; HideOther shows it over the current layer's UIs (its caller looks them up
+    // in the current layer next).
     public UIBase ShowUI(UIConfig key, UIMode mode)
     {
-        if (mode == UIMode.HideOther) CreateLayer();
         UIBase ui = ShowUI(key);
         if (ui != null && mode == UIMode.HideMain) ui.UIMainMode = UIMainMode.None;
         return ui;

@@ -1886,7 +1886,7 @@ public class Hero : MonoBehaviour, IAnimationReceiver
 	private void updateOverlap(float deltaTime)
 	{
 		this.updateOverlapTimer += deltaTime;
-		if (this.updateOverlapTimer > 0.5f && !this.attacking && mySingleton<MyBattleManager>.Instance.battleType != BattleType.Trail)
+		if (this.updateOverlapTimer > 0.5f && !this.attacking && this.unitRoot != null && mySingleton<MyBattleManager>.Instance.battleType != BattleType.Trail)
 		{
 			bool flag = this.isOverlap();
 			if (flag)
