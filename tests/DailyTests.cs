@@ -202,4 +202,103 @@ public class DailyTests
             Assert.Equal(goods + 2, ps.goods.Where(g => g.goods_tid == 2001).Sum(g => g.num));
         });
     }
+
+    [Fact]
+    public void TheLoginDaysGiftOfADayIsTakenOnceAndTodaysUnpaidOneLinksToRecharge()
+    {
+        InCity("daylogin", (server, host, account) =>
+        {
+            const string gift = "GameUI2/UILayer_2/ui_DayLogin(Clone)";
+            var ps = server.World.Players[account];
+            int coin = ps.player.coin;
+            host.Run("click UIMain/DayLogin");
+            host.Run("wait " + gift + "/PayBtn/PayText");
+            Assert.Contains("  " + gift + "/PayBtn/PayText = " + Text("day_login_pay_btn"), host.Run("screen"));
+
+            // day 1 was logged in and not taken yet
+            host.Run("click " + gift + "/Tabs/Day1");
+            host.Run("wait " + Text("endless_claimreward"));
+            host.Run("click " + gift + "/PayBtn");
+            var screen = TakeAward(host);
+            Assert.Contains("  " + Award + "/Title = " + Text("lucky_award_panel_title"), screen);
+            Assert.Contains("  " + Award + "/Awards/ui_AwardItem(Clone)/Count = x10000", screen);
+            Assert.Equal(2, ps.day_login.Single(d => d.day == 1).state);
+            Assert.Equal(coin + 10000, ps.player.coin);
+
+            // taken: its tab is off, today's stays chosen; today's button opens the recharge panel
+            host.Run("wait !" + Text("endless_claimreward"));
+            host.Run("click " + gift + "/Tabs/Day1");
+            Assert.Contains("  " + gift + "/PayBtn/PayText = " + Text("day_login_pay_btn"), host.Run("screen"));
+            host.Run("click " + gift + "/PayBtn");
+            host.Run("wait GameUI2/UILayer_2/ui_Charge(Clone)/ButtonClose");
+            Assert.Equal(0, ps.day_login.Single(d => d.day == 2).state);
+        });
+    }
+
+    [Fact]
+    public void TheLuckyWheelTurnsForItsPriceGivesTheDrawnPrizeAndAReachedStarAward()
+    {
+        InCity("lucky", (server, host, account) =>
+        {
+            const string wheel = "GameUI2/UILayer_2/ui_Thanksgiving(Clone)";
+            var ps = server.World.Players[account];
+            int stars = ps.lucky.star, gold = ps.player.gold;
+            host.Run("click UIMain/Lucky");
+            host.Run("wait " + wheel + "/Gold");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + wheel + "/FreeText = " + string.Format(Text("lucky_free_lable"), 0, 1), screen);
+            Assert.Contains("  " + wheel + "/StarTotle = " + stars, screen);
+            int cost = int.Parse(screen.Single(l => l.StartsWith("  " + wheel + "/Gold = ")).Split(" = ")[1]);
+
+            // the free turn is used: a turn for the gold the wheel shows, and the prize the server drew and gave
+            host.Run("click " + wheel + "/StartBtn");
+            screen = TakeAward(host);
+            Assert.Contains("  " + Award + "/Title = " + Text("lucky_award_panel_title"), screen);
+            int won = screen.Contains("  " + Award + "/Awards/ui_AwardItem(Clone)/Count = x50") ? 50 : 0;   // the gold prize
+            Assert.Equal(gold - cost + won, ps.player.gold);
+            Assert.Equal(2, ps.lucky.times);
+            Assert.Equal(stars + 1, ps.lucky.star);
+            Assert.Contains("  " + wheel + "/StarTotle = " + (stars + 1), host.Run("screen"));
+
+            // 30 stars are not reached: the server's answer is shown; 10 are, and that award is given once
+            host.Run("click " + wheel + "/GetAwardBtn[1]");
+            host.Run("wait " + server.World.Row("server_error", "id", 18)["desc"]);
+            int coin = ps.player.coin;
+            host.Run("click " + wheel + "/GetAwardBtn[0]");
+            Assert.Contains("  " + Award + "/Awards/ui_AwardItem(Clone)/Count = x20000", TakeAward(host));
+            Assert.Equal(new[] { 1 }, ps.lucky_awards);
+            Assert.Equal(coin + 20000, ps.player.coin);
+        });
+    }
+
+    [Fact]
+    public void ARankingActivitysReachedRewardIsClaimedOnce()
+    {
+        InCity("rankact", (server, host, account) =>
+        {
+            const string act = "GameUI2/UILayer_2/ui_RankActivity(Clone)";
+            var ps = server.World.Players[account];
+            int rank = server.World.Rule("rank_activity_rank", 3), gold = ps.player.gold;
+            Menu(host, "btn_rankactivity");
+            host.Run("wait " + act + "/Tabs/Level");
+            host.Run("click " + act + "/Tabs/Level");
+            host.Run("wait " + act + "/Obj/MyRank");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + act + "/Desc = " + Text("rank_activity_level_desc"), screen);
+            Assert.Contains("  " + act + "/Obj/MyRank = " + string.Format(Text("rank_my_rank"), rank), screen);
+            // the one tier the rank reaches (2-3 of the level activity: award 2) has the claim button
+            var claim = screen.Single(l => l.EndsWith("/AwardBtn")).Trim().Substring("button ".Length);
+            host.Run("click " + claim);
+            Assert.Contains("  " + Award + "/Awards/ui_AwardItem(Clone)/Count = x300", TakeAward(host));
+            Assert.Equal(new[] { 2 }, ps.rank_awards);
+            Assert.Equal(gold + 300, ps.player.gold);
+
+            // claimed: no button on that activity any more; the battle-force activity's is still there
+            host.Run("wait " + act + "/First/ButtonAward");   // the states asked again: back on the first tab
+            host.Run("click " + act + "/Tabs/Level");
+            Assert.DoesNotContain(host.Run("screen"), l => l.EndsWith("/AwardBtn"));
+            host.Run("click " + act + "/Tabs/Power");
+            host.Run("wait " + act + "/Obj/Grid/ui_RankActivityItem(Clone)#1/AwardBtn");
+        });
+    }
 }
