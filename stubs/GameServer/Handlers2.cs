@@ -290,7 +290,7 @@ namespace GameServer
                 var a = ArenaState(c, false);
                 if (c.W.Person(r.player_id) == null || r.player_id == c.P.id) return Err(t, BadArg);
                 if (a.times >= I(c.W.Rules("arena"), "challenge_times", 5)) return Err(t, NoTimes);
-                if (a.last_challenge_time + I(c.W.Rules("arena"), "challenge_cd") > World.Now) return Err(t, Cooldown);
+                if (I(c.W.Vip(c.P.vip), "reset_arena_cd_times") == 0 && a.last_challenge_time + I(c.W.Rules("arena"), "challenge_cd") > World.Now) return Err(t, Cooldown);
                 c.Ps.pending_target = r.player_id; c.Ps.pending_seed = t.seed;
                 c.Ps.pending_heroes = r.formation?.heroid.Where(id => id > 0).ToList() ?? new List<int>();
                 t.heros.AddRange(LineUp(c, r.player_id));
@@ -326,7 +326,6 @@ namespace GameServer
             {
                 var a = ArenaState(c, false);
                 var t = new m_arena_challenge_time_reset_toc { arena_state = { a } };
-                if (a.challenge_time_reset_times >= I(c.W.Vip(c.P.vip), "reset_arena_cd_times")) return Err(t, NoVip);
                 int e = Pay(c, Gold, World.At(A(c.W.Rules("arena"), "challenge_time_reset_cost"), a.challenge_time_reset_times, 10));
                 if (e != OK) return Err(t, e);
                 a.last_challenge_time = 0; a.challenge_time_reset_times++;
