@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.Json.Nodes;
 using Xunit;
 using static Shared;
@@ -42,6 +43,117 @@ public class GuildTests
         host.Run("wait Iron Wolves");
         host.Run("click " + Finder + "GuildList/ui_GuildItem(Clone)/JoinBtn");
         host.Run("wait " + Mine + "MemberList/ui_GuildMemberItem(Clone)#2");
+    }
+
+    // The object whose child `name` shows `text` on the screen.
+    static string Owner(HostProcess host, string name, string text)
+    {
+        var line = host.Run("screen").Select(l => l.Trim()).First(l => l.EndsWith("/" + name + " = " + text));
+        return line.Substring(0, line.Length - (name + " = " + text).Length - 1);
+    }
+
+    // Whether the account's connection has its chat channels open (the server stand-in keeps this per connection).
+    static bool ChannelsOpen(GameServer.Server server, string account)
+    {
+        var sessions = (System.Collections.IEnumerable)typeof(GameServer.Server).GetField("Sessions", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(server);
+        lock (sessions)
+            return sessions.Cast<object>().Where(s => s.GetType().GetField("P").GetValue(s) == server.World.Players[account])
+                .Select(s => (bool)s.GetType().GetField("ChannelsOpen").GetValue(s)).Single();
+    }
+
+    static void Send(HostProcess host, string channel, string text)
+    {
+        host.Run("type UIMain/Chat/Input_" + channel + " " + text);
+        host.Run("click UIMain/Chat/ButtonSend");
+        host.Run("wait " + text);
+    }
+
+    [Fact]
+    public void J1_ChatChannelsWorldWithItsCostWhisperAndGuild()
+    {
+        InCity("j1", (server, host, account) =>
+        {
+            var world = server.World;
+            var player = world.Players[account].player;
+            var rule = JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "chat_channel.json"))).AsArray().First(r => (int)r["channel"] == 1);
+            int free = (int)rule["free_times"], price = (int)rule["money_price"], gold = player.gold;
+            host.Run("click UIMain/Chat/ControlToggle");
+            host.Run("wait Anyone for the tower?");
+            Assert.True(ChannelsOpen(server, account));
+
+            // no guild yet
+            host.Run("click UIMain/Chat/Tabs/Guild");
+            host.Run("wait " + Text("chat_noguild"));
+
+            // the world channel's free sends, then its price
+            for (int i = 1; i <= free; i++)
+            {
+                Send(host, "World", "hello " + i);
+                if (i < free) host.Run("wait " + string.Format(Text("chat_free"), free - i));
+            }
+            host.Run("wait UIMain/Chat/CostObject/InputCost");
+            Assert.Contains("  UIMain/Chat/CostObject/InputCost = " + price, host.Run("screen"));
+            Assert.Equal(gold, player.gold);
+            Send(host, "World", "hello paid");
+            host.Run("wait " + (gold - price));
+            Assert.Equal(gold - price, player.gold);
+            Assert.Equal(free + 1, world.Seed.chat.Count(m => m.player_id == player.id && m.channel == 1));
+
+            // a whisper row chosen answers its sender
+            host.Run("click UIMain/Chat/Tabs/Whisper");
+            host.Run("wait Need a hand in the robpit?");
+            host.Run("click " + Owner(host, "Content", "Need a hand in the robpit?"));
+            host.Run("wait UIMain/Chat/SendTo");
+            Assert.Contains("  UIMain/Chat/SendTo = Bear", host.Run("screen"));
+            Send(host, "Whisper", "On my way");
+            Assert.Equal(Text("chat_whisperto"), host.Run("screen").Select(l => l.Trim()).First(l => l.StartsWith(Owner(host, "Content", "On my way") + "/Action = ")).Split(" = ")[1]);
+            Assert.Contains(world.Seed.chat, m => m.channel == 3 && m.player_id == player.id && m.type == 20004 && m.content == "On my way");
+
+            // in a guild, the guild channel: opening a panel closes the chat and its channels
+            host.Run("click City/Buildings/Guild");
+            host.Run("wait Iron Wolves");
+            Assert.False(ChannelsOpen(server, account));
+            host.Run("click " + Finder + "GuildList/ui_GuildItem(Clone)/JoinBtn");
+            host.Run("wait " + Mine + "MemberList/ui_GuildMemberItem(Clone)#2");
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !" + Mine.TrimEnd('/'));
+            host.Run("click UIMain/Chat/ControlToggle");
+            host.Run("click UIMain/Chat/Tabs/Guild");
+            host.Run("wait UIMain/Chat/Input_Guild");
+            Send(host, "Guild", "Ready for the war");
+            Assert.Contains(world.Seed.chat, m => m.channel == 2 && m.player_id == player.id && m.content == "Ready for the war");
+
+            // closing the widget closes the channels
+            host.Run("click UIMain/Chat/ControlToggle");
+            host.Run("wait !Ready for the war");
+            Assert.False(ChannelsOpen(server, account));
+        });
+    }
+
+    [Fact]
+    public void J2_TheBlacklistListsTheBlockedAndUnblocks()
+    {
+        InCity("j2", (server, host, account) =>
+        {
+            var blacklist = server.World.Players[account].blacklist;
+            var blocked = server.World.Person(blacklist.Single());
+            const string panel = "GameUI2/UILayer_1/ui_ChatBlacklist(Clone)/";
+            host.Run("click UIMain/Chat/ControlToggle");
+            host.Run("wait Anyone for the tower?");
+            host.Run("click UIMain/Chat/ButtonBlacklist");
+            host.Run("wait " + blocked.nick);
+            var screen = host.Run("screen");
+            Assert.Contains("  " + panel + "Count = " + string.Format(Text("chat_blacklist_limit"), 1), screen);
+            Assert.Contains("  " + panel + "Content/ui_ChatBlacklistItem(Clone)/GuildText = " + string.Format(Text("chat_fromguild"), blocked.guild_name), screen);
+            Assert.True(host.Run("screen").Any(l => l.Contains("UIMain/Chat")), "the chat stays open under its blacklist");
+
+            host.Run("click " + panel + "Content/ui_ChatBlacklistItem(Clone)/RemoveButton");
+            host.Run("wait !" + blocked.nick);
+            Assert.Empty(blacklist);
+            Assert.Contains("  " + panel + "Count = " + string.Format(Text("chat_blacklist_limit"), 0), host.Run("screen"));
+            host.Run("click " + panel + "CloseButton");
+            host.Run("wait !" + panel.TrimEnd('/'));
+        });
     }
 
     [Fact]

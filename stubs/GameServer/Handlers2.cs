@@ -414,13 +414,25 @@ namespace GameServer
             return true;
         }
 
+        // A whisper as its viewer sees it (kept as sender → type = target): the other party's name and face, type 0 from them, 1 to them.
+        static t_chat_msg View(Ctx c, t_chat_msg m, int viewer)
+        {
+            if (m.channel != Whisper) return m;
+            var v = Session.Clone(m);
+            v.type = 0;
+            if (m.player_id != viewer) return v;
+            var p = c.W.Person(m.type);
+            v.player_id = m.type; v.level = p?.level ?? 1; v.nick = p?.nick ?? ""; v.avatar = p?.avatar ?? 0; v.guild_name = p?.guild_name ?? ""; v.type = 1;
+            return v;
+        }
+
         static void Chat()
         {
             On<m_chat_channel_open_tos>(20103, (c, r) =>
             {
                 c.S.ChannelsOpen = true;
                 var t = new m_chat_channel_open_toc();
-                t.msg.AddRange(c.W.Seed.chat.Where(m => m.msg_id > r.msg_id_start && CanSee(c, m) && !c.Ps.blacklist.Contains(m.player_id)));
+                t.msg.AddRange(c.W.Seed.chat.Where(m => m.msg_id > r.msg_id_start && CanSee(c, m) && !c.Ps.blacklist.Contains(m.player_id)).Select(m => View(c, m, c.P.id)));
                 t.channel_times.AddRange(ChatTimes(c));
                 return t;
             });
@@ -454,7 +466,7 @@ namespace GameServer
                 {
                     foreach (var s in c.W.Online(s => !s.P.blacklist.Contains(c.P.id)
                         && (whisper ? s.P.player.id == r.player_id || s == c.S : !guild || (g != null && c.W.GuildOf(s.P.player.id) == g))))
-                        if (s.ChannelsOpen) s.Send(ChatRecvMsg, new m_chat_msg_toc { msg = m }); else s.Send(ChatNewMsgNotice, new m_chat_has_new_toc());
+                        if (s.ChannelsOpen) s.Send(ChatRecvMsg, new m_chat_msg_toc { msg = View(c, m, s.P.player.id) }); else s.Send(ChatNewMsgNotice, new m_chat_has_new_toc());
                 });
                 return t;
             });
