@@ -63,6 +63,7 @@ namespace GameServer
         public t_lucky_wheel_state lucky = new t_lucky_wheel_state();
         public List<int> lucky_awards = new List<int>(), rank_awards = new List<int>();
         public List<string> gift_cards = new List<string>();
+        public List<int> cont_awards_got = new List<int>();
         public t_guild_war_round1_player_state war1 = new t_guild_war_round1_player_state();
         public List<t_guild_war_guess_one> guesses = new List<t_guild_war_guess_one>();
         [JsonIgnore] public int pending_dungeon, pending_target, pending_tree, pending_pit, pending_seed;
@@ -176,7 +177,7 @@ namespace GameServer
             return Players[account] = ps;
         }
 
-        // Fills a hero's unset numbers (attributes, colour, star…) and its skills from the hero's config row.
+        // Fills a hero's unset numbers (attributes, colour, star…), its skills and equipment slots from the hero's config row.
         public p_hero Complete(p_hero h)
         {
             var r = Row("hero", "id", h.hero_tid) ?? new JsonObject();
@@ -187,8 +188,24 @@ namespace GameServer
             if (h.exp_max == 0) h.exp_max = I(Row("hero_growth", "lv", h.level), "exp", 100);
             if (h.battle_force == 0) h.battle_force = h.hp / 10 + h.phy_att + h.mag_att + h.phy_def + h.mag_def;
             h.name = h.name ?? r["name"]?.ToString() ?? "";
-            if (h.skills.Count == 0) h.skills.AddRange(A(r, "skills").Select(s => new p_hero_skill { skill_id = s }));
+            if (h.skills.Count == 0) h.skills.AddRange(A(r, "skills").Select((s, i) => new p_hero_skill { skill_id = i == 0 ? s : 0 }));
+            OpenSkills(h);
+            // The equipment as the client reads it: one slot per equipment subtype 10–15 in order, id 0 where empty.
+            var slots = Enumerable.Range(10, 6).Select(st => h.equips.FirstOrDefault(e => I(Goods(e.tid), "subtype") == st) ?? new p_hero_equip()).ToList();
+            h.equips.Clear(); h.equips.AddRange(slots);
             return h;
+        }
+
+        // Skills 1–4 open at the hero level and star of the client's hero_skill_open_rule ([index, level, star]); a closed one has id 0.
+        public void OpenSkills(p_hero h)
+        {
+            var ids = A(Row("hero", "id", h.hero_tid), "skills");
+            var rule = System.Text.RegularExpressions.Regex.Matches(Table("game_config")?["hero_skill_open_rule"]?.ToString() ?? "", @"\d+").Select(m => int.Parse(m.Value)).ToArray();
+            for (int i = 0; i + 2 < rule.Length; i += 3)
+            {
+                int k = rule[i];
+                if (k < h.skills.Count && k < ids.Length && h.skills[k].skill_id == 0 && h.level >= rule[i + 1] && h.star >= rule[i + 2]) h.skills[k].skill_id = ids[k];
+            }
         }
 
         // Everyone another player can meet: the npcs and the players of the accounts seen so far.
@@ -205,6 +222,18 @@ namespace GameServer
         internal IEnumerable<Session> Online(Func<Session, bool> which)
         {
             lock (_server.Sessions) return _server.Sessions.Where(s => s.P != null && which(s)).ToList();
+        }
+        // A payment the platform reports done (only a test calls this; nothing else pays): an order for the charge-shop item
+        // is marked paid and handed on as the account's purchase (11014), whose answer the server pushes to its client.
+        public void CompletePayment(string account, int chargeId)
+        {
+            lock (this)
+            {
+                var s = Online(x => x.Account == account).First();
+                var order = "order-" + NextId();
+                PaidOrders.Add(order);
+                Handlers.Dispatch(new Ctx(this, s, 11014), Session.Body(new m_player_charge_shop_buy_tos { id = chargeId, order_id = order }));
+            }
         }
         public void Push(int playerId, int type, object msg) { foreach (var s in Online(s => s.P.player.id == playerId)) s.Send(type, msg); }
     }
