@@ -231,7 +231,7 @@ public class ChargeTests
             host.Run("click UIMain/Menu/MainButton");
             host.Run("click UIMain/Menu/Buttons/btn_rankactivity");
             host.Run("wait " + rank + "/First/ButtonAward");
-            Assert.Contains("  " + rank + "/First/UIAwardItemContainer/ui_Charge_GoodsItem(Clone)#1/Count = 5", host.Run("screen"));
+            Assert.Equal(2, host.Run("screen").Count(l => l.StartsWith("  " + rank + "/First/UIAwardItemContainer/") && l.EndsWith("/Count = 5")));
 
             // the seed has recharged: the gift (8001, with a hero card) is claimed
             host.Run("click " + rank + "/First/ButtonAward");
