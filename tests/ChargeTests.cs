@@ -176,6 +176,9 @@ public class ChargeTests
             Assert.Equal(new[] { 1 }, Read(server, w => w.Players[account].charge.acc_awards_got.ToArray()));
             host.Run("click " + award + "/Button");
             host.Run("wait !" + award);
+            host.Run("click " + ItemOf(host.Run("screen"), "TextTitle", "累计充值\\n100钻石") + "/ButtonGetAward");
+            host.Run("wait 奖励已领取");
+            Assert.Equal(coin + 10000, Read(server, w => w.Players[account].player.coin));
 
             // consecutive: one day recharged, the first day's reward
             host.Run("click " + Charge + "/TabButton/Cont");
