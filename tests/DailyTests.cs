@@ -301,4 +301,34 @@ public class DailyTests
             host.Run("wait " + act + "/Obj/Grid/ui_RankActivityItem(Clone)#1/AwardBtn");
         });
     }
+
+    [Fact]
+    public void LeaderboardsListEachTabFromTheServerAndARowShowsThatPlayersCard()
+    {
+        InCity("rank", (server, host, account) =>
+        {
+            const string board = "GameUI2/UILayer_1/ui_RankInfo(Clone)", rows = board + "/RankContainer/Top20Ranks/";
+            var wolf = server.World.Seed.npcs.OrderByDescending(n => n.force).First();
+            Menu(host, "btn_rank");
+            host.Run("wait " + rows + "ui_RankItem(Clone)");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + rows + "ui_RankItem(Clone)/TextDesc = " + string.Format(Text("rank_text_wintime"), wolf.succ_times, 0), screen);
+            Assert.Contains("  " + board + "/RankContainer/MyName = " + server.World.Players[account].player.nick, screen);
+
+            host.Run("click " + board + "/Tabs/Force");
+            host.Run("wait " + string.Format(Text("rank_text_fight"), wolf.force));
+            screen = host.Run("screen");
+            var row = Item(screen, "TextName", wolf.nick);
+            Assert.Contains("  " + row + "/TextDesc = " + string.Format(Text("rank_text_fight"), wolf.force), screen);
+            Assert.Equal(server.World.Seed.npcs.Count + 1, screen.Count(l => l.StartsWith("  " + rows) && l.Contains("/TextName = ")));
+
+            // the row's player: the card with his level and line-up from the server
+            host.Run("click " + row);
+            host.Run("wait " + board + "/ui_ArenaPlayerTip(Clone)/TextName");
+            screen = host.Run("screen");
+            Assert.Contains("  " + board + "/ui_ArenaPlayerTip(Clone)/TextName = " + wolf.nick, screen);
+            Assert.Contains("  " + board + "/ui_ArenaPlayerTip(Clone)/TextLevel = " + wolf.level, screen);
+            Assert.Equal(wolf.heros.Count, screen.Count(l => l.Contains("/ui_ArenaPlayerTip(Clone)/Heroes/") && l.Contains("/TextLevel = ")));
+        });
+    }
 }

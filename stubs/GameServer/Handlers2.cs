@@ -480,9 +480,9 @@ namespace GameServer
                     var ps = c.W.PlayerById(p.player_id);
                     switch (r.rank_id)
                     {
-                        case 1: return ps != null ? ps.heroes.Count : p.heros.Count;
+                        case 1: return p.succ_times;   // RankType: 1 win streak, 2 battle force, 3 level, 4 heroes' stars
                         case 2: return p.force;
-                        case 4: return ps != null ? ps.dungeons.Sum(d => d.star) : p.succ_times;
+                        case 4: return ps != null ? ps.heroes.Sum(h => h.star) : p.heros.Sum(h => h.star);
                         default: return p.level;
                     }
                 };
