@@ -167,7 +167,7 @@ public class DailyTests
     }
 
     [Fact]
-    public void ADoneToDoIsFinishedForPointsAndTheReachedChestIsTaken()
+    public void ADoneToDoIsFinishedForPointsTheReachedChestIsTakenAndGoOpensItsPanel()
     {
         InCity("todo", (server, host, account) =>
         {
@@ -200,6 +200,11 @@ public class DailyTests
             Assert.Contains("  " + Award + "/Title = " + Text("todolist_award_title"), screen);
             Assert.Equal(new[] { 1 }, ps.activity.award_id_list);
             Assert.Equal(goods + 2, ps.goods.Where(g => g.goods_tid == 2001).Sum(g => g.num));
+
+            // an activity's Go opens its module's panel (Midas: module 60)
+            host.Run("wait " + todo + "/Content/ui_TodolistItem(Clone)#4");
+            host.Run("click " + Item(host.Run("screen"), "TaskName", "点金手") + "/ButtonItem");
+            host.Run("wait GameUI2/UILayer_1/ui_Midas(Clone)/ButtonUse");
         });
     }
 
