@@ -336,4 +336,56 @@ public class DailyTests
             Assert.Equal(wolf.heros.Count, screen.Count(l => l.Contains("/ui_ArenaPlayerTip(Clone)/Heroes/") && l.Contains("/TextLevel = ")));
         });
     }
+
+    [Fact]
+    public void RedDotsShowWhatWaitsAndClearWhenItIsDone()
+    {
+        InCity("dots", (server, host, account) =>
+        {
+            const string dot = "/TrackPoint", buttons = "UIMain/Menu/Buttons/";
+            const string sign = "GameUI2/UILayer_1/ui_Sign(Clone)", box = "GameUI2/UILayer_1/ui_Mailbox(Clone)", mail = "GameUI2/UILayer_1/ui_MailboxContent(Clone)";
+            const string target = "GameUI2/UILayer_1/ui_TaskTarget(Clone)";
+            // not signed today, unread mail, a finished quest, done activities (and others of the seed); no achievement is finished
+            host.Run("wait UIMain/Menu/MainButton" + dot);
+            host.Run("click UIMain/Menu/MainButton");
+            foreach (var b in new[] { "btn_sign", "btn_mailbox", "btn_task", "btn_todolist" }) host.Run("wait " + buttons + b + dot);
+            host.Run("wait !" + buttons + "btn_achievement" + dot);
+            host.Run("wait UIMain/InfoExtra/btn_vip" + dot);
+
+            host.Run("click " + buttons + "btn_sign");
+            host.Run("wait " + sign + "/Content/ui_SignItem(Clone)#" + (DateTime.Today.Day - 1));
+            host.Run("click " + sign + "/Content/ui_SignItem(Clone)#" + (DateTime.Today.Day - 1));
+            TakeAward(host);
+            host.Run("click " + sign + "/ButtonClose");
+            host.Run("wait !" + sign);
+
+            // both mails read (the gift's taken)
+            host.Run("click UIMain/Menu/MainButton");
+            host.Run("click " + buttons + "btn_mailbox");
+            foreach (var title in server.World.Players[account].mails.Select(x => x.title).ToList())
+            {
+                host.Run("wait " + title);
+                host.Run("click " + Item(host.Run("screen"), "Title", title));
+                host.Run("wait " + mail + "/Button");
+                host.Run("click " + mail + "/Button");
+                host.Run("wait !" + mail);
+            }
+            Assert.All(server.World.Players[account].mails, x => Assert.Equal(1, x.is_read));
+            host.Run("click " + box + "/ButtonClose");
+            host.Run("wait !" + box);
+
+            host.Run("click UIMain/Menu/MainButton");
+            host.Run("click " + buttons + "btn_task");
+            host.Run("wait " + target + "/Content/ui_TaskItem(Clone)");
+            host.Run("click " + target + "/Content/ui_TaskItem(Clone)");
+            TakeAward(host);
+            host.Run("click " + target + "/ButtonClose");
+            host.Run("wait !" + target);
+
+            host.Run("click UIMain/Menu/MainButton");
+            foreach (var b in new[] { "btn_sign", "btn_mailbox", "btn_task" }) host.Run("wait !" + buttons + b + dot);
+            host.Run("wait " + buttons + "btn_todolist" + dot);
+            host.Run("wait UIMain/Menu/MainButton" + dot);
+        });
+    }
 }
