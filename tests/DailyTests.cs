@@ -27,6 +27,13 @@ public class DailyTests
         return screen;
     }
 
+    // Waits (on the test's side) until the server's state holds, for requests the screen doesn't wait for.
+    static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 200 && !done(); i++) System.Threading.Thread.Sleep(50);
+        Assert.True(done());
+    }
+
     // The path of the list item whose text at `field` reads `text` (grids reuse their items, so the order changes).
     static string Item(List<string> screen, string field, string text)
     {
@@ -109,7 +116,7 @@ public class DailyTests
             screen = host.Run("screen");
             Assert.Contains("  " + mail + "/Button/ButtonLabel = " + Text("mail_receive"), screen);
             Assert.Contains("  " + mail + "/MailContent/Attachments/Awards/ui_AwardItem(Clone)/Count = x" + gift.coin, screen);
-            Assert.Equal(1, gift.is_read);
+            Until(() => gift.is_read == 1);
             host.Run("click " + mail + "/Button");
             host.Run("wait !" + mail);
             host.Run("wait " + (coin + gift.coin));
@@ -121,13 +128,13 @@ public class DailyTests
             Assert.DoesNotContain(screen, l => l.EndsWith("/Title = " + gift.title));
 
             // a mail without attachments only closes: nothing more is given
-            host.Run("click " + box + "/Content/ui_MailboxItem(Clone)#1");
+            host.Run("click " + Item(screen, "Title", ps.mails[0].title));
             host.Run("wait " + ps.mails[0].content);
             Assert.Contains("  " + mail + "/Button/ButtonLabel = " + Text("system_close"), host.Run("screen"));
             host.Run("click " + mail + "/Button");
             host.Run("wait !" + mail);
             Assert.Equal(gold + gift.gold, ps.player.gold);
-            Assert.Equal(1, ps.mails.Single().is_read);
+            Until(() => ps.mails.Single().is_read == 1);
         });
     }
 
@@ -370,7 +377,7 @@ public class DailyTests
                 host.Run("click " + mail + "/Button");
                 host.Run("wait !" + mail);
             }
-            Assert.All(server.World.Players[account].mails, x => Assert.Equal(1, x.is_read));
+            Until(() => server.World.Players[account].mails.All(x => x.is_read == 1));
             host.Run("click " + box + "/ButtonClose");
             host.Run("wait !" + box);
 
