@@ -411,8 +411,10 @@ namespace GameServer
                 int e = Pay(c, Gold, I(c.W.Row("guild_war_buff", "id", r.buff_id), "gold", 20));
                 if (e == OK)
                 {
-                    var b = gw(c).attacker_buffs.FirstOrDefault(x => x.buff_id == r.buff_id);
-                    if (b == null) gw(c).attacker_buffs.Add(b = new t_guild_war_attacker_buff_state { buff_id = r.buff_id });
+                    // one attack buff at a time, as the client shows it
+                    var b = gw(c).attacker_buffs.FirstOrDefault();
+                    if (b == null) gw(c).attacker_buffs.Add(b = new t_guild_war_attacker_buff_state());
+                    b.buff_id = r.buff_id;
                     b.rest_time = c.W.Rule("war_attack_buff_time", 3600);
                 }
                 t.buff_state.AddRange(gw(c).attacker_buffs);
