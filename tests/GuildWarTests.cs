@@ -1,0 +1,147 @@
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using Xunit;
+using static Shared;
+
+// The guild-war jobs (L1-L5), each from the city as a player runs them in a Host: the player founds a guild (as K2 does),
+// the test sets the server's war stage, and ui_GuildMine's war button opens the stage's panel.
+public class GuildWarTests
+{
+    const string Layer = "GameUI2/UILayer_2/", Mine = Layer + "ui_GuildMine(Clone)/", Input = Layer + "ui_ChangeGuildText(Clone)/",
+        Box = "ui_Static(Clone)/MessageBox/", Embattle = Layer + "ui_Embattle(Clone)/", HeroList = "GameUI3/UILayer_2/ui_BattleHeroList(Clone)/gameObj/";
+
+    static string Error(int id) =>
+        JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "server_error.json")))["errors"]
+            .AsArray().First(e => (int)e["id"] == id)["desc"].ToString();
+
+    // Taps the button that opens the guild text pop-up, types the text and confirms it.
+    static void Enter(HostProcess host, string button, string text)
+    {
+        host.Run("click " + button);
+        host.Run("type " + Input + "TextInput " + text);
+        host.Run("click " + Input + "ButtonOK");
+        host.Run("wait !" + Input.TrimEnd('/'));
+    }
+
+    // The Guild building, Create, a name and notice, confirmed: the player is the master of a new guild.
+    static void FoundGuild(HostProcess host)
+    {
+        const string create = Layer + "ui_GuildCreate(Clone)/";
+        host.Run("click UIMain/Chat/ControlToggle");
+        host.Run("wait Anyone for the tower?");
+        host.Run("click UIMain/Chat/ControlToggle");
+        host.Run("click City/Buildings/Guild");
+        host.Run("wait Iron Wolves");
+        host.Run("click " + Layer + "ui_Guild(Clone)/CreateBtn");
+        host.Run("wait " + create + "Create_Btn");
+        Enter(host, create + "NameInput", "War Bands");
+        Enter(host, create + "NoticeInput", "To war!");
+        host.Run("click " + create + "Create_Btn");
+        host.Run("wait " + Box + "ButtonOk");
+        host.Run("click " + Box + "ButtonOk");
+        host.Run("wait " + Mine + "ActivityBtn");
+    }
+
+    // The server's war stage set, then my guild's activities and the war button.
+    static void ToWar(GameServer.Server server, HostProcess host, int stage, int inWar)
+    {
+        server.World.Seed.guild_war.stage_id_list = new System.Collections.Generic.List<int> { stage };
+        server.World.Seed.guild_war.in_war = inWar;
+        host.Run("click " + Mine + "ActivityBtn");
+        host.Run("click " + Mine + "ActivityObj/WarBtn");
+    }
+
+    // One hero picked in the open line-up, then Start (a fight) or OK (a defence line-up).
+    static void LineUp(HostProcess host, string button)
+    {
+        host.Run("wait " + Embattle + button);
+        host.Run("click " + Embattle + "Content/ui_EmbattleHero(Clone)");
+        host.Run("wait " + Embattle + "HeroContainer/ui_EmbattleHero(Clone)");
+        host.Run("click " + Embattle + button);
+    }
+
+    [Fact]
+    public void L1_TheBettingStageShowsThePairsAndABetCostsCoinsOnce()
+    {
+        InCity("bet", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            const string bingo = Layer + "ui_GuildWarBingo(Clone)/step1/";
+            FoundGuild(host);
+            ToWar(server, host, 3, 0);
+            host.Run("wait " + bingo + "group4[1]/Name");
+            var screen = host.Run("screen");
+            foreach (var a in server.World.Seed.guild_war.agenda.Where(a => a.step == 8))
+                Assert.Contains("  " + bingo + "group" + (a.pos + 1) / 2 + "[" + (a.pos + 1) % 2 + "]/Name = " + a.guild_name, screen);
+
+            // a guild picked into its pair's slot; without the coins the server refuses the bet
+            host.Run("click " + bingo + "group1[0]/clickItem");
+            host.Run("wait " + bingo + "seclect1/GoldBtn");
+            int coin = ps.player.coin;
+            ps.player.coin = 10;
+            host.Run("click " + bingo + "seclect1/GoldBtn");
+            host.Run("wait " + Error(3));
+            Assert.Empty(ps.guesses);
+
+            // with them, the bet is taken once and paid in coins
+            ps.player.coin = coin;
+            host.Run("click " + bingo + "group2[1]/clickItem");
+            host.Run("wait " + bingo + "seclect2/GoldBtn");
+            host.Run("click " + bingo + "seclect2/GoldBtn");
+            host.Run("wait !" + bingo + "seclect2/GoldBtn");
+            var guess = Assert.Single(ps.guesses);
+            Assert.Equal((30004, 1), (guess.guild_id, guess.type));
+            Assert.Equal(coin - 10000, ps.player.coin);
+            host.Run("wait UIMain/Infos/Coin/Text");
+            host.Run("wait " + ps.player.coin);
+
+            // the bracket
+            host.Run("click " + Layer + "ui_GuildWarBingo(Clone)/RaceBtn");
+            host.Run("wait " + Layer + "ui_GuildSchedule(Clone)/Step1s[7]/Name");
+            Assert.Contains("  " + Layer + "ui_GuildSchedule(Clone)/Step1s[7]/Name = Ash Crows", host.Run("screen"));
+        });
+    }
+
+    [Fact]
+    public void L2_AQualificationChallengeSendsTheDamageTheFightReached()
+    {
+        InCity("qual", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            const string qual = Layer + "ui_GuildWarQualification(Clone)/";
+            FoundGuild(host);
+            ps.war1.rest_times = 0;
+            ps.war1.last_challenge_time = GameServer.World.Now;
+            ToWar(server, host, 2, 0);
+            host.Run("wait " + string.Format(Text("guild_war_qual_rest_time"), 0));
+            var screen = host.Run("screen");
+            Assert.Contains("  " + qual + "GuildList/ui_GuildWarItem(Clone)/GuildName = Iron Wolves", screen);
+            Assert.Contains("  " + qual + "GuildList/ui_GuildWarItem(Clone)/DPS = " + string.Format(Text("guild_war_total_hurt"), 12000), screen);
+            host.Run("click " + qual + "ChallengeBtn");
+            host.Run("wait " + Text("guild_war_qual_no_time"));
+
+            // with challenges left: the line-up, the fight, the damage it reached on the server and on screen
+            ps.war1.rest_times = 3;
+            ps.war1.last_challenge_time = GameServer.World.Now - 11;
+            host.Run("click City/Buildings/Guild");
+            host.Run("wait " + Mine + "ActivityBtn");
+            ToWar(server, host, 2, 0);
+            host.Run("wait " + string.Format(Text("guild_war_qual_rest_time"), 3));
+            int coin = ps.player.coin;
+            host.Run("click " + qual + "ChallengeBtn");
+            LineUp(host, "StartButton");
+            host.Run("wait " + HeroList + "Auto");
+            host.Run("click " + HeroList + "Auto");
+            const string result = "GameUI3/UILayer_2/ui_GuildWarBattleQual(Clone)/";
+            host.Run("wait " + result + "ButtonContinue 150");
+            Assert.Equal(2, ps.war1.rest_times);
+            Assert.True(ps.war1.hurt > 0);
+            Assert.Equal(coin + 100, ps.player.coin);
+            screen = host.Run("screen");
+            Assert.Contains("  " + result + "DPS = " + string.Format(Text("guild_war_battle_dps"), ps.war1.hurt), screen);
+            host.Run("click " + result + "ButtonContinue");
+            host.Run("wait City/Buildings/Guild");
+        });
+    }
+}
