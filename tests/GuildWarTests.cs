@@ -9,7 +9,7 @@ using static Shared;
 public class GuildWarTests
 {
     const string Layer = "GameUI2/UILayer_2/", Mine = Layer + "ui_GuildMine(Clone)/", Input = Layer + "ui_ChangeGuildText(Clone)/",
-        Box = "ui_Static(Clone)/MessageBox/", Embattle = Layer + "ui_Embattle(Clone)/", HeroList = "GameUI3/UILayer_2/ui_BattleHeroList(Clone)/gameObj/";
+        Box = "ui_Static(Clone)/MessageBox/", HeroList = "GameUI3/UILayer_2/ui_BattleHeroList(Clone)/gameObj/";
 
     static string Error(int id) =>
         JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "server_error.json")))["errors"]
@@ -52,9 +52,10 @@ public class GuildWarTests
         host.Run("click " + Mine + "ActivityObj/WarBtn");
     }
 
-    // One hero picked in the open line-up, then Start (a fight) or OK (a defence line-up).
-    static void LineUp(HostProcess host, string button)
+    // One hero picked in the open line-up (on the layer it opened in), then Start (a fight) or OK (a defence line-up).
+    static void LineUp(HostProcess host, string layer, string button)
     {
+        string Embattle = "GameUI2/" + layer + "/ui_Embattle(Clone)/";
         host.Run("wait " + Embattle + button);
         host.Run("click " + Embattle + "Content/ui_EmbattleHero(Clone)");
         host.Run("wait " + Embattle + "HeroContainer/ui_EmbattleHero(Clone)");
@@ -130,7 +131,7 @@ public class GuildWarTests
             host.Run("wait " + string.Format(Text("guild_war_qual_rest_time"), 3));
             int coin = ps.player.coin;
             host.Run("click " + qual + "ChallengeBtn");
-            LineUp(host, "StartButton");
+            LineUp(host, "UILayer_2", "StartButton");
             host.Run("wait " + HeroList + "Auto");
             host.Run("click " + HeroList + "Auto");
             const string result = "GameUI3/UILayer_2/ui_GuildWarBattleQual(Clone)/";
@@ -143,5 +144,92 @@ public class GuildWarTests
             host.Run("click " + result + "ButtonContinue");
             host.Run("wait City/Buildings/Guild");
         });
+    }
+
+    [Fact]
+    public void L3_TheMasterPostsDefendersWithTheirLineUpsLimitsAndBuffsTheHouses()
+    {
+        InCity("defend", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            var war = server.World.Seed.guild_war;
+            const string defend = Layer + "ui_GuildWarDefend(Clone)/", info = Layer + "ui_GuildWarDefendInfo(Clone)/";
+            FoundGuild(host);
+            ToWar(server, host, 4, 1);
+            host.Run("wait " + defend + "HouseBtn[0]");
+            host.Run("click " + defend + "HouseBtn[0]");
+            host.Run("wait " + info + "grid/ui_GuildWarDefendInfoItem(Clone)/Name");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + info + "grid/ui_GuildWarDefendInfoItem(Clone)/Name = Wolf", screen);
+            Assert.Contains("  " + info + "InputText = 1/3", screen);
+
+            // I post myself with a line-up of one hero
+            host.Run("click " + info + "ChangeBtn");
+            LineUp(host, "UILayer_3", "OKButton");
+            host.Run("wait " + info + "grid/ui_GuildWarDefendInfoItem(Clone)#1/Name");
+            var mine = war.defends[0].defender_list.Single(d => d.player_id == ps.player.id);
+            Assert.Single(mine.hero_list1);
+            Assert.Contains("  " + info + "grid/ui_GuildWarDefendInfoItem(Clone)#1/Name = " + ps.player.nick, host.Run("screen"));
+
+            // the master kicks Wolf and lowers the house's limit
+            host.Run("click " + info + "grid/ui_GuildWarDefendInfoItem(Clone)/KickBtn");
+            host.Run("wait !Wolf");
+            Assert.DoesNotContain(war.defends[0].defender_list, d => d.nick == "Wolf");
+            Enter(host, info + "InputBtn", "2");
+            host.Run("wait " + info + "InputText");
+            Assert.Equal(2, war.defends[0].max_player);
+            host.Run("click " + info + "CloseBtn");
+            host.Run("wait !" + info.TrimEnd('/'));
+
+            // a free buff on house 2's flag, then the houses' level limit
+            host.Run("click " + defend + "FlagBtn[0]");
+            const string buff = Layer + "ui_GuildWarDefendBuff(Clone)/GridList/";
+            host.Run("wait " + buff + "ui_GuildWarBuffItem(Clone)#1/OK_Btn");
+            host.Run("click " + buff + "ui_GuildWarBuffItem(Clone)#1/OK_Btn");
+            Until(() => war.defends[1].buff_id == 6);
+            // the list shows it set: its row has no button any more
+            Until(() => host.Run("screen").Count(l => l.StartsWith("  button " + buff) && l.EndsWith("/OK_Btn")) == 1);
+            host.Run("click " + Layer + "ui_GuildWarDefendBuff(Clone)/CloseBtn");
+            host.Run("click " + defend + "Setting");
+            const string setting = Layer + "ui_GuildWarDefendSetting(Clone)/";
+            host.Run("wait " + setting + "CellaText");
+            Enter(host, setting + "CellaBtn", "20");
+            Until(() => host.Run("screen").Contains("  " + setting + "CellaText = 20"));
+            Assert.Equal(20, war.level_limits.First(l => l.defend_type == 1).level);
+        });
+    }
+
+    // A plain member sees the houses but neither the settings nor the flags' buffs, and can't post others.
+    [Fact]
+    public void L3_AMemberHasNoMastersButtons()
+    {
+        InCity("member", (server, host, account) =>
+        {
+            const string defend = Layer + "ui_GuildWarDefend(Clone)/", info = Layer + "ui_GuildWarDefendInfo(Clone)/";
+            host.Run("click UIMain/Chat/ControlToggle");
+            host.Run("wait Anyone for the tower?");
+            host.Run("click UIMain/Chat/ControlToggle");
+            host.Run("click City/Buildings/Guild");
+            host.Run("wait Iron Wolves");
+            host.Run("click " + Layer + "ui_Guild(Clone)/GuildList/ui_GuildItem(Clone)/JoinBtn");
+            host.Run("wait " + Mine + "ActivityBtn");
+            ToWar(server, host, 4, 1);
+            host.Run("wait " + defend + "HouseBtn[0]");
+            host.Run("click " + defend + "FlagBtn[0]");
+            host.Run("click " + defend + "HouseBtn[0]");
+            host.Run("wait " + info + "grid/ui_GuildWarDefendInfoItem(Clone)/Name");
+            var screen = host.Run("screen");
+            Assert.DoesNotContain("  button " + defend + "Setting", screen);
+            Assert.DoesNotContain(screen, l => l.Contains("ui_GuildWarDefendBuff"));
+            Assert.DoesNotContain("  button " + info + "PosBtn", screen);
+            Assert.DoesNotContain("  button " + info + "grid/ui_GuildWarDefendInfoItem(Clone)/KickBtn", screen);
+            Assert.Contains("  button " + info + "ChangeBtn", screen);
+        });
+    }
+
+    static void Until(System.Func<bool> done)
+    {
+        for (int i = 0; i < 200 && !done(); i++) System.Threading.Thread.Sleep(50);
+        Assert.True(done());
     }
 }

@@ -324,8 +324,17 @@ namespace GameServer
                 d.buff_id = r.buff_id;
                 return t;
             });
-            On<m_guild_war_defend_tos>(24014, (c, r) => DefendHeroes(c, r.defend_id, r.pos, r.hero_ids1, r.hero_ids2, new m_guild_war_defend_toc { defend_id = r.defend_id, pos = r.pos },
-                t => t.hero_ids1, t => t.hero_ids2));
+            // a member posts himself at a free place of the house with his line-up (the change-hero request keeps his place)
+            On<m_guild_war_defend_tos>(24014, (c, r) => InGuild(c, new m_guild_war_defend_toc { defend_id = r.defend_id, pos = r.pos }, (t, g, me) =>
+            {
+                var d = Defend(c, r.defend_id);
+                if (d != null && !d.defender_list.Any(x => x.pos == r.pos) && (d.max_player == 0 || d.defender_list.Count(x => x.player_id != c.P.id) < d.max_player))
+                {
+                    d.defender_list.RemoveAll(x => x.player_id == c.P.id);
+                    d.defender_list.Add(Defender(c, c.P.id, r.pos));
+                }
+                return DefendHeroes(c, r.defend_id, r.pos, r.hero_ids1, r.hero_ids2, t, x => x.hero_ids1, x => x.hero_ids2);
+            }));
             On<m_guild_war_defend_change_hero_tos>(24015, (c, r) => DefendHeroes(c, r.defend_id, r.pos, r.hero_ids1, r.hero_ids2, new m_guild_war_defend_change_hero_toc { defend_id = r.defend_id, pos = r.pos },
                 t => t.hero_ids1, t => t.hero_ids2));
             On<m_guild_war_defender_level_limit_tos>(24016, (c, r) =>
