@@ -92,6 +92,25 @@ public class HudTests
     }
 
     [Fact]
+    public void ArenaAsksForANameFirstWhenThePlayerHasNone()
+    {
+        InCity(s => SeedPlayer(s, "nick", ""), (server, host, account) =>
+        {
+            host.Run("click City/Buildings/Arena");
+            host.Run("wait " + Text("changename_tint_null"));
+            host.Run("click ui_Static(Clone)/MessageBox/ButtonSingleOk");
+            const string name = Layer + "ui_ChangeName(Clone)";
+            host.Run("wait " + name);
+            // a random name from the game config's name parts is offered; OK takes it without asking again
+            string offered = host.Run("screen").Single(l => l.StartsWith("  " + name + "/TextInput/inputLabel = ")).Split(" = ")[1];
+            host.Run("click " + name + "/ButtonOK");
+            host.Run("wait !" + name);
+            host.Run("wait GameUI2/UILayer_2/ui_Arena(Clone)");
+            Assert.Equal(offered, server.World.Players[account].player.nick);
+        });
+    }
+
+    [Fact]
     public void MidasTurnsGoldIntoCoinsUntilNoUsesAreLeft()
     {
         InCity(s => { }, (server, host, account) =>
@@ -162,6 +181,13 @@ public class HudTests
             host.Run("wait GameUI2/UILayer_2/ui_MaterialDungeon(Clone)");
             host.Run("click UIMain/btn_back");
             host.Run("wait !GameUI2/UILayer_2/ui_MaterialDungeon(Clone)");
+            server.World.Players[account].shops.First(sh => sh.shop_id == 4).disappear_time = GameServer.World.Now + 3600;
+            server.Push(13013, new proto.m_goods_shop_open_toc { shop_id = 4 });
+            // the server opens the mystery shop: its tint, and its building stands until it closes
+            host.Run("wait City/Buildings/ShopMystery");
+            host.Run("wait " + Text("shop_mystery_tint"));
+            host.Run("click ui_Static(Clone)/Masks/Mask2");
+            host.Run("wait !GameUI2/UILayer_1/ui_Shop_MysteryTint(Clone)");
 
             Assert.Equal(new[] { "camera 400" }, host.Run("drag 500 300"));
             Assert.Equal(new[] { "camera 200" }, host.Run("drag 300 400"));
@@ -212,7 +238,8 @@ public class HudTests
             Assert.Contains("  " + Panel + "/PlayerID = " + Text("player_account_id") + p.id, screen);
             Assert.Contains("  " + Panel + "/GuildInfo/GuildName = " + Text("player_guildname") + "Iron Wolves", screen);
             Assert.Contains("  " + Panel + "/GuildInfo/GuildID = " + Text("player_guildid") + 30001, screen);
-            Assert.Contains("  button " + Panel + "/GuildInfo/OpenGuildBtn", screen);
+            host.Run("click " + Panel + "/GuildInfo/OpenGuildBtn");
+            host.Run("wait GameUI2/UILayer_2/ui_GuildMine(Clone)");
         });
     }
 
