@@ -12,15 +12,15 @@ public class HudTests
     const string Layer = "GameUI2/UILayer_1/";
     const string Panel = Layer + "ui_PlayerPanel(Clone)";
 
-    // Shared.InCity with the seed player changed first (seed), and further Host options.
-    static void InCity(Action<GameServer.Server> seed, Action<GameServer.Server, HostProcess, string> job, params string[] options)
+    // Shared.InCity with the seed player changed first (seed).
+    static void InCity(Action<GameServer.Server> seed, Action<GameServer.Server, HostProcess, string> job)
     {
         var server = GameServer.Server.Start(0, 0, Root);
         string account = "hud-" + Guid.NewGuid().ToString("N");
         try
         {
             seed(server);
-            using (var host = new HostProcess(server.HttpPort, account, options))
+            using (var host = new HostProcess(server.HttpPort, account))
             {
                 ToMainCity(host);
                 job(server, host, account);
@@ -48,6 +48,10 @@ public class HudTests
             host.Run("wait " + Layer + "ui_Midas(Clone)");
             host.Run("click " + Layer + "ui_Midas(Clone)/ButtonClose");
             host.Run("wait !" + Layer + "ui_Midas(Clone)");
+            host.Run("click City/Buildings/Arena");
+            host.Run("wait GameUI2/UILayer_2/ui_Arena(Clone)");
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !GameUI2/UILayer_2/ui_Arena(Clone)");
             host.Run("click City/Buildings/Trial");
             host.Run("wait " + string.Format(Text("feature_locked_tint"), "试炼副本", 10));
             Assert.DoesNotContain(host.Run("screen"), l => l.Contains("ui_MaterialDungeon"));
@@ -149,23 +153,23 @@ public class HudTests
     }
 
     [Fact]
-    public void ServerNoticeShowsTheServersTextInTheCity()
+    public void ServerNoticeShowsTheServersTextInTheCityOncePerDay()
     {
-        var server = GameServer.Server.Start(0, 0, Root);
-        try
+        TwoStarts(GameServer.Server.Start(0, 0, Root), (host, data) =>
         {
-            using (var host = new HostProcess(server.HttpPort, "notice-" + Guid.NewGuid().ToString("N")))
-            {
-                ToMainCity(host, false);
-                host.Run("wait " + ServerNotice);
-                string text = File.ReadAllLines(Path.Combine(Root, "stubs", "GameServer", "notice.txt"))[0];
-                Assert.Contains(host.Run("screen"), l => l.StartsWith("  " + ServerNotice + "/Content = " + text));
-                host.Run("click " + ServerNotice + "/ButtonClose");
-                host.Run("wait !" + ServerNotice);
-                Assert.Empty(host.Exceptions);
-            }
-        }
-        finally { server.Stop(); }
+            ToMainCity(host, false);
+            host.Run("wait " + ServerNotice);
+            string text = File.ReadAllLines(Path.Combine(Root, "stubs", "GameServer", "notice.txt"))[0];
+            Assert.Contains(host.Run("screen"), l => l.StartsWith("  " + ServerNotice + "/Content = " + text));
+            host.Run("click " + ServerNotice + "/ButtonClose");
+            host.Run("wait !" + ServerNotice);
+        }, (host, data) =>
+        {
+            // the same text on the same day: not shown again
+            ToMainCity(host, false);
+            Thread.Sleep(2000);
+            Assert.DoesNotContain(host.Run("screen"), l => l.Contains("ui_ServerNotice"));
+        });
     }
 
     [Fact]
