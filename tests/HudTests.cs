@@ -52,6 +52,10 @@ public class HudTests
             host.Run("wait GameUI2/UILayer_2/ui_Arena(Clone)");
             host.Run("click UIMain/btn_back");
             host.Run("wait !GameUI2/UILayer_2/ui_Arena(Clone)");
+            host.Run("click City/Buildings/Dungeons");
+            host.Run("wait GameUI2/UILayer_2/ui_Dungeons(Clone)");
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !GameUI2/UILayer_2/ui_Dungeons(Clone)");
             host.Run("click City/Buildings/Trial");
             host.Run("wait " + string.Format(Text("feature_locked_tint"), "试炼副本", 10));
             Assert.DoesNotContain(host.Run("screen"), l => l.Contains("ui_MaterialDungeon"));
