@@ -16,6 +16,24 @@ public class PveTests
     const string HeroList = "GameUI3/UILayer_2/ui_BattleHeroList(Clone)";
     const string Succ = "GameUI3/UILayer_2/ui_BattleSucc(Clone)";
 
+    // As Shared.InCity, with the account's player set up by `seed` before its first login.
+    static void InCityAs(string prefix, Action<GameServer.PlayerState> seed, Action<GameServer.Server, HostProcess, string> job)
+    {
+        var server = GameServer.Server.Start(0, 0, Root);
+        string account = prefix + "-" + Guid.NewGuid().ToString("N");
+        try
+        {
+            seed(server.World.Login(account));
+            using (var host = new HostProcess(server.HttpPort, account))
+            {
+                ToMainCity(host);
+                job(server, host, account);
+                Assert.Empty(host.Exceptions);
+            }
+        }
+        finally { server.Stop(); }
+    }
+
     // A row of a config table (StreamingAssets/.../configs/<file>.json) by its id.
     static JsonNode Row(string file, int id) =>
         JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", file + ".json")))
@@ -186,6 +204,43 @@ public class PveTests
             Assert.DoesNotContain(ps.dungeons, d => d.dungeon_id == 10201 && d.star > 0);
             host.Run("click GameUI3/UILayer_2/ui_BattleFailed(Clone)/ButtonContinue");
             host.Run("wait " + Entry + "/EnterButton");
+        });
+    }
+
+    [Fact]
+    public void N11_ABattlesExpRaisesTheLevelShowsTheLevelUpAndOpensTheLevelsFeature()
+    {
+        // a level-9 player one exp short of level 10, where the trial dungeons open
+        InCityAs("pve-n11", ps => { ps.player.level = 9; ps.player.exp = ps.player.exp_max - 1; }, (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            var trial = Row("feature", 6);
+            string locked = string.Format(Text("feature_locked_tint"), trial["desc"], trial["level"]);
+            host.Run("click City/Buildings/Trial");
+            host.Run("wait " + locked);
+
+            ToLineUp(host);
+            host.Run("click " + Embattle + "/StartButton");
+            host.Run("wait " + HeroList + "/gameObj/Auto");
+            host.Run("click " + HeroList + "/gameObj/Auto");
+            const string levelUp = "GameUI3/UILayer_2/ui_LevelUp(Clone)";
+            host.Run("wait " + levelUp + "/ButtonClose 150");
+            Assert.Equal(10, ps.player.level);
+            var screen = host.Run("screen");
+            Assert.Contains("  " + levelUp + "/Old/Level = " + string.Format(Text("levelup_oldvalue_0"), 9), screen);
+            Assert.Contains("  " + levelUp + "/New/Level = " + string.Format(Text("levelup_newvalue"), 10), screen);
+            Assert.Contains("  " + levelUp + "/Old/Feature = " + string.Format(Text("levelup_oldvalue_4"), trial["desc"]), screen);
+            host.Run("click " + levelUp + "/ButtonClose");
+            host.Run("wait !" + levelUp);
+
+            // back in the city the trial dungeons open
+            host.Run("click " + Succ + "/ButtonContinue");
+            host.Run("wait " + Entry + "/EnterButton");
+            host.Run("click UIMain/btn_back");
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !" + Dungeons);
+            host.Run("click City/Buildings/Trial");
+            host.Run("wait GameUI2/UILayer_2/ui_MaterialDungeon(Clone)");
         });
     }
 }
