@@ -1,0 +1,236 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using System.Threading;
+using Xunit;
+using static Shared;
+
+// The hero jobs from the main menu's heroes button (issue 16): the roster and a hero's details, summoning, levelling,
+// stars, skills, equipment and the handbook, each through its panels, the server stand-in's state and the screen.
+public class HeroTests
+{
+    const string Layer = "GameUI2/UILayer_2/";
+    const string Heroes = Layer + "ui_Heroes(Clone)/";
+    const string Detail = Layer + "ui_HeroDetail(Clone)/";
+
+    static JsonNode Config(string table, string list, int id) =>
+        JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", table + ".json")))[list]
+            .AsArray().First(r => (int)r["id"] == id);
+
+    static string HeroName(int tid) => Config("hero", "heros", tid)["name"].ToString();
+
+    static void OpenHeroes(HostProcess host)
+    {
+        host.Run("click UIMain/Menu/MainButton");
+        host.Run("click UIMain/Menu/Buttons/btn_heroes");
+        host.Run("wait " + Heroes + "Details/Text_HeroName");
+    }
+
+    // The list item whose HeroName is the hero's (a grid reuses its items in another order than the heroes').
+    static string Item(HostProcess host, int tid)
+    {
+        string end = "/HeroName = " + HeroName(tid);
+        var line = host.Run("screen").First(l => l.StartsWith("  " + Heroes + "List/") && l.EndsWith(end));
+        return line.Substring(2, line.Length - 2 - end.Length);
+    }
+
+    // Waits (on the test's side) until the server's state holds.
+    static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 400 && !done(); i++) Thread.Sleep(50);
+        Assert.True(done());
+    }
+
+    // Polls the screen until it holds; returns it.
+    static List<string> Screen(HostProcess host, Func<List<string>, bool> done)
+    {
+        var screen = host.Run("screen");
+        for (int i = 0; i < 200 && !done(screen); i++) { Thread.Sleep(50); screen = host.Run("screen"); }
+        Assert.True(done(screen), string.Join("\n", screen));
+        return screen;
+    }
+
+    [Fact]
+    public void HeroesButtonListsTheHeroesAndAnOwnedHeroOpensItsDetailsAndHandbook()
+    {
+        InCity("heroes", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            OpenHeroes(host);
+            var screen = host.Run("screen");
+            foreach (var h in ps.heroes)
+                Assert.Contains(screen, l => l.StartsWith("  " + Heroes + "List/Collected/") && l.EndsWith("/HeroName = " + HeroName(h.hero_tid)));
+            // the unowned: 1004 (enough stones to summon) with the owned, 1005 (none) apart, with their stones
+            Assert.Contains(screen, l => l.StartsWith("  " + Heroes + "List/Collected/") && l.EndsWith("/HeroName = " + HeroName(1004)));
+            Assert.Contains("  " + Item(host, 1004) + "/FragmentProgress/FragmentCount = 15/10", screen);
+            Assert.Contains(screen, l => l.StartsWith("  " + Heroes + "List/Uncollected/") && l.EndsWith("/HeroName = " + HeroName(1005)));
+
+            // the strongest hero is selected; its attributes come from its data and the attribute table
+            var first = ps.heroes.OrderByDescending(h => h.battle_force).First();
+            Assert.Contains("  " + Heroes + "Details/Text_HeroName = " + HeroName(first.hero_tid), screen);
+            host.Run("click " + Heroes + "Tabs/Property");
+            screen = Screen(host, s => s.Any(l => l.Contains("Property/Property_Content = ")));
+            Assert.Contains(screen, l => l.StartsWith("  " + Heroes + "Property/Property_Content = ") && l.Contains(first.hp.ToString()));
+
+            // an owned hero: its details pop-up with its level, exp and skills, then its handbook page
+            var hero = ps.heroes.First(h => h.hero_tid == 1002);
+            host.Run("click " + Item(host, 1002));
+            host.Run("wait " + Detail + "Main/Text_HeroName");
+            screen = host.Run("screen");
+            Assert.Contains("  " + Detail + "Main/Text_HeroName = " + HeroName(1002), screen);
+            Assert.Contains("  " + Detail + "Main/Text_Level = " + hero.level, screen);
+            Assert.Contains("  " + Detail + "Main/Text_Exp = " + hero.exp + "/" + hero.exp_max, screen);
+            Assert.Contains(screen, l => l.StartsWith("  " + Detail + "Skill/Content/") && l.EndsWith("/Name = " + Config("skill", "skills", 3010)["name"]));
+            host.Run("click " + Detail + "Main/Btn_Handbook");
+            host.Run("wait " + Config("hero", "heros", 1002)["desc"]);
+            Assert.Contains(host.Run("screen"), l => l.EndsWith("ui_Handbook_Hero(Clone)/Container/Detail/HeroName = " + HeroName(1002)));
+        });
+    }
+
+    [Fact]
+    public void AHeroWithEnoughStonesIsSummonedThroughItsCard()
+    {
+        InCity("summon", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            OpenHeroes(host);
+            host.Run("click " + Item(host, 1004));
+            host.Run("wait ui_Static(Clone)/MessageBox/ButtonOk");
+            Assert.Contains("  ui_Static(Clone)/MessageBox/Content = " + string.Format(Text("hero_summon_tint"), 10, HeroName(1004)), host.Run("screen"));
+            host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
+
+            // the stones become the card (compose), the card panel uses it (the hero on the server), its button closes it
+            Until(() => ps.heroes.Any(h => h.hero_tid == 1004));
+            Assert.Equal(5, ps.goods.Single(g => g.goods_tid == 6004).num);
+            Assert.DoesNotContain(ps.goods, g => g.goods_tid == 7004);
+            const string button = "ui_CardAcquired(Clone)/HeroContainer/Button";
+            var line = Screen(host, s => s.Any(l => l.StartsWith("  button ") && l.EndsWith(button))).First(l => l.StartsWith("  button ") && l.EndsWith(button));
+            string panel = line.Substring("  button ".Length, line.Length - "  button ".Length - "/HeroContainer/Button".Length);
+            host.Run("click " + panel + "/HeroContainer/Button");
+            host.Run("wait !" + panel);
+            Screen(host, s => s.Contains("  " + Item(host, 1004) + "/HeroLevel = 1"));
+        });
+    }
+
+    // The path of the object whose screen line ends with "/" + child + " = " + text, under prefix.
+    static string Find(List<string> screen, string prefix, string child, string text)
+    {
+        string end = "/" + child + " = " + text;
+        var line = screen.First(l => l.StartsWith("  " + prefix) && l.EndsWith(end));
+        return line.Substring(2, line.Length - 2 - end.Length);
+    }
+
+    [Fact]
+    public void TheLevelUpTabFeedsExpItemsToTheHeroUntilTheHeroLevelCapAndAnOpenedSkillShowsAfterwards()
+    {
+        InCity("levelup", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            OpenHeroes(host);
+            var hero = ps.heroes.OrderByDescending(h => h.battle_force).First();
+            int level = hero.level, small = ps.goods.Single(g => g.goods_tid == 2001).num;
+            const string page = Heroes + "Levelup/";
+            host.Run("click " + Heroes + "Tabs/Levelup");
+            host.Run("wait " + page + "Content_List/ui_HeroLevelupItem(Clone)");
+            // the EXP items in the goods table's order, each "used/owned"
+            Assert.Contains("  " + page + "Content_List/ui_HeroLevelupItem(Clone)/Count = 0/" + small, host.Run("screen"));
+            Assert.Contains("  " + page + "TextProgress = " + hero.exp + "/" + hero.exp_max, host.Run("screen"));
+
+            // one small potion takes the hero to the next level: the server spends it and raises the hero
+            host.Run("click " + page + "Content_List/ui_HeroLevelupItem(Clone)");
+            Assert.Contains("  " + page + "TextLevel = " + string.Format(Text("heroes_levelup_expectlevel"), level + 1), host.Run("screen"));
+            host.Run("click " + page + "ButtonConfirm");
+            Until(() => hero.level == level + 1);
+            Assert.Equal(small - 1, ps.goods.Single(g => g.goods_tid == 2001).num);
+            Screen(host, s => s.Contains("  " + Heroes + "Details/Text_Level = " + (level + 1)) && s.Contains("  " + Heroes + "Details/Text_Exp = 0/" + hero.exp_max));
+
+            // the hero is at the player's hero level cap: once the bar is full, one more item is refused with the code's message
+            Assert.Equal(ps.player.hero_level, hero.level);
+            for (int i = 0; i < 3; i++) host.Run("click " + page + "Content_List/ui_HeroLevelupItem(Clone)#2");
+            Assert.Contains("  " + page + "TextProgress = " + hero.exp_max + "/" + hero.exp_max, host.Run("screen"));
+            host.Run("click " + page + "Content_List/ui_HeroLevelupItem(Clone)#2");
+            Assert.Contains("  ui_Static(Clone)/TextTint/Content = " + Text("backpack_usetint1"), host.Run("screen"));
+            Assert.Contains("  " + page + "Content_List/ui_HeroLevelupItem(Clone)#2/Count = 3/4", host.Run("screen"));
+
+            // the new level opened the hero's second skill (hero_skill_open_rule): shown once the panels are closed
+            Assert.NotEqual(0, hero.skills[2].skill_id);
+            host.Run("click UIMain/btn_back");
+            host.Run("click UIMain/btn_back");
+            host.Run("wait " + Layer + "ui_HeroSkillUnlock(Clone)/UnlockItem/SkillName");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + Layer + "ui_HeroSkillUnlock(Clone)/UnlockItem/SkillName = " + Config("skill", "skills", 2020)["name"], screen);
+            Assert.Contains("  " + Layer + "ui_HeroSkillUnlock(Clone)/UnlockItem/HeroLevel_Old = " + string.Format(Text("skill_unlock_herolevel"), level), screen);
+            host.Run("click ui_Static(Clone)/Masks/Mask2");
+            host.Run("wait !" + Layer + "ui_HeroSkillUnlock(Clone)");
+        });
+    }
+
+    [Fact]
+    public void TheUpgradeTabRaisesTheStarsWithSoulStonesAndRefusesWithTooFew()
+    {
+        InCity("star", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            OpenHeroes(host);
+            var hero = ps.heroes.OrderByDescending(h => h.battle_force).First();
+            int star = hero.star, coin = ps.player.coin;
+            var materials = Config("hero", "heros", hero.hero_tid)["materials"].AsArray().Select(n => (int)n).ToArray();
+            int stones = ps.goods.Single(g => g.goods_tid == 6001).num;
+            Assert.Equal(materials[star], stones);
+            host.Run("click " + Heroes + "Tabs/Upgrade");
+            host.Run("wait " + Heroes + "Upgrade/ButtonUpgrade");
+            host.Run("click " + Heroes + "Upgrade/ButtonUpgrade");
+            host.Run("wait ui_Static(Clone)/MessageBox/ButtonOk");
+            Assert.Contains("  ui_Static(Clone)/MessageBox/Content = " + string.Format(Text("hero_starup_tint"), stones, HeroName(hero.hero_tid)), host.Run("screen"));
+            host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
+
+            // the stones are spent and the star cost paid on the server; the page shows the next star's need
+            Until(() => hero.star == star + 1);
+            Assert.DoesNotContain(ps.goods, g => g.goods_tid == 6001);
+            Assert.True(ps.player.coin < coin);
+            Screen(host, s => s.Contains("  " + Heroes + "Details/Text_Stones = 0/" + materials[star + 1]));
+
+            // too few stones for the next star: the code's message, nothing sent
+            host.Run("click " + Heroes + "Upgrade/ButtonUpgrade");
+            Assert.Contains("  ui_Static(Clone)/TextTint/Content = " + Text("hero_starup_material_tint"), host.Run("screen"));
+            Assert.Equal(star + 1, hero.star);
+        });
+    }
+
+    [Fact]
+    public void TheSkillPageUpgradesASkillAndWithoutPointsBuysThemForGold()
+    {
+        InCity("skill", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            OpenHeroes(host);
+            var hero = ps.heroes.First(h => h.hero_tid == 1001);
+            int coin = ps.player.coin, gold = ps.player.gold, points = ps.player.skill_point;
+            Assert.Equal(1, points);
+            host.Run("click " + Item(host, 1001));
+            host.Run("wait " + Detail + "Skill/Content/ui_HeroSkillItem(Clone)");
+            var skill = Config("skill", "skills", 2010)["name"].ToString();
+            var item = Find(host.Run("screen"), Detail + "Skill/Content/", "Name", skill);
+            Assert.Contains("  " + item + "/Level = Lv.1", host.Run("screen"));
+            host.Run("click " + item + "/Button");
+
+            // the skill's next level: a point and its coins spent on the server, the page shows it
+            Until(() => hero.skills[1].skill_id == 2012);
+            Assert.Equal(0, ps.player.skill_point);
+            Assert.Equal(coin - (int)Config("skill_lv", "skills", 2012)["coin"], ps.player.coin);
+            var screen = Screen(host, s => s.Any(l => l.EndsWith("/Level = Lv.2")));
+            Assert.Contains("  " + Find(screen, Detail + "Skill/Content/", "Name", skill) + "/Level = Lv.2", screen);
+
+            // no points left: the buy box, and its OK buys points for gold
+            host.Run("click " + Find(screen, Detail + "Skill/Content/", "Name", skill) + "/Button");
+            host.Run("wait ui_Static(Clone)/MessageBox/ButtonOk");
+            Assert.Contains("  ui_Static(Clone)/MessageBox/Content = " + string.Format(Text("skill_buypoint"), 10, 10), host.Run("screen"));
+            host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
+            Until(() => ps.player.skill_point == 10);
+            Assert.Equal(gold - 10, ps.player.gold);
+            Screen(host, s => s.Contains("  " + Detail + "Skill/TimerCounter/Text = " + string.Format(Text("hero_skillpoint_left"), 10, "")));
+        });
+    }
+}
