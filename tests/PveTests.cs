@@ -243,4 +243,98 @@ public class PveTests
             host.Run("wait GameUI2/UILayer_2/ui_MaterialDungeon(Clone)");
         });
     }
+
+    const string Box = "ui_Static(Clone)/MessageBox";
+
+    [Fact]
+    public void H2_AThreeStarStageSweepsOnceAndAskForVipToSweepMany()
+    {
+        InCity("pve-h2", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            OpenChapterOne(host);
+            host.Run("click " + Dungeons + "/Container/1(Clone)/Map/Node1");
+            host.Run("wait " + Entry + "/FarmContainer/ButtonTimes1");
+            Assert.Contains("  " + Entry + "/FarmContainer/ButtonTimesN/ButtonTextNText = " + string.Format(Text("dungeonentry_timesn"), 10), host.Run("screen"));
+
+            // VIP 1 sweeps once but not many times: the box offers the recharge
+            host.Run("click " + Entry + "/FarmContainer/ButtonTimesN");
+            host.Run("wait " + string.Format(Text("charge_vip_tint"), Text("vip_tint_sweepmulti"), 2));
+            host.Run("click " + Box + "/ButtonCancel");
+
+            var scroll = ps.goods.First(g => g.goods_tid == 2031);
+            int scrolls = scroll.num, energy = ps.player.energy, times = ps.dungeons.First(d => d.dungeon_id == 10101).times;
+            host.Run("click " + Entry + "/FarmContainer/ButtonTimes1");
+            const string result = "GameUI2/UILayer_2/ui_DungeonFarmResult(Clone)";
+            host.Run("wait " + result + "/ButtonClose");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + result + "/Container/ui_DungeonFarmItem(Clone)/Title = " + string.Format(Text("dungeonfarm_waves"), 1), screen);
+            Assert.Contains("  " + result + "/Container/ui_DungeonFarmItem(Clone)/TextExp = " + Row("dungeon", 10101)["team_exp"], screen);
+            Assert.Equal(scrolls - 1, scroll.num);
+            Assert.Equal(energy - 6, ps.player.energy);
+            Assert.Equal(times + 1, ps.dungeons.First(d => d.dungeon_id == 10101).times);
+            host.Run("click " + result + "/ButtonClose");
+            host.Run("wait !" + result);
+        });
+    }
+
+    [Fact]
+    public void H2_AnEliteStageOutOfAttemptsCantSweepAndBuysAttemptsForGold()
+    {
+        // VIP 2 (one reset a day), the elite stage 20101 played its three times
+        InCityAs("pve-h2-reset", ps => { ps.player.vip = 2; ps.dungeons.First(d => d.dungeon_id == 20101).times = 3; }, (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            Thread.Sleep(1500);
+            host.Run("click City/Buildings/Dungeons");
+            host.Run("wait " + Dungeons + "/Container/2(Clone)/Map/Node1");
+            host.Run("click " + Dungeons + "/Tabs/Elite");
+            host.Run("wait " + Dungeons + "/Container/1(Clone)/Map/Node1");
+            host.Run("click " + Dungeons + "/Container/1(Clone)/Map/Node1");
+            host.Run("wait " + Entry + "/TimesContainer/BuyTimes");
+            Assert.Contains("  " + Entry + "/Text_Title = " + Row("dungeon", 20101)["name"], host.Run("screen"));
+            host.Run("wait " + string.Format(Text("dungeonentry_timesleft"), 0, 3));
+
+            host.Run("click " + Entry + "/FarmContainer/ButtonTimes1");
+            host.Run("wait " + Text("dungeon_notimes"));
+
+            int gold = ps.player.gold;
+            host.Run("click " + Entry + "/TimesContainer/BuyTimes");
+            host.Run("wait " + string.Format(Text("dungeon_times_reset_tint"), 50, 0));
+            host.Run("click " + Box + "/ButtonOk");
+            host.Run("wait " + string.Format(Text("dungeonentry_timesleft"), 3, 3));
+            Assert.Equal(gold - 50, ps.player.gold);
+            Assert.Equal(1, ps.dungeons.First(d => d.dungeon_id == 20101).reset);
+            host.Run("wait !" + Entry + "/TimesContainer/BuyTimes");
+        });
+    }
+
+    [Fact]
+    public void H3_AChapterChestOpensOnceItsStarsAreReachedAndShowsItsAwardsOtherwise()
+    {
+        InCity("pve-h3", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            OpenChapterOne(host);
+            // chest 1 asks one star on each of chapter 1's stages (the seed has them): its glow plays, then it opens
+            int coin = ps.player.coin;
+            host.Run("click " + Dungeons + "/Container/1(Clone)/Map/Chest1");
+            const string award = "GameUI2/UILayer_2/ui_AwardPanel(Clone)";
+            host.Run("wait " + award + "/Button");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + award + "/Title = " + Text("tower_award_title"), screen);
+            Assert.Contains(screen, l => l.StartsWith("  " + award + "/Awards/") && l.EndsWith("= x2000"));
+            Assert.Equal(new[] { 1 }, ps.dungeon_chests);
+            Assert.Equal(coin + 2000, ps.player.coin);
+            host.Run("click " + award + "/Button");
+            host.Run("wait !" + award);
+
+            // the elite chest asks three stars on each elite stage of the chapter (the seed has one): a tap shows what it holds
+            host.Run("click " + Dungeons + "/Tabs/Elite");
+            host.Run("wait " + Dungeons + "/Container/1(Clone)/Map/Chest5");
+            host.Run("click " + Dungeons + "/Container/1(Clone)/Map/Chest5");
+            host.Run("wait " + Text("dungeon_chestlabel"));
+            Assert.Equal(new[] { 1 }, ps.dungeon_chests);
+        });
+    }
 }

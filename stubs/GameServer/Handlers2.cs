@@ -20,6 +20,9 @@ namespace GameServer
         static List<p_dungeon_drops> Drops(Ctx c, int dungeonId) =>
             A(c.W.Row("dungeon", "id", dungeonId), "drops").Select(tid => new p_dungeon_drops { goods_tid = tid, num = 1 }).ToList();
 
+        // The attempts used since the last reset, as UIDungeonEntry counts them: times counts all, each reset gives a round back.
+        static int Used(t_dungeon_state s, JsonObject dungeon) => s.times - s.reset * I(dungeon, "times");
+
         static int Power(Ctx c, JsonObject dungeon) => I(dungeon, "power") > 0 ? I(dungeon, "power") : World.At(c.W.GameConfig("role_energy_rule"), 0, 6);
 
         static void Dungeons()
@@ -35,7 +38,7 @@ namespace GameServer
                 int weekday = DateTime.Today.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)DateTime.Today.DayOfWeek;
                 if (A(cfg, "open_week").Length > 0 && !A(cfg, "open_week").Contains(weekday)) return Err(t, NotOpen);
                 if (I(cfg, "lv") > c.P.level) return Err(t, NoLevel);
-                if (I(cfg, "times") > 0 && s.times >= I(cfg, "times")) return Err(t, NoTimes);
+                if (I(cfg, "times") > 0 && Used(s, cfg) >= I(cfg, "times")) return Err(t, NoTimes);
                 if (s.last_finish_time + I(cfg, "cd") > World.Now) return Err(t, Cooldown);
                 if (c.P.energy < Power(c, cfg)) return Err(t, NoEnergy);
                 c.P.energy -= Power(c, cfg);
@@ -81,7 +84,7 @@ namespace GameServer
                 if (cfg == null || r.times <= 0) return Err(t, BadArg);
                 if (I(vip, "can_sweep") == 0 || (r.times > 1 && I(vip, "can_sweep_multi") == 0)) return Err(t, NoVip);
                 if (s.star < 3) return Err(t, NoRight);
-                if (I(cfg, "times") > 0 && s.times + r.times > I(cfg, "times")) return Err(t, NoTimes);
+                if (I(cfg, "times") > 0 && Used(s, cfg) + r.times > I(cfg, "times")) return Err(t, NoTimes);
                 if (c.P.energy < Power(c, cfg) * r.times) return Err(t, NoEnergy);
                 int ticket = c.W.Rule("sweep_goods_tid", 2031);
                 var scroll = c.Ps.goods.FirstOrDefault(g => g.goods_tid == ticket);
@@ -107,7 +110,7 @@ namespace GameServer
                 if (s.reset >= I(c.W.Vip(c.P.vip), "reset_dungeon_times")) return Err(t, NoVip);
                 int e = Pay(c, Gold, World.At(A(cfg, "reset_cost"), s.reset, 50));
                 if (e != OK) return Err(t, e);
-                s.reset++; s.times = 0;
+                s.reset++;
                 return t;
             });
             On<m_dungeon_treasure_state_tos>(14006, (c, r) => new m_dungeon_treasure_state_toc { dungeon_type = r.dungeon_type }.With(t => t.treasure_id_got.AddRange(c.Ps.dungeon_chests)));
