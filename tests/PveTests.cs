@@ -337,4 +337,51 @@ public class PveTests
             Assert.Equal(new[] { 1 }, ps.dungeon_chests);
         });
     }
+
+    [Fact]
+    public void H4_TodaysTrialDungeonOpensItsDifficultiesAndOneIsFought()
+    {
+        InCity("pve-h4", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            // trial chapter 1 (coin, first dungeon 30101) and 2 (exp, 30201) open on their open_week days
+            int week = DateTime.Today.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)DateTime.Today.DayOfWeek;
+            bool Open(int first) => Row("dungeon", first)["open_week"].AsArray().Any(d => (int)d == week);
+            string open = Open(30101) ? "Coin" : "Exp", closed = Open(30101) ? (Open(30201) ? null : "Exp") : "Coin";
+            int first = open == "Coin" ? 30101 : 30201;
+            const string hub = "GameUI2/UILayer_2/ui_MaterialDungeon(Clone)", difficulty = "GameUI2/UILayer_2/ui_DungeonDifficulty(Clone)";
+            Thread.Sleep(1500);
+            host.Run("click City/Buildings/Trial");
+            host.Run("wait " + hub + "/Items/Exp");
+            if (closed != null)
+            {
+                host.Run("click " + hub + "/Items/" + closed);
+                Assert.DoesNotContain(host.Run("screen"), l => l.StartsWith("panel " + difficulty));
+            }
+            host.Run("click " + hub + "/Items/" + open);
+            host.Run("wait " + difficulty + "/ButtonClose");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + difficulty + "/Desc = " + string.Format(Text("dungeonentry_timesleft"), 2, 2), screen);
+            Assert.Contains("  " + difficulty + "/Content/ui_DungeonDifficultyItem(Clone)#1/TextLevel = " + string.Format(Text("dungeon_difficulity_level"), 20), screen);
+
+            // level 15 can't take the level-20 difficulty; the level-10 one goes to the line-up and the fight
+            host.Run("click " + difficulty + "/Content/ui_DungeonDifficultyItem(Clone)#1");
+            host.Run("wait " + string.Format(Text("dungeon_level_locked"), 20));
+            host.Run("click " + difficulty + "/Content/ui_DungeonDifficultyItem(Clone)");
+            host.Run("wait " + Embattle + "/StartButton");
+            foreach (string item in new[] { "", "#1", "#2" }) host.Run("click " + Embattle + "/Content/ui_EmbattleHero(Clone)" + item);
+            host.Run("wait " + Embattle + "/HeroContainer/ui_EmbattleHero(Clone)#2");
+            host.Run("click " + Embattle + "/StartButton");
+            host.Run("wait " + HeroList + "/gameObj/Auto");
+            Assert.Equal(first, ps.pending_dungeon);
+            host.Run("click " + HeroList + "/gameObj/Auto");
+            host.Run("wait " + Succ + "/ButtonContinue 120");
+            var state = ps.dungeons.First(d => d.dungeon_id == first);
+            Assert.Equal(1, state.times);
+            Assert.True(state.last_finish_time > 0);
+            host.Run("click " + Succ + "/ButtonContinue");
+            host.Run("wait " + difficulty + "/ButtonClose");
+            host.Run("wait " + string.Format(Text("dungeonentry_timesleft"), 1, 2));
+        });
+    }
 }
