@@ -384,4 +384,51 @@ public class PveTests
             host.Run("wait " + string.Format(Text("dungeonentry_timesleft"), 1, 2));
         });
     }
+
+    [Fact]
+    public void H5_AnEndlessStageIsFoughtFromItsEntryAndItsChestClaimed()
+    {
+        InCity("pve-h5", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            const string challenge = "GameUI2/UILayer_2/ui_EndlessChallenge(Clone)", entry = "GameUI2/UILayer_2/ui_Endless_Entry(Clone)";
+            string stage = challenge + "/StageContainer/ui_EndlessChapter(Clone)/List/ui_EndlessStageItem(Clone)";
+            Thread.Sleep(1500);
+            host.Run("click City/Buildings/Endless");
+            host.Run("wait " + stage);
+            var screen = host.Run("screen");
+            Assert.Contains("  " + challenge + "/ChapterTitle = " + string.Format(Text("endless_stage"), 1), screen);
+            Assert.Contains("  " + stage + "/StageName = " + Row("dungeon", 40101)["name"], screen);
+            Assert.Contains("  " + challenge + "/ProgressText = 0/3", screen);
+
+            host.Run("click " + stage);
+            host.Run("wait " + entry + "/ButtonChallenge");
+            Assert.Contains("  " + entry + "/TextDescWaves = " + string.Format(Text("endlessentry_intro"), 3), host.Run("screen"));
+            host.Run("click " + entry + "/ButtonChallenge");
+            host.Run("wait " + Embattle + "/StartButton");
+            // no endless line-up yet: Start asks for heroes
+            host.Run("click " + Embattle + "/StartButton");
+            host.Run("wait " + Text("embattle_select_tint"));
+            foreach (string item in new[] { "", "#1", "#2" }) host.Run("click " + Embattle + "/Content/ui_EmbattleHero(Clone)" + item);
+            host.Run("wait " + Embattle + "/HeroContainer/ui_EmbattleHero(Clone)#2");
+            host.Run("click " + Embattle + "/StartButton");
+            host.Run("wait " + HeroList + "/gameObj/Auto");
+            Assert.Equal(40101, ps.pending_dungeon);
+            host.Run("click " + HeroList + "/gameObj/Auto");
+            host.Run("wait " + Succ + "/ButtonContinue 150");
+            Assert.True(ps.dungeons.First(d => d.dungeon_id == 40101).star >= 1);
+
+            // back on the entry sheet: the stage's chest is claimed once
+            host.Run("click " + Succ + "/ButtonContinue");
+            host.Run("wait " + entry + "/ButtonClaim");
+            int coin = ps.player.coin;
+            host.Run("click " + entry + "/ButtonClaim");
+            const string award = "GameUI2/UILayer_3/ui_AwardPanel(Clone)";
+            host.Run("wait " + award + "/Button");
+            Assert.Contains(6, ps.dungeon_chests);
+            Assert.Equal(coin + 3000, ps.player.coin);
+            host.Run("click " + award + "/Button");
+            host.Run("wait " + entry + "/ButtonClaimed");
+        });
+    }
 }
