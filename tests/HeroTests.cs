@@ -233,4 +233,88 @@ public class HeroTests
             Screen(host, s => s.Contains("  " + Detail + "Skill/TimerCounter/Text = " + string.Format(Text("hero_skillpoint_left"), 10, "")));
         });
     }
+
+    // Taps the weapon slot until its page shows what holds (the hero's new equipment reached the client), as a player
+    // taps again when the page still shows the old piece.
+    static void OpenSlot(HostProcess host, Func<List<string>, bool> done)
+    {
+        for (int i = 0; ; i++)
+        {
+            host.Run("click " + Heroes + "Details/Equip10");
+            Thread.Sleep(100);
+            if (done(host.Run("screen"))) return;
+            Assert.True(i < 100);
+            host.Run("click " + Heroes + "MenuDetailEquip/UIItem_Cancel");
+        }
+    }
+
+    // Taps the free pieces of the equipment page's list (those without a text) until the page shows the one named
+    // (again from a fresh screen while the list is still being redrawn).
+    static void TapFreePiece(HostProcess host, string name)
+    {
+        const string page = Heroes + "Equips/";
+        for (int round = 0; round < 5; round++)
+        {
+            var screen = host.Run("screen");
+            foreach (var item in screen.Where(l => l.StartsWith("  button " + page + "EquipList/") && !l.EndsWith("/Icon/UIItem"))
+                .Select(l => l.Substring("  button ".Length)).Where(i => !screen.Any(l => l.StartsWith("  " + i + "/Text = "))))
+            {
+                try { host.Run("click " + item); } catch (InvalidOperationException) { break; }
+                for (int i = 0; i < 30; i++, Thread.Sleep(50))
+                {
+                    var now = host.Run("screen");
+                    if (now.Contains("  " + page + "DetailContainer/EquipName = " + name) && now.Contains("  button " + Heroes + "MenuListEquip/UIItem_Action")) return;
+                }
+                if (host.Run("screen").Contains("  button " + Heroes + "MenuListEquip/UIItem_Cancel")) host.Run("click " + Heroes + "MenuListEquip/UIItem_Cancel");
+            }
+        }
+        Assert.Fail(name + " is not in the list");
+    }
+
+    [Fact]
+    public void AnEquipmentSlotTakesOffPutsOnAndComposesGear()
+    {
+        InCity("equip", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            OpenHeroes(host);
+            var hero = ps.heroes.OrderByDescending(h => h.battle_force).First();
+            const string page = Heroes + "Equips/", list = page + "EquipList/";
+            var sword = ps.goods.Single(g => g.hero_id == hero.id && g.goods_tid == 4001);
+
+            // the weapon slot: its piece on the equipment page, and the menu takes it off
+            host.Run("click " + Heroes + "Details/Equip10");
+            host.Run("wait " + Heroes + "MenuDetailEquip/UIItem_Action");
+            Screen(host, s => s.Contains("  " + page + "DetailContainer/EquipName = " + Config("goods", "goods", 4001)["name"]));
+            host.Run("click " + Heroes + "MenuDetailEquip/UIItem_Action");
+            Until(() => sword.hero_id == 0 && hero.equips[0].id == 0);
+
+            // the empty slot lists the free weapons and the ones to compose; the steel sword goes on
+            OpenSlot(host, s => !s.Contains("  button " + Heroes + "MenuDetailEquip/UIItem_Action"));
+            var screen = Screen(host, s => s.Count(l => l.StartsWith("  button " + list) && !l.EndsWith("/Icon/UIItem")) == 4);
+            var steel = Config("goods", "goods", 4002)["name"].ToString();
+            TapFreePiece(host, steel);
+            host.Run("click " + Heroes + "MenuListEquip/UIItem_Action");
+            Until(() => hero.equips[0].tid == 4002 && ps.goods.Single(g => g.goods_tid == 4002).hero_id == hero.id);
+            OpenSlot(host, s => s.Contains("  " + page + "DetailContainer/EquipName = " + steel));
+
+            // compose the legendary sword from its pieces: the server takes pieces and coins and gives the sword
+            int coin = ps.player.coin, pieces = ps.goods.Single(g => g.goods_tid == 5001).num;
+            screen = Screen(host, s => s.Any(l => l.StartsWith("  " + list) && l.EndsWith("/Text = " + pieces + "/10")));
+            host.Run("click " + Find(screen, list, "Text", pieces + "/10"));
+            host.Run("click " + Heroes + "MenuCompose/UIItem_Action");
+            Until(() => ps.goods.Any(g => g.goods_tid == 4004));
+            Assert.Equal(pieces - 10, ps.goods.Single(g => g.goods_tid == 5001).num);
+            Assert.Equal(coin - 2000, ps.player.coin);
+
+            // the new sword needs a higher hero level: the server refuses it and the screen shows its text
+            var legend = Config("goods", "goods", 4004)["name"].ToString();
+            OpenSlot(host, s => s.Count(l => l.StartsWith("  button " + list) && !l.EndsWith("/Icon/UIItem")
+                && !s.Any(t => t.StartsWith("  " + l.Substring("  button ".Length) + "/Text = "))) == 2);
+            TapFreePiece(host, legend);
+            host.Run("click " + Heroes + "MenuListEquip/UIItem_Action");
+            host.Run("wait " + Config("server_error", "errors", 6)["desc"]);
+            Assert.Equal(4002, hero.equips[0].tid);
+        });
+    }
 }
