@@ -110,7 +110,23 @@ public class HeroTests
             string panel = line.Substring("  button ".Length, line.Length - "  button ".Length - "/HeroContainer/Button".Length);
             host.Run("click " + panel + "/HeroContainer/Button");
             host.Run("wait !" + panel);
-            Screen(host, s => s.Contains("  " + Item(host, 1004) + "/HeroLevel = 1"));
+            Screen(host, s => s.Any(l => l.StartsWith("  " + Heroes + "List/Collected/") && l.EndsWith("/HeroName = " + HeroName(1004))
+                && s.Contains(l.Substring(0, l.Length - ("/HeroName = " + HeroName(1004)).Length) + "/HeroLevel = 1")));
+
+            // too few stones: where they drop; a dungeon not reached yet says so, a cleared one opens the dungeon map
+            const string query = Layer + "ui_DropQuery(Clone)/";
+            host.Run("click " + Item(host, 1005));
+            host.Run("wait " + query + "TextName");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + query + "TextName = " + Config("goods", "goods", 6005)["name"], screen);
+            Assert.Contains("  " + query + "TextCount = (0/10)", screen);
+            string chapter = Text("drop_query_chapter");
+            var cleared = Find(screen, query + "Content/", "Name", string.Format(chapter, 1, Config("dungeon", "dungeons", 10106)["name"]));
+            var locked = Find(screen, query + "Content/", "Name", string.Format(chapter, 1, Config("dungeon", "dungeons", 20103)["name"]));
+            host.Run("click " + locked);
+            Assert.Contains("  ui_Static(Clone)/TextTint/Content = " + Text("drop_query_locked"), host.Run("screen"));
+            host.Run("click " + cleared);
+            Screen(host, s => s.Any(l => l.StartsWith("  button GameUI2/") && l.EndsWith("/ui_QueryDungeons(Clone)/Tabs/Normal")));
         });
     }
 
@@ -315,6 +331,72 @@ public class HeroTests
             host.Run("click " + Heroes + "MenuListEquip/UIItem_Action");
             host.Run("wait " + Config("server_error", "errors", 6)["desc"]);
             Assert.Equal(4002, hero.equips[0].tid);
+        });
+    }
+
+    // The path of the first panel on the screen whose name is this (a layer of its own or not).
+    static string Panel(HostProcess host, string name) =>
+        Screen(host, s => s.Any(l => l.StartsWith("panel GameUI2/") && l.EndsWith("/" + name + "(Clone)")))
+            .First(l => l.StartsWith("panel GameUI2/") && l.EndsWith("/" + name + "(Clone)")).Substring("panel ".Length) + "/";
+
+    [Fact]
+    public void TheHandbooksShowHeroesAndEquipmentAndTheirWaysLeadToTheirPanels()
+    {
+        InCity("handbook", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            // the handbook from the fragments panel: the heroes in colour, then id order; the first one's page
+            host.Run("click UIMain/Menu/MainButton");
+            host.Run("click UIMain/Menu/Buttons/btn_fragments");
+            host.Run("click " + Layer + "ui_Fragments(Clone)/ButtonHandBook");
+            const string book = Layer + "ui_HandBook(Clone)/";
+            host.Run("wait " + book + "ContainerList/Content_Heroes/ui_HandbookItem(Clone)");
+            Assert.Equal(5, host.Run("screen").Count(l => l.StartsWith("  button " + book + "ContainerList/Content_Heroes/")));
+            host.Run("click " + book + "ContainerList/Content_Heroes/ui_HandbookItem(Clone)");
+            string hero = Panel(host, "ui_Handbook_Hero");
+            host.Run("wait " + hero + "Container/Detail/HeroName");
+            Assert.Contains("  " + hero + "Container/Detail/HeroName = " + HeroName(1001), host.Run("screen"));
+
+            // where its stones come from: the dungeons that drop them (a cleared one opens the map there) and the other ways
+            host.Run("click " + hero + "Container/Detail/ButtonGainStones");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + hero + "Container/Gain/TextName = " + HeroName(1001), screen);
+            var dungeon = Find(screen, hero + "Container/Gain/Content_Dungeons/", "TextTitle",
+                string.Format(Text("drop_query_chapter"), 1, Config("dungeon", "dungeons", 10105)["name"]));
+            Assert.Contains("  " + dungeon + "/TextLoot = " + Text("heroes_dungeon_stones"), screen);
+            Assert.Equal(2, screen.Count(l => l.StartsWith("  button " + hero + "Container/Gain/Content_Ways/")));
+            // the first way (the goods table's query, in order) opens the chest panel over the page; the dungeon the map
+            host.Run("click " + hero + "Container/Gain/Content_Ways/ui_HandbookWaysItem(Clone)");
+            string chest = Panel(host, "ui_Chest");
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !" + chest);
+            host.Run("click " + dungeon);
+            string map = Panel(host, "ui_QueryDungeons");
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !" + map);
+
+            // an equipment's page from its backpack detail: the owned piece and its way to the blacksmith
+            const string bag = Layer + "ui_Backpack(Clone)/";
+            var steel = Config("goods", "goods", 4002)["name"].ToString();
+            host.Run("click UIMain/Menu/MainButton");
+            host.Run("click UIMain/Menu/Buttons/btn_backpack");
+            host.Run("click " + bag + "Tabs/Equip");
+            screen = Screen(host, s => s.Count(l => l.StartsWith("  button " + bag + "Goods/")) == ps.goods.Count(g => g.hero_id == 0 && (int)Config("goods", "goods", g.goods_tid)["type"] == 2));
+            foreach (var item in screen.Where(l => l.StartsWith("  button " + bag + "Goods/")).Select(l => l.Substring("  button ".Length)))
+            {
+                host.Run("click " + item);
+                if (Screen(host, s => s.Any(l => l.StartsWith("  " + bag + "Details/Name = "))).Contains("  " + bag + "Details/Name = " + steel)) break;
+            }
+            Screen(host, s => s.Contains("  " + bag + "Details/Name = " + steel) && s.Contains("  " + bag + "Details/ButotnRight/Text = " + Text("backpack_handbook")));
+            host.Run("click " + bag + "Details/ButotnRight");
+            string equip = Panel(host, "ui_Handbook_Equip");
+            host.Run("wait " + equip + "Container/Detail/EquipName");
+            screen = host.Run("screen");
+            Assert.Contains("  " + equip + "Container/Detail/EquipName = " + steel, screen);
+            Assert.Contains("  " + equip + "Container/Detail/Content_Heroes/ui_HandbookOwnedItem(Clone)/TextName = " + steel, screen);
+            Assert.Contains("  " + equip + "Container/Gain/NullDrop = " + Text("drop_notfromdungeon"), screen);
+            host.Run("click " + equip + "Container/Detail/Content_Heroes/ui_HandbookOwnedItem(Clone)/ButtonStrengthen");
+            Panel(host, "ui_Blacksmith");
         });
     }
 }
