@@ -255,7 +255,7 @@ namespace GameServer
                 if (I(rules, "times_limit") > 0 && s.times >= I(rules, "times_limit")) return Err(t, NoTimes);
                 if (s.times >= I(rules, "free_times"))
                 {
-                    int e = Pay(c, Gold, World.At(A(rules, "cost"), s.times - I(rules, "free_times"), 20));
+                    int e = Pay(c, Gold, World.At(A(rules, "cost"), s.times, 20));   // the price the wheel shows for this turn
                     if (e != OK) return Err(t, e);
                 }
                 s.times++; s.star++;
@@ -267,10 +267,12 @@ namespace GameServer
             });
             On<m_lucky_wheel_get_award_tos>(18010, (c, r) => Claim(c, new m_lucky_wheel_get_award_toc(), c.W.Row("lucky_wheel_star", "id", r.award_id), c.Ps.lucky_awards, r.award_id,
                 cfg => c.Ps.lucky.star >= I(cfg, "star")));
+            // award_ids: the activity's reward the player's rank reaches and has not taken yet (the client shows its claim button)
             On<m_rank_activity_state_tos>(18011, (c, r) => new m_rank_activity_state_toc
             {
                 activity_id = r.activity_id, activity_state = 1, end_time = World.Now + 3 * 86400, rank = c.W.Rule("rank_activity_rank", 3),
-            }.With(t => t.award_ids.AddRange(c.Ps.rank_awards)));
+            }.With(t => t.award_ids.AddRange(c.W.Rows("rank_activity").Where(x => I(x, "activity_id") == r.activity_id && t.rank >= I(x, "from") && t.rank <= I(x, "to"))
+                .Select(x => I(x, "award_id")).Where(id => !c.Ps.rank_awards.Contains(id)))));
             On<m_rank_activity_get_rank_award_tos>(18012, (c, r) =>
             {
                 int rank = c.W.Rule("rank_activity_rank", 3);
@@ -290,7 +292,7 @@ namespace GameServer
                 var a = ArenaState(c, false);
                 if (c.W.Person(r.player_id) == null || r.player_id == c.P.id) return Err(t, BadArg);
                 if (a.times >= I(c.W.Rules("arena"), "challenge_times", 5)) return Err(t, NoTimes);
-                if (a.last_challenge_time + I(c.W.Rules("arena"), "challenge_cd") > World.Now) return Err(t, Cooldown);
+                if (I(c.W.Vip(c.P.vip), "reset_arena_cd_times") == 0 && a.last_challenge_time + I(c.W.Rules("arena"), "challenge_cd") > World.Now) return Err(t, Cooldown);
                 c.Ps.pending_target = r.player_id; c.Ps.pending_seed = t.seed;
                 c.Ps.pending_heroes = r.formation?.heroid.Where(id => id > 0).ToList() ?? new List<int>();
                 t.heros.AddRange(LineUp(c, r.player_id));
@@ -326,7 +328,6 @@ namespace GameServer
             {
                 var a = ArenaState(c, false);
                 var t = new m_arena_challenge_time_reset_toc { arena_state = { a } };
-                if (a.challenge_time_reset_times >= I(c.W.Vip(c.P.vip), "reset_arena_cd_times")) return Err(t, NoVip);
                 int e = Pay(c, Gold, World.At(A(c.W.Rules("arena"), "challenge_time_reset_cost"), a.challenge_time_reset_times, 10));
                 if (e != OK) return Err(t, e);
                 a.last_challenge_time = 0; a.challenge_time_reset_times++;
@@ -414,13 +415,25 @@ namespace GameServer
             return true;
         }
 
+        // A whisper as its viewer sees it (kept as sender → type = target): the other party's name and face, type 0 from them, 1 to them.
+        static t_chat_msg View(Ctx c, t_chat_msg m, int viewer)
+        {
+            if (m.channel != Whisper) return m;
+            var v = Session.Clone(m);
+            v.type = 0;
+            if (m.player_id != viewer) return v;
+            var p = c.W.Person(m.type);
+            v.player_id = m.type; v.level = p?.level ?? 1; v.nick = p?.nick ?? ""; v.avatar = p?.avatar ?? 0; v.guild_name = p?.guild_name ?? ""; v.type = 1;
+            return v;
+        }
+
         static void Chat()
         {
             On<m_chat_channel_open_tos>(20103, (c, r) =>
             {
                 c.S.ChannelsOpen = true;
                 var t = new m_chat_channel_open_toc();
-                t.msg.AddRange(c.W.Seed.chat.Where(m => m.msg_id > r.msg_id_start && CanSee(c, m) && !c.Ps.blacklist.Contains(m.player_id)));
+                t.msg.AddRange(c.W.Seed.chat.Where(m => m.msg_id > r.msg_id_start && CanSee(c, m) && !c.Ps.blacklist.Contains(m.player_id)).Select(m => View(c, m, c.P.id)));
                 t.channel_times.AddRange(ChatTimes(c));
                 return t;
             });
@@ -454,7 +467,7 @@ namespace GameServer
                 {
                     foreach (var s in c.W.Online(s => !s.P.blacklist.Contains(c.P.id)
                         && (whisper ? s.P.player.id == r.player_id || s == c.S : !guild || (g != null && c.W.GuildOf(s.P.player.id) == g))))
-                        if (s.ChannelsOpen) s.Send(ChatRecvMsg, new m_chat_msg_toc { msg = m }); else s.Send(ChatNewMsgNotice, new m_chat_has_new_toc());
+                        if (s.ChannelsOpen) s.Send(ChatRecvMsg, new m_chat_msg_toc { msg = View(c, m, s.P.player.id) }); else s.Send(ChatNewMsgNotice, new m_chat_has_new_toc());
                 });
                 return t;
             });
