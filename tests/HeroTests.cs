@@ -29,10 +29,12 @@ public class HeroTests
     }
 
     // The list item whose HeroName is the hero's (a grid reuses its items in another order than the heroes').
-    static string Item(HostProcess host, int tid)
+    static string Item(HostProcess host, int tid) => Item(host.Run("screen"), tid);
+
+    static string Item(List<string> screen, int tid)
     {
         string end = "/HeroName = " + HeroName(tid);
-        var line = host.Run("screen").First(l => l.StartsWith("  " + Heroes + "List/") && l.EndsWith(end));
+        var line = screen.First(l => l.StartsWith("  " + Heroes + "List/") && l.EndsWith(end));
         return line.Substring(2, line.Length - 2 - end.Length);
     }
 
@@ -59,12 +61,12 @@ public class HeroTests
         {
             var ps = server.World.Players[account];
             OpenHeroes(host);
-            var screen = host.Run("screen");
+            var screen = Screen(host, s => s.Any(l => l.StartsWith("  " + Heroes + "List/Uncollected/") && l.EndsWith("/HeroName = " + HeroName(1005))));
             foreach (var h in ps.heroes)
                 Assert.Contains(screen, l => l.StartsWith("  " + Heroes + "List/Collected/") && l.EndsWith("/HeroName = " + HeroName(h.hero_tid)));
             // the unowned: 1004 (enough stones to summon) with the owned, 1005 (none) apart, with their stones
             Assert.Contains(screen, l => l.StartsWith("  " + Heroes + "List/Collected/") && l.EndsWith("/HeroName = " + HeroName(1004)));
-            Assert.Contains("  " + Item(host, 1004) + "/FragmentProgress/FragmentCount = 15/10", screen);
+            Assert.Contains("  " + Item(screen, 1004) + "/FragmentProgress/FragmentCount = 15/10", screen);
             Assert.Contains(screen, l => l.StartsWith("  " + Heroes + "List/Uncollected/") && l.EndsWith("/HeroName = " + HeroName(1005)));
 
             // the strongest hero is selected; its attributes come from its data and the attribute table
@@ -113,7 +115,7 @@ public class HeroTests
             Screen(host, s => s.Any(l => l.StartsWith("  " + Heroes + "List/Collected/") && l.EndsWith("/HeroName = " + HeroName(1004))
                 && s.Contains(l.Substring(0, l.Length - ("/HeroName = " + HeroName(1004)).Length) + "/HeroLevel = 1")));
 
-            // too few stones: where they drop; a dungeon not reached yet says so, a cleared one opens the dungeon map
+            // too few stones: where they drop; a dungeon not reached yet says so, a cleared one opens the dungeon map there
             const string query = Layer + "ui_DropQuery(Clone)/";
             host.Run("click " + Item(host, 1005));
             host.Run("wait " + query + "TextName");
@@ -126,7 +128,11 @@ public class HeroTests
             host.Run("click " + locked);
             Assert.Contains("  ui_Static(Clone)/TextTint/Content = " + Text("drop_query_locked"), host.Run("screen"));
             host.Run("click " + cleared);
-            Screen(host, s => s.Any(l => l.StartsWith("  button GameUI2/") && l.EndsWith("/ui_QueryDungeons(Clone)/Tabs/Normal")));
+            // the map at chapter 1, whose sixth node is that dungeon: its entry panel
+            var node = Screen(host, s => s.Any(l => l.StartsWith("  button GameUI2/") && l.EndsWith("/ui_QueryDungeons(Clone)/Container/1(Clone)/Map/Node6")))
+                .First(l => l.StartsWith("  button GameUI2/") && l.EndsWith("/ui_QueryDungeons(Clone)/Container/1(Clone)/Map/Node6"));
+            host.Run("click " + node.Substring("  button ".Length));
+            Screen(host, s => s.Any(l => l.EndsWith("/ui_DungeonEntry(Clone)/Text_Title = " + Config("dungeon", "dungeons", 10106)["name"])));
         });
     }
 
