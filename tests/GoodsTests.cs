@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
 using System.Threading;
@@ -34,10 +35,34 @@ public class GoodsTests
 
     static string Item(string grid, int place) => grid + "ui_Backpack_GoodsItem(Clone)" + (place > 0 ? "#" + place : "");
 
+    // The path of an open panel by its prefab name (its layer depends on what was open before), once its line shows.
+    static string Panel(HostProcess host, string name) =>
+        Screen(host, l => l.Any(x => x.StartsWith("panel ") && x.EndsWith("/" + name + "(Clone)")))
+            .First(x => x.StartsWith("panel ") && x.EndsWith("/" + name + "(Clone)")).Substring(6) + "/";
+
+    // Buys the goods the shop's buy pop-up shows, and waits until the pop-up has gone.
+    static void Buy(HostProcess host)
+    {
+        string pop = Panel(host, "ui_ShopPop");
+        host.Run("click " + pop + "ButtonSingle");
+        host.Run("wait !" + pop.TrimEnd('/'));
+    }
+
     // The object whose text line on the screen starts with prefix and ends with "/" + child + " = " + text.
+    // A list is found once it is shown the same twice in a row (a list refilled after an answer reuses its items in
+    // another order).
     static string Find(HostProcess host, string prefix, string child, string text)
     {
-        var line = host.Run("screen").First(l => l.StartsWith("  " + prefix) && l.EndsWith("/" + child + " = " + text));
+        Func<List<string>> list = () => host.Run("screen").Where(l => l.StartsWith("  " + prefix)).ToList();
+        var lines = list();
+        for (int i = 0; i < 50; i++)
+        {
+            Thread.Sleep(200);
+            var again = list();
+            if (again.SequenceEqual(lines) && lines.Any(l => l.EndsWith("/" + child + " = " + text))) break;
+            lines = again;
+        }
+        var line = lines.First(l => l.EndsWith("/" + child + " = " + text));
         return line.Substring(2, line.Length - 2 - ("/" + child + " = " + text).Length);
     }
 
@@ -49,16 +74,16 @@ public class GoodsTests
     }
 
     // Polls the screen until it holds; returns it.
-    static System.Collections.Generic.List<string> Screen(HostProcess host, Func<System.Collections.Generic.List<string>, bool> done)
+    static List<string> Screen(HostProcess host, Func<List<string>, bool> done)
     {
         var screen = host.Run("screen");
-        for (int i = 0; i < 100 && !done(screen); i++) { Thread.Sleep(50); screen = host.Run("screen"); }
+        for (int i = 0; i < 300 && !done(screen); i++) { Thread.Sleep(50); screen = host.Run("screen"); }
         Assert.True(done(screen), string.Join("\n", screen));
         return screen;
     }
 
     [Fact]
-    public void ShopBuildingListsTheSeedGoodsBuysRefreshesAndRefusesWithoutGold()
+    public void ShopBuildingListsTheSeedGoodsBuysAGoodsAndAGiftRefreshesAndRefusesWithoutGold()
     {
         InCity("shop", (server, host, account) =>
         {
@@ -74,29 +99,48 @@ public class GoodsTests
             // buy the first goods: coins fall, the server's stock is gone, and the list shows it sold out
             int coin = ps.player.coin, price = shop.shop_goods[0].price;
             host.Run("click " + Shop + "Content/ui_ShopItem(Clone)");
-            host.Run("wait " + Layer + "ui_ShopPop(Clone)/ButtonSingle");
-            Assert.Contains("  " + Layer + "ui_ShopPop(Clone)/GoodsPrice = " + price, host.Run("screen"));
-            host.Run("click " + Layer + "ui_ShopPop(Clone)/ButtonSingle");
-            host.Run("wait !" + Layer + "ui_ShopPop(Clone)");
+            Assert.Contains("  " + Panel(host, "ui_ShopPop") + "GoodsPrice = " + price, host.Run("screen"));
+            Buy(host);
             Until(() => ps.player.coin == coin - price && shop.shop_goods[0].num == 0);
             Screen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + (coin - price))
                 && !l.Any(x => x.StartsWith("  " + Shop + "Content/ui_ShopItem(Clone)/Icon/Count = ")));
 
+            // a gift: bought for gold, the award panel shows what it holds
+            var gift = shop.shop_goods.First(g => g.goods_tid == 8003);
+            int goldBefore = ps.player.gold;
+            host.Run("click " + Find(host, Shop + "Content/", "Name", GoodsName(8003)));
+            Buy(host);
+            string award = Panel(host, "ui_AwardPanel");
+            Until(() => ps.player.gold == goldBefore - gift.price && gift.num == 0);
+            screen = host.Run("screen");
+            Assert.Contains("  " + award + "Title = " + Text("vip_gift_title"), screen);
+            Assert.Contains(screen, l => l.StartsWith("  " + award + "Awards/") && l.Contains(GoodsName(2001)));
+            host.Run("click " + award + "Button");
+            host.Run("wait !" + award.TrimEnd('/'));
+
             // too little gold: the server's refusal in the code's tint
             int gold = ps.player.gold;
-            var dear = shop.shop_goods.First(g => g.price > gold);
+            var dear = shop.shop_goods.First(g => g.price_type == 2 && g.price > gold);
             host.Run("click " + Find(host, Shop + "Content/", "Name", GoodsName(dear.goods_tid)));
-            host.Run("click " + Layer + "ui_ShopPop(Clone)/ButtonSingle");
+            Buy(host);
             host.Run("wait " + ServerError(4));
             Assert.Equal(gold, ps.player.gold);
             Assert.Equal(1, dear.num);
 
-            // refresh: gold is spent and the new list is shown
+            // refresh: its cost asked first; gold is spent, the sold-out goods are back, and the shop's new state is shown
+            // (the next refresh's cost and today's count in the box)
+            Func<string> refreshBox = () => string.Format(Text("shop_refresh_tint"), shop.refresh_cost, Text("money_type_2"), shop.refresh_times);
+            int cost = shop.refresh_cost;
             host.Run("click " + Shop + "ButtonRefresh");
+            host.Run("wait " + refreshBox());
             host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
-            Until(() => ps.player.gold == gold - 10);
-            Screen(host, l => l.Contains("  " + Shop + "Content/ui_ShopItem(Clone)/Name = " + GoodsName(shop.shop_goods[0].goods_tid))
-                && l.Contains("  UIMain/Infos/Gold/Text = " + ps.player.gold));
+            Until(() => ps.player.gold == gold - cost && shop.refresh_times == 1 && shop.shop_goods.All(g => g.num > 0));
+            Screen(host, l => l.Contains("  UIMain/Infos/Gold/Text = " + ps.player.gold) && l.Contains("  " + Shop + "Money/TextMoney = " + ps.player.gold));
+            host.Run("wait !ui_Static(Clone)/MessageBox/ButtonOk");
+            host.Run("click " + Shop + "ButtonRefresh");
+            host.Run("wait " + refreshBox());
+            host.Run("click ui_Static(Clone)/MessageBox/ButtonCancel");
+            Assert.Equal(1, shop.refresh_times);
         });
     }
 
@@ -127,26 +171,24 @@ public class GoodsTests
             var item = shop.shop_goods[1];
             int gold = ps.player.gold, tid = item.goods_tid;
             host.Run("click " + tabbed + "Content/ui_ShopItem(Clone)#1");
-            host.Run("click " + Layer + "ui_ShopPop(Clone)/ButtonSingle");
+            Buy(host);
             Until(() => ps.player.gold == gold - item.price && item.num == 0 && ps.goods.Any(g => g.goods_tid == tid));
             Screen(host, l => l.Contains("  " + tabbed + "Money/TextMoney = " + ps.player.gold));
 
             // the arena tab: its goods for arena coins; the second is more than the coins left
             var arena = ps.shops.First(s => s.shop_id == 2);
             int score = ps.player.score_arena;
-            host.Run("wait !" + Layer + "ui_ShopPop(Clone)");
             host.Run("click " + tabbed + "Tabs/Arena");
             Screen(host, l => l.Contains("  " + tabbed + "Money/TextMoney = " + score)
                 && l.Any(x => x.StartsWith("  " + tabbed + "Content/") && x.EndsWith("/Name = " + GoodsName(arena.shop_goods[0].goods_tid))));
             var dear = arena.shop_goods.OrderByDescending(g => g.price).First();
             var cheap = arena.shop_goods.First(g => g != dear);
             host.Run("click " + Find(host, tabbed + "Content/", "Name", GoodsName(dear.goods_tid)));
-            host.Run("click " + Layer + "ui_ShopPop(Clone)/ButtonSingle");
+            Buy(host);
             Until(() => ps.player.score_arena == score - dear.price);
-            host.Run("wait !" + Layer + "ui_ShopPop(Clone)");
             Screen(host, l => l.Contains("  " + tabbed + "Money/TextMoney = " + ps.player.score_arena));
             host.Run("click " + Find(host, tabbed + "Content/", "Name", GoodsName(cheap.goods_tid)));
-            host.Run("click " + Layer + "ui_ShopPop(Clone)/ButtonSingle");
+            Buy(host);
             host.Run("wait " + ServerError(8));
             Assert.Equal(score - dear.price, ps.player.score_arena);
             Assert.NotEqual(0, cheap.num);
@@ -154,7 +196,7 @@ public class GoodsTests
     }
 
     [Fact]
-    public void BackpackUsesAConsumableAndFragmentsComposeUntilTooFew()
+    public void BackpackUsesAConsumableOpensABoxAndFragmentsComposeUntilTooFew()
     {
         InCity("backpack", (server, host, account) =>
         {
@@ -175,6 +217,23 @@ public class GoodsTests
             Until(() => potion.num == num - 1 && ps.player.energy > energy);
             Screen(host, l => l.Contains("  " + bag + "Details/Count = " + string.Format(Text("backpack_count"), num - 1))
                 && l.Contains("  UIMain/Infos/Energy/Text = " + ps.player.energy + "/" + ps.player.energy_max));
+
+            // the boxes tab: open the wooden box, the award panel lists what it held
+            var box = ps.goods.First(g => g.goods_tid == 3001);
+            int boxes = box.num, potions = ps.goods.First(g => g.goods_tid == 2001).num;
+            host.Run("click " + bag + "Tabs/Box");
+            host.Run("wait " + Find(host, bag + "Goods/", "Count", boxes.ToString()));
+            host.Run("click " + Find(host, bag + "Goods/", "Count", boxes.ToString()));
+            Screen(host, l => l.Contains("  " + bag + "Details/Name = " + GoodsName(3001))
+                && l.Contains("  " + bag + "Details/ButotnRight/Text = " + Text("backpack_box")));
+            host.Run("click " + bag + "Details/ButotnRight");
+            string award = Panel(host, "ui_AwardPanel");
+            Until(() => box.num == boxes - 1 && ps.goods.First(g => g.goods_tid == 2001).num > potions);
+            screen = host.Run("screen");
+            Assert.Contains("  " + award + "Title = " + Text("tower_award_title"), screen);
+            Assert.Contains(screen, l => l.StartsWith("  " + award + "Awards/") && l.Contains(GoodsName(2001)));
+            host.Run("click " + award + "Button");
+            host.Run("wait !" + award.TrimEnd('/'));
             host.Run("click UIMain/btn_back");
             host.Run("wait !" + bag + "Tabs");
 
@@ -340,6 +399,7 @@ public class GoodsTests
 
             // once more: the next free draw waits, so it costs coins
             host.Run("click " + open + "ButtonContainer/ButtonOncemore");
+            host.Run("wait !" + open + "ButtonContainer/ButtonOncemore");
             Until(() => box.times == 2);
             Assert.Equal(1, box.free_now_times);
             int afterSingle = ps.player.coin;
@@ -356,9 +416,9 @@ public class GoodsTests
             // ten draws for the chest's ten price: ten goods
             host.Run("click " + chest + "ButtonTImes10");
             Until(() => box.times == 12);
-            host.Run("wait " + open + "ButtonContainer/ButtonOncemore", 30);
-            screen = host.Run("screen");
-            Assert.Equal(10, screen.Count(l => l.StartsWith("  button " + open + "ItemContainer/ui_ChestGoodsItem(Clone)") && l.EndsWith("/Icon")));
+            // (the goods come one by one, then the buttons)
+            screen = Screen(host, l => l.Count(x => x.StartsWith("  button " + open + "ItemContainer/ui_ChestGoodsItem(Clone)") && x.EndsWith("/Icon")) == 10
+                && l.Contains("  button " + open + "ButtonContainer/ButtonOncemore"));
             Assert.Contains("  " + open + "ButtonContainer/ButtonOncemore/ButtonOncemoreText = " + Text("chest_10times_more"), screen);
             Assert.True(ps.player.coin < afterSingle);
 
