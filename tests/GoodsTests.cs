@@ -430,4 +430,38 @@ public class GoodsTests
             Assert.Equal(left, ps.player.coin);
         });
     }
+
+    [Fact]
+    public void AHeroCardDrawnFromAChestShowsAsAcquiredAndTurnsIntoSoulStones()
+    {
+        InCity("card", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            var box = ps.chests.First(b => b.box_id == 2);
+            const string chest = Layer + "ui_Chest(Clone)/Chest2/";
+            // the gold chest's first draw is the shadow assassin's card; the player has that hero, so it becomes soul stones
+            int gold = ps.player.gold, stones = ps.goods.Where(g => g.goods_tid == 6002).Sum(g => g.num);
+            host.Run("click City/Buildings/Chest");
+            host.Run("wait " + chest + "ButtonTimes1");
+            Assert.Contains("  " + chest + "ButtonTimes1/CostTimes1 = " + Text("chest_free"), host.Run("screen"));
+            host.Run("click " + chest + "ButtonTimes1");
+            string card = Panel(host, "ui_CardAcquired");
+            host.Run("wait " + card + "StoneContainer/StoneDesc");
+            Assert.Contains("  " + card + "StoneContainer/StoneDesc = " + string.Format(Text("card_acquired_desc"), 10), host.Run("screen"));
+            Until(() => ps.goods.Where(g => g.goods_tid == 6002).Sum(g => g.num) == stones + 10);
+            Assert.True(box.free_now_times == 1 && ps.player.gold == gold);
+            Assert.DoesNotContain(ps.goods, g => g.goods_tid == 7002);
+
+            // its button closes the card; the draw's result goes on to its buttons
+            host.Run("click " + card + "HeroContainer/Button");
+            host.Run("wait !" + card.TrimEnd('/'));
+            string open = Panel(host, "ui_ChestOpen");
+            host.Run("wait " + open + "ButtonContainer/ButtonClose");
+            host.Run("click " + open + "ButtonContainer/ButtonClose");
+            host.Run("wait !" + open.TrimEnd('/'));
+            // the backpack read again holds no card to show a second time
+            Thread.Sleep(1000);
+            Assert.DoesNotContain(host.Run("screen"), l => l.StartsWith("panel ") && l.EndsWith("ui_CardAcquired(Clone)"));
+        });
+    }
 }

@@ -627,7 +627,8 @@ namespace GameServer
                 for (int i = 0; i < r.times && pool.Count > 0; i++)
                 {
                     var g = pool[(box.times - r.times + i) % pool.Count];
-                    AddGoods(c, g[0], g[1]);
+                    // a drawn hero card is not kept: UIChestOpen hands it on to be used by its type id (12007, goods_id 0)
+                    if (I(c.W.Goods(g[0]), "type") != 5) AddGoods(c, g[0], g[1]);
                     t.goods_type_list.Add(new p_goods_type_list { goods_tid = g[0], num = g[1] });
                 }
                 return t;
