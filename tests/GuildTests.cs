@@ -13,10 +13,11 @@ public class GuildTests
     const string Finder = Layer + "ui_Guild(Clone)/", Create = Layer + "ui_GuildCreate(Clone)/", Mine = Layer + "ui_GuildMine(Clone)/",
         Input = Layer + "ui_ChangeGuildText(Clone)/", Box = "ui_Static(Clone)/MessageBox/";
 
+    // A config table as the client reads it.
+    static JsonNode Table(string name) => JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", name + ".json")));
+
     // A text of the server_error table, as MyLanguageManager.GetServerNotice gives it.
-    static string Error(int id) =>
-        JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "server_error.json")))["errors"]
-            .AsArray().First(e => (int)e["id"] == id)["desc"].ToString();
+    static string Error(int id) => Table("server_error")["errors"].AsArray().First(e => (int)e["id"] == id)["desc"].ToString();
 
     // The city asks for the player's guild on arrival; the answer to a later request (the chat opened and closed) comes after it.
     static void Settle(HostProcess host)
@@ -68,6 +69,50 @@ public class GuildTests
         host.Run("wait " + text);
     }
 
+    // Until the requests sent so far are answered (the connecting tint shows while one is pending).
+    static void Idle(HostProcess host) => host.Run("wait !ui_Static(Clone)/TopTint");
+
+    // From the city (guild state known): the finder's create panel, name and notice, the confirm box, then my new guild.
+    static void CreateGuild(HostProcess host, string name)
+    {
+        host.Run("click City/Buildings/Guild");
+        host.Run("wait Iron Wolves");
+        host.Run("click " + Finder + "CreateBtn");
+        Enter(host, Create + "NameInput", name);
+        Enter(host, Create + "NoticeInput", "Hoot");
+        host.Run("click " + Create + "Create_Btn");
+        host.Run("click " + Box + "ButtonOk");
+        host.Run("wait " + Mine + "MemberList/ui_GuildMemberItem(Clone)");
+        Idle(host);
+    }
+
+    // A second player in the city, with its guild state known.
+    static HostProcess Second(GameServer.Server server, string account)
+    {
+        var host = new HostProcess(server.HttpPort, account + "-b");
+        ToMainCity(host);
+        Settle(host);
+        return host;
+    }
+
+    // Applies to the guild of that name from the finder.
+    static void Apply(HostProcess host, string name)
+    {
+        host.Run("click City/Buildings/Guild");
+        host.Run("wait " + name);
+        host.Run("click " + Owner(host, "GuildName", name) + "/JoinBtn");
+    }
+
+    // The master's pop-up on the member row of that player, and its button after the confirm box.
+    static void OnMember(HostProcess host, GameServer.PlayerState member, string button, string confirmKey)
+    {
+        var row = Owner(host, "Name", "Lv." + member.player.level + "  " + member.player.nick);
+        host.Run("click " + row);
+        host.Run("click " + row + "/tip_GuildManage(Clone)/" + button);
+        host.Run("wait " + string.Format(Text(confirmKey), member.player.nick));
+        host.Run("click " + Box + "ButtonOk");
+    }
+
     [Fact]
     public void J1_ChatChannelsWorldWithItsCostWhisperAndGuild()
     {
@@ -75,7 +120,7 @@ public class GuildTests
         {
             var world = server.World;
             var player = world.Players[account].player;
-            var rule = JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "chat_channel.json"))).AsArray().First(r => (int)r["channel"] == 1);
+            var rule = Table("chat_channel").AsArray().First(r => (int)r["channel"] == 1);
             int free = (int)rule["free_times"], price = (int)rule["money_price"], gold = player.gold;
             host.Run("click UIMain/Chat/ControlToggle");
             host.Run("wait Anyone for the tower?");
@@ -208,7 +253,7 @@ public class GuildTests
         {
             var world = server.World;
             var player = world.Players[account].player;
-            int gold = player.gold, price = (int)JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "guild.json")))["rules"]["create_gold"];
+            int gold = player.gold, price = (int)Table("guild")["rules"]["create_gold"];
             Settle(host);
             host.Run("click City/Buildings/Guild");
             host.Run("wait Iron Wolves");
@@ -279,6 +324,183 @@ public class GuildTests
             host.Run("click " + Mine + "ActivityBtn");
             host.Run("click " + Mine + "ActivityObj/FubenBtn");
             host.Run("wait " + Text("guild_zwkf"));
+        });
+    }
+
+    [Fact]
+    public void K4_LeavingDisbandingAndTheKickAndDisbandNotices()
+    {
+        InCity("k4", (server, host, account) =>
+        {
+            var world = server.World;
+            int me = world.Players[account].player.id;
+
+            // a member leaves after the confirm box
+            JoinIronWolves(host);
+            Idle(host);
+            host.Run("click " + Mine + "LeaveBtn");
+            host.Run("wait " + Text("guild_messagebox_leave"));
+            host.Run("click " + Box + "ButtonOk");
+            host.Run("wait " + Text("guild_levelshow"));
+            host.Run("wait !" + Mine.TrimEnd('/'));
+            Assert.Null(world.GuildOf(me));
+            Assert.Equal(2, world.Seed.guilds.First(g => g.info.guild_name == "Iron Wolves").members.Count);
+
+            // the master kicks a member: the member is told and is out
+            CreateGuild(host, "Night Owls");
+            var guild = world.GuildOf(me);
+            using (var b = Second(server, account))
+            {
+                var member = world.Players[account + "-b"];
+                Apply(b, "Night Owls");
+                b.Run("wait " + Mine + "MemberList/ui_GuildMemberItem(Clone)#1");
+                host.Run("click UIMain/btn_back");
+                host.Run("click City/Buildings/Guild");
+                host.Run("wait " + Mine + "MemberList/ui_GuildMemberItem(Clone)#1");
+                OnMember(host, member, "KickBtn", "guild_messagebox_kick");
+                b.Run("wait " + Text("guild_bekick"));
+                b.Run("wait !" + Mine.TrimEnd('/'));
+                Assert.Null(world.GuildOf(member.player.id));
+                Assert.Single(guild.members);
+
+                // the master disbands after the confirm box: the member is told and the guild is gone
+                Idle(host);
+                Apply(b, "Night Owls");
+                b.Run("wait " + Mine + "MemberList/ui_GuildMemberItem(Clone)#1");
+                host.Run("click " + Mine + "LeaveBtn");
+                host.Run("wait " + Text("guild_messagebox_disband"));
+                host.Run("click " + Box + "ButtonOk");
+                b.Run("wait " + Text("guild_bedisband"));
+                b.Run("wait !" + Mine.TrimEnd('/'));
+                Assert.DoesNotContain(guild, world.Seed.guilds);
+                Assert.Null(world.GuildOf(me));
+                Assert.Null(world.GuildOf(member.player.id));
+                b.Run("click City/Buildings/Guild");
+                b.Run("wait Iron Wolves");
+                Assert.DoesNotContain(b.Run("screen"), l => l.Contains("Night Owls"));
+                Assert.Empty(b.Exceptions);
+            }
+        });
+    }
+
+    [Fact]
+    public void K5_TheMasterManagesApplicationsSettingsAndHandsOver()
+    {
+        InCity("k5", (server, host, account) =>
+        {
+            var world = server.World;
+            int me = world.Players[account].player.id;
+            const string manage = "GameUI2/UILayer_3/ui_GuildManage(Clone)/", input = "GameUI2/UILayer_3/ui_ChangeGuildText(Clone)/";
+            Settle(host);
+            CreateGuild(host, "Night Owls");
+            var guild = world.GuildOf(me);
+
+            // settings: applications by hand, a level limit (a non-number is refused)
+            host.Run("click " + Mine + "ManageBtn");
+            host.Run("wait " + manage + "LevelText");
+            Idle(host);
+            host.Run("click " + manage + "AutoBtn");
+            Idle(host);
+            Assert.Equal(0, guild.info.auto_deal);
+            host.Run("click " + manage + "LevelBtn");
+            host.Run("type " + input + "TextInput x");
+            host.Run("wait " + Text("guild_changeText_isint"));
+            host.Run("type " + input + "TextInput 12");
+            host.Run("click " + input + "ButtonOK");
+            host.Run("wait !" + input.TrimEnd('/'));
+            Idle(host);
+            Assert.Equal(12, guild.info.level_limit);
+            Assert.Contains("  " + manage + "LevelText = 12", host.Run("screen"));
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !" + manage.TrimEnd('/'));
+
+            // the notice and the icon, from my guild
+            host.Run("click " + Mine + "NoticeMask");
+            host.Run("type " + Input + "TextInput Owls only");
+            host.Run("click " + Input + "ButtonOK");
+            host.Run("wait " + Mine + "GuildNotice");
+            host.Run("wait !" + Input.TrimEnd('/'));
+            Idle(host);
+            Assert.Equal("Owls only", guild.info.notice);
+            Assert.Contains("  " + Mine + "GuildNotice = Owls only", host.Run("screen"));
+            host.Run("click " + Mine + "HeadBtn");
+            host.Run("wait " + Layer + "ui_ChangeGuildIcon(Clone)/GuildIcon/ui_GuildIconItem(Clone)#4");
+            host.Run("click " + Layer + "ui_ChangeGuildIcon(Clone)/GuildIcon/ui_GuildIconItem(Clone)#4");
+            host.Run("wait !" + Layer + "ui_ChangeGuildIcon(Clone)");
+            Idle(host);
+            Assert.Equal(5, guild.info.icon);
+
+            using (var b = Second(server, account))
+            {
+                var member = world.Players[account + "-b"];
+                string row = "Lv." + member.player.level + "  " + member.player.nick;
+
+                // an application refused, then one accepted
+                Apply(b, "Night Owls");
+                b.Run("wait " + Text("guild_join_result"));
+                host.Run("click " + Mine + "ManageBtn");
+                host.Run("wait " + row);
+                host.Run("click " + Owner(host, "Name", row) + "/RefuseBtn");
+                host.Run("wait " + Text("guild_setDealApply"));
+                Idle(host);
+                Assert.Empty(guild.applies);
+                Assert.Null(world.GuildOf(member.player.id));
+                b.Run("click " + Owner(b, "GuildName", "Night Owls") + "/JoinBtn");
+                Idle(b);
+                host.Run("click UIMain/btn_back");
+                host.Run("wait !" + manage.TrimEnd('/'));
+                Idle(host);
+                host.Run("click " + Mine + "ManageBtn");
+                host.Run("wait " + row);
+                host.Run("click " + Owner(host, "Name", row) + "/AgreeBtn");
+                b.Run("wait " + string.Format(Text("guild_applysucc"), "Night Owls"));
+                host.Run("wait " + string.Format(Text("guild_EvenText_1"), DateTime.Now.ToString("yyyy-MM-dd"), member.player.nick));
+                Assert.Same(guild, world.GuildOf(member.player.id));
+
+                // the master hands over; without the right, no managing
+                Idle(host);
+                host.Run("click UIMain/btn_back");
+                host.Run("wait !" + manage.TrimEnd('/'));
+                host.Run("wait " + row);
+                Idle(host);
+                OnMember(host, member, "ConvertBtn", "guild_messagebox_change_master");
+                host.Run("wait " + Text("guild_leave_btn"));
+                Assert.Equal(member.player.id, guild.members.Single(m => m.guild_pos == 1).player_id);
+                var screen = host.Run("screen");
+                Assert.DoesNotContain("  button " + Mine + "ManageBtn", screen);
+                Assert.DoesNotContain("  button " + Mine + "NoticeMask", screen);
+                host.Run("click " + Owner(host, "Name", row));
+                Assert.DoesNotContain(host.Run("screen"), l => l.Contains("tip_GuildManage"));
+                Assert.Empty(b.Exceptions);
+            }
+        });
+    }
+
+    [Fact]
+    public void K6_GuildSignInOncePerDay()
+    {
+        InCity("k6", (server, host, account) =>
+        {
+            var player = server.World.Players[account].player;
+            const string sign = Layer + "ui_GuildSign(Clone)/";
+            var row = Table("guild_sign")["rules"].AsArray().First(r => (int)r["level"] == player.level);
+            int coin = player.coin, reward = (int)row["goods_num"][0];
+            string name = Table("goods")["goods"].AsArray().First(g => (int)g["id"] == (int)row["goods_tid"][0])["name"].ToString();
+            JoinIronWolves(host);
+            Idle(host);
+            host.Run("click " + Mine + "SignBtn");
+            host.Run("wait " + sign + "DescText1");
+            Idle(host);
+            Assert.Contains("  " + sign + "DescText1 = ×" + reward + " " + name, host.Run("screen"));
+            host.Run("click " + sign + "SignBtn");
+            host.Run("wait " + (coin + reward));
+            Assert.Equal(coin + reward, player.coin);
+
+            // signed today: the toggle is off, and signing again gives nothing
+            host.Run("click " + sign + "SignBtn");
+            host.Run("click " + sign + "SignBtn");
+            Idle(host);
+            Assert.Equal(coin + reward, player.coin);
         });
     }
 }

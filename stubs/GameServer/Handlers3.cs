@@ -101,7 +101,7 @@ namespace GameServer
                 var a = g.applies.FirstOrDefault(x => x.player_id == r.player_id);
                 if (a == null) return Err(t, BadArg);
                 g.applies.Remove(a);
-                if (r.deal_res != 1) return t;
+                if (r.deal_res != 0) return t; // the client's deal_res: 0 agree, 1 refuse
                 if (c.W.GuildOf(r.player_id) != null) return Err(t, AlreadyInGuild);
                 if (g.members.Count >= g.info.member_max) return Err(t, GuildFull);
                 g.members.Add(Member(c, r.player_id, c.W.Rule("guild_pos_member", 3)));
@@ -161,7 +161,7 @@ namespace GameServer
             {
                 if (Today(c.Ps.guild_sign_time)) return Err(t, Done);
                 c.Ps.guild_sign_time = World.Now;
-                Give(c, c.W.Row("guild_sign", "level", c.W.Rule("guild_level", 1)));
+                Give(c, c.W.Row("guild_sign", "level", c.P.level));
                 return t;
             }));
             On<m_guild_sign_state_tos>(22023, (c, r) => new m_guild_sign_state_toc { sign_state = Today(c.Ps.guild_sign_time) ? 1 : 0 });

@@ -204,6 +204,7 @@ public class UIMyGuild : UIPanelBase
     {
         if(result == 1)
         {
+            guild_info = mySingleton<MyGuildManage>.Instance.MyGuildInfo;
             mySingleton<MyNetManager>.Instance.guildController.getMemberList();
             GuildCreater.text = string.Format(mySingleton<MyLanguageManager>.Instance.GetSysText("guild_info_creater"), guild_info.master);
             if(guild_info.guild_pos == 1) //攻会长
