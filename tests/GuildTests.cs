@@ -324,6 +324,14 @@ public class GuildTests
             host.Run("click " + Mine + "ActivityBtn");
             host.Run("click " + Mine + "ActivityObj/FubenBtn");
             host.Run("wait " + Text("guild_zwkf"));
+
+            // the player panel's guild button opens it too
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !" + Mine.TrimEnd('/'));
+            host.Run("click UIMain/Head/btn_player");
+            host.Run("wait GameUI2/UILayer_1/ui_PlayerPanel(Clone)/GuildInfo/GuildName");
+            host.Run("click GameUI2/UILayer_1/ui_PlayerPanel(Clone)/GuildInfo/OpenGuildBtn");
+            host.Run("wait " + Mine + "MemberList/ui_GuildMemberItem(Clone)#2");
         });
     }
 
