@@ -8,7 +8,9 @@ using static Shared;
 // the test sets the server's war stage, and ui_GuildMine's war button opens the stage's panel.
 public class GuildWarTests
 {
+    // My guild stays under the war's panels (Irreplaceable): they, their pop-ups and the text pop-up over them are one layer up.
     const string Layer = "GameUI2/UILayer_2/", Mine = Layer + "ui_GuildMine(Clone)/", Input = Layer + "ui_ChangeGuildText(Clone)/",
+        War = "GameUI2/UILayer_3/", WarInput = War + "ui_ChangeGuildText(Clone)/",
         Box = "ui_Static(Clone)/MessageBox/", HeroList = "GameUI3/UILayer_2/ui_BattleHeroList(Clone)/gameObj/";
 
     static string Error(int id) =>
@@ -16,12 +18,12 @@ public class GuildWarTests
             .AsArray().First(e => (int)e["id"] == id)["desc"].ToString();
 
     // Taps the button that opens the guild text pop-up, types the text and confirms it.
-    static void Enter(HostProcess host, string button, string text)
+    static void Enter(HostProcess host, string button, string text, string input = Input)
     {
         host.Run("click " + button);
-        host.Run("type " + Input + "TextInput " + text);
-        host.Run("click " + Input + "ButtonOK");
-        host.Run("wait !" + Input.TrimEnd('/'));
+        host.Run("type " + input + "TextInput " + text);
+        host.Run("click " + input + "ButtonOK");
+        host.Run("wait !" + input.TrimEnd('/'));
     }
 
     // The Guild building, Create, a name and notice, confirmed: the player is the master of a new guild.
@@ -71,7 +73,7 @@ public class GuildWarTests
             const string bingo = Layer + "ui_GuildWarBingo(Clone)/step1/";
             FoundGuild(host);
             ToWar(server, host, 3, 0);
-            host.Run("wait " + bingo + "group4[1]/Name");
+            host.Run("wait Ash Crows");
             var screen = host.Run("screen");
             foreach (var a in server.World.Seed.guild_war.agenda.Where(a => a.step == 8))
                 Assert.Contains("  " + bingo + "group" + (a.pos + 1) / 2 + "[" + (a.pos + 1) % 2 + "]/Name = " + a.guild_name, screen);
@@ -110,12 +112,13 @@ public class GuildWarTests
         InCity("qual", (server, host, account) =>
         {
             var ps = server.World.Players[account];
-            const string qual = Layer + "ui_GuildWarQualification(Clone)/";
+            const string qual = War + "ui_GuildWarQualification(Clone)/";
             FoundGuild(host);
             ps.war1.rest_times = 0;
             ps.war1.last_challenge_time = GameServer.World.Now;
             ToWar(server, host, 2, 0);
             host.Run("wait " + string.Format(Text("guild_war_qual_rest_time"), 0));
+            host.Run("wait " + string.Format(Text("guild_war_total_hurt"), 9000));
             var screen = host.Run("screen");
             Assert.Contains("  " + qual + "GuildList/ui_GuildWarItem(Clone)/GuildName = Iron Wolves", screen);
             Assert.Contains("  " + qual + "GuildList/ui_GuildWarItem(Clone)/DPS = " + string.Format(Text("guild_war_total_hurt"), 12000), screen);
@@ -125,13 +128,13 @@ public class GuildWarTests
             // with challenges left: the line-up, the fight, the damage it reached on the server and on screen
             ps.war1.rest_times = 3;
             ps.war1.last_challenge_time = GameServer.World.Now - 11;
-            host.Run("click City/Buildings/Guild");
-            host.Run("wait " + Mine + "ActivityBtn");
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !" + qual.TrimEnd('/'));
             ToWar(server, host, 2, 0);
             host.Run("wait " + string.Format(Text("guild_war_qual_rest_time"), 3));
             int coin = ps.player.coin;
             host.Run("click " + qual + "ChallengeBtn");
-            LineUp(host, "UILayer_2", "StartButton");
+            LineUp(host, "UILayer_3", "StartButton");
             host.Run("wait " + HeroList + "Auto");
             host.Run("click " + HeroList + "Auto");
             const string result = "GameUI3/UILayer_2/ui_GuildWarBattleQual(Clone)/";
@@ -153,7 +156,7 @@ public class GuildWarTests
         {
             var ps = server.World.Players[account];
             var war = server.World.Seed.guild_war;
-            const string defend = Layer + "ui_GuildWarDefend(Clone)/", info = Layer + "ui_GuildWarDefendInfo(Clone)/";
+            const string defend = War + "ui_GuildWarDefend(Clone)/", info = War + "ui_GuildWarDefendInfo(Clone)/";
             FoundGuild(host);
             ToWar(server, host, 4, 1);
             host.Run("wait " + defend + "HouseBtn[0]");
@@ -165,7 +168,7 @@ public class GuildWarTests
 
             // I post myself with a line-up of one hero
             host.Run("click " + info + "ChangeBtn");
-            LineUp(host, "UILayer_3", "OKButton");
+            LineUp(host, "UILayer_4", "OKButton");
             host.Run("wait " + info + "grid/ui_GuildWarDefendInfoItem(Clone)#1/Name");
             var mine = war.defends[0].defender_list.Single(d => d.player_id == ps.player.id);
             Assert.Single(mine.hero_list1);
@@ -175,7 +178,7 @@ public class GuildWarTests
             host.Run("click " + info + "grid/ui_GuildWarDefendInfoItem(Clone)/KickBtn");
             host.Run("wait !Wolf");
             Assert.DoesNotContain(war.defends[0].defender_list, d => d.nick == "Wolf");
-            Enter(host, info + "InputBtn", "2");
+            Enter(host, info + "InputBtn", "2", WarInput);
             host.Run("wait " + info + "InputText");
             Assert.Equal(2, war.defends[0].max_player);
             host.Run("click " + info + "CloseBtn");
@@ -183,17 +186,17 @@ public class GuildWarTests
 
             // a free buff on house 2's flag, then the houses' level limit
             host.Run("click " + defend + "FlagBtn[0]");
-            const string buff = Layer + "ui_GuildWarDefendBuff(Clone)/GridList/";
+            const string buff = War + "ui_GuildWarDefendBuff(Clone)/GridList/";
             host.Run("wait " + buff + "ui_GuildWarBuffItem(Clone)#1/OK_Btn");
             host.Run("click " + buff + "ui_GuildWarBuffItem(Clone)#1/OK_Btn");
             Until(() => war.defends[1].buff_id == 6);
             // the list shows it set: its row has no button any more
             Until(() => host.Run("screen").Count(l => l.StartsWith("  button " + buff) && l.EndsWith("/OK_Btn")) == 1);
-            host.Run("click " + Layer + "ui_GuildWarDefendBuff(Clone)/CloseBtn");
+            host.Run("click " + War + "ui_GuildWarDefendBuff(Clone)/CloseBtn");
             host.Run("click " + defend + "Setting");
-            const string setting = Layer + "ui_GuildWarDefendSetting(Clone)/";
+            const string setting = War + "ui_GuildWarDefendSetting(Clone)/";
             host.Run("wait " + setting + "CellaText");
-            Enter(host, setting + "CellaBtn", "20");
+            Enter(host, setting + "CellaBtn", "20", WarInput);
             Until(() => host.Run("screen").Contains("  " + setting + "CellaText = 20"));
             Assert.Equal(20, war.level_limits.First(l => l.defend_type == 1).level);
         });
@@ -205,7 +208,7 @@ public class GuildWarTests
     {
         InCity("member", (server, host, account) =>
         {
-            const string defend = Layer + "ui_GuildWarDefend(Clone)/", info = Layer + "ui_GuildWarDefendInfo(Clone)/";
+            const string defend = War + "ui_GuildWarDefend(Clone)/", info = War + "ui_GuildWarDefendInfo(Clone)/";
             host.Run("click UIMain/Chat/ControlToggle");
             host.Run("wait Anyone for the tower?");
             host.Run("click UIMain/Chat/ControlToggle");
