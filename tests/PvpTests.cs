@@ -76,10 +76,14 @@ public class PvpTests
             var screen = host.Run("screen");
             Assert.Contains("  " + Arena + "/TextRank = " + me.arena.rank, screen);
             Assert.Contains("  " + Arena + "/TimesLeft = 5/5", screen);
+            host.Run("click " + Arena + "/ButtonRules");
+            host.Run("wait " + Text("arena_intro").Substring(0, 6));
+            host.Run("click GameUI2/UILayer_2/ui_ArenaIntro(Clone)/ButtonClose");
+            host.Run("wait !GameUI2/UILayer_2/ui_ArenaIntro(Clone)");
 
             // a rival's portrait shows the player's card; refresh: the server picks rivals and the panel shows them
             const string rival = Arena + "/ChallengeTargets/ui_ArenaTargetItem(Clone)";
-            var name = Values(screen, rival + "/TextName").Single();
+            var name = Values(host.Run("screen"), rival + "/TextName").Single();
             host.Run("click " + rival + "/PortraitUIItem");
             Assert.Contains("  " + Arena + "/ui_ArenaPlayerTip(Clone)/TextName = " + name, host.Run("screen"));
             me.arena.arena_targets.Clear();
@@ -220,6 +224,14 @@ public class PvpTests
             Assert.Equal(new[] { 1, 1 }, new[] { mine.tree_id, mine.pit_id });
             Assert.Equal(me.heroes.Select(h => h.id).OrderBy(i => i), mine.hero_list.Select(h => h.hero_id).OrderBy(i => i));
             ScreenWhen(host, s => s.Contains("  " + PitList + "/Pit1/nameText = " + me.player.nick));
+
+            // back at the trees (a moment later): the first shows my pit and what it has yielded; then its pits again
+            Thread.Sleep(1000);
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !" + PitList);
+            ScreenWhen(host, s => s.Contains("  " + Robpit + "/tree1/Mine/Gold = " + string.Format(Text("robpit_tree_get"), 0, Text("robpit_exp"))));
+            host.Run("click " + Robpit + "/tree1");
+            host.Run("wait " + other.nick);
 
             // another's pit: its holder, the fight with the strongest heroes, the result on the server, back to the list
             host.Run("click " + PitList + "/Pit" + other.pit_id + "/clickItem");
