@@ -274,10 +274,15 @@ public class PvpTests
             Assert.Contains("  " + PitList + "/info/pName = " + me.player.nick, screen);
             Assert.Contains("  " + PitList + "/info/levelText = Lv." + me.player.level, screen);
 
-            // the defenders: one put back in the line-up, the server keeps the other two, the info shows them
+            // the defenders: all put back is refused with the line-up's message; two picked, the server keeps them, the
+            // info shows them
             host.Run("click " + PitList + "/info/ChangeBtn");
             host.Run("wait " + PitLineUp + "/OKButton");
-            host.Run("click " + PitLineUp + "/HeroContainer/ui_EmbattleHero(Clone)");
+            for (int i = 0; i < 3; i++) host.Run("click " + PitLineUp + "/HeroContainer/ui_EmbattleHero(Clone)");
+            host.Run("click " + PitLineUp + "/OKButton");
+            host.Run("wait " + Text("embattle_select_tint"));
+            host.Run("click " + PitLineUp + "/Content/ui_EmbattleHero(Clone)");
+            host.Run("click " + PitLineUp + "/Content/ui_EmbattleHero(Clone)#1");
             host.Run("click " + PitLineUp + "/OKButton");
             Until(() => pits.Single(p => p.player_id == me.player.id).hero_list.Count == 2);
             host.Run("wait !" + PitLineUp);
