@@ -230,9 +230,97 @@ public class GuildWarTests
         });
     }
 
-    static void Until(System.Func<bool> done)
+    [Fact]
+    public void L4_TheAttackRoundBreaksAnEmptyHouseBuysABuffForbidsAndChallengesAPost()
     {
-        for (int i = 0; i < 200 && !done(); i++) System.Threading.Thread.Sleep(50);
+        InCity("attack", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            var war = server.World.Seed.guild_war;
+            const string attack = War + "ui_GuildWarAttack(Clone)/", info = War + "ui_GuildWarAttackInfo(Clone)/";
+            FoundGuild(host);
+            ToWar(server, host, 6, 1);
+            Until(() => host.Run("screen").Contains("  " + attack + "TargetScore = 20"));
+
+            // house 3 has no defender left: a tap breaks it; a second tap is refused
+            host.Run("click " + attack + "Houses/House3");
+            host.Run("wait " + Text("guild_war_attack_break_model"));
+            Assert.Equal(1, war.round2.Single(d => d.defend_id == 3).@break);
+            host.Run("wait !" + Text("guild_war_attack_break_model"));
+            host.Run("click " + attack + "Houses/House3");
+            host.Run("wait " + Text("guild_war_attack_break"));
+
+            // an attack buff bought for gold
+            int gold = ps.player.gold;
+            host.Run("click " + attack + "Setting");
+            const string buff = War + "ui_GuildWarDefendBuff(Clone)/GridList/ui_GuildWarBuffItem(Clone)/";
+            host.Run("wait " + buff + "OK_Btn");
+            host.Run("click " + buff + "OK_Btn");
+            host.Run("wait " + Box + "ButtonOk");
+            host.Run("click " + Box + "ButtonOk");
+            host.Run("wait " + Text("guild_war_attack_buff_txt"));
+            Assert.Equal(3, war.attacker_buffs.Single().buff_id);
+            Assert.Equal(gold - 20, ps.player.gold);
+
+            // house 1: the master forbids attacking it and allows it again, then a challenge on its post
+            host.Run("click " + attack + "Houses/House1");
+            host.Run("wait " + info + "ChallengeBtn");
+            host.Run("click " + info + "StopBtn");
+            host.Run("wait !" + info + "ChallengeBtn");
+            Assert.Equal(1, war.round2.Single(d => d.defend_id == 1).forbid_attack);
+            host.Run("click " + info + "StopBtn");
+            host.Run("wait " + info + "ChallengeBtn");
+            Assert.Equal(0, war.round2.Single(d => d.defend_id == 1).forbid_attack);
+            host.Run("click " + info + "ChallengeBtn");
+            LineUp(host, "UILayer_4", "StartButton");
+            host.Run("wait " + HeroList + "Auto");
+            host.Run("click " + HeroList + "Auto");
+            var post = war.round2.Single(d => d.defend_id == 1);
+            Until(() => post.attack_times == 1, 3000);
+            host.Run("wait GameUI3/UILayer_2/" + (post.attack_fail_times == 1 ? "ui_BattleFailed" : "ui_BattleSucc") + "(Clone)");
+        });
+    }
+
+    [Fact]
+    public void L5_TheResultsShowTheRankingAndTheMasterGivesARewardToAMember()
+    {
+        InCity("results", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            var war = server.World.Seed.guild_war;
+            const string best = War + "ui_GuildWarBest(Clone)/", award = War + "ui_GuildWarAward(Clone)/";
+            FoundGuild(host);
+            ToWar(server, host, 1, 0);
+            host.Run("wait Silver Hawks");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + best + "GuildName[0] = Iron Wolves", screen);
+            Assert.Contains("  " + best + "PosName[1] = " + string.Format(Text("guild_info_creater"), "Hawk"), screen);
+            Assert.Contains(screen, l => l.StartsWith("  button " + best + "GoodsList/ui_GuildWarBestGoodsItem(Clone)"));
+
+            // the reward table, from the config
+            host.Run("click " + best + "AwardRankBtn");
+            host.Run("wait " + War + "ui_GuildWarAwardRank(Clone)/RankList/ui_GuildWarAwardRankItem(Clone)#3");
+            host.Run("click " + War + "ui_GuildWarAwardRank(Clone)/CloseBtn");
+            host.Run("wait !" + War + "ui_GuildWarAwardRank(Clone)");
+
+            // the master's assignment: a member without a picked reward is refused, a picked one goes to him by mail
+            host.Run("click " + best + "AwardBtn");
+            host.Run("wait " + award + "GoodsList/ui_GuildWarGoodsItem(Clone)#1");
+            host.Run("wait " + award + "MemberList/ui_GuildWarAwardItem(Clone)/OK_Btn");
+            host.Run("click " + award + "MemberList/ui_GuildWarAwardItem(Clone)/OK_Btn");
+            host.Run("wait " + Text("guild_war_award_noselect"));
+            int mails = ps.mails.Count;
+            host.Run("click " + award + "GoodsList/ui_GuildWarGoodsItem(Clone)");
+            host.Run("click " + award + "MemberList/ui_GuildWarAwardItem(Clone)/OK_Btn");
+            Until(() => war.awards.Count == 1);
+            Assert.Equal(mails + 1, ps.mails.Count);
+            host.Run("wait !" + award + "GoodsList/ui_GuildWarGoodsItem(Clone)#1");
+        });
+    }
+
+    static void Until(System.Func<bool> done, int tries = 200)
+    {
+        for (int i = 0; i < tries && !done(); i++) System.Threading.Thread.Sleep(50);
         Assert.True(done());
     }
 }

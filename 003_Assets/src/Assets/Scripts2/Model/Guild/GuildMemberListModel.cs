@@ -13,7 +13,8 @@ public class GuildMemberListModel : Model
 		//公会成员名单
 
 		if(MyUIManager.Instance.UI_Control!=null && 
-		   MyUIManager.Instance.UI_Control.CurrentLayer!=null)
+		   MyUIManager.Instance.UI_Control.CurrentLayer!=null &&
+		   MyUIManager.Instance.UI_Control.CurrentLayer.GetUIByName(UIConfig.ui_GuildMine)!=null)
         {
 			UIMyGuild board = MyUIManager.Instance.UI_Control.CurrentLayer.GetUIByName(UIConfig.ui_GuildMine) as UIMyGuild;
 			board.setMemberList(message.member_list,message.result);
