@@ -171,6 +171,7 @@ public class GuildTests
             // closing the widget closes the channels
             host.Run("click UIMain/Chat/ControlToggle");
             host.Run("wait !Ready for the war");
+            Idle(host);
             Assert.False(ChannelsOpen(server, account));
         });
     }
@@ -217,7 +218,7 @@ public class GuildTests
             // search by name, then apply to a guild that approves by hand
             Enter(host, Finder + "SearchTextBtn", "Hawk");
             host.Run("click " + Finder + "SearchBtn");
-            host.Run("wait !Iron Wolves");
+            Idle(host);
             screen = host.Run("screen");
             Assert.Contains("  " + Finder + "GuildList/ui_GuildItem(Clone)/GuildName = Silver Hawks", screen);
             Assert.DoesNotContain(screen, l => l.Contains("Dragon Peak"));
