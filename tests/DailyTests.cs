@@ -27,6 +27,13 @@ public class DailyTests
         return screen;
     }
 
+    // Waits (on the test's side) until the server's state holds, for requests the screen doesn't wait for.
+    static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 200 && !done(); i++) System.Threading.Thread.Sleep(50);
+        Assert.True(done());
+    }
+
     // The path of the list item whose text at `field` reads `text` (grids reuse their items, so the order changes).
     static string Item(List<string> screen, string field, string text)
     {
@@ -109,7 +116,7 @@ public class DailyTests
             screen = host.Run("screen");
             Assert.Contains("  " + mail + "/Button/ButtonLabel = " + Text("mail_receive"), screen);
             Assert.Contains("  " + mail + "/MailContent/Attachments/Awards/ui_AwardItem(Clone)/Count = x" + gift.coin, screen);
-            Assert.Equal(1, gift.is_read);
+            Until(() => gift.is_read == 1);
             host.Run("click " + mail + "/Button");
             host.Run("wait !" + mail);
             host.Run("wait " + (coin + gift.coin));
@@ -121,13 +128,13 @@ public class DailyTests
             Assert.DoesNotContain(screen, l => l.EndsWith("/Title = " + gift.title));
 
             // a mail without attachments only closes: nothing more is given
-            host.Run("click " + box + "/Content/ui_MailboxItem(Clone)#1");
+            host.Run("click " + Item(screen, "Title", ps.mails[0].title));
             host.Run("wait " + ps.mails[0].content);
             Assert.Contains("  " + mail + "/Button/ButtonLabel = " + Text("system_close"), host.Run("screen"));
             host.Run("click " + mail + "/Button");
             host.Run("wait !" + mail);
             Assert.Equal(gold + gift.gold, ps.player.gold);
-            Assert.Equal(1, ps.mails.Single().is_read);
+            Until(() => ps.mails.Single().is_read == 1);
         });
     }
 
@@ -167,7 +174,7 @@ public class DailyTests
     }
 
     [Fact]
-    public void ADoneToDoIsFinishedForPointsAndTheReachedChestIsTaken()
+    public void ADoneToDoIsFinishedForPointsTheReachedChestIsTakenAndGoOpensItsPanel()
     {
         InCity("todo", (server, host, account) =>
         {
@@ -200,6 +207,11 @@ public class DailyTests
             Assert.Contains("  " + Award + "/Title = " + Text("todolist_award_title"), screen);
             Assert.Equal(new[] { 1 }, ps.activity.award_id_list);
             Assert.Equal(goods + 2, ps.goods.Where(g => g.goods_tid == 2001).Sum(g => g.num));
+
+            // an activity's Go opens its module's panel (Midas: module 60)
+            host.Run("wait " + todo + "/Content/ui_TodolistItem(Clone)#4");
+            host.Run("click " + Item(host.Run("screen"), "TaskName", "点金手") + "/ButtonItem");
+            host.Run("wait GameUI2/UILayer_1/ui_Midas(Clone)/ButtonUse");
         });
     }
 
@@ -299,6 +311,88 @@ public class DailyTests
             Assert.DoesNotContain(host.Run("screen"), l => l.EndsWith("/AwardBtn"));
             host.Run("click " + act + "/Tabs/Power");
             host.Run("wait " + act + "/Obj/Grid/ui_RankActivityItem(Clone)#1/AwardBtn");
+        });
+    }
+
+    [Fact]
+    public void LeaderboardsListEachTabFromTheServerAndARowShowsThatPlayersCard()
+    {
+        InCity("rank", (server, host, account) =>
+        {
+            const string board = "GameUI2/UILayer_1/ui_RankInfo(Clone)", rows = board + "/RankContainer/Top20Ranks/";
+            var wolf = server.World.Seed.npcs.OrderByDescending(n => n.force).First();
+            Menu(host, "btn_rank");
+            host.Run("wait " + rows + "ui_RankItem(Clone)");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + rows + "ui_RankItem(Clone)/TextDesc = " + string.Format(Text("rank_text_wintime"), wolf.succ_times, 0), screen);
+            Assert.Contains("  " + board + "/RankContainer/MyName = " + server.World.Players[account].player.nick, screen);
+
+            host.Run("click " + board + "/Tabs/Force");
+            host.Run("wait " + string.Format(Text("rank_text_fight"), wolf.force));
+            screen = host.Run("screen");
+            var row = Item(screen, "TextName", wolf.nick);
+            Assert.Contains("  " + row + "/TextDesc = " + string.Format(Text("rank_text_fight"), wolf.force), screen);
+            Assert.Equal(server.World.Seed.npcs.Count + 1, screen.Count(l => l.StartsWith("  " + rows) && l.Contains("/TextName = ")));
+
+            // the row's player: the card with his level and line-up from the server
+            host.Run("click " + row);
+            host.Run("wait " + board + "/ui_ArenaPlayerTip(Clone)/TextName");
+            screen = host.Run("screen");
+            Assert.Contains("  " + board + "/ui_ArenaPlayerTip(Clone)/TextName = " + wolf.nick, screen);
+            Assert.Contains("  " + board + "/ui_ArenaPlayerTip(Clone)/TextLevel = " + wolf.level, screen);
+            Assert.Equal(wolf.heros.Count, screen.Count(l => l.Contains("/ui_ArenaPlayerTip(Clone)/Heroes/") && l.Contains("/TextLevel = ")));
+        });
+    }
+
+    [Fact]
+    public void RedDotsShowWhatWaitsAndClearWhenItIsDone()
+    {
+        InCity("dots", (server, host, account) =>
+        {
+            const string dot = "/TrackPoint", buttons = "UIMain/Menu/Buttons/";
+            const string sign = "GameUI2/UILayer_1/ui_Sign(Clone)", box = "GameUI2/UILayer_1/ui_Mailbox(Clone)", mail = "GameUI2/UILayer_1/ui_MailboxContent(Clone)";
+            const string target = "GameUI2/UILayer_1/ui_TaskTarget(Clone)";
+            // not signed today, unread mail, a finished quest, done activities (and others of the seed); no achievement is finished
+            host.Run("wait UIMain/Menu/MainButton" + dot);
+            host.Run("click UIMain/Menu/MainButton");
+            foreach (var b in new[] { "btn_sign", "btn_mailbox", "btn_task", "btn_todolist" }) host.Run("wait " + buttons + b + dot);
+            host.Run("wait !" + buttons + "btn_achievement" + dot);
+            host.Run("wait UIMain/InfoExtra/btn_vip" + dot);
+
+            host.Run("click " + buttons + "btn_sign");
+            host.Run("wait " + sign + "/Content/ui_SignItem(Clone)#" + (DateTime.Today.Day - 1));
+            host.Run("click " + sign + "/Content/ui_SignItem(Clone)#" + (DateTime.Today.Day - 1));
+            TakeAward(host);
+            host.Run("click " + sign + "/ButtonClose");
+            host.Run("wait !" + sign);
+
+            // both mails read (the gift's taken)
+            host.Run("click UIMain/Menu/MainButton");
+            host.Run("click " + buttons + "btn_mailbox");
+            foreach (var title in server.World.Players[account].mails.Select(x => x.title).ToList())
+            {
+                host.Run("wait " + title);
+                host.Run("click " + Item(host.Run("screen"), "Title", title));
+                host.Run("wait " + mail + "/Button");
+                host.Run("click " + mail + "/Button");
+                host.Run("wait !" + mail);
+            }
+            Until(() => server.World.Players[account].mails.All(x => x.is_read == 1));
+            host.Run("click " + box + "/ButtonClose");
+            host.Run("wait !" + box);
+
+            host.Run("click UIMain/Menu/MainButton");
+            host.Run("click " + buttons + "btn_task");
+            host.Run("wait " + target + "/Content/ui_TaskItem(Clone)");
+            host.Run("click " + target + "/Content/ui_TaskItem(Clone)");
+            TakeAward(host);
+            host.Run("click " + target + "/ButtonClose");
+            host.Run("wait !" + target);
+
+            host.Run("click UIMain/Menu/MainButton");
+            foreach (var b in new[] { "btn_sign", "btn_mailbox", "btn_task" }) host.Run("wait !" + buttons + b + dot);
+            host.Run("wait " + buttons + "btn_todolist" + dot);
+            host.Run("wait UIMain/Menu/MainButton" + dot);
         });
     }
 }

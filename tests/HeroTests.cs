@@ -29,10 +29,12 @@ public class HeroTests
     }
 
     // The list item whose HeroName is the hero's (a grid reuses its items in another order than the heroes').
-    static string Item(HostProcess host, int tid)
+    static string Item(HostProcess host, int tid) => Item(host.Run("screen"), tid);
+
+    static string Item(List<string> screen, int tid)
     {
         string end = "/HeroName = " + HeroName(tid);
-        var line = host.Run("screen").First(l => l.StartsWith("  " + Heroes + "List/") && l.EndsWith(end));
+        var line = screen.First(l => l.StartsWith("  " + Heroes + "List/") && l.EndsWith(end));
         return line.Substring(2, line.Length - 2 - end.Length);
     }
 
@@ -59,12 +61,12 @@ public class HeroTests
         {
             var ps = server.World.Players[account];
             OpenHeroes(host);
-            var screen = host.Run("screen");
+            var screen = Screen(host, s => s.Any(l => l.StartsWith("  " + Heroes + "List/Uncollected/") && l.EndsWith("/HeroName = " + HeroName(1005))));
             foreach (var h in ps.heroes)
                 Assert.Contains(screen, l => l.StartsWith("  " + Heroes + "List/Collected/") && l.EndsWith("/HeroName = " + HeroName(h.hero_tid)));
             // the unowned: 1004 (enough stones to summon) with the owned, 1005 (none) apart, with their stones
             Assert.Contains(screen, l => l.StartsWith("  " + Heroes + "List/Collected/") && l.EndsWith("/HeroName = " + HeroName(1004)));
-            Assert.Contains("  " + Item(host, 1004) + "/FragmentProgress/FragmentCount = 15/10", screen);
+            Assert.Contains("  " + Item(screen, 1004) + "/FragmentProgress/FragmentCount = 15/10", screen);
             Assert.Contains(screen, l => l.StartsWith("  " + Heroes + "List/Uncollected/") && l.EndsWith("/HeroName = " + HeroName(1005)));
 
             // the strongest hero is selected; its attributes come from its data and the attribute table
@@ -110,7 +112,27 @@ public class HeroTests
             string panel = line.Substring("  button ".Length, line.Length - "  button ".Length - "/HeroContainer/Button".Length);
             host.Run("click " + panel + "/HeroContainer/Button");
             host.Run("wait !" + panel);
-            Screen(host, s => s.Contains("  " + Item(host, 1004) + "/HeroLevel = 1"));
+            Screen(host, s => s.Any(l => l.StartsWith("  " + Heroes + "List/Collected/") && l.EndsWith("/HeroName = " + HeroName(1004))
+                && s.Contains(l.Substring(0, l.Length - ("/HeroName = " + HeroName(1004)).Length) + "/HeroLevel = 1")));
+
+            // too few stones: where they drop; a dungeon not reached yet says so, a cleared one opens the dungeon map there
+            const string query = Layer + "ui_DropQuery(Clone)/";
+            host.Run("click " + Item(host, 1005));
+            host.Run("wait " + query + "TextName");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + query + "TextName = " + Config("goods", "goods", 6005)["name"], screen);
+            Assert.Contains("  " + query + "TextCount = (0/10)", screen);
+            string chapter = Text("drop_query_chapter");
+            var cleared = Find(screen, query + "Content/", "Name", string.Format(chapter, 1, Config("dungeon", "dungeons", 10106)["name"]));
+            var locked = Find(screen, query + "Content/", "Name", string.Format(chapter, 1, Config("dungeon", "dungeons", 20103)["name"]));
+            host.Run("click " + locked);
+            Assert.Contains("  ui_Static(Clone)/TextTint/Content = " + Text("drop_query_locked"), host.Run("screen"));
+            host.Run("click " + cleared);
+            // the map at chapter 1, whose sixth node is that dungeon: its entry panel
+            var node = Screen(host, s => s.Any(l => l.StartsWith("  button GameUI2/") && l.EndsWith("/ui_QueryDungeons(Clone)/Container/1(Clone)/Map/Node6")))
+                .First(l => l.StartsWith("  button GameUI2/") && l.EndsWith("/ui_QueryDungeons(Clone)/Container/1(Clone)/Map/Node6"));
+            host.Run("click " + node.Substring("  button ".Length));
+            Screen(host, s => s.Any(l => l.EndsWith("/ui_DungeonEntry(Clone)/Text_Title = " + Config("dungeon", "dungeons", 10106)["name"])));
         });
     }
 
@@ -231,6 +253,156 @@ public class HeroTests
             Until(() => ps.player.skill_point == 10);
             Assert.Equal(gold - 10, ps.player.gold);
             Screen(host, s => s.Contains("  " + Detail + "Skill/TimerCounter/Text = " + string.Format(Text("hero_skillpoint_left"), 10, "")));
+        });
+    }
+
+    // Taps the weapon slot until its page shows what holds (the hero's new equipment reached the client), as a player
+    // taps again when the page still shows the old piece.
+    static void OpenSlot(HostProcess host, Func<List<string>, bool> done)
+    {
+        for (int i = 0; ; i++)
+        {
+            host.Run("click " + Heroes + "Details/Equip10");
+            Thread.Sleep(100);
+            if (done(host.Run("screen"))) return;
+            Assert.True(i < 100);
+            host.Run("click " + Heroes + "MenuDetailEquip/UIItem_Cancel");
+        }
+    }
+
+    // Taps the free pieces of the equipment page's list (those without a text) until the page shows the one named
+    // (again from a fresh screen while the list is still being redrawn).
+    static void TapFreePiece(HostProcess host, string name)
+    {
+        const string page = Heroes + "Equips/";
+        for (int round = 0; round < 5; round++)
+        {
+            var screen = host.Run("screen");
+            foreach (var item in screen.Where(l => l.StartsWith("  button " + page + "EquipList/") && !l.EndsWith("/Icon/UIItem"))
+                .Select(l => l.Substring("  button ".Length)).Where(i => !screen.Any(l => l.StartsWith("  " + i + "/Text = "))))
+            {
+                try { host.Run("click " + item); } catch (InvalidOperationException) { break; }
+                for (int i = 0; i < 30; i++, Thread.Sleep(50))
+                {
+                    var now = host.Run("screen");
+                    if (now.Contains("  " + page + "DetailContainer/EquipName = " + name) && now.Contains("  button " + Heroes + "MenuListEquip/UIItem_Action")) return;
+                }
+                if (host.Run("screen").Contains("  button " + Heroes + "MenuListEquip/UIItem_Cancel")) host.Run("click " + Heroes + "MenuListEquip/UIItem_Cancel");
+            }
+        }
+        Assert.Fail(name + " is not in the list");
+    }
+
+    [Fact]
+    public void AnEquipmentSlotTakesOffPutsOnAndComposesGear()
+    {
+        InCity("equip", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            OpenHeroes(host);
+            var hero = ps.heroes.OrderByDescending(h => h.battle_force).First();
+            const string page = Heroes + "Equips/", list = page + "EquipList/";
+            var sword = ps.goods.Single(g => g.hero_id == hero.id && g.goods_tid == 4001);
+
+            // the weapon slot: its piece on the equipment page, and the menu takes it off
+            host.Run("click " + Heroes + "Details/Equip10");
+            host.Run("wait " + Heroes + "MenuDetailEquip/UIItem_Action");
+            Screen(host, s => s.Contains("  " + page + "DetailContainer/EquipName = " + Config("goods", "goods", 4001)["name"]));
+            host.Run("click " + Heroes + "MenuDetailEquip/UIItem_Action");
+            Until(() => sword.hero_id == 0 && hero.equips[0].id == 0);
+
+            // the empty slot lists the free weapons and the ones to compose; the steel sword goes on
+            OpenSlot(host, s => !s.Contains("  button " + Heroes + "MenuDetailEquip/UIItem_Action"));
+            var screen = Screen(host, s => s.Count(l => l.StartsWith("  button " + list) && !l.EndsWith("/Icon/UIItem")) == 4);
+            var steel = Config("goods", "goods", 4002)["name"].ToString();
+            TapFreePiece(host, steel);
+            host.Run("click " + Heroes + "MenuListEquip/UIItem_Action");
+            Until(() => hero.equips[0].tid == 4002 && ps.goods.Single(g => g.goods_tid == 4002).hero_id == hero.id);
+            OpenSlot(host, s => s.Contains("  " + page + "DetailContainer/EquipName = " + steel));
+
+            // compose the legendary sword from its pieces: the server takes pieces and coins and gives the sword
+            int coin = ps.player.coin, pieces = ps.goods.Single(g => g.goods_tid == 5001).num;
+            screen = Screen(host, s => s.Any(l => l.StartsWith("  " + list) && l.EndsWith("/Text = " + pieces + "/10")));
+            host.Run("click " + Find(screen, list, "Text", pieces + "/10"));
+            host.Run("click " + Heroes + "MenuCompose/UIItem_Action");
+            Until(() => ps.goods.Any(g => g.goods_tid == 4004));
+            Assert.Equal(pieces - 10, ps.goods.Single(g => g.goods_tid == 5001).num);
+            Assert.Equal(coin - 2000, ps.player.coin);
+
+            // the new sword needs a higher hero level: the server refuses it and the screen shows its text
+            var legend = Config("goods", "goods", 4004)["name"].ToString();
+            OpenSlot(host, s => s.Count(l => l.StartsWith("  button " + list) && !l.EndsWith("/Icon/UIItem")
+                && !s.Any(t => t.StartsWith("  " + l.Substring("  button ".Length) + "/Text = "))) == 2);
+            TapFreePiece(host, legend);
+            host.Run("click " + Heroes + "MenuListEquip/UIItem_Action");
+            host.Run("wait " + Config("server_error", "errors", 6)["desc"]);
+            Assert.Equal(4002, hero.equips[0].tid);
+        });
+    }
+
+    // The path of the first panel on the screen whose name is this (a layer of its own or not).
+    static string Panel(HostProcess host, string name) =>
+        Screen(host, s => s.Any(l => l.StartsWith("panel GameUI2/") && l.EndsWith("/" + name + "(Clone)")))
+            .First(l => l.StartsWith("panel GameUI2/") && l.EndsWith("/" + name + "(Clone)")).Substring("panel ".Length) + "/";
+
+    [Fact]
+    public void TheHandbooksShowHeroesAndEquipmentAndTheirWaysLeadToTheirPanels()
+    {
+        InCity("handbook", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            // the handbook from the fragments panel: the heroes in colour, then id order; the first one's page
+            host.Run("click UIMain/Menu/MainButton");
+            host.Run("click UIMain/Menu/Buttons/btn_fragments");
+            host.Run("click " + Layer + "ui_Fragments(Clone)/ButtonHandBook");
+            const string book = Layer + "ui_HandBook(Clone)/";
+            host.Run("wait " + book + "ContainerList/Content_Heroes/ui_HandbookItem(Clone)");
+            Assert.Equal(5, host.Run("screen").Count(l => l.StartsWith("  button " + book + "ContainerList/Content_Heroes/")));
+            host.Run("click " + book + "ContainerList/Content_Heroes/ui_HandbookItem(Clone)");
+            string hero = Panel(host, "ui_Handbook_Hero");
+            host.Run("wait " + hero + "Container/Detail/HeroName");
+            Assert.Contains("  " + hero + "Container/Detail/HeroName = " + HeroName(1001), host.Run("screen"));
+
+            // where its stones come from: the dungeons that drop them (a cleared one opens the map there) and the other ways
+            host.Run("click " + hero + "Container/Detail/ButtonGainStones");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + hero + "Container/Gain/TextName = " + HeroName(1001), screen);
+            var dungeon = Find(screen, hero + "Container/Gain/Content_Dungeons/", "TextTitle",
+                string.Format(Text("drop_query_chapter"), 1, Config("dungeon", "dungeons", 10105)["name"]));
+            Assert.Contains("  " + dungeon + "/TextLoot = " + Text("heroes_dungeon_stones"), screen);
+            Assert.Equal(2, screen.Count(l => l.StartsWith("  button " + hero + "Container/Gain/Content_Ways/")));
+            // the first way (the goods table's query, in order) opens the chest panel over the page; the dungeon the map
+            host.Run("click " + hero + "Container/Gain/Content_Ways/ui_HandbookWaysItem(Clone)");
+            string chest = Panel(host, "ui_Chest");
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !" + chest);
+            host.Run("click " + dungeon);
+            string map = Panel(host, "ui_QueryDungeons");
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !" + map);
+
+            // an equipment's page from its backpack detail: the owned piece and its way to the blacksmith
+            const string bag = Layer + "ui_Backpack(Clone)/";
+            var steel = Config("goods", "goods", 4002)["name"].ToString();
+            host.Run("click UIMain/Menu/MainButton");
+            host.Run("click UIMain/Menu/Buttons/btn_backpack");
+            host.Run("click " + bag + "Tabs/Equip");
+            screen = Screen(host, s => s.Count(l => l.StartsWith("  button " + bag + "Goods/")) == ps.goods.Count(g => g.hero_id == 0 && (int)Config("goods", "goods", g.goods_tid)["type"] == 2));
+            foreach (var item in screen.Where(l => l.StartsWith("  button " + bag + "Goods/")).Select(l => l.Substring("  button ".Length)))
+            {
+                host.Run("click " + item);
+                if (Screen(host, s => s.Any(l => l.StartsWith("  " + bag + "Details/Name = "))).Contains("  " + bag + "Details/Name = " + steel)) break;
+            }
+            Screen(host, s => s.Contains("  " + bag + "Details/Name = " + steel) && s.Contains("  " + bag + "Details/ButotnRight/Text = " + Text("backpack_handbook")));
+            host.Run("click " + bag + "Details/ButotnRight");
+            string equip = Panel(host, "ui_Handbook_Equip");
+            host.Run("wait " + equip + "Container/Detail/EquipName");
+            screen = host.Run("screen");
+            Assert.Contains("  " + equip + "Container/Detail/EquipName = " + steel, screen);
+            Assert.Contains("  " + equip + "Container/Detail/Content_Heroes/ui_HandbookOwnedItem(Clone)/TextName = " + steel, screen);
+            Assert.Contains("  " + equip + "Container/Gain/NullDrop = " + Text("drop_notfromdungeon"), screen);
+            host.Run("click " + equip + "Container/Detail/Content_Heroes/ui_HandbookOwnedItem(Clone)/ButtonStrengthen");
+            Panel(host, "ui_Blacksmith");
         });
     }
 }
