@@ -103,6 +103,18 @@ public class GuildTests
         host.Run("click " + Owner(host, "GuildName", name) + "/JoinBtn");
     }
 
+    // From the manage panel (it took my guild's place) back to the city, then my guild and its manage panel again.
+    static void ToManage(HostProcess host)
+    {
+        Idle(host);
+        host.Run("click UIMain/btn_back");
+        host.Run("wait !" + Layer + "ui_GuildManage(Clone)");
+        host.Run("click City/Buildings/Guild");
+        host.Run("wait " + Mine + "MemberList/ui_GuildMemberItem(Clone)");
+        Idle(host);
+        host.Run("click " + Mine + "ManageBtn");
+    }
+
     // The master's pop-up on the member row of that player, and its button after the confirm box.
     static void OnMember(HostProcess host, GameServer.PlayerState member, string button, string confirmKey)
     {
@@ -399,35 +411,15 @@ public class GuildTests
         {
             var world = server.World;
             int me = world.Players[account].player.id;
-            const string manage = "GameUI2/UILayer_3/ui_GuildManage(Clone)/", input = "GameUI2/UILayer_3/ui_ChangeGuildText(Clone)/";
+            const string manage = Layer + "ui_GuildManage(Clone)/";
             Settle(host);
             CreateGuild(host, "Night Owls");
             var guild = world.GuildOf(me);
-
-            // settings: applications by hand, a level limit (a non-number is refused)
-            host.Run("click " + Mine + "ManageBtn");
-            host.Run("wait " + manage + "LevelText");
-            Idle(host);
-            host.Run("click " + manage + "AutoBtn");
-            Idle(host);
-            Assert.Equal(0, guild.info.auto_deal);
-            host.Run("click " + manage + "LevelBtn");
-            host.Run("type " + input + "TextInput x");
-            host.Run("wait " + Text("guild_changeText_isint"));
-            host.Run("type " + input + "TextInput 12");
-            host.Run("click " + input + "ButtonOK");
-            host.Run("wait !" + input.TrimEnd('/'));
-            Idle(host);
-            Assert.Equal(12, guild.info.level_limit);
-            Assert.Contains("  " + manage + "LevelText = 12", host.Run("screen"));
-            host.Run("click UIMain/btn_back");
-            host.Run("wait !" + manage.TrimEnd('/'));
 
             // the notice and the icon, from my guild
             host.Run("click " + Mine + "NoticeMask");
             host.Run("type " + Input + "TextInput Owls only");
             host.Run("click " + Input + "ButtonOK");
-            host.Run("wait " + Mine + "GuildNotice");
             host.Run("wait !" + Input.TrimEnd('/'));
             Idle(host);
             Assert.Equal("Owls only", guild.info.notice);
@@ -439,6 +431,23 @@ public class GuildTests
             Idle(host);
             Assert.Equal(5, guild.info.icon);
 
+            // settings: applications by hand, a level limit (a non-number is refused)
+            host.Run("click " + Mine + "ManageBtn");
+            host.Run("wait " + manage + "LevelText");
+            Idle(host);
+            host.Run("click " + manage + "AutoBtn");
+            Idle(host);
+            Assert.Equal(0, guild.info.auto_deal);
+            host.Run("click " + manage + "LevelBtn");
+            host.Run("type " + Input + "TextInput x");
+            host.Run("wait " + Text("guild_changeText_isint"));
+            host.Run("type " + Input + "TextInput 12");
+            host.Run("click " + Input + "ButtonOK");
+            host.Run("wait !" + Input.TrimEnd('/'));
+            Idle(host);
+            Assert.Equal(12, guild.info.level_limit);
+            Assert.Contains("  " + manage + "LevelText = 12", host.Run("screen"));
+
             using (var b = Second(server, account))
             {
                 var member = world.Players[account + "-b"];
@@ -447,7 +456,7 @@ public class GuildTests
                 // an application refused, then one accepted
                 Apply(b, "Night Owls");
                 b.Run("wait " + Text("guild_join_result"));
-                host.Run("click " + Mine + "ManageBtn");
+                ToManage(host);
                 host.Run("wait " + row);
                 host.Run("click " + Owner(host, "Name", row) + "/RefuseBtn");
                 host.Run("wait " + Text("guild_setDealApply"));
@@ -456,10 +465,7 @@ public class GuildTests
                 Assert.Null(world.GuildOf(member.player.id));
                 b.Run("click " + Owner(b, "GuildName", "Night Owls") + "/JoinBtn");
                 Idle(b);
-                host.Run("click UIMain/btn_back");
-                host.Run("wait !" + manage.TrimEnd('/'));
-                Idle(host);
-                host.Run("click " + Mine + "ManageBtn");
+                ToManage(host);
                 host.Run("wait " + row);
                 host.Run("click " + Owner(host, "Name", row) + "/AgreeBtn");
                 b.Run("wait " + string.Format(Text("guild_applysucc"), "Night Owls"));
@@ -470,6 +476,7 @@ public class GuildTests
                 Idle(host);
                 host.Run("click UIMain/btn_back");
                 host.Run("wait !" + manage.TrimEnd('/'));
+                host.Run("click City/Buildings/Guild");
                 host.Run("wait " + row);
                 Idle(host);
                 OnMember(host, member, "ConvertBtn", "guild_messagebox_change_master");
