@@ -62,6 +62,7 @@ public class GuildTests
                 .Select(s => (bool)s.GetType().GetField("ChannelsOpen").GetValue(s)).Single();
     }
 
+    // Types a message into the chat channel's input, sends it and waits until it shows.
     static void Send(HostProcess host, string channel, string text)
     {
         host.Run("type UIMain/Chat/Input_" + channel + " " + text);
