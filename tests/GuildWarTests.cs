@@ -8,9 +8,9 @@ using static Shared;
 // the test sets the server's war stage, and ui_GuildMine's war button opens the stage's panel.
 public class GuildWarTests
 {
-    // My guild stays under the war's panels (Irreplaceable): they, their pop-ups and the text pop-up over them are one layer up.
+    // The war's panels open in my guild's place; a line-up over one of their pop-ups opens a layer up.
     const string Layer = "GameUI2/UILayer_2/", Mine = Layer + "ui_GuildMine(Clone)/", Input = Layer + "ui_ChangeGuildText(Clone)/",
-        War = "GameUI2/UILayer_3/", WarInput = War + "ui_ChangeGuildText(Clone)/",
+        War = Layer,
         Box = "ui_Static(Clone)/MessageBox/", HeroList = "GameUI3/UILayer_2/ui_BattleHeroList(Clone)/gameObj/";
 
     static string Error(int id) =>
@@ -128,13 +128,13 @@ public class GuildWarTests
             // with challenges left: the line-up, the fight, the damage it reached on the server and on screen
             ps.war1.rest_times = 3;
             ps.war1.last_challenge_time = GameServer.World.Now - 11;
-            host.Run("click UIMain/btn_back");
-            host.Run("wait !" + qual.TrimEnd('/'));
+            host.Run("click City/Buildings/Guild");
+            host.Run("wait " + Mine + "ActivityBtn");
             ToWar(server, host, 2, 0);
             host.Run("wait " + string.Format(Text("guild_war_qual_rest_time"), 3));
             int coin = ps.player.coin;
             host.Run("click " + qual + "ChallengeBtn");
-            LineUp(host, "UILayer_3", "StartButton");
+            LineUp(host, "UILayer_2", "StartButton");
             host.Run("wait " + HeroList + "Auto");
             host.Run("click " + HeroList + "Auto");
             const string result = "GameUI3/UILayer_2/ui_GuildWarBattleQual(Clone)/";
@@ -168,7 +168,7 @@ public class GuildWarTests
 
             // I post myself with a line-up of one hero
             host.Run("click " + info + "ChangeBtn");
-            LineUp(host, "UILayer_4", "OKButton");
+            LineUp(host, "UILayer_3", "OKButton");
             host.Run("wait " + info + "grid/ui_GuildWarDefendInfoItem(Clone)#1/Name");
             var mine = war.defends[0].defender_list.Single(d => d.player_id == ps.player.id);
             Assert.Single(mine.hero_list1);
@@ -178,7 +178,7 @@ public class GuildWarTests
             host.Run("click " + info + "grid/ui_GuildWarDefendInfoItem(Clone)/KickBtn");
             host.Run("wait !Wolf");
             Assert.DoesNotContain(war.defends[0].defender_list, d => d.nick == "Wolf");
-            Enter(host, info + "InputBtn", "2", WarInput);
+            Enter(host, info + "InputBtn", "2");
             host.Run("wait " + info + "InputText");
             Assert.Equal(2, war.defends[0].max_player);
             host.Run("click " + info + "CloseBtn");
@@ -196,7 +196,7 @@ public class GuildWarTests
             host.Run("click " + defend + "Setting");
             const string setting = War + "ui_GuildWarDefendSetting(Clone)/";
             host.Run("wait " + setting + "CellaText");
-            Enter(host, setting + "CellaBtn", "20", WarInput);
+            Enter(host, setting + "CellaBtn", "20");
             Until(() => host.Run("screen").Contains("  " + setting + "CellaText = 20"));
             Assert.Equal(20, war.level_limits.First(l => l.defend_type == 1).level);
         });
@@ -264,7 +264,7 @@ public class GuildWarTests
 
             // house 1: the master forbids attacking it and allows it again, then a challenge on its post
             host.Run("click " + attack + "Houses/House1");
-            host.Run("wait " + info + "ChallengeBtn");
+            Until(() => host.Run("screen").Any(l => l.StartsWith("  " + info + "EvenText = ")));
             host.Run("click " + info + "StopBtn");
             host.Run("wait !" + info + "ChallengeBtn");
             Assert.Equal(1, war.round2.Single(d => d.defend_id == 1).forbid_attack);
@@ -272,9 +272,8 @@ public class GuildWarTests
             host.Run("wait " + info + "ChallengeBtn");
             Assert.Equal(0, war.round2.Single(d => d.defend_id == 1).forbid_attack);
             host.Run("click " + info + "ChallengeBtn");
-            LineUp(host, "UILayer_4", "StartButton");
-            host.Run("wait " + HeroList + "Auto");
-            host.Run("click " + HeroList + "Auto");
+            // a fight against players fights by itself (no hero list) until one side falls or time runs out
+            LineUp(host, "UILayer_3", "StartButton");
             var post = war.round2.Single(d => d.defend_id == 1);
             Until(() => post.attack_times == 1, 3000);
             host.Run("wait GameUI3/UILayer_2/" + (post.attack_fail_times == 1 ? "ui_BattleFailed" : "ui_BattleSucc") + "(Clone)");
@@ -302,6 +301,7 @@ public class GuildWarTests
             host.Run("wait " + War + "ui_GuildWarAwardRank(Clone)/RankList/ui_GuildWarAwardRankItem(Clone)#3");
             host.Run("click " + War + "ui_GuildWarAwardRank(Clone)/CloseBtn");
             host.Run("wait !" + War + "ui_GuildWarAwardRank(Clone)");
+            System.Threading.Thread.Sleep(500); // the ranking is asked again as the panel comes back on top: its answer first
 
             // the master's assignment: a member without a picked reward is refused, a picked one goes to him by mail
             host.Run("click " + best + "AwardBtn");
@@ -312,8 +312,8 @@ public class GuildWarTests
             int mails = ps.mails.Count;
             host.Run("click " + award + "GoodsList/ui_GuildWarGoodsItem(Clone)");
             host.Run("click " + award + "MemberList/ui_GuildWarAwardItem(Clone)/OK_Btn");
-            Until(() => war.awards.Count == 1);
-            Assert.Equal(mails + 1, ps.mails.Count);
+            Until(() => ps.mails.Count == mails + 1);
+            Assert.Single(war.awards);
             host.Run("wait !" + award + "GoodsList/ui_GuildWarGoodsItem(Clone)#1");
         });
     }
