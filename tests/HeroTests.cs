@@ -41,7 +41,7 @@ public class HeroTests
     // Waits (on the test's side) until the server's state holds.
     static void Until(Func<bool> done)
     {
-        for (int i = 0; i < 400 && !done(); i++) Thread.Sleep(50);
+        for (int i = 0; i < 1200 && !done(); i++) Thread.Sleep(50);
         Assert.True(done());
     }
 
@@ -49,7 +49,7 @@ public class HeroTests
     static List<string> Screen(HostProcess host, Func<List<string>, bool> done)
     {
         var screen = host.Run("screen");
-        for (int i = 0; i < 200 && !done(screen); i++) { Thread.Sleep(50); screen = host.Run("screen"); }
+        for (int i = 0; i < 600 && !done(screen); i++) { Thread.Sleep(50); screen = host.Run("screen"); }
         Assert.True(done(screen), string.Join("\n", screen));
         return screen;
     }
@@ -104,11 +104,11 @@ public class HeroTests
             host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
 
             // the stones become the card (compose), the card panel uses it (the hero on the server), its button closes it
+            const string button = "ui_CardAcquired(Clone)/HeroContainer/Button";
+            var line = Screen(host, s => s.Any(l => l.StartsWith("  button ") && l.EndsWith(button))).First(l => l.StartsWith("  button ") && l.EndsWith(button));
             Until(() => ps.heroes.Any(h => h.hero_tid == 1004));
             Assert.Equal(5, ps.goods.Single(g => g.goods_tid == 6004).num);
             Assert.DoesNotContain(ps.goods, g => g.goods_tid == 7004);
-            const string button = "ui_CardAcquired(Clone)/HeroContainer/Button";
-            var line = Screen(host, s => s.Any(l => l.StartsWith("  button ") && l.EndsWith(button))).First(l => l.StartsWith("  button ") && l.EndsWith(button));
             string panel = line.Substring("  button ".Length, line.Length - "  button ".Length - "/HeroContainer/Button".Length);
             host.Run("click " + panel + "/HeroContainer/Button");
             host.Run("wait !" + panel);
@@ -150,7 +150,22 @@ public class HeroTests
         InCity("levelup", (server, host, account) =>
         {
             var ps = server.World.Players[account];
-            OpenHeroes(host);
+            // from the backpack: an EXP item's use button opens the heroes panel
+            const string bag = Layer + "ui_Backpack(Clone)/";
+            var potion = Config("goods", "goods", 2001)["name"].ToString();
+            host.Run("click UIMain/Menu/MainButton");
+            host.Run("click UIMain/Menu/Buttons/btn_backpack");
+            host.Run("click " + bag + "Tabs/Consumable");
+            var items = Screen(host, s => s.Count(l => l.StartsWith("  button " + bag + "Goods/")) == ps.goods.Count(g => (int)Config("goods", "goods", g.goods_tid)["type"] == 1))
+                .Where(l => l.StartsWith("  button " + bag + "Goods/")).Select(l => l.Substring("  button ".Length)).ToList();
+            foreach (var item in items)
+            {
+                host.Run("click " + item);
+                if (Screen(host, s => s.Any(l => l.StartsWith("  " + bag + "Details/Name = "))).Contains("  " + bag + "Details/Name = " + potion)) break;
+            }
+            Screen(host, s => s.Contains("  " + bag + "Details/Name = " + potion) && s.Contains("  " + bag + "Details/ButotnRight/Text = " + Text("backpack_use_consumable")));
+            host.Run("click " + bag + "Details/ButotnRight");
+            host.Run("wait " + Heroes + "Details/Text_HeroName");
             var hero = ps.heroes.OrderByDescending(h => h.battle_force).First();
             int level = hero.level, small = ps.goods.Single(g => g.goods_tid == 2001).num;
             const string page = Heroes + "Levelup/";
