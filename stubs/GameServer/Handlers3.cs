@@ -101,7 +101,7 @@ namespace GameServer
                 var a = g.applies.FirstOrDefault(x => x.player_id == r.player_id);
                 if (a == null) return Err(t, BadArg);
                 g.applies.Remove(a);
-                if (r.deal_res != 1) return t;
+                if (r.deal_res != 0) return t; // the client's deal_res: 0 agree, 1 refuse
                 if (c.W.GuildOf(r.player_id) != null) return Err(t, AlreadyInGuild);
                 if (g.members.Count >= g.info.member_max) return Err(t, GuildFull);
                 g.members.Add(Member(c, r.player_id, c.W.Rule("guild_pos_member", 3)));
@@ -161,7 +161,7 @@ namespace GameServer
             {
                 if (Today(c.Ps.guild_sign_time)) return Err(t, Done);
                 c.Ps.guild_sign_time = World.Now;
-                Give(c, c.W.Row("guild_sign", "level", c.W.Rule("guild_level", 1)));
+                Give(c, c.W.Row("guild_sign", "level", c.P.level));
                 return t;
             }));
             On<m_guild_sign_state_tos>(22023, (c, r) => new m_guild_sign_state_toc { sign_state = Today(c.Ps.guild_sign_time) ? 1 : 0 });
@@ -324,8 +324,17 @@ namespace GameServer
                 d.buff_id = r.buff_id;
                 return t;
             });
-            On<m_guild_war_defend_tos>(24014, (c, r) => DefendHeroes(c, r.defend_id, r.pos, r.hero_ids1, r.hero_ids2, new m_guild_war_defend_toc { defend_id = r.defend_id, pos = r.pos },
-                t => t.hero_ids1, t => t.hero_ids2));
+            // a member posts himself at a free place of the house with his line-up (the change-hero request keeps his place)
+            On<m_guild_war_defend_tos>(24014, (c, r) => InGuild(c, new m_guild_war_defend_toc { defend_id = r.defend_id, pos = r.pos }, (t, g, me) =>
+            {
+                var d = Defend(c, r.defend_id);
+                if (d != null && !d.defender_list.Any(x => x.pos == r.pos) && (d.max_player == 0 || d.defender_list.Count(x => x.player_id != c.P.id) < d.max_player))
+                {
+                    d.defender_list.RemoveAll(x => x.player_id == c.P.id);
+                    d.defender_list.Add(Defender(c, c.P.id, r.pos));
+                }
+                return DefendHeroes(c, r.defend_id, r.pos, r.hero_ids1, r.hero_ids2, t, x => x.hero_ids1, x => x.hero_ids2);
+            }));
             On<m_guild_war_defend_change_hero_tos>(24015, (c, r) => DefendHeroes(c, r.defend_id, r.pos, r.hero_ids1, r.hero_ids2, new m_guild_war_defend_change_hero_toc { defend_id = r.defend_id, pos = r.pos },
                 t => t.hero_ids1, t => t.hero_ids2));
             On<m_guild_war_defender_level_limit_tos>(24016, (c, r) =>
@@ -411,8 +420,10 @@ namespace GameServer
                 int e = Pay(c, Gold, I(c.W.Row("guild_war_buff", "id", r.buff_id), "gold", 20));
                 if (e == OK)
                 {
-                    var b = gw(c).attacker_buffs.FirstOrDefault(x => x.buff_id == r.buff_id);
-                    if (b == null) gw(c).attacker_buffs.Add(b = new t_guild_war_attacker_buff_state { buff_id = r.buff_id });
+                    // one attack buff at a time, as the client shows it
+                    var b = gw(c).attacker_buffs.FirstOrDefault();
+                    if (b == null) gw(c).attacker_buffs.Add(b = new t_guild_war_attacker_buff_state());
+                    b.buff_id = r.buff_id;
                     b.rest_time = c.W.Rule("war_attack_buff_time", 3600);
                 }
                 t.buff_state.AddRange(gw(c).attacker_buffs);
