@@ -23,17 +23,18 @@ public class GoodsTests
         JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "goods.json")))["goods"]
             .AsArray().First(g => (int)g["id"] == tid)["name"].ToString();
 
-    static int GoodsType(int tid) =>
-        (int)JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "goods.json")))["goods"]
-            .AsArray().First(g => (int)g["id"] == tid)["type"];
-
-    // The place of a goods in a backpack list of these goods types: the unequipped goods, highest type id first (the
-    // order of a list's items until it is filled again: a grid reuses its items in another order).
-    static int Place(GameServer.PlayerState ps, int tid, params int[] types) =>
-        ps.goods.Where(g => g.hero_id == 0 && types.Contains(GoodsType(g.goods_tid))).Select(g => g.goods_tid)
-            .OrderByDescending(t => t).ToList().IndexOf(tid);
-
-    static string Item(string grid, int place) => grid + "ui_Backpack_GoodsItem(Clone)" + (place > 0 ? "#" + place : "");
+    // Taps the goods of a backpack list one by one until the detail shows the one named (a list refilled after an answer
+    // reuses its items in another order, so their places don't tell).
+    static void Pick(HostProcess host, string grid, string detail, string name)
+    {
+        host.Run("wait " + grid + "ui_Backpack_GoodsItem(Clone)");
+        foreach (var item in host.Run("screen").Where(l => l.StartsWith("  button " + grid) && !l.Substring(9 + grid.Length).Contains("/")).Select(l => l.Substring(9)))
+        {
+            host.Run("click " + item);
+            if (host.Run("screen").Contains("  " + detail + "Name = " + name)) return;
+        }
+        Assert.Fail("no " + name + " in " + grid);
+    }
 
     // The path of an open panel by its prefab name (its layer depends on what was open before), once its line shows.
     static string Panel(HostProcess host, string name) =>
@@ -91,19 +92,21 @@ public class GoodsTests
             var shop = ps.shops.First(s => s.shop_id == 1);
             host.Run("click City/Buildings/Shop");
             host.Run("wait " + Shop + "Content/ui_ShopItem(Clone)");
+            string first = Find(host, Shop + "Content/", "Name", GoodsName(shop.shop_goods[0].goods_tid));
             var screen = host.Run("screen");
-            Assert.Contains("  " + Shop + "Content/ui_ShopItem(Clone)/Name = " + GoodsName(shop.shop_goods[0].goods_tid), screen);
-            Assert.Contains("  " + Shop + "Content/ui_ShopItem(Clone)/PriceCount = " + shop.shop_goods[0].price, screen);
+            Assert.Contains("  " + first + "/PriceCount = " + shop.shop_goods[0].price, screen);
+            Assert.Equal(shop.shop_goods.Count, screen.Count(l => l.StartsWith("  " + Shop + "Content/") && l.Contains("/Name = ")));
             Assert.Contains("  " + Shop + "Money/TextMoney = " + ps.player.gold, screen);
 
             // buy the first goods: coins fall, the server's stock is gone, and the list shows it sold out
             int coin = ps.player.coin, price = shop.shop_goods[0].price;
-            host.Run("click " + Shop + "Content/ui_ShopItem(Clone)");
+            Func<List<string>, int> counts = l => l.Count(x => x.StartsWith("  " + Shop + "Content/") && x.Contains("/Icon/Count = "));
+            int shown = counts(screen);
+            host.Run("click " + first);
             Assert.Contains("  " + Panel(host, "ui_ShopPop") + "GoodsPrice = " + price, host.Run("screen"));
             Buy(host);
             Until(() => ps.player.coin == coin - price && shop.shop_goods[0].num == 0);
-            Screen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + (coin - price))
-                && !l.Any(x => x.StartsWith("  " + Shop + "Content/ui_ShopItem(Clone)/Icon/Count = ")));
+            Screen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + (coin - price)) && counts(l) == shown - 1);
 
             // a gift: bought for gold, the award panel shows what it holds
             var gift = shop.shop_goods.First(g => g.goods_tid == 8003);
@@ -162,15 +165,15 @@ public class GoodsTests
             const string tabbed = Layer + "ui_ShopTabbed(Clone)/";
             host.Run("click City/Buildings/ShopMystery");
             host.Run("wait " + tabbed + "Content/ui_ShopItem(Clone)");
+            string card = Find(host, tabbed + "Content/", "Name", GoodsName(shop.shop_goods[0].goods_tid));
             var screen = host.Run("screen");
-            Assert.Contains("  " + tabbed + "Content/ui_ShopItem(Clone)/Name = " + GoodsName(shop.shop_goods[0].goods_tid), screen);
-            Assert.Contains("  " + tabbed + "Content/ui_ShopItem(Clone)/PriceCount = " + shop.shop_goods[0].price, screen);
+            Assert.Contains("  " + card + "/PriceCount = " + shop.shop_goods[0].price, screen);
             Assert.Contains(screen, l => l.StartsWith("  " + tabbed + "DisappearTime"));
 
             // a goods that is no hero card (a card would go on to ui_CardAcquired)
             var item = shop.shop_goods[1];
             int gold = ps.player.gold, tid = item.goods_tid;
-            host.Run("click " + tabbed + "Content/ui_ShopItem(Clone)#1");
+            host.Run("click " + Find(host, tabbed + "Content/", "Name", GoodsName(tid)));
             Buy(host);
             Until(() => ps.player.gold == gold - item.price && item.num == 0 && ps.goods.Any(g => g.goods_tid == tid));
             Screen(host, l => l.Contains("  " + tabbed + "Money/TextMoney = " + ps.player.gold));
@@ -207,7 +210,7 @@ public class GoodsTests
             // the energy potion (subtype 10): its detail, then use one
             var potion = ps.goods.First(g => g.goods_tid == 2011);
             int num = potion.num, energy = ps.player.energy;
-            host.Run("click " + Item(bag + "Goods/", Place(ps, 2011, 1, 2, 3, 6)));
+            Pick(host, bag + "Goods/", bag + "Details/", GoodsName(2011));
             host.Run("wait " + bag + "Details/ButotnRight");
             var screen = host.Run("screen");
             Assert.Contains("  " + bag + "Details/Name = " + GoodsName(2011), screen);
@@ -243,7 +246,7 @@ public class GoodsTests
             int coin = ps.player.coin, swords = ps.goods.Count(g => g.goods_tid == 4004);
             host.Run("click UIMain/Menu/MainButton");
             host.Run("click UIMain/Menu/Buttons/btn_fragments");
-            host.Run("click " + Item(frag + "Goods/", 0));
+            Pick(host, frag + "Goods/", frag + "Details/", GoodsName(5001));
             host.Run("wait " + frag + "Details/ButotnRight");
             Assert.Contains("  " + frag + "Details/ButotnRight/Text = " + Text("backpack_compose"), host.Run("screen"));
             host.Run("click " + frag + "Details/ButotnRight");
@@ -266,7 +269,7 @@ public class GoodsTests
             int num = potion.num, coin = ps.player.coin, price = 50;
             host.Run("click UIMain/Menu/MainButton");
             host.Run("click UIMain/Menu/Buttons/btn_backpack");
-            host.Run("click " + Item(bag + "Goods/", Place(ps, 2001, 1, 2, 3, 6)));
+            Pick(host, bag + "Goods/", bag + "Details/", GoodsName(2001));
             host.Run("wait " + bag + "Details/ButtonLeft");
             var screen = host.Run("screen");
             Assert.Contains("  " + bag + "Details/ButtonLeft/Text = " + Text("backpack_sell"), screen);
