@@ -467,4 +467,27 @@ public class GoodsTests
             Assert.DoesNotContain(host.Run("screen"), l => l.StartsWith("panel ") && l.EndsWith("ui_CardAcquired(Clone)"));
         });
     }
+
+    // The star-up tab is shown from its feature level (feature table: ui_Blacksmith, param 1), the strengthen tab before.
+    [Fact]
+    public void BlacksmithUpgradeTabWaitsForItsFeatureLevel()
+    {
+        var server = GameServer.Server.Start(0, 0, Root);
+        string account = "smith-level-" + Guid.NewGuid().ToString("N");
+        try
+        {
+            server.World.Login(account).player.level = 8;
+            using (var host = new HostProcess(server.HttpPort, account))
+            {
+                ToMainCity(host);
+                host.Run("click City/Buildings/Blacksmith");
+                host.Run("wait " + Smith + "Strengthen/EquipListPanel/EquipList/ui_Blacksmith_EquipItem(Clone)");
+                var screen = host.Run("screen");
+                Assert.Contains("  button " + Smith + "Tabs/Strengthen", screen);
+                Assert.DoesNotContain("  button " + Smith + "Tabs/Upgrade", screen);
+                Assert.Empty(host.Exceptions);
+            }
+        }
+        finally { server.Stop(); }
+    }
 }
