@@ -16,6 +16,24 @@ public class PveTests
     const string HeroList = "GameUI3/UILayer_2/ui_BattleHeroList(Clone)";
     const string Succ = "GameUI3/UILayer_2/ui_BattleSucc(Clone)";
 
+    // As Shared.InCity, with the account's player set up by `seed` before its first login.
+    static void InCityAs(string prefix, Action<GameServer.PlayerState> seed, Action<GameServer.Server, HostProcess, string> job)
+    {
+        var server = GameServer.Server.Start(0, 0, Root);
+        string account = prefix + "-" + Guid.NewGuid().ToString("N");
+        try
+        {
+            seed(server.World.Login(account));
+            using (var host = new HostProcess(server.HttpPort, account))
+            {
+                ToMainCity(host);
+                job(server, host, account);
+                Assert.Empty(host.Exceptions);
+            }
+        }
+        finally { server.Stop(); }
+    }
+
     // A row of a config table (StreamingAssets/.../configs/<file>.json) by its id.
     static JsonNode Row(string file, int id) =>
         JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", file + ".json")))
@@ -186,6 +204,231 @@ public class PveTests
             Assert.DoesNotContain(ps.dungeons, d => d.dungeon_id == 10201 && d.star > 0);
             host.Run("click GameUI3/UILayer_2/ui_BattleFailed(Clone)/ButtonContinue");
             host.Run("wait " + Entry + "/EnterButton");
+        });
+    }
+
+    [Fact]
+    public void N11_ABattlesExpRaisesTheLevelShowsTheLevelUpAndOpensTheLevelsFeature()
+    {
+        // a level-9 player one exp short of level 10, where the trial dungeons open
+        InCityAs("pve-n11", ps => { ps.player.level = 9; ps.player.exp = ps.player.exp_max - 1; }, (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            var trial = Row("feature", 6);
+            string locked = string.Format(Text("feature_locked_tint"), trial["desc"], trial["level"]);
+            host.Run("click City/Buildings/Trial");
+            host.Run("wait " + locked);
+
+            ToLineUp(host);
+            host.Run("click " + Embattle + "/StartButton");
+            host.Run("wait " + HeroList + "/gameObj/Auto");
+            host.Run("click " + HeroList + "/gameObj/Auto");
+            const string levelUp = "GameUI3/UILayer_2/ui_LevelUp(Clone)";
+            host.Run("wait " + levelUp + "/ButtonClose 150");
+            Assert.Equal(10, ps.player.level);
+            var screen = host.Run("screen");
+            Assert.Contains("  " + levelUp + "/Old/Level = " + string.Format(Text("levelup_oldvalue_0"), 9), screen);
+            Assert.Contains("  " + levelUp + "/New/Level = " + string.Format(Text("levelup_newvalue"), 10), screen);
+            Assert.Contains("  " + levelUp + "/Old/Feature = " + string.Format(Text("levelup_oldvalue_4"), trial["desc"]), screen);
+            host.Run("click " + levelUp + "/ButtonClose");
+            host.Run("wait !" + levelUp);
+
+            // back in the city the trial dungeons open
+            host.Run("click " + Succ + "/ButtonContinue");
+            host.Run("wait " + Entry + "/EnterButton");
+            host.Run("click UIMain/btn_back");
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !" + Dungeons);
+            host.Run("click City/Buildings/Trial");
+            host.Run("wait GameUI2/UILayer_2/ui_MaterialDungeon(Clone)");
+        });
+    }
+
+    const string Box = "ui_Static(Clone)/MessageBox";
+
+    [Fact]
+    public void H2_AThreeStarStageSweepsOnceAndAskForVipToSweepMany()
+    {
+        InCity("pve-h2", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            OpenChapterOne(host);
+            host.Run("click " + Dungeons + "/Container/1(Clone)/Map/Node1");
+            host.Run("wait " + Entry + "/FarmContainer/ButtonTimes1");
+            Assert.Contains("  " + Entry + "/FarmContainer/ButtonTimesN/ButtonTextNText = " + string.Format(Text("dungeonentry_timesn"), 10), host.Run("screen"));
+
+            // VIP 1 sweeps once but not many times: the box offers the recharge
+            host.Run("click " + Entry + "/FarmContainer/ButtonTimesN");
+            host.Run("wait " + string.Format(Text("charge_vip_tint"), Text("vip_tint_sweepmulti"), 2));
+            host.Run("click " + Box + "/ButtonCancel");
+
+            var scroll = ps.goods.First(g => g.goods_tid == 2031);
+            int scrolls = scroll.num, energy = ps.player.energy, times = ps.dungeons.First(d => d.dungeon_id == 10101).times;
+            host.Run("click " + Entry + "/FarmContainer/ButtonTimes1");
+            const string result = "GameUI2/UILayer_2/ui_DungeonFarmResult(Clone)";
+            host.Run("wait " + result + "/ButtonClose");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + result + "/Container/ui_DungeonFarmItem(Clone)/Title = " + string.Format(Text("dungeonfarm_waves"), 1), screen);
+            Assert.Contains("  " + result + "/Container/ui_DungeonFarmItem(Clone)/TextExp = " + Row("dungeon", 10101)["team_exp"], screen);
+            Assert.Equal(scrolls - 1, scroll.num);
+            Assert.Equal(energy - 6, ps.player.energy);
+            Assert.Equal(times + 1, ps.dungeons.First(d => d.dungeon_id == 10101).times);
+            host.Run("click " + result + "/ButtonClose");
+            host.Run("wait !" + result);
+        });
+    }
+
+    [Fact]
+    public void H2_AnEliteStageOutOfAttemptsCantSweepAndBuysAttemptsForGold()
+    {
+        // VIP 2 (one reset a day), the elite stage 20101 played its three times
+        InCityAs("pve-h2-reset", ps => { ps.player.vip = 2; ps.dungeons.First(d => d.dungeon_id == 20101).times = 3; }, (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            Thread.Sleep(1500);
+            host.Run("click City/Buildings/Dungeons");
+            host.Run("wait " + Dungeons + "/Container/2(Clone)/Map/Node1");
+            host.Run("click " + Dungeons + "/Tabs/Elite");
+            host.Run("wait " + Dungeons + "/Container/1(Clone)/Map/Node1");
+            host.Run("click " + Dungeons + "/Container/1(Clone)/Map/Node1");
+            host.Run("wait " + Entry + "/TimesContainer/BuyTimes");
+            Assert.Contains("  " + Entry + "/Text_Title = " + Row("dungeon", 20101)["name"], host.Run("screen"));
+            host.Run("wait " + string.Format(Text("dungeonentry_timesleft"), 0, 3));
+
+            host.Run("click " + Entry + "/FarmContainer/ButtonTimes1");
+            host.Run("wait " + Text("dungeon_notimes"));
+
+            int gold = ps.player.gold;
+            host.Run("click " + Entry + "/TimesContainer/BuyTimes");
+            host.Run("wait " + string.Format(Text("dungeon_times_reset_tint"), 50, 0));
+            host.Run("click " + Box + "/ButtonOk");
+            host.Run("wait " + string.Format(Text("dungeonentry_timesleft"), 3, 3));
+            Assert.Equal(gold - 50, ps.player.gold);
+            Assert.Equal(1, ps.dungeons.First(d => d.dungeon_id == 20101).reset);
+            host.Run("wait !" + Entry + "/TimesContainer/BuyTimes");
+        });
+    }
+
+    [Fact]
+    public void H3_AChapterChestOpensOnceItsStarsAreReachedAndShowsItsAwardsOtherwise()
+    {
+        InCity("pve-h3", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            OpenChapterOne(host);
+            // chest 1 asks one star on each of chapter 1's stages (the seed has them): its glow plays, then it opens
+            int coin = ps.player.coin;
+            host.Run("click " + Dungeons + "/Container/1(Clone)/Map/Chest1");
+            const string award = "GameUI2/UILayer_2/ui_AwardPanel(Clone)";
+            host.Run("wait " + award + "/Button");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + award + "/Title = " + Text("tower_award_title"), screen);
+            Assert.Contains(screen, l => l.StartsWith("  " + award + "/Awards/") && l.EndsWith("= x2000"));
+            Assert.Equal(new[] { 1 }, ps.dungeon_chests);
+            Assert.Equal(coin + 2000, ps.player.coin);
+            host.Run("click " + award + "/Button");
+            host.Run("wait !" + award);
+
+            // the elite chest asks three stars on each elite stage of the chapter (the seed has one): a tap shows what it holds
+            host.Run("click " + Dungeons + "/Tabs/Elite");
+            host.Run("wait " + Dungeons + "/Container/1(Clone)/Map/Chest5");
+            host.Run("click " + Dungeons + "/Container/1(Clone)/Map/Chest5");
+            host.Run("wait " + Text("dungeon_chestlabel"));
+            Assert.Equal(new[] { 1 }, ps.dungeon_chests);
+        });
+    }
+
+    [Fact]
+    public void H4_TodaysTrialDungeonOpensItsDifficultiesAndOneIsFought()
+    {
+        InCity("pve-h4", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            // trial chapter 1 (coin, first dungeon 30101) and 2 (exp, 30201) open on their open_week days
+            int week = DateTime.Today.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)DateTime.Today.DayOfWeek;
+            bool Open(int first) => Row("dungeon", first)["open_week"].AsArray().Any(d => (int)d == week);
+            string open = Open(30101) ? "Coin" : "Exp", closed = Open(30101) ? (Open(30201) ? null : "Exp") : "Coin";
+            int first = open == "Coin" ? 30101 : 30201;
+            const string hub = "GameUI2/UILayer_2/ui_MaterialDungeon(Clone)", difficulty = "GameUI2/UILayer_2/ui_DungeonDifficulty(Clone)";
+            Thread.Sleep(1500);
+            host.Run("click City/Buildings/Trial");
+            host.Run("wait " + hub + "/Items/Exp");
+            if (closed != null)
+            {
+                host.Run("click " + hub + "/Items/" + closed);
+                Assert.DoesNotContain(host.Run("screen"), l => l.StartsWith("panel " + difficulty));
+            }
+            host.Run("click " + hub + "/Items/" + open);
+            host.Run("wait " + difficulty + "/ButtonClose");
+            var screen = host.Run("screen");
+            Assert.Contains("  " + difficulty + "/Desc = " + string.Format(Text("dungeonentry_timesleft"), 2, 2), screen);
+            Assert.Contains("  " + difficulty + "/Content/ui_DungeonDifficultyItem(Clone)#1/TextLevel = " + string.Format(Text("dungeon_difficulity_level"), 20), screen);
+
+            // level 15 can't take the level-20 difficulty; the level-10 one goes to the line-up and the fight
+            host.Run("click " + difficulty + "/Content/ui_DungeonDifficultyItem(Clone)#1");
+            host.Run("wait " + string.Format(Text("dungeon_level_locked"), 20));
+            host.Run("click " + difficulty + "/Content/ui_DungeonDifficultyItem(Clone)");
+            host.Run("wait " + Embattle + "/StartButton");
+            foreach (string item in new[] { "", "#1", "#2" }) host.Run("click " + Embattle + "/Content/ui_EmbattleHero(Clone)" + item);
+            host.Run("wait " + Embattle + "/HeroContainer/ui_EmbattleHero(Clone)#2");
+            host.Run("click " + Embattle + "/StartButton");
+            host.Run("wait " + HeroList + "/gameObj/Auto");
+            Assert.Equal(first, ps.pending_dungeon);
+            host.Run("click " + HeroList + "/gameObj/Auto");
+            host.Run("wait " + Succ + "/ButtonContinue 120");
+            var state = ps.dungeons.First(d => d.dungeon_id == first);
+            Assert.Equal(1, state.times);
+            Assert.True(state.last_finish_time > 0);
+            host.Run("click " + Succ + "/ButtonContinue");
+            host.Run("wait " + difficulty + "/ButtonClose");
+            host.Run("wait " + string.Format(Text("dungeonentry_timesleft"), 1, 2));
+        });
+    }
+
+    [Fact]
+    public void H5_AnEndlessStageIsFoughtFromItsEntryAndItsChestClaimed()
+    {
+        InCity("pve-h5", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            const string challenge = "GameUI2/UILayer_2/ui_EndlessChallenge(Clone)", entry = "GameUI2/UILayer_2/ui_Endless_Entry(Clone)";
+            string stage = challenge + "/StageContainer/ui_EndlessChapter(Clone)/List/ui_EndlessStageItem(Clone)";
+            Thread.Sleep(1500);
+            host.Run("click City/Buildings/Endless");
+            host.Run("wait " + stage);
+            var screen = host.Run("screen");
+            Assert.Contains("  " + challenge + "/ChapterTitle = " + string.Format(Text("endless_stage"), 1), screen);
+            Assert.Contains("  " + stage + "/StageName = " + Row("dungeon", 40101)["name"], screen);
+            Assert.Contains("  " + challenge + "/ProgressText = 0/3", screen);
+
+            host.Run("click " + stage);
+            host.Run("wait " + entry + "/ButtonChallenge");
+            Assert.Contains("  " + entry + "/TextDescWaves = " + string.Format(Text("endlessentry_intro"), 3), host.Run("screen"));
+            host.Run("click " + entry + "/ButtonChallenge");
+            host.Run("wait " + Embattle + "/StartButton");
+            // no endless line-up yet: Start asks for heroes
+            host.Run("click " + Embattle + "/StartButton");
+            host.Run("wait " + Text("embattle_select_tint"));
+            foreach (string item in new[] { "", "#1", "#2" }) host.Run("click " + Embattle + "/Content/ui_EmbattleHero(Clone)" + item);
+            host.Run("wait " + Embattle + "/HeroContainer/ui_EmbattleHero(Clone)#2");
+            host.Run("click " + Embattle + "/StartButton");
+            host.Run("wait " + HeroList + "/gameObj/Auto");
+            Assert.Equal(40101, ps.pending_dungeon);
+            host.Run("click " + HeroList + "/gameObj/Auto");
+            host.Run("wait " + Succ + "/ButtonContinue 150");
+            Assert.True(ps.dungeons.First(d => d.dungeon_id == 40101).star >= 1);
+
+            // back on the entry sheet: the stage's chest is claimed once
+            host.Run("click " + Succ + "/ButtonContinue");
+            host.Run("wait " + entry + "/ButtonClaim");
+            int coin = ps.player.coin;
+            host.Run("click " + entry + "/ButtonClaim");
+            const string award = "GameUI2/UILayer_3/ui_AwardPanel(Clone)";
+            host.Run("wait " + award + "/Button");
+            Assert.Contains(6, ps.dungeon_chests);
+            Assert.Equal(coin + 3000, ps.player.coin);
+            host.Run("click " + award + "/Button");
+            host.Run("wait " + entry + "/ButtonClaimed");
         });
     }
 }
