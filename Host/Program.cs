@@ -6,6 +6,7 @@
 //   screen              the open panels: "panel PATH", then "  PATH = text" and "  button PATH" lines
 //   wait PATH|TEXT [s]  run frames until an active object PATH exists or a visible text contains TEXT (default 30 s);
 //   wait !PATH|TEXT [s] until neither is there
+//   sprite PATH         the name of the sprite shown at PATH: "sprite NAME"
 //   drag X1 X2          a touch pressed at screen x X1, moved to X2 over a few frames and released; answers the city
 //                       camera's x (MainCameraControl) once it has settled: "camera X"
 //   quit                (the program also ends when the game calls Application.Quit)
@@ -187,6 +188,13 @@ static class Program
                         if (Clock.Elapsed.TotalSeconds > until) { Out.WriteLine("error: timeout"); return false; }
                         Step();
                     }
+                    break;
+                }
+                case "sprite":
+                {
+                    var sprite = Find(arg)?.GetComponent<tk2dBaseSprite>();
+                    if (sprite == null) { Out.WriteLine("error: no active sprite " + arg); return false; }
+                    Out.WriteLine("sprite " + sprite.CurrentSprite.name);
                     break;
                 }
                 case "drag":

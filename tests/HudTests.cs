@@ -90,12 +90,16 @@ public class HudTests
             Assert.Contains("  UIMain/Head/RoleName = Alice", screen);
             Assert.Contains("  " + Panel + "/PlayerName = Alice", screen);
 
+            Assert.Equal(new[] { "sprite 1001" }, host.Run("sprite UIMain/Head/HeadIcon"));
             host.Run("click " + Panel + "/ButtonChangeHead");
             const string avatar = Layer + "ui_ChangeAvatar(Clone)";
             host.Run("wait " + avatar + "/HeroAvatars/ui_AvatarItem(Clone)#2");
             host.Run("click " + avatar + "/HeroAvatars/ui_AvatarItem(Clone)#2");
             host.Run("wait !" + avatar);
             WaitFor(() => server.World.Players[account].player.avatar == 1003);
+            for (int i = 0; i < 100 && host.Run("sprite UIMain/Head/HeadIcon")[0] != "sprite 1003"; i++) Thread.Sleep(50);
+            Assert.Equal(new[] { "sprite 1003" }, host.Run("sprite UIMain/Head/HeadIcon"));
+            Assert.Equal(new[] { "sprite 1003" }, host.Run("sprite " + Panel + "/HeadIcon"));
         });
     }
 

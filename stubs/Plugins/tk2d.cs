@@ -13,6 +13,7 @@ public class tk2dSpriteCollectionSize
 
 public class tk2dSpriteDefinition
 {
+    public string name;
     public Bounds GetBounds() => new Bounds(Vector3.zero, Vector3.zero);
 }
 
@@ -26,13 +27,15 @@ public class tk2dBaseSprite : MonoBehaviour
     public Vector3 scale { get; set; } = Vector3.one;
     public int SortingOrder { get; set; }
     public tk2dSpriteCollectionData Collection { get; private set; }
-    public tk2dSpriteDefinition CurrentSprite => new tk2dSpriteDefinition();
+    string _spriteName;
+    public tk2dSpriteDefinition CurrentSprite => new tk2dSpriteDefinition { name = _spriteName };
 
     public bool SetSprite(string spriteName) => SetSprite(Collection, spriteName);
 
     public bool SetSprite(tk2dSpriteCollectionData newCollection, string spriteName)
     {
         Collection = newCollection;
+        _spriteName = spriteName;
         return spriteName != null;
     }
 }
