@@ -189,10 +189,15 @@ public class HudTests
             var screen = host.Run("screen");
             Assert.Contains("  button City/Buildings/ShopVip", screen);
             Assert.DoesNotContain("  button City/Buildings/ShopMystery", screen);
-            host.Run("click City/Buildings/Trial");
-            host.Run("wait GameUI2/UILayer_2/ui_MaterialDungeon(Clone)");
-            host.Run("click UIMain/btn_back");
-            host.Run("wait !GameUI2/UILayer_2/ui_MaterialDungeon(Clone)");
+            // each building opens the panel it is bound to (the guild building the guild list, the player having none)
+            foreach (var (building, panel) in new[] { ("Dungeons", "ui_Dungeons"), ("Trial", "ui_MaterialDungeon"), ("Endless", "ui_EndlessChallenge"),
+                ("Arena", "ui_Arena"), ("Shop", "ui_Shop"), ("Chest", "ui_Chest"), ("Blacksmith", "ui_Blacksmith"), ("Guild", "ui_Guild") })
+            {
+                host.Run("click City/Buildings/" + building);
+                host.Run("wait GameUI2/UILayer_2/" + panel + "(Clone)");
+                host.Run("click UIMain/btn_back");
+                host.Run("wait !GameUI2/UILayer_2/" + panel + "(Clone)");
+            }
             server.World.Players[account].shops.First(sh => sh.shop_id == 4).disappear_time = GameServer.World.Now + 3600;
             server.Push(13013, new proto.m_goods_shop_open_toc { shop_id = 4 });
             // the server opens the mystery shop: its tint, and its building stands until it closes
