@@ -431,4 +431,58 @@ public class PveTests
             host.Run("wait " + entry + "/ButtonClaimed");
         });
     }
+
+    [Fact]
+    public void H6_ATowerFloorIsFoughtItsChestOpenedTheTowerResetAndItsExchangeShown()
+    {
+        InCity("pve-h6", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            const string tower = "GameUI2/UILayer_2/ui_Tower(Clone)", tip = tower + "/tip_TowerEnemy(Clone)";
+            const string lineUp = "GameUI2/UILayer_3/ui_Embattle(Clone)";
+            Thread.Sleep(1500);
+            host.Run("click City/Buildings/Tower");
+            host.Run("wait " + string.Format(Text("tower_timesleft"), ps.tower_reset_times));
+
+            // floor 2 is not reached: its enemies show without Fight; floor 1's with it
+            host.Run("click " + tower + "/Content/Floor2");
+            host.Run("wait " + tip + "/Text_Name");
+            Assert.DoesNotContain("  button " + tip + "/ButtonFight", host.Run("screen"));
+            host.Run("click " + tip + "/ButtonClose");
+            host.Run("click " + tower + "/Content/Floor1");
+            host.Run("wait " + tip + "/ButtonFight");
+            var npc = server.World.Seed.npcs[1];
+            Assert.Contains("  " + tip + "/Text_Name = " + npc.nick, host.Run("screen"));
+            host.Run("click " + tip + "/ButtonFight");
+            host.Run("wait " + lineUp + "/StartButton");
+            foreach (string item in new[] { "", "#1", "#2" }) host.Run("click " + lineUp + "/Content/ui_EmbattleHero(Clone)" + item);
+            host.Run("wait " + lineUp + "/HeroContainer/ui_EmbattleHero(Clone)#2");
+            host.Run("click " + lineUp + "/StartButton");
+            host.Run("wait " + Succ + "/ButtonContinue 150");
+            Assert.Equal(2, ps.tower_state);
+
+            // back at the tower the floor's chest bubble opens the chest: the next floor is the current one
+            host.Run("click " + Succ + "/ButtonContinue");
+            host.Run("wait " + tower + "/Content/Floor1/Bubble/UIItem");
+            int coin = ps.player.coin;
+            host.Run("click " + tower + "/Content/Floor1/Bubble/UIItem");
+            const string award = "GameUI2/UILayer_2/ui_AwardPanel(Clone)";
+            host.Run("wait " + award + "/Button");
+            Assert.Equal(2, ps.tower_stage);
+            Assert.True(ps.player.coin > coin);
+            host.Run("click " + award + "/Button");
+            host.Run("wait !" + award);
+
+            // the reset (one left) takes the tower back to floor 1
+            host.Run("click " + tower + "/ButtonReset");
+            host.Run("wait " + Text("tower_reset_tint "));
+            host.Run("click " + Box + "/ButtonOk");
+            host.Run("wait " + string.Format(Text("tower_timesleft"), 0));
+            Assert.Equal(1, ps.tower_stage);
+            Assert.Equal(0, ps.tower_reset_times);
+
+            host.Run("click " + tower + "/ButtonExchange");
+            host.Run("wait GameUI2/UILayer_3/ui_ShopTabbed(Clone)");
+        });
+    }
 }

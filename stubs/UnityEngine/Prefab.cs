@@ -11,7 +11,7 @@
 //   @res/path                   another prefab (Resources.Load): the prefab GameObject, or its component of the member's type
 //   /  or  /child/path          an object of this prefab (the root, or a child): the GameObject or its component
 //   [n]                         an array or List<T> of n items; Object items are placeholder children named "member[i]"
-//   a | b | c                   an array or List<T> of these items (each item may be @res/path, /path or a simple value)
+//   a | b | c                   an array or List<T> of these items (each item may be @res/path, /path, null or a simple value)
 //   text                        string (the rest of the line), int, float, bool, enum name, or "x y z" for Vector2/3/Color
 // Example (a panel with a close button, an item template from another prefab and three star placeholders):
 //   UIMain
@@ -140,6 +140,7 @@ namespace UnityEngine
 
         static object Item(GameObject root, Type type, string s)
         {
+            if (s == "null" && !type.IsValueType) return null;
             if (typeof(Object).IsAssignableFrom(type) && s.StartsWith("@"))
                 return As(Resources.Load(s.Substring(1).Trim()), type) ?? throw new FileNotFoundException("no resource " + s);
             if ((type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)) && s.StartsWith("/"))
