@@ -485,4 +485,30 @@ public class PveTests
             host.Run("wait GameUI2/UILayer_3/ui_ShopTabbed(Clone)");
         });
     }
+
+    [Fact]
+    public void N9_ANewAccountsFirstLoginPlaysTheIntroBattleWithTheTutorialsFirstBubble()
+    {
+        var server = GameServer.Server.Start(0, 0, Root);
+        string account = "pve-n9-" + Guid.NewGuid().ToString("N");
+        try
+        {
+            var ps = server.World.Login(account);
+            ps.first = true;
+            using (var host = new HostProcess(server.HttpPort, account))
+            {
+                host.Run("wait Login/Gateway/Selected/ButtonEnter");
+                host.Run("click Login/Gateway/Selected/ButtonEnter");
+                // is_first: scene 3, the first battle (its monsters on our side), paused by tutorial 1's bubble
+                host.Run("wait ui_Bubble(Clone)/Content");
+                var screen = host.Run("screen");
+                string bubble = (string)Row("tutorial_trigger", 1)["bubble"];
+                Assert.Contains(screen, l => l.StartsWith("  ui_Bubble(Clone)/Content = ") && l.Substring(l.IndexOf('=') + 2).Replace("\\n", "") == bubble);
+                Assert.Contains("  BattleUI/Hud/Text_Stage = 1/" + Row("dungeon", 10101)["stages"].AsArray().Count, screen);
+                Assert.False(ps.first);
+                Assert.Empty(host.Exceptions);
+            }
+        }
+        finally { server.Stop(); }
+    }
 }

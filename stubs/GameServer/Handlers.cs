@@ -242,7 +242,9 @@ namespace GameServer
                     c.S.NoticesSent = true;
                     c.After.Add(() => { foreach (var n in c.W.Seed.gm_notices) c.Push(ChatGMNotice, n); foreach (var n in c.W.Seed.notices) c.Push(ChatNotice, n); });
                 }
-                return new m_player_info_toc { player = c.P, timestamp = World.Now, is_first = 0 };
+                int first = c.Ps.first ? 1 : 0;
+                c.Ps.first = false;
+                return new m_player_info_toc { player = c.P, timestamp = World.Now, is_first = first };
             });
             On<m_player_gold_hand_state_tos>(11002, (c, r) => new m_player_gold_hand_state_toc { times = c.Ps.midas_times, max_times = I(c.W.Vip(c.P.vip), "gold_hand_times", 10) });
             On<m_player_gold_hand_tos>(11003, (c, r) =>

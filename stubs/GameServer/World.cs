@@ -66,6 +66,8 @@ namespace GameServer
         public List<int> cont_awards_got = new List<int>();
         public t_guild_war_round1_player_state war1 = new t_guild_war_round1_player_state();
         public List<t_guild_war_guess_one> guesses = new List<t_guild_war_guess_one>();
+        // A new account's first login (is_first) when a test's call or the account's seed asks for it; answered once.
+        public bool first;
         [JsonIgnore] public int pending_dungeon, pending_target, pending_tree, pending_pit, pending_seed;
         [JsonIgnore] public List<int> pending_heroes = new List<int>();
     }
@@ -84,6 +86,7 @@ namespace GameServer
         public List<m_chat_notice_string_toc> gm_notices = new List<m_chat_notice_string_toc>();
         public List<t_mail_one> kick_mail = new List<t_mail_one>();
         public GuildWar guild_war = new GuildWar();
+        public List<string> first_accounts = new List<string>();
     }
 
     public sealed class World
@@ -168,6 +171,7 @@ namespace GameServer
             foreach (var h in ps.heroes) Complete(h);
             if (ps.player.energy_refresh_lasttime == 0) ps.player.energy_refresh_lasttime = Now;
             if (ps.player.skill_point_last_time == 0) ps.player.skill_point_last_time = Now;
+            ps.first = Seed.first_accounts.Contains(account);
             if (Players.Count > 0)
             {
                 ps.player.id += Players.Count;
