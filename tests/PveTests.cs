@@ -260,7 +260,11 @@ public class PveTests
             // VIP 1 sweeps once but not many times: the box offers the recharge
             host.Run("click " + Entry + "/FarmContainer/ButtonTimesN");
             host.Run("wait " + string.Format(Text("charge_vip_tint"), Text("vip_tint_sweepmulti"), 2));
-            host.Run("click " + Box + "/ButtonCancel");
+            host.Run("click " + Box + "/ButtonOk");
+            const string charge = "GameUI2/UILayer_2/ui_Charge(Clone)";
+            host.Run("wait " + charge + "/ButtonClose");
+            host.Run("click " + charge + "/ButtonClose");
+            host.Run("wait !" + charge);
 
             var scroll = ps.goods.First(g => g.goods_tid == 2031);
             int scrolls = scroll.num, energy = ps.player.energy, times = ps.dungeons.First(d => d.dungeon_id == 10101).times;
