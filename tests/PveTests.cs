@@ -260,7 +260,11 @@ public class PveTests
             // VIP 1 sweeps once but not many times: the box offers the recharge
             host.Run("click " + Entry + "/FarmContainer/ButtonTimesN");
             host.Run("wait " + string.Format(Text("charge_vip_tint"), Text("vip_tint_sweepmulti"), 2));
-            host.Run("click " + Box + "/ButtonCancel");
+            host.Run("click " + Box + "/ButtonOk");
+            const string charge = "GameUI2/UILayer_2/ui_Charge(Clone)";
+            host.Run("wait " + charge + "/ButtonClose");
+            host.Run("click " + charge + "/ButtonClose");
+            host.Run("wait !" + charge);
 
             var scroll = ps.goods.First(g => g.goods_tid == 2031);
             int scrolls = scroll.num, energy = ps.player.energy, times = ps.dungeons.First(d => d.dungeon_id == 10101).times;
@@ -430,5 +434,85 @@ public class PveTests
             host.Run("click " + award + "/Button");
             host.Run("wait " + entry + "/ButtonClaimed");
         });
+    }
+
+    [Fact]
+    public void H6_ATowerFloorIsFoughtItsChestOpenedTheTowerResetAndItsExchangeShown()
+    {
+        InCity("pve-h6", (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            const string tower = "GameUI2/UILayer_2/ui_Tower(Clone)", tip = tower + "/tip_TowerEnemy(Clone)";
+            const string lineUp = "GameUI2/UILayer_3/ui_Embattle(Clone)";
+            Thread.Sleep(1500);
+            host.Run("click City/Buildings/Tower");
+            host.Run("wait " + string.Format(Text("tower_timesleft"), ps.tower_reset_times));
+
+            // floor 2 is not reached: its enemies show without Fight; floor 1's with it
+            host.Run("click " + tower + "/Content/Floor2");
+            host.Run("wait " + tip + "/Text_Name");
+            Assert.DoesNotContain("  button " + tip + "/ButtonFight", host.Run("screen"));
+            host.Run("click " + tip + "/ButtonClose");
+            host.Run("click " + tower + "/Content/Floor1");
+            host.Run("wait " + tip + "/ButtonFight");
+            var npc = server.World.Seed.npcs[1];
+            Assert.Contains("  " + tip + "/Text_Name = " + npc.nick, host.Run("screen"));
+            host.Run("click " + tip + "/ButtonFight");
+            host.Run("wait " + lineUp + "/StartButton");
+            foreach (string item in new[] { "", "#1", "#2" }) host.Run("click " + lineUp + "/Content/ui_EmbattleHero(Clone)" + item);
+            host.Run("wait " + lineUp + "/HeroContainer/ui_EmbattleHero(Clone)#2");
+            host.Run("click " + lineUp + "/StartButton");
+            host.Run("wait " + Succ + "/ButtonContinue 150");
+            Assert.Equal(2, ps.tower_state);
+
+            // back at the tower the floor's chest bubble opens the chest: the next floor is the current one
+            host.Run("click " + Succ + "/ButtonContinue");
+            host.Run("wait " + tower + "/Content/Floor1/Bubble/UIItem");
+            int coin = ps.player.coin;
+            host.Run("click " + tower + "/Content/Floor1/Bubble/UIItem");
+            const string award = "GameUI2/UILayer_2/ui_AwardPanel(Clone)";
+            host.Run("wait " + award + "/Button");
+            Assert.Equal(2, ps.tower_stage);
+            Assert.True(ps.player.coin > coin);
+            host.Run("click " + award + "/Button");
+            host.Run("wait !" + award);
+
+            // the reset (one left) takes the tower back to floor 1
+            host.Run("click " + tower + "/ButtonReset");
+            host.Run("wait " + Text("tower_reset_tint "));
+            host.Run("click " + Box + "/ButtonOk");
+            host.Run("wait " + string.Format(Text("tower_timesleft"), 0));
+            Assert.Equal(1, ps.tower_stage);
+            Assert.Equal(0, ps.tower_reset_times);
+
+            host.Run("click " + tower + "/ButtonExchange");
+            host.Run("wait GameUI2/UILayer_3/ui_ShopTabbed(Clone)");
+        });
+    }
+
+    [Fact]
+    public void N9_ANewAccountsFirstLoginPlaysTheIntroBattleWithTheTutorialsFirstBubble()
+    {
+        var server = GameServer.Server.Start(0, 0, Root);
+        string account = "pve-n9-" + Guid.NewGuid().ToString("N");
+        try
+        {
+            var ps = server.World.Login(account);
+            ps.first = true;
+            using (var host = new HostProcess(server.HttpPort, account))
+            {
+                host.Run("wait Login/Gateway/Selected/ButtonEnter");
+                host.Run("click Login/Gateway/Selected/ButtonEnter");
+                // is_first: scene 3, the first battle (its monsters on our side), paused by tutorial 1's bubble
+                host.Run("wait ui_Bubble(Clone)/Content");
+                var screen = host.Run("screen");
+                string bubble = (string)Row("tutorial_trigger", 1)["bubble"];
+                Assert.Contains(screen, l => l.StartsWith("  ui_Bubble(Clone)/Content = ") && l.Substring(l.IndexOf('=') + 2).Replace("\\n", "") == bubble);
+                Assert.Contains("  BattleUI/Hud/Text_Stage = 1/" + Row("dungeon", 10101)["stages"].AsArray().Count, screen);
+                Assert.False(ps.first);
+                Assert.Empty(host.Exceptions);
+            }
+        }
+        finally { server.Stop(); }
     }
 }
