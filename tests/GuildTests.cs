@@ -104,14 +104,15 @@ public class GuildTests
         host.Run("click " + Owner(host, "GuildName", name) + "/JoinBtn");
     }
 
-    // From the manage panel (it took my guild's place) back to the city, then my guild and its manage panel again.
+    // The manage panel, over my guild.
+    const string Manage = "GameUI2/UILayer_3/ui_GuildManage(Clone)/";
+
+    // From the manage panel back to my guild (answered), and its manage panel again.
     static void ToManage(HostProcess host)
     {
         Idle(host);
         host.Run("click UIMain/btn_back");
-        host.Run("wait !" + Layer + "ui_GuildManage(Clone)");
-        host.Run("click City/Buildings/Guild");
-        host.Run("wait " + Mine + "MemberList/ui_GuildMemberItem(Clone)");
+        host.Run("wait !" + Manage.TrimEnd('/'));
         Idle(host);
         host.Run("click " + Mine + "ManageBtn");
     }
@@ -412,7 +413,7 @@ public class GuildTests
         {
             var world = server.World;
             int me = world.Players[account].player.id;
-            const string manage = Layer + "ui_GuildManage(Clone)/";
+            const string manage = Manage, input = "GameUI2/UILayer_3/ui_ChangeGuildText(Clone)/";
             Settle(host);
             CreateGuild(host, "Night Owls");
             var guild = world.GuildOf(me);
@@ -440,11 +441,11 @@ public class GuildTests
             Idle(host);
             Assert.Equal(0, guild.info.auto_deal);
             host.Run("click " + manage + "LevelBtn");
-            host.Run("type " + Input + "TextInput x");
+            host.Run("type " + input + "TextInput x");
             host.Run("wait " + Text("guild_changeText_isint"));
-            host.Run("type " + Input + "TextInput 12");
-            host.Run("click " + Input + "ButtonOK");
-            host.Run("wait !" + Input.TrimEnd('/'));
+            host.Run("type " + input + "TextInput 12");
+            host.Run("click " + input + "ButtonOK");
+            host.Run("wait !" + input.TrimEnd('/'));
             Idle(host);
             Assert.Equal(12, guild.info.level_limit);
             Assert.Contains("  " + manage + "LevelText = 12", host.Run("screen"));
@@ -477,7 +478,6 @@ public class GuildTests
                 Idle(host);
                 host.Run("click UIMain/btn_back");
                 host.Run("wait !" + manage.TrimEnd('/'));
-                host.Run("click City/Buildings/Guild");
                 host.Run("wait " + row);
                 Idle(host);
                 OnMember(host, member, "ConvertBtn", "guild_messagebox_change_master");
