@@ -8,9 +8,9 @@ using static Shared;
 // the test sets the server's war stage, and ui_GuildMine's war button opens the stage's panel.
 public class GuildWarTests
 {
-    // The war's panels open in my guild's place; a line-up over one of their pop-ups opens a layer up.
+    // My guild stays under the war's panels (Irreplaceable): they, their pop-ups and the text pop-up over them are one layer up.
     const string Layer = "GameUI2/UILayer_2/", Mine = Layer + "ui_GuildMine(Clone)/", Input = Layer + "ui_ChangeGuildText(Clone)/",
-        War = Layer,
+        War = "GameUI2/UILayer_3/", WarInput = War + "ui_ChangeGuildText(Clone)/",
         Box = "ui_Static(Clone)/MessageBox/", HeroList = "GameUI3/UILayer_2/ui_BattleHeroList(Clone)/gameObj/";
 
     static string Error(int id) =>
@@ -128,13 +128,13 @@ public class GuildWarTests
             // with challenges left: the line-up, the fight, the damage it reached on the server and on screen
             ps.war1.rest_times = 3;
             ps.war1.last_challenge_time = GameServer.World.Now - 11;
-            host.Run("click City/Buildings/Guild");
-            host.Run("wait " + Mine + "ActivityBtn");
+            host.Run("click UIMain/btn_back");
+            host.Run("wait !" + qual.TrimEnd('/'));
             ToWar(server, host, 2, 0);
             host.Run("wait " + string.Format(Text("guild_war_qual_rest_time"), 3));
             int coin = ps.player.coin;
             host.Run("click " + qual + "ChallengeBtn");
-            LineUp(host, "UILayer_2", "StartButton");
+            LineUp(host, "UILayer_3", "StartButton");
             host.Run("wait " + HeroList + "Auto");
             host.Run("click " + HeroList + "Auto");
             const string result = "GameUI3/UILayer_2/ui_GuildWarBattleQual(Clone)/";
@@ -168,7 +168,7 @@ public class GuildWarTests
 
             // I post myself with a line-up of one hero
             host.Run("click " + info + "ChangeBtn");
-            LineUp(host, "UILayer_3", "OKButton");
+            LineUp(host, "UILayer_4", "OKButton");
             host.Run("wait " + info + "grid/ui_GuildWarDefendInfoItem(Clone)#1/Name");
             var mine = war.defends[0].defender_list.Single(d => d.player_id == ps.player.id);
             Assert.Single(mine.hero_list1);
@@ -178,7 +178,7 @@ public class GuildWarTests
             host.Run("click " + info + "grid/ui_GuildWarDefendInfoItem(Clone)/KickBtn");
             host.Run("wait !Wolf");
             Assert.DoesNotContain(war.defends[0].defender_list, d => d.nick == "Wolf");
-            Enter(host, info + "InputBtn", "2");
+            Enter(host, info + "InputBtn", "2", WarInput);
             host.Run("wait " + info + "InputText");
             Assert.Equal(2, war.defends[0].max_player);
             host.Run("click " + info + "CloseBtn");
@@ -196,7 +196,7 @@ public class GuildWarTests
             host.Run("click " + defend + "Setting");
             const string setting = War + "ui_GuildWarDefendSetting(Clone)/";
             host.Run("wait " + setting + "CellaText");
-            Enter(host, setting + "CellaBtn", "20");
+            Enter(host, setting + "CellaBtn", "20", WarInput);
             Until(() => host.Run("screen").Contains("  " + setting + "CellaText = 20"));
             Assert.Equal(20, war.level_limits.First(l => l.defend_type == 1).level);
         });
@@ -273,7 +273,7 @@ public class GuildWarTests
             Assert.Equal(0, war.round2.Single(d => d.defend_id == 1).forbid_attack);
             host.Run("click " + info + "ChallengeBtn");
             // a fight against players fights by itself (no hero list) until one side falls or time runs out
-            LineUp(host, "UILayer_3", "StartButton");
+            LineUp(host, "UILayer_4", "StartButton");
             var post = war.round2.Single(d => d.defend_id == 1);
             Until(() => post.attack_times == 1, 3000);
             host.Run("wait GameUI3/UILayer_2/" + (post.attack_fail_times == 1 ? "ui_BattleFailed" : "ui_BattleSucc") + "(Clone)");
