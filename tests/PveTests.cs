@@ -485,6 +485,12 @@ public class PveTests
             Assert.Equal(1, ps.tower_stage);
             Assert.Equal(0, ps.tower_reset_times);
 
+            host.Run("click " + tower + "/ButtonRules");
+            const string rules = "GameUI2/UILayer_2/ui_TowerIntro(Clone)";
+            host.Run("wait " + rules + "/ButtonClose");
+            Assert.Contains("  " + rules + "/Content = " + Text("tower_intro"), host.Run("screen"));
+            host.Run("click " + rules + "/ButtonClose");
+            host.Run("wait !" + rules);
             host.Run("click " + tower + "/ButtonExchange");
             host.Run("wait GameUI2/UILayer_3/ui_ShopTabbed(Clone)");
         });
