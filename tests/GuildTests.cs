@@ -17,27 +17,28 @@ public class GuildTests
     static JsonNode Table(string name) => JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", name + ".json")));
 
     // A text of the server_error table, as MyLanguageManager.GetServerNotice gives it.
-    static string Error(int id) => Table("server_error")["errors"].AsArray().First(e => (int)e["id"] == id)["desc"].ToString();
+    internal static string Error(int id) => Table("server_error")["errors"].AsArray().First(e => (int)e["id"] == id)["desc"].ToString();
 
     // The city asks for the player's guild on arrival; the answer to a later request (the chat opened and closed) comes after it.
-    static void Settle(HostProcess host)
+    internal static void Settle(HostProcess host)
     {
         host.Run("click UIMain/Chat/ControlToggle");
         host.Run("wait Anyone for the tower?");
         host.Run("click UIMain/Chat/ControlToggle");
     }
 
-    // Taps the button that opens the guild text pop-up, types the text and confirms it.
-    static void Enter(HostProcess host, string button, string text)
+    // Taps the button that opens the guild text pop-up (on the first panel layer, unless another is named), types the text
+    // and confirms it.
+    internal static void Enter(HostProcess host, string button, string text, string input = Input)
     {
         host.Run("click " + button);
-        host.Run("type " + Input + "TextInput " + text);
-        host.Run("click " + Input + "ButtonOK");
-        host.Run("wait !" + Input.TrimEnd('/'));
+        host.Run("type " + input + "TextInput " + text);
+        host.Run("click " + input + "ButtonOK");
+        host.Run("wait !" + input.TrimEnd('/'));
     }
 
     // From the city: the Guild building, the finder's list, and the first guild (Iron Wolves, auto-approve) joined.
-    static void JoinIronWolves(HostProcess host)
+    internal static void JoinIronWolves(HostProcess host)
     {
         Settle(host);
         host.Run("click City/Buildings/Guild");

@@ -1,6 +1,4 @@
-using System.IO;
 using System.Linq;
-using System.Text.Json.Nodes;
 using Xunit;
 using static Shared;
 
@@ -9,36 +7,21 @@ using static Shared;
 public class GuildWarTests
 {
     // My guild stays under the war's panels (Irreplaceable): they, their pop-ups and the text pop-up over them are one layer up.
-    const string Layer = "GameUI2/UILayer_2/", Mine = Layer + "ui_GuildMine(Clone)/", Input = Layer + "ui_ChangeGuildText(Clone)/",
+    const string Layer = "GameUI2/UILayer_2/", Mine = Layer + "ui_GuildMine(Clone)/",
         War = "GameUI2/UILayer_3/", WarInput = War + "ui_ChangeGuildText(Clone)/",
         Box = "ui_Static(Clone)/MessageBox/", HeroList = "GameUI3/UILayer_2/ui_BattleHeroList(Clone)/gameObj/";
-
-    static string Error(int id) =>
-        JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "server_error.json")))["errors"]
-            .AsArray().First(e => (int)e["id"] == id)["desc"].ToString();
-
-    // Taps the button that opens the guild text pop-up, types the text and confirms it.
-    static void Enter(HostProcess host, string button, string text, string input = Input)
-    {
-        host.Run("click " + button);
-        host.Run("type " + input + "TextInput " + text);
-        host.Run("click " + input + "ButtonOK");
-        host.Run("wait !" + input.TrimEnd('/'));
-    }
 
     // The Guild building, Create, a name and notice, confirmed: the player is the master of a new guild.
     static void FoundGuild(HostProcess host)
     {
         const string create = Layer + "ui_GuildCreate(Clone)/";
-        host.Run("click UIMain/Chat/ControlToggle");
-        host.Run("wait Anyone for the tower?");
-        host.Run("click UIMain/Chat/ControlToggle");
+        GuildTests.Settle(host);
         host.Run("click City/Buildings/Guild");
         host.Run("wait Iron Wolves");
         host.Run("click " + Layer + "ui_Guild(Clone)/CreateBtn");
         host.Run("wait " + create + "Create_Btn");
-        Enter(host, create + "NameInput", "War Bands");
-        Enter(host, create + "NoticeInput", "To war!");
+        GuildTests.Enter(host, create + "NameInput", "War Bands");
+        GuildTests.Enter(host, create + "NoticeInput", "To war!");
         host.Run("click " + create + "Create_Btn");
         host.Run("wait " + Box + "ButtonOk");
         host.Run("click " + Box + "ButtonOk");
@@ -84,7 +67,7 @@ public class GuildWarTests
             int coin = ps.player.coin;
             ps.player.coin = 10;
             host.Run("click " + bingo + "seclect1/GoldBtn");
-            host.Run("wait " + Error(3));
+            host.Run("wait " + GuildTests.Error(3));
             Assert.Empty(ps.guesses);
 
             // with them, the bet is taken once and paid in coins
@@ -178,7 +161,7 @@ public class GuildWarTests
             host.Run("click " + info + "grid/ui_GuildWarDefendInfoItem(Clone)/KickBtn");
             host.Run("wait !Wolf");
             Assert.DoesNotContain(war.defends[0].defender_list, d => d.nick == "Wolf");
-            Enter(host, info + "InputBtn", "2", WarInput);
+            GuildTests.Enter(host, info + "InputBtn", "2", WarInput);
             host.Run("wait " + info + "InputText");
             Assert.Equal(2, war.defends[0].max_player);
             host.Run("click " + info + "CloseBtn");
@@ -196,7 +179,7 @@ public class GuildWarTests
             host.Run("click " + defend + "Setting");
             const string setting = War + "ui_GuildWarDefendSetting(Clone)/";
             host.Run("wait " + setting + "CellaText");
-            Enter(host, setting + "CellaBtn", "20", WarInput);
+            GuildTests.Enter(host, setting + "CellaBtn", "20", WarInput);
             Until(() => host.Run("screen").Contains("  " + setting + "CellaText = 20"));
             Assert.Equal(20, war.level_limits.First(l => l.defend_type == 1).level);
         });
@@ -209,13 +192,7 @@ public class GuildWarTests
         InCity("member", (server, host, account) =>
         {
             const string defend = War + "ui_GuildWarDefend(Clone)/", info = War + "ui_GuildWarDefendInfo(Clone)/";
-            host.Run("click UIMain/Chat/ControlToggle");
-            host.Run("wait Anyone for the tower?");
-            host.Run("click UIMain/Chat/ControlToggle");
-            host.Run("click City/Buildings/Guild");
-            host.Run("wait Iron Wolves");
-            host.Run("click " + Layer + "ui_Guild(Clone)/GuildList/ui_GuildItem(Clone)/JoinBtn");
-            host.Run("wait " + Mine + "ActivityBtn");
+            GuildTests.JoinIronWolves(host);
             ToWar(server, host, 4, 1);
             host.Run("wait " + defend + "HouseBtn[0]");
             host.Run("click " + defend + "FlagBtn[0]");
