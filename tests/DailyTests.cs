@@ -27,13 +27,6 @@ public class DailyTests
         return screen;
     }
 
-    // Waits (on the test's side) until the server's state holds, for requests the screen doesn't wait for.
-    static void Until(Func<bool> done)
-    {
-        for (int i = 0; i < 200 && !done(); i++) System.Threading.Thread.Sleep(50);
-        Assert.True(done());
-    }
-
     // The path of the list item whose text at `field` reads `text` (grids reuse their items, so the order changes).
     static string Item(List<string> screen, string field, string text)
     {

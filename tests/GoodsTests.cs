@@ -38,7 +38,7 @@ public class GoodsTests
 
     // The path of an open panel by its prefab name (its layer depends on what was open before), once its line shows.
     static string Panel(HostProcess host, string name) =>
-        Screen(host, l => l.Any(x => x.StartsWith("panel ") && x.EndsWith("/" + name + "(Clone)")))
+        ScreenWhen(host, l => l.Any(x => x.StartsWith("panel ") && x.EndsWith("/" + name + "(Clone)")))
             .First(x => x.StartsWith("panel ") && x.EndsWith("/" + name + "(Clone)")).Substring(6) + "/";
 
     // Buys the goods the shop's buy pop-up shows, and waits until the pop-up has gone.
@@ -67,22 +67,6 @@ public class GoodsTests
         return line.Substring(2, line.Length - 2 - ("/" + child + " = " + text).Length);
     }
 
-    // Waits (on the test's side) until the server's state holds.
-    static void Until(Func<bool> done)
-    {
-        for (int i = 0; i < 200 && !done(); i++) Thread.Sleep(50);
-        Assert.True(done());
-    }
-
-    // Polls the screen until it holds; returns it.
-    static List<string> Screen(HostProcess host, Func<List<string>, bool> done)
-    {
-        var screen = host.Run("screen");
-        for (int i = 0; i < 300 && !done(screen); i++) { Thread.Sleep(50); screen = host.Run("screen"); }
-        Assert.True(done(screen), string.Join("\n", screen));
-        return screen;
-    }
-
     [Fact]
     public void ShopBuildingListsTheSeedGoodsBuysAGoodsAndAGiftRefreshesAndRefusesWithoutGold()
     {
@@ -106,7 +90,7 @@ public class GoodsTests
             Assert.Contains("  " + Panel(host, "ui_ShopPop") + "GoodsPrice = " + price, host.Run("screen"));
             Buy(host);
             Until(() => ps.player.coin == coin - price && shop.shop_goods[0].num == 0);
-            Screen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + (coin - price)) && counts(l) == shown - 1);
+            ScreenWhen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + (coin - price)) && counts(l) == shown - 1);
 
             // a gift: bought for gold, the award panel shows what it holds
             var gift = shop.shop_goods.First(g => g.goods_tid == 8003);
@@ -138,7 +122,7 @@ public class GoodsTests
             host.Run("wait " + refreshBox());
             host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
             Until(() => ps.player.gold == gold - cost && shop.refresh_times == 1 && shop.shop_goods.All(g => g.num > 0));
-            Screen(host, l => l.Contains("  UIMain/Infos/Gold/Text = " + ps.player.gold) && l.Contains("  " + Shop + "Money/TextMoney = " + ps.player.gold));
+            ScreenWhen(host, l => l.Contains("  UIMain/Infos/Gold/Text = " + ps.player.gold) && l.Contains("  " + Shop + "Money/TextMoney = " + ps.player.gold));
             host.Run("wait !ui_Static(Clone)/MessageBox/ButtonOk");
             host.Run("click " + Shop + "ButtonRefresh");
             host.Run("wait " + refreshBox());
@@ -176,20 +160,20 @@ public class GoodsTests
             host.Run("click " + Find(host, tabbed + "Content/", "Name", GoodsName(tid)));
             Buy(host);
             Until(() => ps.player.gold == gold - item.price && item.num == 0 && ps.goods.Any(g => g.goods_tid == tid));
-            Screen(host, l => l.Contains("  " + tabbed + "Money/TextMoney = " + ps.player.gold));
+            ScreenWhen(host, l => l.Contains("  " + tabbed + "Money/TextMoney = " + ps.player.gold));
 
             // the arena tab: its goods for arena coins; the second is more than the coins left
             var arena = ps.shops.First(s => s.shop_id == 2);
             int score = ps.player.score_arena;
             host.Run("click " + tabbed + "Tabs/Arena");
-            Screen(host, l => l.Contains("  " + tabbed + "Money/TextMoney = " + score)
+            ScreenWhen(host, l => l.Contains("  " + tabbed + "Money/TextMoney = " + score)
                 && l.Any(x => x.StartsWith("  " + tabbed + "Content/") && x.EndsWith("/Name = " + GoodsName(arena.shop_goods[0].goods_tid))));
             var dear = arena.shop_goods.OrderByDescending(g => g.price).First();
             var cheap = arena.shop_goods.First(g => g != dear);
             host.Run("click " + Find(host, tabbed + "Content/", "Name", GoodsName(dear.goods_tid)));
             Buy(host);
             Until(() => ps.player.score_arena == score - dear.price);
-            Screen(host, l => l.Contains("  " + tabbed + "Money/TextMoney = " + ps.player.score_arena));
+            ScreenWhen(host, l => l.Contains("  " + tabbed + "Money/TextMoney = " + ps.player.score_arena));
             host.Run("click " + Find(host, tabbed + "Content/", "Name", GoodsName(cheap.goods_tid)));
             Buy(host);
             host.Run("wait " + ServerError(8));
@@ -218,7 +202,7 @@ public class GoodsTests
             Assert.Contains("  " + bag + "Details/ButotnRight/Text = " + Text("backpack_use_consumable"), screen);
             host.Run("click " + bag + "Details/ButotnRight");
             Until(() => potion.num == num - 1 && ps.player.energy > energy);
-            Screen(host, l => l.Contains("  " + bag + "Details/Count = " + string.Format(Text("backpack_count"), num - 1))
+            ScreenWhen(host, l => l.Contains("  " + bag + "Details/Count = " + string.Format(Text("backpack_count"), num - 1))
                 && l.Contains("  UIMain/Infos/Energy/Text = " + ps.player.energy + "/" + ps.player.energy_max));
 
             // the boxes tab: open the wooden box, the award panel lists what it held
@@ -227,7 +211,7 @@ public class GoodsTests
             host.Run("click " + bag + "Tabs/Box");
             host.Run("wait " + Find(host, bag + "Goods/", "Count", boxes.ToString()));
             host.Run("click " + Find(host, bag + "Goods/", "Count", boxes.ToString()));
-            Screen(host, l => l.Contains("  " + bag + "Details/Name = " + GoodsName(3001))
+            ScreenWhen(host, l => l.Contains("  " + bag + "Details/Name = " + GoodsName(3001))
                 && l.Contains("  " + bag + "Details/ButotnRight/Text = " + Text("backpack_box")));
             host.Run("click " + bag + "Details/ButotnRight");
             string award = Panel(host, "ui_AwardPanel");
@@ -251,7 +235,7 @@ public class GoodsTests
             Assert.Contains("  " + frag + "Details/ButotnRight/Text = " + Text("backpack_compose"), host.Run("screen"));
             host.Run("click " + frag + "Details/ButotnRight");
             Until(() => ps.goods.Count(g => g.goods_tid == 4004) == swords + 1 && pieces.num == 2 && ps.player.coin == coin - 2000);
-            Screen(host, l => l.Contains("  " + frag + "Details/Count = " + string.Format(Text("backpack_count"), 2)));
+            ScreenWhen(host, l => l.Contains("  " + frag + "Details/Count = " + string.Format(Text("backpack_count"), 2)));
             host.Run("click " + frag + "Details/ButotnRight");
             host.Run("wait " + Text("compose_material_notenough"));
             Assert.Equal(2, pieces.num);
@@ -285,7 +269,7 @@ public class GoodsTests
             host.Run("click " + sell + "ButtonSell");
             Until(() => ps.player.coin == coin + 3 * price && potion.num == num - 3);
             host.Run("wait !" + sell + "ButtonSell");
-            Screen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + ps.player.coin)
+            ScreenWhen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + ps.player.coin)
                 && l.Contains("  " + bag + "Details/Count = " + string.Format(Text("backpack_count"), num - 3)));
         });
     }
@@ -321,7 +305,7 @@ public class GoodsTests
             ps.player.coin = 500;
             host.Run("click " + Smith + "Strengthen/Container/Available/Button_Strength");
             Until(() => sword.stren == 1 && ps.player.coin == 100);
-            Screen(host, l => l.Contains("  " + Smith + "Strengthen/Container/Available/Cost_OneTime = 800")
+            ScreenWhen(host, l => l.Contains("  " + Smith + "Strengthen/Container/Available/Cost_OneTime = 800")
                 && l.Contains("  UIMain/Infos/Coin/Text = 100"));
             host.Run("click " + Smith + "Strengthen/Container/Available/Button_Strength");
             host.Run("wait " + ServerError(3));
@@ -370,7 +354,7 @@ public class GoodsTests
             host.Run("click " + up + "Container/ButtonUpgrade");
             Until(() => sword.star == 1 && stones.num == num - 1 && ps.player.coin == coin - 4000);
             // SetEquipUpgradeResult shows the equipment with its new star's properties
-            Screen(host, l => l.Any(x => x.StartsWith("  " + up + "Container/Property_Before = ") && x != before)
+            ScreenWhen(host, l => l.Any(x => x.StartsWith("  " + up + "Container/Property_Before = ") && x != before)
                 && l.Contains("  " + up + "Container/EquipName = " + GoodsName(4002)) && l.Contains("  UIMain/Infos/Coin/Text = " + ps.player.coin));
         });
     }
@@ -413,14 +397,14 @@ public class GoodsTests
             // the chest shows its price and the count-down to the next free draw
             string counter = Text("chest_label_counter");
             counter = counter.Substring(counter.LastIndexOf('}') + 1);
-            Screen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + afterSingle) && l.Contains("  " + chest + "ButtonTimes1/CostTimes1 = 10000")
+            ScreenWhen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + afterSingle) && l.Contains("  " + chest + "ButtonTimes1/CostTimes1 = 10000")
                 && l.Any(x => x.StartsWith("  " + chest + "TimerCounter") && x.EndsWith(counter)));
 
             // ten draws for the chest's ten price: ten goods
             host.Run("click " + chest + "ButtonTImes10");
             Until(() => box.times == 12);
             // (the goods come one by one, then the buttons)
-            screen = Screen(host, l => l.Count(x => x.StartsWith("  button " + open + "ItemContainer/ui_ChestGoodsItem(Clone)") && x.EndsWith("/Icon")) == 10
+            screen = ScreenWhen(host, l => l.Count(x => x.StartsWith("  button " + open + "ItemContainer/ui_ChestGoodsItem(Clone)") && x.EndsWith("/Icon")) == 10
                 && l.Contains("  button " + open + "ButtonContainer/ButtonOncemore"));
             Assert.Contains("  " + open + "ButtonContainer/ButtonOncemore/ButtonOncemoreText = " + Text("chest_10times_more"), screen);
             Assert.True(ps.player.coin < afterSingle);

@@ -252,7 +252,7 @@ public class GuildWarTests
             // a fight against players fights by itself (no hero list) until one side falls or time runs out
             LineUp(host, "UILayer_4", "StartButton");
             var post = war.round2.Single(d => d.defend_id == 1);
-            Until(() => post.attack_times == 1, 3000);
+            Until(() => post.attack_times == 1, 150);
             host.Run("wait GameUI3/UILayer_2/" + (post.attack_fail_times == 1 ? "ui_BattleFailed" : "ui_BattleSucc") + "(Clone)");
         });
     }
@@ -295,9 +295,4 @@ public class GuildWarTests
         });
     }
 
-    static void Until(System.Func<bool> done, int tries = 200)
-    {
-        for (int i = 0; i < tries && !done(); i++) System.Threading.Thread.Sleep(50);
-        Assert.True(done());
-    }
 }

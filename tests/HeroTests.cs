@@ -38,22 +38,6 @@ public class HeroTests
         return line.Substring(2, line.Length - 2 - end.Length);
     }
 
-    // Waits (on the test's side) until the server's state holds.
-    static void Until(Func<bool> done)
-    {
-        for (int i = 0; i < 1200 && !done(); i++) Thread.Sleep(50);
-        Assert.True(done());
-    }
-
-    // Polls the screen until it holds; returns it.
-    static List<string> Screen(HostProcess host, Func<List<string>, bool> done)
-    {
-        var screen = host.Run("screen");
-        for (int i = 0; i < 600 && !done(screen); i++) { Thread.Sleep(50); screen = host.Run("screen"); }
-        Assert.True(done(screen), string.Join("\n", screen));
-        return screen;
-    }
-
     [Fact]
     public void HeroesButtonListsTheHeroesAndAnOwnedHeroOpensItsDetailsAndHandbook()
     {
@@ -61,7 +45,7 @@ public class HeroTests
         {
             var ps = server.World.Players[account];
             OpenHeroes(host);
-            var screen = Screen(host, s => s.Any(l => l.StartsWith("  " + Heroes + "List/Uncollected/") && l.EndsWith("/HeroName = " + HeroName(1005))));
+            var screen = ScreenWhen(host, s => s.Any(l => l.StartsWith("  " + Heroes + "List/Uncollected/") && l.EndsWith("/HeroName = " + HeroName(1005))));
             foreach (var h in ps.heroes)
                 Assert.Contains(screen, l => l.StartsWith("  " + Heroes + "List/Collected/") && l.EndsWith("/HeroName = " + HeroName(h.hero_tid)));
             // the unowned: 1004 (enough stones to summon) with the owned, 1005 (none) apart, with their stones
@@ -73,7 +57,7 @@ public class HeroTests
             var first = ps.heroes.OrderByDescending(h => h.battle_force).First();
             Assert.Contains("  " + Heroes + "Details/Text_HeroName = " + HeroName(first.hero_tid), screen);
             host.Run("click " + Heroes + "Tabs/Property");
-            screen = Screen(host, s => s.Any(l => l.Contains("Property/Property_Content = ")));
+            screen = ScreenWhen(host, s => s.Any(l => l.Contains("Property/Property_Content = ")));
             Assert.Contains(screen, l => l.StartsWith("  " + Heroes + "Property/Property_Content = ") && l.Contains(first.hp.ToString()));
 
             // an owned hero: its details pop-up with its level, exp and skills, then its handbook page
@@ -105,14 +89,14 @@ public class HeroTests
 
             // the stones become the card (compose), the card panel uses it (the hero on the server), its button closes it
             const string button = "ui_CardAcquired(Clone)/HeroContainer/Button";
-            var line = Screen(host, s => s.Any(l => l.StartsWith("  button ") && l.EndsWith(button))).First(l => l.StartsWith("  button ") && l.EndsWith(button));
+            var line = ScreenWhen(host, s => s.Any(l => l.StartsWith("  button ") && l.EndsWith(button))).First(l => l.StartsWith("  button ") && l.EndsWith(button));
             Until(() => ps.heroes.Any(h => h.hero_tid == 1004));
             Assert.Equal(5, ps.goods.Single(g => g.goods_tid == 6004).num);
             Assert.DoesNotContain(ps.goods, g => g.goods_tid == 7004);
             string panel = line.Substring("  button ".Length, line.Length - "  button ".Length - "/HeroContainer/Button".Length);
             host.Run("click " + panel + "/HeroContainer/Button");
             host.Run("wait !" + panel);
-            Screen(host, s => s.Any(l => l.StartsWith("  " + Heroes + "List/Collected/") && l.EndsWith("/HeroName = " + HeroName(1004))
+            ScreenWhen(host, s => s.Any(l => l.StartsWith("  " + Heroes + "List/Collected/") && l.EndsWith("/HeroName = " + HeroName(1004))
                 && s.Contains(l.Substring(0, l.Length - ("/HeroName = " + HeroName(1004)).Length) + "/HeroLevel = 1")));
 
             // too few stones: where they drop; a dungeon not reached yet says so, a cleared one opens the dungeon map there
@@ -129,10 +113,10 @@ public class HeroTests
             Assert.Contains("  ui_Static(Clone)/TextTint/Content = " + Text("drop_query_locked"), host.Run("screen"));
             host.Run("click " + cleared);
             // the map at chapter 1, whose sixth node is that dungeon: its entry panel
-            var node = Screen(host, s => s.Any(l => l.StartsWith("  button GameUI2/") && l.EndsWith("/ui_QueryDungeons(Clone)/Container/1(Clone)/Map/Node6")))
+            var node = ScreenWhen(host, s => s.Any(l => l.StartsWith("  button GameUI2/") && l.EndsWith("/ui_QueryDungeons(Clone)/Container/1(Clone)/Map/Node6")))
                 .First(l => l.StartsWith("  button GameUI2/") && l.EndsWith("/ui_QueryDungeons(Clone)/Container/1(Clone)/Map/Node6"));
             host.Run("click " + node.Substring("  button ".Length));
-            Screen(host, s => s.Any(l => l.EndsWith("/ui_DungeonEntry(Clone)/Text_Title = " + Config("dungeon", "dungeons", 10106)["name"])));
+            ScreenWhen(host, s => s.Any(l => l.EndsWith("/ui_DungeonEntry(Clone)/Text_Title = " + Config("dungeon", "dungeons", 10106)["name"])));
         });
     }
 
@@ -156,14 +140,14 @@ public class HeroTests
             host.Run("click UIMain/Menu/MainButton");
             host.Run("click UIMain/Menu/Buttons/btn_backpack");
             host.Run("click " + bag + "Tabs/Consumable");
-            var items = Screen(host, s => s.Count(l => l.StartsWith("  button " + bag + "Goods/")) == ps.goods.Count(g => (int)Config("goods", "goods", g.goods_tid)["type"] == 1))
+            var items = ScreenWhen(host, s => s.Count(l => l.StartsWith("  button " + bag + "Goods/")) == ps.goods.Count(g => (int)Config("goods", "goods", g.goods_tid)["type"] == 1))
                 .Where(l => l.StartsWith("  button " + bag + "Goods/")).Select(l => l.Substring("  button ".Length)).ToList();
             foreach (var item in items)
             {
                 host.Run("click " + item);
-                if (Screen(host, s => s.Any(l => l.StartsWith("  " + bag + "Details/Name = "))).Contains("  " + bag + "Details/Name = " + potion)) break;
+                if (ScreenWhen(host, s => s.Any(l => l.StartsWith("  " + bag + "Details/Name = "))).Contains("  " + bag + "Details/Name = " + potion)) break;
             }
-            Screen(host, s => s.Contains("  " + bag + "Details/Name = " + potion) && s.Contains("  " + bag + "Details/ButotnRight/Text = " + Text("backpack_use_consumable")));
+            ScreenWhen(host, s => s.Contains("  " + bag + "Details/Name = " + potion) && s.Contains("  " + bag + "Details/ButotnRight/Text = " + Text("backpack_use_consumable")));
             host.Run("click " + bag + "Details/ButotnRight");
             host.Run("wait " + Heroes + "Details/Text_HeroName");
             var hero = ps.heroes.OrderByDescending(h => h.battle_force).First();
@@ -181,7 +165,7 @@ public class HeroTests
             host.Run("click " + page + "ButtonConfirm");
             Until(() => hero.level == level + 1);
             Assert.Equal(small - 1, ps.goods.Single(g => g.goods_tid == 2001).num);
-            Screen(host, s => s.Contains("  " + Heroes + "Details/Text_Level = " + (level + 1)) && s.Contains("  " + Heroes + "Details/Text_Exp = 0/" + hero.exp_max));
+            ScreenWhen(host, s => s.Contains("  " + Heroes + "Details/Text_Level = " + (level + 1)) && s.Contains("  " + Heroes + "Details/Text_Exp = 0/" + hero.exp_max));
 
             // the hero is at the player's hero level cap: once the bar is full, one more item is refused with the code's message
             Assert.Equal(ps.player.hero_level, hero.level);
@@ -227,7 +211,7 @@ public class HeroTests
             Until(() => hero.star == star + 1);
             Assert.DoesNotContain(ps.goods, g => g.goods_tid == 6001);
             Assert.True(ps.player.coin < coin);
-            Screen(host, s => s.Contains("  " + Heroes + "Details/Text_Stones = 0/" + materials[star + 1]));
+            ScreenWhen(host, s => s.Contains("  " + Heroes + "Details/Text_Stones = 0/" + materials[star + 1]));
 
             // too few stones for the next star: the code's message, nothing sent
             host.Run("click " + Heroes + "Upgrade/ButtonUpgrade");
@@ -257,7 +241,7 @@ public class HeroTests
             Until(() => hero.skills[1].skill_id == 2012);
             Assert.Equal(0, ps.player.skill_point);
             Assert.Equal(coin - (int)Config("skill_lv", "skills", 2012)["coin"], ps.player.coin);
-            var screen = Screen(host, s => s.Any(l => l.EndsWith("/Level = Lv.2")));
+            var screen = ScreenWhen(host, s => s.Any(l => l.EndsWith("/Level = Lv.2")));
             Assert.Contains("  " + Find(screen, Detail + "Skill/Content/", "Name", skill) + "/Level = Lv.2", screen);
 
             // no points left: the buy box, and its OK buys points for gold
@@ -267,7 +251,7 @@ public class HeroTests
             host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
             Until(() => ps.player.skill_point == 10);
             Assert.Equal(gold - 10, ps.player.gold);
-            Screen(host, s => s.Contains("  " + Detail + "Skill/TimerCounter/Text = " + string.Format(Text("hero_skillpoint_left"), 10, "")));
+            ScreenWhen(host, s => s.Contains("  " + Detail + "Skill/TimerCounter/Text = " + string.Format(Text("hero_skillpoint_left"), 10, "")));
         });
     }
 
@@ -322,13 +306,13 @@ public class HeroTests
             // the weapon slot: its piece on the equipment page, and the menu takes it off
             host.Run("click " + Heroes + "Details/Equip10");
             host.Run("wait " + Heroes + "MenuDetailEquip/UIItem_Action");
-            Screen(host, s => s.Contains("  " + page + "DetailContainer/EquipName = " + Config("goods", "goods", 4001)["name"]));
+            ScreenWhen(host, s => s.Contains("  " + page + "DetailContainer/EquipName = " + Config("goods", "goods", 4001)["name"]));
             host.Run("click " + Heroes + "MenuDetailEquip/UIItem_Action");
             Until(() => sword.hero_id == 0 && hero.equips[0].id == 0);
 
             // the empty slot lists the free weapons and the ones to compose; the steel sword goes on
             OpenSlot(host, s => !s.Contains("  button " + Heroes + "MenuDetailEquip/UIItem_Action"));
-            var screen = Screen(host, s => s.Count(l => l.StartsWith("  button " + list) && !l.EndsWith("/Icon/UIItem")) == 4);
+            var screen = ScreenWhen(host, s => s.Count(l => l.StartsWith("  button " + list) && !l.EndsWith("/Icon/UIItem")) == 4);
             var steel = Config("goods", "goods", 4002)["name"].ToString();
             TapFreePiece(host, steel);
             host.Run("click " + Heroes + "MenuListEquip/UIItem_Action");
@@ -337,7 +321,7 @@ public class HeroTests
 
             // compose the legendary sword from its pieces: the server takes pieces and coins and gives the sword
             int coin = ps.player.coin, pieces = ps.goods.Single(g => g.goods_tid == 5001).num;
-            screen = Screen(host, s => s.Any(l => l.StartsWith("  " + list) && l.EndsWith("/Text = " + pieces + "/10")));
+            screen = ScreenWhen(host, s => s.Any(l => l.StartsWith("  " + list) && l.EndsWith("/Text = " + pieces + "/10")));
             host.Run("click " + Find(screen, list, "Text", pieces + "/10"));
             host.Run("click " + Heroes + "MenuCompose/UIItem_Action");
             Until(() => ps.goods.Any(g => g.goods_tid == 4004));
@@ -357,7 +341,7 @@ public class HeroTests
 
     // The path of the first panel on the screen whose name is this (a layer of its own or not).
     static string Panel(HostProcess host, string name) =>
-        Screen(host, s => s.Any(l => l.StartsWith("panel GameUI2/") && l.EndsWith("/" + name + "(Clone)")))
+        ScreenWhen(host, s => s.Any(l => l.StartsWith("panel GameUI2/") && l.EndsWith("/" + name + "(Clone)")))
             .First(l => l.StartsWith("panel GameUI2/") && l.EndsWith("/" + name + "(Clone)")).Substring("panel ".Length) + "/";
 
     [Fact]
@@ -402,13 +386,13 @@ public class HeroTests
             host.Run("click UIMain/Menu/MainButton");
             host.Run("click UIMain/Menu/Buttons/btn_backpack");
             host.Run("click " + bag + "Tabs/Equip");
-            screen = Screen(host, s => s.Count(l => l.StartsWith("  button " + bag + "Goods/")) == ps.goods.Count(g => g.hero_id == 0 && (int)Config("goods", "goods", g.goods_tid)["type"] == 2));
+            screen = ScreenWhen(host, s => s.Count(l => l.StartsWith("  button " + bag + "Goods/")) == ps.goods.Count(g => g.hero_id == 0 && (int)Config("goods", "goods", g.goods_tid)["type"] == 2));
             foreach (var item in screen.Where(l => l.StartsWith("  button " + bag + "Goods/")).Select(l => l.Substring("  button ".Length)))
             {
                 host.Run("click " + item);
-                if (Screen(host, s => s.Any(l => l.StartsWith("  " + bag + "Details/Name = "))).Contains("  " + bag + "Details/Name = " + steel)) break;
+                if (ScreenWhen(host, s => s.Any(l => l.StartsWith("  " + bag + "Details/Name = "))).Contains("  " + bag + "Details/Name = " + steel)) break;
             }
-            Screen(host, s => s.Contains("  " + bag + "Details/Name = " + steel) && s.Contains("  " + bag + "Details/ButotnRight/Text = " + Text("backpack_handbook")));
+            ScreenWhen(host, s => s.Contains("  " + bag + "Details/Name = " + steel) && s.Contains("  " + bag + "Details/ButotnRight/Text = " + Text("backpack_handbook")));
             host.Run("click " + bag + "Details/ButotnRight");
             string equip = Panel(host, "ui_Handbook_Equip");
             host.Run("wait " + equip + "Container/Detail/EquipName");

@@ -33,12 +33,6 @@ public class HudTests
     static void SeedPlayer(GameServer.Server server, string key, System.Text.Json.Nodes.JsonNode value) =>
         server.World.Seed.player["player"][key] = value;
 
-    static void WaitFor(Func<bool> until)
-    {
-        for (int i = 0; i < 200 && !until(); i++) Thread.Sleep(50);
-        Assert.True(until());
-    }
-
     [Fact]
     public void FeatureGatesOpenUpToThePlayersLevelAndRefuseAboveIt()
     {
@@ -96,7 +90,7 @@ public class HudTests
             host.Run("wait " + avatar + "/HeroAvatars/ui_AvatarItem(Clone)#2");
             host.Run("click " + avatar + "/HeroAvatars/ui_AvatarItem(Clone)#2");
             host.Run("wait !" + avatar);
-            WaitFor(() => server.World.Players[account].player.avatar == 1003);
+            Until(() => server.World.Players[account].player.avatar == 1003);
             for (int i = 0; i < 100 && host.Run("sprite UIMain/Head/HeadIcon")[0] != "sprite 1003"; i++) Thread.Sleep(50);
             Assert.Equal(new[] { "sprite 1003" }, host.Run("sprite UIMain/Head/HeadIcon"));
             Assert.Equal(new[] { "sprite 1003" }, host.Run("sprite " + Panel + "/HeadIcon"));

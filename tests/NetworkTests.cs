@@ -144,7 +144,7 @@ public class HttpLoaderTests
         int calls = 0;
         AsyncToken token = loader.Load(path, r => calls++);
         Assert.Same(token, loader.Load(path, r => calls++));
-        Pump(() => calls == 2, 200, 5);
+        Pump(() => calls == 2, 200, 25);
         Assert.Equal(2, calls);
         Assert.Equal(1f, token.Progress);
         Assert.Equal("1.0.2", ((TextAsset)loader.Get(path).Load("version", typeof(TextAsset))).text);

@@ -18,22 +18,6 @@ public class PvpTests
     const string PitLineUp = "GameUI2/UILayer_4/ui_Embattle(Clone)";
     const string Box = "ui_Static(Clone)/MessageBox";
 
-    // Waits (up to 30 s) until the condition on the server's state holds.
-    static void Until(Func<bool> done)
-    {
-        for (int i = 0; i < 600 && !done(); i++) Thread.Sleep(50);
-        Assert.True(done());
-    }
-
-    // The screen once it shows what `done` looks for.
-    static List<string> ScreenWhen(HostProcess host, Func<List<string>, bool> done, int seconds = 30)
-    {
-        var screen = host.Run("screen");
-        for (var end = DateTime.UtcNow.AddSeconds(seconds); !done(screen) && DateTime.UtcNow < end; screen = host.Run("screen")) Thread.Sleep(100);
-        Assert.True(done(screen), string.Join("\n", screen));
-        return screen;
-    }
-
     static IEnumerable<string> Values(List<string> screen, string part) =>
         screen.Where(l => l.Contains(part) && l.Contains(" = ")).Select(l => l.Substring(l.IndexOf(" = ") + 3));
 

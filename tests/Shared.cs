@@ -49,6 +49,22 @@ static class Shared
         host.Run("wait !" + ServerNotice);
     }
 
+    // Waits (on the test's side, at most `seconds`) until the server's state holds.
+    public static void Until(Func<bool> done, double seconds = 60)
+    {
+        for (var end = DateTime.UtcNow.AddSeconds(seconds); !done() && DateTime.UtcNow < end;) Thread.Sleep(50);
+        Assert.True(done());
+    }
+
+    // The screen once it shows what `done` looks for (at most `seconds`).
+    public static List<string> ScreenWhen(HostProcess host, Func<List<string>, bool> done, double seconds = 60)
+    {
+        var screen = host.Run("screen");
+        for (var end = DateTime.UtcNow.AddSeconds(seconds); !done(screen) && DateTime.UtcNow < end; screen = host.Run("screen")) Thread.Sleep(50);
+        Assert.True(done(screen), string.Join("\n", screen));
+        return screen;
+    }
+
     public const string ServerNotice = "GameUI2/UILayer_1/ui_ServerNotice(Clone)";
 
     // Little-endian header (type, whole length), then the protobuf body (none for null).
