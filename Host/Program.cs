@@ -2,6 +2,7 @@
 // the engine stand-in's settings, loads scene 0 (MyLauncher) and runs the frames in real time. A player's touch and
 // screen are typed commands on stdin (one per line; each answers its output, then "ok" or "error: ..."):
 //   click PATH          tap the button at PATH (tk2dUIItem.SimulateClick)
+//   hold PATH SECONDS   press the button at PATH, keep it pressed for SECONDS of frames, then release it
 //   type PATH TEXT      type TEXT into the text input at PATH
 //   screen              the open panels: "panel PATH", then "  PATH = text" and "  button PATH" lines
 //   wait PATH|TEXT [s]  run frames until an active object PATH exists or a visible text contains TEXT (default 30 s);
@@ -164,6 +165,16 @@ static class Program
                     var item = Find(arg)?.GetComponent<tk2dUIItem>();
                     if (item == null) { Out.WriteLine("error: no active button " + arg); return false; }
                     item.SimulateClick();
+                    break;
+                }
+                case "hold":
+                {
+                    int sp = arg.LastIndexOf(' ');
+                    var item = sp > 0 ? Find(arg.Substring(0, sp))?.GetComponent<tk2dUIItem>() : null;
+                    if (item == null || !item.SimulatePress()) { Out.WriteLine("error: no active button " + arg); return false; }
+                    var until = Clock.Elapsed.TotalSeconds + double.Parse(arg.Substring(sp + 1), System.Globalization.CultureInfo.InvariantCulture);
+                    while (Clock.Elapsed.TotalSeconds < until) Step();
+                    item.SimulateRelease();
                     break;
                 }
                 case "type":

@@ -201,17 +201,31 @@ public class GuildTests
             const string panel = "GameUI2/UILayer_1/ui_ChatBlacklist(Clone)/";
             host.Run("click UIMain/Chat/ControlToggle");
             host.Run("wait Anyone for the tower?");
+
+            // a long press on Hawk's message: his pop-up, and blocking him
+            var row = host.Run("screen").First(l => l.StartsWith("  UIMain/Chat/Content/") && l.EndsWith("/Name = Hawk"));
+            host.Run("hold " + row.Substring(2, row.Length - 2 - "/Name = Hawk".Length) + " 0.6");
+            host.Run("wait GameUI2/UILayer_1/ui_ChatPop(Clone)/Blacklist");
+            Assert.Contains("  GameUI2/UILayer_1/ui_ChatPop(Clone)/NameText = Hawk", host.Run("screen"));
+            host.Run("click GameUI2/UILayer_1/ui_ChatPop(Clone)/Blacklist");
+            host.Run("wait !GameUI2/UILayer_1/ui_ChatPop(Clone)");
+            Until(() => blacklist.Count == 2);
+            var hawk = server.World.Person(blacklist[1]);
+            Assert.Equal("Hawk", hawk.nick);
+
             host.Run("click UIMain/Chat/ButtonBlacklist");
             host.Run("wait " + blocked.nick);
+            host.Run("wait " + hawk.nick);
             var screen = host.Run("screen");
-            Assert.Contains("  " + panel + "Count = " + string.Format(Text("chat_blacklist_limit"), 1), screen);
-            Assert.Contains("  " + panel + "Content/ui_ChatBlacklistItem(Clone)/GuildText = " + string.Format(Text("chat_fromguild"), blocked.guild_name), screen);
+            Assert.Contains("  " + panel + "Count = " + string.Format(Text("chat_blacklist_limit"), 2), screen);
+            Assert.Contains(screen, l => l.StartsWith("  " + panel + "Content/ui_ChatBlacklistItem(Clone)") && l.EndsWith("/GuildText = " + string.Format(Text("chat_fromguild"), blocked.guild_name)));
             Assert.True(host.Run("screen").Any(l => l.Contains("UIMain/Chat")), "the chat stays open under its blacklist");
 
-            host.Run("click " + panel + "Content/ui_ChatBlacklistItem(Clone)/RemoveButton");
+            var item = screen.First(l => l.StartsWith("  " + panel + "Content/ui_ChatBlacklistItem(Clone)") && l.EndsWith(" = " + blocked.nick));
+            host.Run("click " + item.Substring(2, item.LastIndexOf('/') - 2) + "/RemoveButton");
             host.Run("wait !" + blocked.nick);
-            Assert.Empty(blacklist);
-            Assert.Contains("  " + panel + "Count = " + string.Format(Text("chat_blacklist_limit"), 0), host.Run("screen"));
+            Assert.Equal(new[] { hawk.player_id }, blacklist);
+            Assert.Contains("  " + panel + "Count = " + string.Format(Text("chat_blacklist_limit"), 1), host.Run("screen"));
             host.Run("click " + panel + "CloseButton");
             host.Run("wait !" + panel.TrimEnd('/'));
         });

@@ -173,13 +173,27 @@ public class tk2dUIItem : MonoBehaviour
     // A touch on this item as the input manager reports it: down, up, click, release; only while active and enabled.
     public void SimulateClick()
     {
-        if (!isActiveAndEnabled) return;
-        var manager = tk2dUIManager.Instance;
-        manager.Press(this);
+        if (SimulatePress()) SimulateRelease();
+    }
+
+    // The touch's first half (down), held until SimulateRelease (up, click, release).
+    public bool SimulatePress()
+    {
+        if (!isActiveAndEnabled) return false;
+        tk2dUIManager.Instance.Press(this);
         try
         {
             OnDown?.Invoke();
             OnDownUIItem?.Invoke(this);
+        }
+        catch { tk2dUIManager.Instance.Release(); throw; }
+        return true;
+    }
+
+    public void SimulateRelease()
+    {
+        try
+        {
             OnUp?.Invoke();
             OnClick?.Invoke();
             OnClickUIItem?.Invoke(this);
@@ -189,7 +203,7 @@ public class tk2dUIItem : MonoBehaviour
         }
         finally
         {
-            manager.Release();
+            tk2dUIManager.Instance.Release();
         }
     }
 
