@@ -49,10 +49,12 @@ static class Shared
         host.Run("wait !" + ServerNotice);
     }
 
-    // Waits (on the test's side, at most `seconds`) until the server's state holds.
+    // Waits (on the test's side, at most `seconds`) until the server's state holds. The server's thread may be changing
+    // what `done` reads: a read that fails meanwhile counts as not yet.
     public static void Until(Func<bool> done, double seconds = 60)
     {
-        for (var end = DateTime.UtcNow.AddSeconds(seconds); !done() && DateTime.UtcNow < end;) Thread.Sleep(50);
+        Func<bool> holds = () => { try { return done(); } catch (Exception) { return false; } };
+        for (var end = DateTime.UtcNow.AddSeconds(seconds); !holds() && DateTime.UtcNow < end;) Thread.Sleep(50);
         Assert.True(done());
     }
 
