@@ -76,15 +76,18 @@ public class PvpTests
             screen = ScreenWhen(host, s => ShowsRivals(s, me));
 
             // challenge the first rival with the three heroes: the server keeps the record, the rank and the attempt
-            name = Values(screen, rival + "/TextName").Single();
-            int rank = me.arena.rank, theirs = server.World.People().Single(p => p.nick == name).rank;
+            // (which rival is first may change while the list is laid out again: the record names the one challenged)
+            var rivals = screen.Where(l => l.Contains(Arena + "/ChallengeTargets/") && l.Contains("/TextName = ")).Select(l => l.Substring(l.IndexOf(" = ") + 3)).ToList();
+            int rank = me.arena.rank;
+            var ranks = server.World.People().ToDictionary(p => p.nick, p => p.rank);
             host.Run("click " + rival + "/ButtonChallenge");
             host.Run("wait " + ArenaLineUp + "/StartButton");
             for (int i = 0; i < 3; i++) host.Run("click " + ArenaLineUp + "/Content/ui_EmbattleHero(Clone)" + (i > 0 ? "#" + i : ""));
             host.Run("click " + ArenaLineUp + "/StartButton");
             FightAndContinue(host);
             var record = me.arena_records[0];
-            Assert.Equal(name, record.defender_nick);
+            Assert.Contains(record.defender_nick, rivals);
+            int theirs = ranks[record.defender_nick];
             Assert.Equal(1, me.arena.times);
             Assert.Equal(record.battle_result == 1 && theirs < rank ? theirs : rank, me.arena.rank);
             screen = ScreenWhen(host, s => s.Contains("  " + Arena + "/TimesLeft = 4/5"));
