@@ -14,13 +14,8 @@ public class GoodsTests
     const string Layer = "GameUI2/UILayer_2/";
     const string Shop = Layer + "ui_Shop(Clone)/";
 
-    // A text of the server_error table, as MyLanguageManager.GetServerNotice gives it.
-    static string ServerError(int id) =>
-        JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "server_error.json")))["errors"]
-            .AsArray().First(e => (int)e["id"] == id)["desc"].ToString();
-
     static string GoodsName(int tid) =>
-        JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "goods.json")))["goods"]
+        Table("goods")["goods"]
             .AsArray().First(g => (int)g["id"] == tid)["name"].ToString();
 
     // Taps the goods of a backpack list one by one until the detail shows the one named (a list refilled after an answer
@@ -279,7 +274,7 @@ public class GoodsTests
     // The place of an equipment in a blacksmith list: worn first, then by colour and type id, highest first.
     static int EquipPlace(GameServer.PlayerState ps, int goodsId)
     {
-        var goods = JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", "goods.json")))["goods"].AsArray();
+        var goods = Table("goods")["goods"].AsArray();
         Func<int, JsonNode> cfg = tid => goods.First(g => (int)g["id"] == tid);
         return ps.goods.Where(g => (int)cfg(g.goods_tid)["type"] == 2 && (int)cfg(g.goods_tid)["subtype"] < 14)
             .OrderByDescending(g => g.hero_id != 0).ThenByDescending(g => (int)cfg(g.goods_tid)["color"]).ThenByDescending(g => g.goods_tid)

@@ -13,11 +13,6 @@ public class GuildTests
     const string Finder = Layer + "ui_Guild(Clone)/", Create = Layer + "ui_GuildCreate(Clone)/", Mine = Layer + "ui_GuildMine(Clone)/",
         Input = Layer + "ui_ChangeGuildText(Clone)/", Box = "ui_Static(Clone)/MessageBox/";
 
-    // A config table as the client reads it.
-    static JsonNode Table(string name) => JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", name + ".json")));
-
-    // A text of the server_error table, as MyLanguageManager.GetServerNotice gives it.
-    internal static string Error(int id) => Table("server_error")["errors"].AsArray().First(e => (int)e["id"] == id)["desc"].ToString();
 
     // The city asks for the player's guild on arrival; the answer to a later request (the chat opened and closed) comes after it.
     internal static void Settle(HostProcess host)
@@ -261,7 +256,7 @@ public class GuildTests
             host.Run("click " + Finder + "SearchBtn");
             host.Run("wait Dragon Peak");
             host.Run("click " + Finder + "GuildList/ui_GuildItem(Clone)/JoinBtn");
-            host.Run("wait " + Error(6));
+            host.Run("wait " + ServerError(6));
             Assert.Null(world.GuildOf(me));
 
             // an auto-approving guild takes the player at once and shows it as the player's guild
@@ -293,7 +288,7 @@ public class GuildTests
 
             // no name yet
             host.Run("click " + Create + "Create_Btn");
-            host.Run("wait " + Error(11004));
+            host.Run("wait " + ServerError(11004));
 
             // name, notice and icon; a name in use is refused by the server
             Enter(host, Create + "NameInput", "Iron Wolves");
@@ -305,7 +300,7 @@ public class GuildTests
             host.Run("click " + Create + "Create_Btn");
             host.Run("wait " + string.Format(Text("guild_create_messagebox"), price));
             host.Run("click " + Box + "ButtonOk");
-            host.Run("wait " + Error(11));
+            host.Run("wait " + ServerError(11));
             Assert.Equal(gold, player.gold);
 
             Enter(host, Create + "NameInput", "Night Owls");

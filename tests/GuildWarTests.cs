@@ -67,7 +67,7 @@ public class GuildWarTests
             int coin = ps.player.coin;
             ps.player.coin = 10;
             host.Run("click " + bingo + "seclect1/GoldBtn");
-            host.Run("wait " + GuildTests.Error(3));
+            host.Run("wait " + ServerError(3));
             Assert.Empty(ps.guesses);
 
             // with them, the bet is taken once and paid in coins

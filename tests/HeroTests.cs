@@ -16,7 +16,7 @@ public class HeroTests
     const string Detail = Layer + "ui_HeroDetail(Clone)/";
 
     static JsonNode Config(string table, string list, int id) =>
-        JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", table + ".json")))[list]
+        Table(table)[list]
             .AsArray().First(r => (int)r["id"] == id);
 
     static string HeroName(int tid) => Config("hero", "heros", tid)["name"].ToString();

@@ -36,7 +36,7 @@ public class PveTests
 
     // A row of a config table (StreamingAssets/.../configs/<file>.json) by its id.
     static JsonNode Row(string file, int id) =>
-        JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", file + ".json")))
+        Table(file)
             .AsObject().First().Value.AsArray().First(r => (int)r["id"] == id);
 
     // The dungeon map as the city's Dungeons building opens it once the login's dungeon states have come (the player

@@ -18,6 +18,13 @@ static class Shared
         File.ReadLines(Path.Combine(Src, "Assets", "Resources", "cn", "config", "language.txt"))
             .First(l => l.StartsWith(key + "=")).Substring(key.Length + 1);
 
+    // A config table (StreamingAssets/Data/Android/configs/<name>.json) as the client reads it.
+    public static System.Text.Json.Nodes.JsonNode Table(string name) =>
+        System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(Src, "Assets", "StreamingAssets", "Data", "Android", "configs", name + ".json")));
+
+    // A text of the server_error table, as MyLanguageManager.GetServerNotice gives it.
+    public static string ServerError(int id) => Table("server_error")["errors"].AsArray().First(e => (int)e["id"] == id)["desc"].ToString();
+
     // One job's run: a fresh server stand-in and a Host process (a new account) that has entered the main city;
     // the job gets both and the account's name. No exception may be printed on the way.
     public static void InCity(string account, Action<GameServer.Server, HostProcess, string> job)
