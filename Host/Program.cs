@@ -8,6 +8,7 @@
 //   wait PATH|TEXT [s]  run frames until an active object PATH exists or a visible text contains TEXT (default 30 s);
 //   wait !PATH|TEXT [s] until neither is there
 //   sprite PATH         the name of the sprite shown at PATH: "sprite NAME"
+//   tap                 a touch pressed and released off any button, at the screen's middle
 //   drag X1 X2          a touch pressed at screen x X1, moved to X2 over a few frames and released; answers the city
 //                       camera's x (MainCameraControl) once it has settled: "camera X"
 //   quit                (the program also ends when the game calls Application.Quit)
@@ -128,6 +129,10 @@ static class Program
             Scene("scene/battle/BattleUI");
             Scene("scene/battle/GameFactory");
             Scene("scene/battle/BattleScene");
+            // one scene file: the HUD's next-wave button (the tutorial's target) is the battle's NextBattle
+            var hud = GameObject.Find("BattleUI/Hud").GetComponent<UIBattle>();
+            Object.Destroy(hud.ButtonNextWave.gameObject);
+            hud.ButtonNextWave = GameObject.Find("BattleScene").GetComponent<BattleSceneObject>().NextBattle.GetComponent<tk2dUIItem>();
         };
     }
 
@@ -208,6 +213,13 @@ static class Program
                     Out.WriteLine("sprite " + sprite.CurrentSprite.name);
                     break;
                 }
+                case "tap":
+                    Input.Press(new Vector3(480, 320, 0));
+                    Step();
+                    Input.Release();
+                    Step();
+                    Step();
+                    break;
                 case "drag":
                 {
                     var x = arg.Split(' ');

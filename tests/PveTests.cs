@@ -137,13 +137,15 @@ public class PveTests
         });
     }
 
-    // Chapter 2's current stage (10201, harder monsters) from the map -> entry -> line-up.
-    static void ToChapterTwoLineUp(HostProcess host)
+    // A stage of the chapter the map opens on from the map -> entry -> line-up (chapter 2's current stage 10201 has
+    // harder monsters).
+    static void ToStageLineUp(HostProcess host, int chapter = 2, int node = 1)
     {
         Thread.Sleep(1500);
+        string stage = Dungeons + "/Container/" + chapter + "(Clone)/Map/Node" + node;
         host.Run("click City/Buildings/Dungeons");
-        host.Run("wait " + Dungeons + "/Container/2(Clone)/Map/Node1");
-        host.Run("click " + Dungeons + "/Container/2(Clone)/Map/Node1");
+        host.Run("wait " + stage);
+        host.Run("click " + stage);
         host.Run("wait " + Entry + "/EnterButton");
         host.Run("click " + Entry + "/EnterButton");
         host.Run("wait " + Embattle + "/StartButton");
@@ -155,7 +157,7 @@ public class PveTests
         InCity("pve-n8", (server, host, account) =>
         {
             var ps = server.World.Players[account];
-            ToChapterTwoLineUp(host);
+            ToStageLineUp(host);
             host.Run("click " + Embattle + "/StartButton");
             string hero = HeroList + "/gameObj/Container/ui_BattleHeroItem(Clone)";
             host.Run("wait " + hero);
@@ -192,7 +194,7 @@ public class PveTests
         InCity("pve-n8-lost", (server, host, account) =>
         {
             var ps = server.World.Players[account];
-            ToChapterTwoLineUp(host);
+            ToStageLineUp(host);
             // only the weakest hero (level 5, last in the list) against chapter 2
             host.Run("click " + Embattle + "/HeroContainer/ui_EmbattleHero(Clone)");
             host.Run("click " + Embattle + "/HeroContainer/ui_EmbattleHero(Clone)");
@@ -497,7 +499,7 @@ public class PveTests
     }
 
     [Fact]
-    public void N9_ANewAccountsFirstLoginPlaysTheIntroBattleWithTheTutorialsFirstBubble()
+    public void N9_ANewAccountsIntroBattleIsGuidedByTheTutorialAndLostIntoTheCity()
     {
         var server = GameServer.Server.Start(0, 0, Root);
         string account = "pve-n9-" + Guid.NewGuid().ToString("N");
@@ -509,16 +511,74 @@ public class PveTests
             {
                 host.Run("wait Login/Gateway/Selected/ButtonEnter");
                 host.Run("click Login/Gateway/Selected/ButtonEnter");
-                // is_first: scene 3, the first battle (its monsters on our side), paused by tutorial 1's bubble
+                // is_first: scene 3, the first battle (its monsters on our side), paused by tutorial 1's bubble; a tap goes on
                 host.Run("wait ui_Bubble(Clone)/Content");
                 var screen = host.Run("screen");
-                string bubble = (string)Row("tutorial_trigger", 1)["bubble"];
-                Assert.Contains(screen, l => l.StartsWith("  ui_Bubble(Clone)/Content = ") && l.Substring(l.IndexOf('=') + 2).Replace("\\n", "") == bubble);
+                Assert.Contains(screen, l => l.StartsWith("  ui_Bubble(Clone)/Content = ") && l.Substring(l.IndexOf('=') + 2).Replace("\\n", "") == (string)Row("tutorial_trigger", 1)["bubble"]);
                 Assert.Contains("  BattleUI/Hud/Text_Stage = 1/" + Row("dungeon", 10101)["stages"].AsArray().Count, screen);
                 Assert.False(ps.first);
+                host.Run("tap");
+                host.Run("wait !ui_Bubble(Clone)/Content 5");
+
+                // the wave is won: the hand points at the next wave; a tap beside it doesn't do, the hand does
+                host.Run("wait ui_Hand(Clone)/UIItem 90");
+                host.Run("tap");
+                Thread.Sleep(1000);
+                screen = host.Run("screen");
+                Assert.Contains("panel ui_Hand(Clone)", screen);
+                Assert.Contains("  BattleUI/Hud/Text_Stage = 1/2", screen);
+                host.Run("click ui_Hand(Clone)/UIItem");
+                host.Run("wait 2/2 10");
+
+                // the last wave is too strong: tutorial 3's bubble, a tap, and the city; the three steps are saved
+                host.Run("wait " + ((string)Row("tutorial_trigger", 3)["bubble"]).Substring(0, 5) + " 60");
+                host.Run("tap");
+                host.Run("wait UIMain/Head 60");
+                Until(() => ps.client_values[(int)ClientValueType.Tutorial].SequenceEqual(new[] { 1, 2, 3 }));
                 Assert.Empty(host.Exceptions);
             }
         }
         finally { server.Stop(); }
+    }
+
+    [Fact]
+    public void N9_ACityTutorialIsSavedOnTheServerAndTheNextLoginGoesOnFromIt()
+    {
+        const string heroes = "GameUI2/UILayer_2/ui_Heroes(Clone)";
+        var talk = Row("story_talk", 1)["content"].AsArray();
+        // a level for chapter 1's boss stage; the chest and task tutorials were done at an earlier login
+        InCityAs("pve-n9", ps => { ps.player.level = 6; ps.client_values[(int)ClientValueType.Tutorial] = new System.Collections.Generic.List<int> { 104, 105 }; }, (server, host, account) =>
+        {
+            var ps = server.World.Players[account];
+            var done = ps.client_values[(int)ClientValueType.Tutorial];
+            // a new piece of equipment: its page points at the piece, then at wearing it
+            host.Run("click UIMain/Menu/MainButton");
+            host.Run("click UIMain/Menu/Buttons/btn_heroes");
+            host.Run("wait " + heroes + "/Details/Text_HeroName");
+            host.Run("click " + heroes + "/Details/Equip11");
+            host.Run("wait " + Row("tutorial_trigger", 105)["bubble"]);
+            host.Run("click ui_Hand(Clone)/UIItem");
+            host.Run("wait " + Row("tutorial_trigger", 106)["bubble"]);
+            host.Run("click ui_Hand(Clone)/UIItem");
+            Until(() => ps.goods.First(g => g.goods_tid == 4011).hero_id != 0 && done.Contains(103));
+
+            // the next login reads them back: none waits for its page, and the boss stage's story comes next
+            using (var again = new HostProcess(server.HttpPort, account))
+            {
+                ToMainCity(again);
+                ToStageLineUp(again, 1, 6);
+                again.Run("click " + Embattle + "/StartButton");
+                again.Run("wait " + HeroList + "/gameObj/Auto");
+                again.Run("click " + HeroList + "/gameObj/Auto");
+                // the third wave stops for the story: a tap a line
+                again.Run("wait " + talk[0] + " 150", 160);
+                again.Run("tap");
+                again.Run("wait " + talk[1] + " 5");
+                Assert.Contains("  BattleUI/Hud/Text_Stage = 3/3", again.Run("screen"));
+                again.Run("tap");
+                Until(() => done.SequenceEqual(new[] { 104, 105, 103, 4 }));
+                Assert.Empty(again.Exceptions);
+            }
+        });
     }
 }

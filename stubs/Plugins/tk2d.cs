@@ -207,6 +207,12 @@ public class tk2dUIItem : MonoBehaviour
         }
     }
 
+    // A touch finds an item by its collider: each item has one (a BoxCollider unless its prefab gives another).
+    void Awake()
+    {
+        if (GetComponent<Collider>() == null) gameObject.AddComponent<BoxCollider>();
+    }
+
     void OnEnable() => _ = tk2dUIManager.Instance;
 }
 
