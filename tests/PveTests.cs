@@ -54,7 +54,13 @@ public class PveTests
     static void ToLineUp(HostProcess host)
     {
         OpenChapterOne(host);
-        host.Run("click " + Dungeons + "/Container/1(Clone)/Map/Node1");
+        StageToLineUp(host, Dungeons + "/Container/1(Clone)/Map/Node1");
+    }
+
+    // A stage on the map -> its entry sheet -> Enter -> the line-up.
+    static void StageToLineUp(HostProcess host, string stage)
+    {
+        host.Run("click " + stage);
         host.Run("wait " + Entry + "/EnterButton");
         host.Run("click " + Entry + "/EnterButton");
         host.Run("wait " + Embattle + "/StartButton");
@@ -145,10 +151,7 @@ public class PveTests
         string stage = Dungeons + "/Container/" + chapter + "(Clone)/Map/Node" + node;
         host.Run("click City/Buildings/Dungeons");
         host.Run("wait " + stage);
-        host.Run("click " + stage);
-        host.Run("wait " + Entry + "/EnterButton");
-        host.Run("click " + Entry + "/EnterButton");
-        host.Run("wait " + Embattle + "/StartButton");
+        StageToLineUp(host, stage);
     }
 
     [Fact]
