@@ -192,7 +192,7 @@ public class PveTests
     }
 
     [Fact]
-    public void N8_ALostFightIsReportedLostAndShowsTheFailedPanel()
+    public void N8_ALostFightIsReportedLostAndShowsTheFailedPanelAndTheNextFightEndsAsWell()
     {
         InCity("pve-n8-lost", (server, host, account) =>
         {
@@ -209,6 +209,16 @@ public class PveTests
             Assert.DoesNotContain(ps.dungeons, d => d.dungeon_id == 10201 && d.star > 0);
             host.Run("click GameUI3/UILayer_2/ui_BattleFailed(Clone)/ButtonContinue");
             host.Run("wait " + Entry + "/EnterButton");
+
+            // the next fight in the login: its own hero list (the one hero), and its result again
+            host.Run("click " + Entry + "/EnterButton");
+            host.Run("wait " + Embattle + "/StartButton");
+            host.Run("click " + Embattle + "/StartButton");
+            host.Run("wait " + HeroList + "/gameObj/Container/ui_BattleHeroItem(Clone)");
+            Assert.Single(host.Run("screen"), l => l.StartsWith("  button " + HeroList + "/gameObj/Container/ui_BattleHeroItem(Clone)"));
+            Assert.Equal(10201, ps.pending_dungeon);
+            host.Run("wait GameUI3/UILayer_2/ui_BattleFailed(Clone)/ButtonContinue 120");
+            Assert.Equal(0, ps.pending_dungeon);
         });
     }
 
