@@ -129,10 +129,14 @@ static class Program
             Scene("scene/battle/BattleUI");
             Scene("scene/battle/GameFactory");
             Scene("scene/battle/BattleScene");
-            // one scene file: the HUD's next-wave button (the tutorial's target) is the battle's NextBattle
+            // one scene file: the HUD's next-wave button (the tutorial's target) is the battle's NextBattle, and its pause
+            // button's target is the battle's GlobalPause (it opens the menu, whose Resume goes on)
             var hud = GameObject.Find("BattleUI/Hud").GetComponent<UIBattle>();
+            var battle = GameObject.Find("BattleScene").GetComponent<BattleSceneObject>();
             Object.Destroy(hud.ButtonNextWave.gameObject);
-            hud.ButtonNextWave = GameObject.Find("BattleScene").GetComponent<BattleSceneObject>().NextBattle.GetComponent<tk2dUIItem>();
+            hud.ButtonNextWave = battle.NextBattle.GetComponent<tk2dUIItem>();
+            hud.ButtonPause.sendMessageTarget = battle.gameObject;
+            hud.ButtonPause.SendMessageOnClickMethodName = "GlobalPause";
         };
     }
 

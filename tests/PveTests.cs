@@ -178,11 +178,16 @@ public class PveTests
             host.Run("click " + hero + "/UIItem");
             host.Run("wait !" + hero + "/UseMark");
 
-            // the pause menu: resume closes it, quit leaves for the city without a result
-            const string menu = "GameUI3/UILayer_2/ui_BattleMenu(Clone)";
+            // the pause menu holds the battle's timer; resume closes it and the timer goes on, quit leaves for the city
+            // without a result
+            const string menu = "GameUI3/UILayer_2/ui_BattleMenu(Clone)", timer = "  BattleUI/Hud/Text_Timer = ";
             host.Run("click BattleUI/Hud/btn_pause");
+            string held = host.Run("screen").First(l => l.StartsWith(timer));
+            Thread.Sleep(2500);
+            Assert.Contains(held, host.Run("screen"));
             host.Run("click " + menu + "/ButtonResume");
             host.Run("wait !" + menu);
+            ScreenWhen(host, s => s.Any(l => l.StartsWith(timer) && l != held), 10);
             host.Run("click BattleUI/Hud/btn_pause");
             host.Run("click " + menu + "/ButtonQuit");
             host.Run("wait " + Entry + "/EnterButton");
