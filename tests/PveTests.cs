@@ -82,6 +82,7 @@ public class PveTests
             host.Run("wait " + Entry + "/EnterButton");
             var screen = host.Run("screen");
             Assert.Contains("  " + Entry + "/Text_Title = " + dungeon["name"], screen);
+            Assert.Contains("  " + Entry + "/Text_Energy = " + dungeon["power"], screen);
             Assert.Contains(screen, l => l.StartsWith("  button " + Entry + "/MonsterList/ui_DungeonMonsterItem(Clone)"));
             Assert.Contains(screen, l => l.StartsWith("  button " + Entry + "/DropList/ui_DungeonDropItem(Clone)"));
             host.Run("click " + Entry + "/EnterButton");
@@ -103,7 +104,7 @@ public class PveTests
             Assert.Contains("  " + Succ + "/TextLevel = Lv." + ps.player.level, screen);
             Assert.Contains(screen, l => l.StartsWith("  button " + Succ + "/Drops/ui_BattleSuccDropItem(Clone)"));
             Assert.Equal(3, screen.Count(l => l.StartsWith("  " + Succ + "/Heroes/") && l.Contains("/ExpChange = Exp +")));
-            Assert.Equal(60 - 6, ps.player.energy);
+            Assert.Equal(60 - (int)dungeon["power"], ps.player.energy);
             var state = ps.dungeons.First(d => d.dungeon_id == 10101);
             Assert.Equal(times + 1, state.times);
             Assert.True(state.star >= 1);
@@ -295,7 +296,7 @@ public class PveTests
             Assert.Contains("  " + result + "/Container/ui_DungeonFarmItem(Clone)/Title = " + string.Format(Text("dungeonfarm_waves"), 1), screen);
             Assert.Contains("  " + result + "/Container/ui_DungeonFarmItem(Clone)/TextExp = " + Row("dungeon", 10101)["team_exp"], screen);
             Assert.Equal(scrolls - 1, scroll.num);
-            Assert.Equal(energy - 6, ps.player.energy);
+            Assert.Equal(energy - (int)Row("dungeon", 10101)["power"], ps.player.energy);
             Assert.Equal(times + 1, ps.dungeons.First(d => d.dungeon_id == 10101).times);
             host.Run("click " + result + "/ButtonClose");
             host.Run("wait !" + result);

@@ -23,7 +23,7 @@ namespace GameServer
         // The attempts used since the last reset, as UIDungeonEntry counts them: times counts all, each reset gives a round back.
         static int Used(t_dungeon_state s, JsonObject dungeon) => s.times - s.reset * I(dungeon, "times");
 
-        static int Power(Ctx c, JsonObject dungeon) => I(dungeon, "power") > 0 ? I(dungeon, "power") : World.At(c.W.GameConfig("role_energy_rule"), 0, 6);
+        static int Power(JsonObject dungeon) => I(dungeon, "power");
 
         static void Dungeons()
         {
@@ -40,8 +40,8 @@ namespace GameServer
                 if (I(cfg, "lv") > c.P.level) return Err(t, NoLevel);
                 if (I(cfg, "times") > 0 && Used(s, cfg) >= I(cfg, "times")) return Err(t, NoTimes);
                 if (s.last_finish_time + I(cfg, "cd") > World.Now) return Err(t, Cooldown);
-                if (c.P.energy < Power(c, cfg)) return Err(t, NoEnergy);
-                c.P.energy -= Power(c, cfg);
+                if (c.P.energy < Power(cfg)) return Err(t, NoEnergy);
+                c.P.energy -= Power(cfg);
                 c.Ps.pending_dungeon = r.dungeon_id;
                 c.Ps.pending_heroes = r.formation?.heroid.Where(id => id > 0).ToList() ?? new List<int>();
                 foreach (var stage in A(cfg, "stages").DefaultIfEmpty(1))
@@ -61,7 +61,7 @@ namespace GameServer
                     s.star = Math.Max(s.star, Math.Min(3, r.star)); s.times++; s.last_finish_time = World.Now;
                     foreach (var d in Drops(c, id)) AddGoods(c, d.goods_tid, d.num);
                     c.P.coin += I(cfg, "coin");
-                    PlayerExp(c, Power(c, cfg));
+                    PlayerExp(c, Power(cfg));
                     t.team_exp = I(cfg, "team_exp");
                     foreach (var h in c.Ps.pending_heroes.Select(hid => Hero(c, hid)).Where(h => h != null)) { HeroExp(c, h, t.team_exp); t.heros.Add(h); }
                     var mystery = c.Ps.shops.FirstOrDefault(sh => I(c.W.Row("shop", "id", sh.shop_id), "disappear_time") > 0 && sh.disappear_time < World.Now);
@@ -85,17 +85,17 @@ namespace GameServer
                 if (I(vip, "can_sweep") == 0 || (r.times > 1 && I(vip, "can_sweep_multi") == 0)) return Err(t, NoVip);
                 if (s.star < 3) return Err(t, NoRight);
                 if (I(cfg, "times") > 0 && Used(s, cfg) + r.times > I(cfg, "times")) return Err(t, NoTimes);
-                if (c.P.energy < Power(c, cfg) * r.times) return Err(t, NoEnergy);
+                if (c.P.energy < Power(cfg) * r.times) return Err(t, NoEnergy);
                 int ticket = c.W.Rule("sweep_goods_tid", 2031);
                 var scroll = c.Ps.goods.FirstOrDefault(g => g.goods_tid == ticket);
                 if (ticket > 0 && (scroll == null || scroll.num < r.times)) return Err(t, NoGoods);
                 if (scroll != null) TakeOne(c, scroll.goods_id, r.times);
-                c.P.energy -= Power(c, cfg) * r.times; s.times += r.times; s.last_finish_time = World.Now;
+                c.P.energy -= Power(cfg) * r.times; s.times += r.times; s.last_finish_time = World.Now;
                 for (int i = 0; i < r.times; i++)
                 {
                     var drops = Drops(c, r.dungeon_id);
                     foreach (var d in drops) AddGoods(c, d.goods_tid, d.num);
-                    c.P.coin += I(cfg, "coin"); PlayerExp(c, Power(c, cfg));
+                    c.P.coin += I(cfg, "coin"); PlayerExp(c, Power(cfg));
                     t.drops.Add(new p_dungeon_dungeon_drops { coin = I(cfg, "coin"), exp = I(cfg, "team_exp") }.With(x => x.drops.AddRange(drops)));
                 }
                 return t;
