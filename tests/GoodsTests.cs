@@ -202,7 +202,7 @@ public class GoodsTests
 
             // the boxes tab: open the wooden box, the award panel lists what it held
             var box = ps.goods.First(g => g.goods_tid == 3001);
-            int boxes = box.num, potions = ps.goods.First(g => g.goods_tid == 2001).num;
+            int boxes = box.num, potions = ps.goods.First(g => g.goods_tid == 2001).num, coins = ps.player.coin, money = server.World.Seed.rewards["box3001"].coin;
             host.Run("click " + bag + "Tabs/Box");
             host.Run("wait " + Find(host, bag + "Goods/", "Count", boxes.ToString()));
             host.Run("click " + Find(host, bag + "Goods/", "Count", boxes.ToString()));
@@ -214,6 +214,9 @@ public class GoodsTests
             screen = host.Run("screen");
             Assert.Contains("  " + award + "Title = " + Text("tower_award_title"), screen);
             Assert.Contains(screen, l => l.StartsWith("  " + award + "Awards/") && l.Contains(GoodsName(2001)));
+            // its coins too, on the award panel and the HUD
+            Assert.Contains("  " + award + "Awards/ui_AwardItem(Clone)/Count = x" + money, screen);
+            ScreenWhen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + (coins + money)));
             host.Run("click " + award + "Button");
             host.Run("wait !" + award.TrimEnd('/'));
             host.Run("click UIMain/btn_back");

@@ -130,6 +130,10 @@ namespace GameServer
             return r.goods.Select(g => { AddGoods(c, g[0], g[1] * times); return new p_goods_type_list { goods_tid = g[0], num = g[1] * times }; }).ToList();
         }
 
+        // A reward's money listed as goods 1-5 (coin, gold, tower, arena, energy), as the client's award reads it.
+        static IEnumerable<p_goods_type_list> Money(Reward r) => new[] { r.coin, r.gold, r.tower, r.arena, r.energy }
+            .Select((n, i) => new p_goods_type_list { goods_tid = i + 1, num = n }).Where(m => m.num > 0);
+
         static List<p_goods_type_list> Give(Ctx c, JsonObject row, string tids = "goods_tid", string nums = "goods_num") => Give(c, c.W.RowReward(row, tids, nums));
 
         // A once-only award from a config row: BadArg without the row, Done once got, Nothing until reached; else noted in got and given.
@@ -342,10 +346,7 @@ namespace GameServer
                 var code = (r.card ?? "").Trim();
                 if (!c.W.Seed.gift_cards.TryGetValue(code, out var reward) || c.Ps.gift_cards.Contains(code)) return new m_player_gift_card_toc { result = BadCode };
                 c.Ps.gift_cards.Add(code);
-                // the money is listed as goods 1-5 (coin, gold, tower, arena, energy), as the client's award reads it
-                var money = new[] { reward.coin, reward.gold, reward.tower, reward.arena, reward.energy }
-                    .Select((n, i) => new p_goods_type_list { goods_tid = i + 1, num = n }).Where(m => m.num > 0).ToList();
-                return new m_player_gift_card_toc { gift_name = code }.With(t => { t.goods_type_list.AddRange(money); t.goods_type_list.AddRange(Give(c, reward)); });
+                return new m_player_gift_card_toc { gift_name = code }.With(t => { t.goods_type_list.AddRange(Money(reward)); t.goods_type_list.AddRange(Give(c, reward)); });
             });
             On<m_player_section_charge_acc_tos>(11021, (c, r) => new m_player_section_charge_acc_toc { sec_charge_state = c.Ps.section });
             On<m_player_section_charge_acc_get_award_tos>(11022, (c, r) =>
@@ -664,7 +665,10 @@ namespace GameServer
                 if (keyGoods != null) TakeOne(c, keyGoods.goods_id);
                 var contents = c.W.Reward("box" + g.goods_tid);
                 TakeOne(c, r.goods_id);
+                t.goods_type_list.AddRange(Money(contents));
                 t.goods_type_list.AddRange(Give(c, contents));
+                // the answer has no player: the new money goes to the HUD as the player's info
+                c.After.Add(() => c.Push(11001, new m_player_info_toc { player = c.P, timestamp = World.Now }));
                 return t;
             });
         }
