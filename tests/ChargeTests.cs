@@ -146,7 +146,7 @@ public class ChargeTests
             host.Run("click " + Charge + "/Tabs/Vip/Content/ui_Charge_GiftShopItem(Clone)/ButtonClaim");
             host.Run("wait " + award + "/Title");
             Assert.Equal(gold - 60, Read(server, w => w.Players[account].player.gold));
-            Assert.Contains(Read(server, w => w.Players[account].goods), g => g.goods_tid == 8002);
+            Assert.Equal(coin + 5000 + 5000, Read(server, w => w.Players[account].player.coin));   // the pack's contents (gift 8002), as its award shows
             Assert.Equal(0, Read(server, w => w.Players[account].shops.First(x => x.shop_id == 6).shop_goods[0].num));
             host.Run("wait " + (gold - 60));
         });

@@ -89,11 +89,14 @@ public class GoodsTests
 
             // a gift: bought for gold, the award panel shows what it holds
             var gift = shop.shop_goods.First(g => g.goods_tid == 8003);
-            int goldBefore = ps.player.gold;
+            int goldBefore = ps.player.gold, boxes = ps.goods.First(g => g.goods_tid == 3001).num;
             host.Run("click " + Find(host, Shop + "Content/", "Name", GoodsName(8003)));
             Buy(host);
             string award = Panel(host, "ui_AwardPanel");
-            Until(() => ps.player.gold == goldBefore - gift.price && gift.num == 0);
+            // (its contents are given: the coins and the box it holds)
+            Until(() => ps.player.gold == goldBefore - gift.price && gift.num == 0 && ps.player.coin == coin - price + 10000
+                && ps.goods.First(g => g.goods_tid == 3001).num == boxes + 1);
+            ScreenWhen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + ps.player.coin));
             screen = host.Run("screen");
             Assert.Contains("  " + award + "Title = " + Text("vip_gift_title"), screen);
             Assert.Contains(screen, l => l.StartsWith("  " + award + "Awards/") && l.Contains(GoodsName(2001)));

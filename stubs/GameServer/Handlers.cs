@@ -587,7 +587,8 @@ namespace GameServer
                 if (c.P.vip < item.vip_limit) return Err(t, NoVip);
                 int e = Pay(c, item.price_type, item.price * Math.Max(1, item.discount == 0 ? 100 : item.discount) / 100);
                 if (e != OK) return Err(t, e);
-                AddGoods(c, item.goods_tid, item.num);
+                if (I(c.W.Goods(item.goods_tid), "type") == 7) Give(c, c.W.RowReward(c.W.Row("gift", "id", item.goods_tid), "goods_id"), item.num);
+                else AddGoods(c, item.goods_tid, item.num);
                 item.num = 0;
                 return t;
             });
