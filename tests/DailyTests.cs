@@ -218,13 +218,16 @@ public class DailyTests
             int coin = ps.player.coin;
             host.Run("click UIMain/DayLogin");
             host.Run("wait " + gift + "/PayBtn/PayText");
-            Assert.Contains("  " + gift + "/PayBtn/PayText = " + Text("day_login_pay_btn"), host.Run("screen"));
+            var screen = host.Run("screen");
+            Assert.Contains("  " + gift + "/PayBtn/PayText = " + Text("day_login_pay_btn"), screen);
+            // today's recharge (none yet) against today's gift's amount
+            Assert.Contains("  " + gift + "/Gold = 0/" + Table("day_login")["rules"][ps.day_login_day - 1]["gold"], screen);
 
             // day 1 was logged in and not taken yet
             host.Run("click " + gift + "/Tabs/Day1");
             host.Run("wait " + Text("endless_claimreward"));
             host.Run("click " + gift + "/PayBtn");
-            var screen = TakeAward(host);
+            screen = TakeAward(host);
             Assert.Contains("  " + Award + "/Title = " + Text("lucky_award_panel_title"), screen);
             Assert.Contains("  " + Award + "/Awards/ui_AwardItem(Clone)/Count = x10000", screen);
             Assert.Equal(2, ps.day_login.Single(d => d.day == 1).state);

@@ -320,6 +320,7 @@ namespace GameServer
                 if (I(row, "month_card_day") > 0) c.P.month_card_end_time = Math.Max(World.Now, c.P.month_card_end_time) + I(row, "month_card_day") * 86400;
                 var ch = c.Ps.charge;
                 if (!Today(ch.last_charge_time)) ch.cont_charge_times++;
+                c.Ps.charge_today = (Today(ch.last_charge_time) ? c.Ps.charge_today : 0) + I(row, "gold");
                 ch.acc_gold += I(row, "gold"); ch.last_charge_time = World.Now;
                 c.Ps.section.charge_acc += I(row, "gold");
                 if (c.Ps.first_charge_state == 0) c.Ps.first_charge_state = 1;

@@ -234,7 +234,7 @@ namespace GameServer
 
             On<m_day_login_state_tos>(18006, (c, r) => new m_day_login_state_toc
             {
-                day = c.Ps.day_login_day, charge_gold = c.Ps.charge.acc_gold,
+                day = c.Ps.day_login_day, charge_gold = Today(c.Ps.charge.last_charge_time) ? c.Ps.charge_today : 0,
                 today_end_time = (int)new DateTimeOffset(DateTime.Today.AddDays(1)).ToUnixTimeSeconds(),
             }.With(t => t.gift_state.AddRange(c.Ps.day_login)));
             On<m_day_login_get_gift_tos>(18007, (c, r) =>

@@ -50,7 +50,7 @@ namespace GameServer
         public List<t_goods_shop_info> shops = new List<t_goods_shop_info>();
         public List<t_goods_treasurebox_info> chests = new List<t_goods_treasurebox_info>();
         public t_player_sign_state sign = new t_player_sign_state();
-        public int midas_times, energy_times, first_charge_state, day_login_day, guild_sign_time, tower_stage = 1, tower_state = 1, tower_reset_times;
+        public int midas_times, energy_times, first_charge_state, day_login_day, charge_today, guild_sign_time, tower_stage = 1, tower_state = 1, tower_reset_times;
         public Dictionary<int, List<int>> client_values = new Dictionary<int, List<int>>();
         public List<int> blacklist = new List<int>();
         public List<t_chat_channel_times> chat_times = new List<t_chat_channel_times>();
