@@ -66,7 +66,12 @@ public class HudTests
             host.Run("click " + Panel + "/ButtonChangeName");
             const string name = Layer + "ui_ChangeName(Clone)";
             host.Run("wait " + name);
-            // a name another player has: the server's error text, the dialog stays
+            // an empty name, then a name another player has: the server's error texts, the dialog stays
+            host.Run("type " + name + "/TextInput");
+            host.Run("click " + name + "/ButtonOK");
+            host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
+            host.Run("wait " + ServerError(11004));
+            host.Run("wait !ui_Static(Clone)/MessageBox");
             host.Run("type " + name + "/TextInput Wolf");
             host.Run("click " + name + "/ButtonOK");
             host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");

@@ -27,7 +27,7 @@ namespace GameServer
     {
         public const int OK = 1, BadArg = 2, NoCoin = 3, NoGold = 4, NoEnergy = 5, NoLevel = 6, NoGoods = 8, NoTimes = 9, Cooldown = 10,
             NameUsed = 11, NoHero = 13, MaxLevel = 14, Done = 17, Nothing = 18, NoGuild = 19, GuildFull = 20, AlreadyInGuild = 21, NoRight = 22,
-            NoVip = 23, SoldOut = 24, Blocked = 27, BadCode = 25, NotOpen = 28, NoMaterial = 15, ShopClosed = 1012;
+            NoVip = 23, SoldOut = 24, Blocked = 27, BadCode = 25, NotOpen = 28, NoMaterial = 15, ShopClosed = 1012, NoName = 11004;
         // MoneyType and ChatChannel values, as the client numbers them.
         const int Coin = 1, Gold = 2, ArenaCoin = 3, TowerCoin = 4, World_ = 1, GuildCh = 2, Whisper = 3;
         // Ids of the messages the server pushes without a request.
@@ -265,7 +265,7 @@ namespace GameServer
             On<m_player_change_name_tos>(11004, (c, r) =>
             {
                 var name = (r.name ?? "").Trim();
-                if (name.Length == 0) return new m_player_change_name_toc { result = BadArg };
+                if (name.Length == 0) return new m_player_change_name_toc { result = NoName };
                 if (c.W.People().Any(p => p.nick == name && p.player_id != c.P.id)) return new m_player_change_name_toc { result = NameUsed };
                 c.P.nick = name;
                 return new m_player_change_name_toc();
