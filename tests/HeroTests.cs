@@ -174,6 +174,10 @@ public class HeroTests
             host.Run("click " + page + "Content_List/ui_HeroLevelupItem(Clone)#2");
             Assert.Contains("  ui_Static(Clone)/TextTint/Content = " + Text("backpack_usetint1"), host.Run("screen"));
             Assert.Contains("  " + page + "Content_List/ui_HeroLevelupItem(Clone)#2/Count = 3/4", host.Run("screen"));
+            // used: the server keeps no exp past the cap
+            host.Run("click " + page + "ButtonConfirm");
+            Until(() => ps.goods.Single(g => g.goods_tid == 2003).num == 1);
+            Assert.Equal(hero.exp_max, hero.exp);
 
             // the new level opened the hero's second skill (hero_skill_open_rule): shown once the panels are closed
             Assert.NotEqual(0, hero.skills[2].skill_id);

@@ -172,6 +172,7 @@ namespace GameServer
                 h.level++;
                 h.exp_max = I(c.W.Row("hero_growth", "lv", h.level), "exp", h.exp_max);
             }
+            if (h.level >= c.P.hero_level) h.exp = Math.Min(h.exp, h.exp_max);   // at the player's cap the bar stops full
             c.W.OpenSkills(h);
         }
 
