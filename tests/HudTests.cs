@@ -220,6 +220,8 @@ public class HudTests
             const string notice = "ui_Static(Clone)/ui_SystemNotice(Clone)";
             host.Run("wait " + server.World.Seed.gm_notices[0].notice_str);
             host.Run("click " + notice + "/ButtonClose");
+            // then the login's system notice (system_notice row 1 with the seed's args), gone by itself
+            host.Run("wait " + string.Format(Table("system_notice")["rules"][0]["content"].ToString(), server.World.Seed.notices[0].args.ToArray()));
             host.Run("wait !" + notice);
 
             // a system notice (system_notice row 2: its text with the args, Go to recharge)

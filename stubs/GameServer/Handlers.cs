@@ -242,11 +242,6 @@ namespace GameServer
         {
             On<m_player_info_tos>(11001, (c, r) =>
             {
-                if (!c.S.NoticesSent)
-                {
-                    c.S.NoticesSent = true;
-                    c.After.Add(() => { foreach (var n in c.W.Seed.gm_notices) c.Push(ChatGMNotice, n); foreach (var n in c.W.Seed.notices) c.Push(ChatNotice, n); });
-                }
                 int first = c.Ps.first ? 1 : 0;
                 c.Ps.first = false;
                 return new m_player_info_toc { player = c.P, timestamp = World.Now, is_first = first };

@@ -474,7 +474,17 @@ namespace GameServer
                 });
                 return t;
             });
-            On<m_chat_black_list_get_tos>(20106, (c, r) => new m_chat_black_list_get_toc().With(t => t.player_list.AddRange(c.Ps.blacklist.Select(id => c.W.Person(id)).Where(p => p != null).Select(ChatInfo))));
+            // Asked at the game's start (BaseInitialize), once the client has its config tables: the login notices follow (a system
+            // notice is shown only when MyChatManager knows its system_notice row).
+            On<m_chat_black_list_get_tos>(20106, (c, r) =>
+            {
+                if (!c.S.NoticesSent)
+                {
+                    c.S.NoticesSent = true;
+                    c.After.Add(() => { foreach (var n in c.W.Seed.gm_notices) c.Push(ChatGMNotice, n); foreach (var n in c.W.Seed.notices) c.Push(ChatNotice, n); });
+                }
+                return new m_chat_black_list_get_toc().With(t => t.player_list.AddRange(c.Ps.blacklist.Select(id => c.W.Person(id)).Where(p => p != null).Select(ChatInfo)));
+            });
             On<m_chat_black_list_set_tos>(20107, (c, r) =>
             {
                 var p = c.W.Person(r.player_id);
