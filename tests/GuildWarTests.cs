@@ -166,6 +166,14 @@ public class GuildWarTests
             Assert.Equal(2, war.defends[0].max_player);
             host.Run("click " + info + "CloseBtn");
             host.Run("wait !" + info.TrimEnd('/'));
+            // houses 4-7 open with their server data too
+            foreach (var i in new[] { 3, 4, 5, 6 })
+            {
+                host.Run("click " + defend + "HouseBtn[" + i + "]");
+                ScreenWhen(host, l => l.Contains("  " + info + "InputText = 0/3"));
+                host.Run("click " + info + "CloseBtn");
+                host.Run("wait !" + info.TrimEnd('/'));
+            }
 
             // a free buff on house 2's flag, then the houses' level limit
             host.Run("click " + defend + "FlagBtn[0]");
@@ -238,6 +246,16 @@ public class GuildWarTests
             host.Run("wait " + Text("guild_war_attack_buff_txt"));
             Assert.Equal(3, war.attacker_buffs.Single().buff_id);
             Assert.Equal(gold - 20, ps.player.gold);
+
+            // houses 4-7 open with their posts' attacks
+            foreach (var i in new[] { 4, 5, 6, 7 })
+            {
+                host.Run("click " + attack + "Houses/House" + i);
+                Until(() => host.Run("screen").Any(l => l.StartsWith("  " + info + "EvenText = ")));
+                host.Run("click " + info + "CloseBtn");
+                host.Run("wait !" + info.TrimEnd('/'));
+                System.Threading.Thread.Sleep(500); // the houses are asked again as the panel comes back on top: their answer first
+            }
 
             // house 1: the master forbids attacking it and allows it again, then a challenge on its post
             host.Run("click " + attack + "Houses/House1");
