@@ -89,11 +89,14 @@ public class GoodsTests
 
             // a gift: bought for gold, the award panel shows what it holds
             var gift = shop.shop_goods.First(g => g.goods_tid == 8003);
-            int goldBefore = ps.player.gold;
+            int goldBefore = ps.player.gold, boxes = ps.goods.First(g => g.goods_tid == 3001).num;
             host.Run("click " + Find(host, Shop + "Content/", "Name", GoodsName(8003)));
             Buy(host);
             string award = Panel(host, "ui_AwardPanel");
-            Until(() => ps.player.gold == goldBefore - gift.price && gift.num == 0);
+            // (its contents are given: the coins and the box it holds)
+            Until(() => ps.player.gold == goldBefore - gift.price && gift.num == 0 && ps.player.coin == coin - price + 10000
+                && ps.goods.First(g => g.goods_tid == 3001).num == boxes + 1);
+            ScreenWhen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + ps.player.coin));
             screen = host.Run("screen");
             Assert.Contains("  " + award + "Title = " + Text("vip_gift_title"), screen);
             Assert.Contains(screen, l => l.StartsWith("  " + award + "Awards/") && l.Contains(GoodsName(2001)));
@@ -202,7 +205,7 @@ public class GoodsTests
 
             // the boxes tab: open the wooden box, the award panel lists what it held
             var box = ps.goods.First(g => g.goods_tid == 3001);
-            int boxes = box.num, potions = ps.goods.First(g => g.goods_tid == 2001).num;
+            int boxes = box.num, potions = ps.goods.First(g => g.goods_tid == 2001).num, coins = ps.player.coin, money = server.World.Seed.rewards["box3001"].coin;
             host.Run("click " + bag + "Tabs/Box");
             host.Run("wait " + Find(host, bag + "Goods/", "Count", boxes.ToString()));
             host.Run("click " + Find(host, bag + "Goods/", "Count", boxes.ToString()));
@@ -214,6 +217,9 @@ public class GoodsTests
             screen = host.Run("screen");
             Assert.Contains("  " + award + "Title = " + Text("tower_award_title"), screen);
             Assert.Contains(screen, l => l.StartsWith("  " + award + "Awards/") && l.Contains(GoodsName(2001)));
+            // its coins too, on the award panel and the HUD
+            Assert.Contains("  " + award + "Awards/ui_AwardItem(Clone)/Count = x" + money, screen);
+            ScreenWhen(host, l => l.Contains("  UIMain/Infos/Coin/Text = " + (coins + money)));
             host.Run("click " + award + "Button");
             host.Run("wait !" + award.TrimEnd('/'));
             host.Run("click UIMain/btn_back");

@@ -66,7 +66,12 @@ public class HudTests
             host.Run("click " + Panel + "/ButtonChangeName");
             const string name = Layer + "ui_ChangeName(Clone)";
             host.Run("wait " + name);
-            // a name another player has: the server's error text, the dialog stays
+            // an empty name, then a name another player has: the server's error texts, the dialog stays
+            host.Run("type " + name + "/TextInput");
+            host.Run("click " + name + "/ButtonOK");
+            host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
+            host.Run("wait " + ServerError(11004));
+            host.Run("wait !ui_Static(Clone)/MessageBox");
             host.Run("type " + name + "/TextInput Wolf");
             host.Run("click " + name + "/ButtonOK");
             host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
@@ -215,6 +220,8 @@ public class HudTests
             const string notice = "ui_Static(Clone)/ui_SystemNotice(Clone)";
             host.Run("wait " + server.World.Seed.gm_notices[0].notice_str);
             host.Run("click " + notice + "/ButtonClose");
+            // then the login's system notice (system_notice row 1 with the seed's args), gone by itself
+            host.Run("wait " + string.Format(Table("system_notice")["rules"][0]["content"].ToString(), server.World.Seed.notices[0].args.ToArray()));
             host.Run("wait !" + notice);
 
             // a system notice (system_notice row 2: its text with the args, Go to recharge)

@@ -27,7 +27,7 @@ namespace GameServer
     {
         public const int OK = 1, BadArg = 2, NoCoin = 3, NoGold = 4, NoEnergy = 5, NoLevel = 6, NoGoods = 8, NoTimes = 9, Cooldown = 10,
             NameUsed = 11, NoHero = 13, MaxLevel = 14, Done = 17, Nothing = 18, NoGuild = 19, GuildFull = 20, AlreadyInGuild = 21, NoRight = 22,
-            NoVip = 23, SoldOut = 24, Blocked = 27, BadCode = 25, NotOpen = 28, NoMaterial = 15, ShopClosed = 1012;
+            NoVip = 23, SoldOut = 24, Blocked = 27, BadCode = 25, NotOpen = 28, NoMaterial = 15, ShopClosed = 1012, NoName = 11004;
         // MoneyType and ChatChannel values, as the client numbers them.
         const int Coin = 1, Gold = 2, ArenaCoin = 3, TowerCoin = 4, World_ = 1, GuildCh = 2, Whisper = 3;
         // Ids of the messages the server pushes without a request.
@@ -130,6 +130,10 @@ namespace GameServer
             return r.goods.Select(g => { AddGoods(c, g[0], g[1] * times); return new p_goods_type_list { goods_tid = g[0], num = g[1] * times }; }).ToList();
         }
 
+        // A reward's money listed as goods 1-5 (coin, gold, tower, arena, energy), as the client's award reads it.
+        static IEnumerable<p_goods_type_list> Money(Reward r) => new[] { r.coin, r.gold, r.tower, r.arena, r.energy }
+            .Select((n, i) => new p_goods_type_list { goods_tid = i + 1, num = n }).Where(m => m.num > 0);
+
         static List<p_goods_type_list> Give(Ctx c, JsonObject row, string tids = "goods_tid", string nums = "goods_num") => Give(c, c.W.RowReward(row, tids, nums));
 
         // A once-only award from a config row: BadArg without the row, Done once got, Nothing until reached; else noted in got and given.
@@ -168,6 +172,7 @@ namespace GameServer
                 h.level++;
                 h.exp_max = I(c.W.Row("hero_growth", "lv", h.level), "exp", h.exp_max);
             }
+            if (h.level >= c.P.hero_level) h.exp = Math.Min(h.exp, h.exp_max);   // at the player's cap the bar stops full
             c.W.OpenSkills(h);
         }
 
@@ -237,11 +242,6 @@ namespace GameServer
         {
             On<m_player_info_tos>(11001, (c, r) =>
             {
-                if (!c.S.NoticesSent)
-                {
-                    c.S.NoticesSent = true;
-                    c.After.Add(() => { foreach (var n in c.W.Seed.gm_notices) c.Push(ChatGMNotice, n); foreach (var n in c.W.Seed.notices) c.Push(ChatNotice, n); });
-                }
                 int first = c.Ps.first ? 1 : 0;
                 c.Ps.first = false;
                 return new m_player_info_toc { player = c.P, timestamp = World.Now, is_first = first };
@@ -261,7 +261,7 @@ namespace GameServer
             On<m_player_change_name_tos>(11004, (c, r) =>
             {
                 var name = (r.name ?? "").Trim();
-                if (name.Length == 0) return new m_player_change_name_toc { result = BadArg };
+                if (name.Length == 0) return new m_player_change_name_toc { result = NoName };
                 if (c.W.People().Any(p => p.nick == name && p.player_id != c.P.id)) return new m_player_change_name_toc { result = NameUsed };
                 c.P.nick = name;
                 return new m_player_change_name_toc();
@@ -316,6 +316,7 @@ namespace GameServer
                 if (I(row, "month_card_day") > 0) c.P.month_card_end_time = Math.Max(World.Now, c.P.month_card_end_time) + I(row, "month_card_day") * 86400;
                 var ch = c.Ps.charge;
                 if (!Today(ch.last_charge_time)) ch.cont_charge_times++;
+                c.Ps.charge_today = (Today(ch.last_charge_time) ? c.Ps.charge_today : 0) + I(row, "gold");
                 ch.acc_gold += I(row, "gold"); ch.last_charge_time = World.Now;
                 c.Ps.section.charge_acc += I(row, "gold");
                 if (c.Ps.first_charge_state == 0) c.Ps.first_charge_state = 1;
@@ -342,10 +343,7 @@ namespace GameServer
                 var code = (r.card ?? "").Trim();
                 if (!c.W.Seed.gift_cards.TryGetValue(code, out var reward) || c.Ps.gift_cards.Contains(code)) return new m_player_gift_card_toc { result = BadCode };
                 c.Ps.gift_cards.Add(code);
-                // the money is listed as goods 1-5 (coin, gold, tower, arena, energy), as the client's award reads it
-                var money = new[] { reward.coin, reward.gold, reward.tower, reward.arena, reward.energy }
-                    .Select((n, i) => new p_goods_type_list { goods_tid = i + 1, num = n }).Where(m => m.num > 0).ToList();
-                return new m_player_gift_card_toc { gift_name = code }.With(t => { t.goods_type_list.AddRange(money); t.goods_type_list.AddRange(Give(c, reward)); });
+                return new m_player_gift_card_toc { gift_name = code }.With(t => { t.goods_type_list.AddRange(Money(reward)); t.goods_type_list.AddRange(Give(c, reward)); });
             });
             On<m_player_section_charge_acc_tos>(11021, (c, r) => new m_player_section_charge_acc_toc { sec_charge_state = c.Ps.section });
             On<m_player_section_charge_acc_get_award_tos>(11022, (c, r) =>
@@ -586,7 +584,8 @@ namespace GameServer
                 if (c.P.vip < item.vip_limit) return Err(t, NoVip);
                 int e = Pay(c, item.price_type, item.price * Math.Max(1, item.discount == 0 ? 100 : item.discount) / 100);
                 if (e != OK) return Err(t, e);
-                AddGoods(c, item.goods_tid, item.num);
+                if (I(c.W.Goods(item.goods_tid), "type") == 7) Give(c, c.W.RowReward(c.W.Row("gift", "id", item.goods_tid), "goods_id"), item.num);
+                else AddGoods(c, item.goods_tid, item.num);
                 item.num = 0;
                 return t;
             });
@@ -664,7 +663,10 @@ namespace GameServer
                 if (keyGoods != null) TakeOne(c, keyGoods.goods_id);
                 var contents = c.W.Reward("box" + g.goods_tid);
                 TakeOne(c, r.goods_id);
+                t.goods_type_list.AddRange(Money(contents));
                 t.goods_type_list.AddRange(Give(c, contents));
+                // the answer has no player: the new money goes to the HUD as the player's info
+                c.After.Add(() => c.Push(11001, new m_player_info_toc { player = c.P, timestamp = World.Now }));
                 return t;
             });
         }

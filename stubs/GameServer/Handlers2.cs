@@ -234,7 +234,7 @@ namespace GameServer
 
             On<m_day_login_state_tos>(18006, (c, r) => new m_day_login_state_toc
             {
-                day = c.Ps.day_login_day, charge_gold = c.Ps.charge.acc_gold,
+                day = c.Ps.day_login_day, charge_gold = Today(c.Ps.charge.last_charge_time) ? c.Ps.charge_today : 0,
                 today_end_time = (int)new DateTimeOffset(DateTime.Today.AddDays(1)).ToUnixTimeSeconds(),
             }.With(t => t.gift_state.AddRange(c.Ps.day_login)));
             On<m_day_login_get_gift_tos>(18007, (c, r) =>
@@ -474,7 +474,17 @@ namespace GameServer
                 });
                 return t;
             });
-            On<m_chat_black_list_get_tos>(20106, (c, r) => new m_chat_black_list_get_toc().With(t => t.player_list.AddRange(c.Ps.blacklist.Select(id => c.W.Person(id)).Where(p => p != null).Select(ChatInfo))));
+            // Asked at the game's start (BaseInitialize), once the client has its config tables: the login notices follow (a system
+            // notice is shown only when MyChatManager knows its system_notice row).
+            On<m_chat_black_list_get_tos>(20106, (c, r) =>
+            {
+                if (!c.S.NoticesSent)
+                {
+                    c.S.NoticesSent = true;
+                    c.After.Add(() => { foreach (var n in c.W.Seed.gm_notices) c.Push(ChatGMNotice, n); foreach (var n in c.W.Seed.notices) c.Push(ChatNotice, n); });
+                }
+                return new m_chat_black_list_get_toc().With(t => t.player_list.AddRange(c.Ps.blacklist.Select(id => c.W.Person(id)).Where(p => p != null).Select(ChatInfo)));
+            });
             On<m_chat_black_list_set_tos>(20107, (c, r) =>
             {
                 var p = c.W.Person(r.player_id);
