@@ -257,19 +257,19 @@ public class GuildWarTests
                 System.Threading.Thread.Sleep(500); // the houses are asked again as the panel comes back on top: their answer first
             }
 
-            // house 1: the master forbids attacking it and allows it again, then a challenge on its post
-            host.Run("click " + attack + "Houses/House1");
+            // house 7: the master forbids attacking it and allows it again, then a challenge on its post
+            host.Run("click " + attack + "Houses/House7");
             Until(() => host.Run("screen").Any(l => l.StartsWith("  " + info + "EvenText = ")));
             host.Run("click " + info + "StopBtn");
             host.Run("wait !" + info + "ChallengeBtn");
-            Assert.Equal(1, war.round2.Single(d => d.defend_id == 1).forbid_attack);
+            Assert.Equal(1, war.round2.Single(d => d.defend_id == 7).forbid_attack);
             host.Run("click " + info + "StopBtn");
             host.Run("wait " + info + "ChallengeBtn");
-            Assert.Equal(0, war.round2.Single(d => d.defend_id == 1).forbid_attack);
+            Assert.Equal(0, war.round2.Single(d => d.defend_id == 7).forbid_attack);
             host.Run("click " + info + "ChallengeBtn");
             // a fight against players fights by itself (no hero list) until one side falls or time runs out
             LineUp(host, "UILayer_4", "StartButton");
-            var post = war.round2.Single(d => d.defend_id == 1);
+            var post = war.round2.Single(d => d.defend_id == 7);
             Until(() => post.attack_times == 1, 150);
             host.Run("wait GameUI3/UILayer_2/" + (post.attack_fail_times == 1 ? "ui_BattleFailed" : "ui_BattleSucc") + "(Clone)");
         });
