@@ -138,7 +138,8 @@ static class Program
 
     static void Scene(string prefab) => Object.Instantiate(Resources.Load(prefab)).name = Path.GetFileName(prefab);
 
-    // One frame with the real time elapsed (at most 1/3 s, as Unity's maximum delta time), about 200 a second.
+    // One frame with the real time elapsed (at most 1/3 s, as Unity's maximum delta time), about 200 a second, or as many
+    // as Application.targetFrameRate once the game sets it (the launcher: 60), as the Unity player keeps to it.
     static void Step()
     {
         double now = Clock.Elapsed.TotalSeconds;
@@ -149,7 +150,8 @@ static class Program
         {
             Out.WriteLine("exception: " + Describe(StandIn.Exceptions[_reported]));
         }
-        Thread.Sleep(4);
+        int rate = Application.targetFrameRate;
+        Thread.Sleep(rate > 0 ? Math.Max(4, (int)(1000.0 / rate - (Clock.Elapsed.TotalSeconds - now) * 1000)) : 4);
     }
 
     static string Describe(Exception e) =>
