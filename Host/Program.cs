@@ -1,7 +1,7 @@
 // The start: plays the Unity player's part. Registers each scene's root objects (what the scene file would hold), sets
 // the engine stand-in's settings, loads scene 0 (MyLauncher) and runs the frames in real time. A player's touch and
 // screen are typed commands on stdin (one per line; each answers its output, then "ok" or "error: ..."):
-//   click PATH          tap the button at PATH (tk2dUIItem.SimulateClick)
+//   click PATH          tap the button at PATH (tk2dUIItem.SimulateClick, inside a press and release through Input)
 //   hold PATH SECONDS   press the button at PATH, keep it pressed for SECONDS of frames, then release it
 //   type PATH TEXT      type TEXT into the text input at PATH
 //   screen              the open panels: "panel PATH", then "  PATH = text" and "  button PATH" lines
@@ -171,7 +171,13 @@ static class Program
                 {
                     var item = Find(arg)?.GetComponent<tk2dUIItem>();
                     if (item == null) { Out.WriteLine("error: no active button " + arg); return false; }
+                    // the touch is also a press, a frame held and a release through Input, at one point (the city camera sees it)
+                    Input.Press(new Vector3(480, 320, 0));
+                    Step();
+                    Step();
                     item.SimulateClick();
+                    Input.Release();
+                    Step();
                     break;
                 }
                 case "hold":

@@ -204,6 +204,9 @@ public class HudTests
             Assert.Equal(new[] { "camera 200" }, host.Run("drag 300 400"));
             Assert.Equal(new[] { "camera 2000" }, host.Run("drag 900 0"));
             Assert.Equal(new[] { "camera 0" }, host.Run("drag 0 1500"));
+            // a building tapped after a drag opens its panel
+            host.Run("click City/Buildings/Arena");
+            host.Run("wait GameUI2/UILayer_2/ui_Arena(Clone)");
         });
     }
 
