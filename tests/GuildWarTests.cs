@@ -85,7 +85,9 @@ public class GuildWarTests
             // the bracket
             host.Run("click " + Layer + "ui_GuildWarBingo(Clone)/RaceBtn");
             host.Run("wait " + Layer + "ui_GuildSchedule(Clone)/Step1s[7]/Name");
-            Assert.Contains("  " + Layer + "ui_GuildSchedule(Clone)/Step1s[7]/Name = Ash Crows", host.Run("screen"));
+            screen = host.Run("screen");
+            Assert.Contains("  " + Layer + "ui_GuildSchedule(Clone)/Step1s[7]/Name = Ash Crows", screen);
+            Assert.DoesNotContain(screen, l => l.Contains("ui_GuildSchedule(Clone)/") && (l.EndsWith("/GemBtn") || l.EndsWith("/GoldBtn")));
         });
     }
 
