@@ -157,7 +157,9 @@ public class GuildTests
             // a whisper row chosen answers its sender
             host.Run("click UIMain/Chat/Tabs/Whisper");
             host.Run("wait Need a hand in the robpit?");
-            host.Run("click " + Owner(host, "Content", "Need a hand in the robpit?"));
+            string whisper = Owner(host, "Content", "Need a hand in the robpit?");
+            Assert.DoesNotContain(host.Run("screen"), l => l.Trim().StartsWith(whisper + "/") && l.Contains("Level = "));
+            host.Run("click " + whisper);
             host.Run("wait UIMain/Chat/SendTo");
             Assert.Contains("  UIMain/Chat/SendTo = Bear", host.Run("screen"));
             Send(host, "Whisper", "On my way");
