@@ -483,7 +483,7 @@ public class GuildTests
                 host.Run("wait " + row);
                 host.Run("click " + Owner(host, "Name", row) + "/AgreeBtn");
                 b.Run("wait " + string.Format(Text("guild_applysucc"), "Night Owls"));
-                host.Run("wait " + string.Format(Text("guild_EvenText_1"), DateTime.Now.ToString("yyyy-MM-dd"), member.player.nick));
+                ScreenWhen(host, s => s.Any(l => l.Contains(string.Format(Text("guild_EvenText_1"), DateTime.Now.ToString("yyyy-MM-dd"), member.player.nick))));
                 Assert.Same(guild, world.GuildOf(member.player.id));
 
                 // the master hands over; without the right, no managing
