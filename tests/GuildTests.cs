@@ -157,7 +157,9 @@ public class GuildTests
             // a whisper row chosen answers its sender
             host.Run("click UIMain/Chat/Tabs/Whisper");
             host.Run("wait Need a hand in the robpit?");
-            host.Run("click " + Owner(host, "Content", "Need a hand in the robpit?"));
+            string whisper = Owner(host, "Content", "Need a hand in the robpit?");
+            Assert.DoesNotContain(host.Run("screen"), l => l.Trim().StartsWith(whisper + "/") && l.Contains("Level = "));
+            host.Run("click " + whisper);
             host.Run("wait UIMain/Chat/SendTo");
             Assert.Contains("  UIMain/Chat/SendTo = Bear", host.Run("screen"));
             Send(host, "Whisper", "On my way");
@@ -481,7 +483,7 @@ public class GuildTests
                 host.Run("wait " + row);
                 host.Run("click " + Owner(host, "Name", row) + "/AgreeBtn");
                 b.Run("wait " + string.Format(Text("guild_applysucc"), "Night Owls"));
-                host.Run("wait " + string.Format(Text("guild_EvenText_1"), DateTime.Now.ToString("yyyy-MM-dd"), member.player.nick));
+                ScreenWhen(host, s => s.Any(l => l.Contains(string.Format(Text("guild_EvenText_1"), DateTime.Now.ToString("yyyy-MM-dd"), member.player.nick))));
                 Assert.Same(guild, world.GuildOf(member.player.id));
 
                 // the master hands over; without the right, no managing
