@@ -13,7 +13,6 @@ public class HeroTests
 {
     const string Layer = "GameUI2/UILayer_2/";
     const string Heroes = Layer + "ui_Heroes(Clone)/";
-    const string Detail = Layer + "ui_HeroDetail(Clone)/";
 
     static JsonNode Config(string table, string list, int id) =>
         Table(table)[list]
@@ -28,48 +27,60 @@ public class HeroTests
         host.Run("wait " + Heroes + "Details/Text_HeroName");
     }
 
-    // The list item whose HeroName is the hero's (a grid reuses its items in another order than the heroes').
-    static string Item(HostProcess host, int tid) => Item(host.Run("screen"), tid);
-
-    static string Item(List<string> screen, int tid)
+    // The list item showing the hero's head, and the text `shows` if given (a grid reuses its items in another order than
+    // the heroes', and lays them out again as the list changes).
+    static string Item(HostProcess host, int tid, string shows = null)
     {
-        string end = "/HeroName = " + HeroName(tid);
-        var line = screen.First(l => l.StartsWith("  " + Heroes + "List/") && l.EndsWith(end));
-        return line.Substring(2, line.Length - 2 - end.Length);
+        for (var end = DateTime.UtcNow.AddSeconds(60); ; Thread.Sleep(50))
+        {
+            var screen = host.Run("screen");
+            var item = screen.Where(l => l.StartsWith("  button " + Heroes + "List/") && l.Contains("/ui_HeroListItem(Clone)")).Select(l => l.Substring("  button ".Length))
+                .FirstOrDefault(p => (shows == null || screen.Contains("  " + p + "/" + shows)) && host.Run("sprite " + p + "/HeroIcon")[0] == "sprite " + tid);
+            if (item != null) return item;
+            Assert.True(DateTime.UtcNow < end, "no list item shows hero " + tid + " " + shows + "\n" + string.Join("\n", screen));
+        }
+    }
+
+    // Taps the hero in the list and waits until the panel's details show it.
+    static void Select(HostProcess host, int tid)
+    {
+        host.Run("click " + Item(host, tid));
+        ScreenWhen(host, s => s.Contains("  " + Heroes + "Details/Text_HeroName = " + HeroName(tid)));
     }
 
     [Fact]
-    public void HeroesButtonListsTheHeroesAndAnOwnedHeroOpensItsDetailsAndHandbook()
+    public void HeroesButtonListsTheHeroesAndATappedHeroShowsItsDetailsAndHandbook()
     {
         InCity("heroes", (server, host, account) =>
         {
             var ps = server.World.Players[account];
             OpenHeroes(host);
-            var screen = ScreenWhen(host, s => s.Any(l => l.StartsWith("  " + Heroes + "List/Uncollected/") && l.EndsWith("/HeroName = " + HeroName(1005))));
             foreach (var h in ps.heroes)
-                Assert.Contains(screen, l => l.StartsWith("  " + Heroes + "List/Collected/") && l.EndsWith("/HeroName = " + HeroName(h.hero_tid)));
+                Assert.Contains("/List/Collected/", Item(host, h.hero_tid));
             // the unowned: 1004 (enough stones to summon) with the owned, 1005 (none) apart, with their stones
-            Assert.Contains(screen, l => l.StartsWith("  " + Heroes + "List/Collected/") && l.EndsWith("/HeroName = " + HeroName(1004)));
-            Assert.Contains("  " + Item(screen, 1004) + "/FragmentProgress/FragmentCount = 15/10", screen);
-            Assert.Contains(screen, l => l.StartsWith("  " + Heroes + "List/Uncollected/") && l.EndsWith("/HeroName = " + HeroName(1005)));
+            Assert.Contains("/List/Collected/", Item(host, 1004, "FragmentCount = 15/10"));
+            Assert.Contains("/List/Uncollected/", Item(host, 1005));
 
             // the strongest hero is selected; its attributes come from its data and the attribute table
             var first = ps.heroes.OrderByDescending(h => h.battle_force).First();
+            var screen = host.Run("screen");
             Assert.Contains("  " + Heroes + "Details/Text_HeroName = " + HeroName(first.hero_tid), screen);
             host.Run("click " + Heroes + "Tabs/Property");
             screen = ScreenWhen(host, s => s.Any(l => l.Contains("Property/Property_Content = ")));
             Assert.Contains(screen, l => l.StartsWith("  " + Heroes + "Property/Property_Content = ") && l.Contains(first.hp.ToString()));
 
-            // an owned hero: its details pop-up with its level, exp and skills, then its handbook page
-            var hero = ps.heroes.First(h => h.hero_tid == 1002);
-            host.Run("click " + Item(host, 1002));
-            host.Run("wait " + Detail + "Main/Text_HeroName");
-            screen = host.Run("screen");
-            Assert.Contains("  " + Detail + "Main/Text_HeroName = " + HeroName(1002), screen);
-            Assert.Contains("  " + Detail + "Main/Text_Level = " + hero.level, screen);
-            Assert.Contains("  " + Detail + "Main/Text_Exp = " + hero.exp + "/" + hero.exp_max, screen);
-            Assert.Contains(screen, l => l.StartsWith("  " + Detail + "Skill/Content/") && l.EndsWith("/Name = " + Config("skill", "skills", 3010)["name"]));
-            host.Run("click " + Detail + "Main/Btn_Handbook");
+            // a tapped owned hero (back on the list): the panel's details and property page show it, then its handbook page
+            foreach (var hero in new[] { 1003, 1002 }.Select(tid => ps.heroes.First(h => h.hero_tid == tid)))
+            {
+                host.Run("click UIMain/btn_back");
+                Select(host, hero.hero_tid);
+                screen = host.Run("screen");
+                Assert.Contains("  " + Heroes + "Details/Text_Level = " + hero.level, screen);
+                Assert.Contains("  " + Heroes + "Details/Text_Exp = " + hero.exp + "/" + hero.exp_max, screen);
+                host.Run("click " + Heroes + "Tabs/Property");
+                ScreenWhen(host, s => s.Any(l => l.StartsWith("  " + Heroes + "Property/Property_Content = ") && l.Contains(hero.hp.ToString())));
+            }
+            host.Run("click " + Heroes + "Details/Btn_Handbook");
             host.Run("wait " + Config("hero", "heros", 1002)["desc"]);
             Assert.Contains(host.Run("screen"), l => l.EndsWith("ui_Handbook_Hero(Clone)/Container/Detail/HeroName = " + HeroName(1002)));
         });
@@ -82,7 +93,7 @@ public class HeroTests
         {
             var ps = server.World.Players[account];
             OpenHeroes(host);
-            host.Run("click " + Item(host, 1004));
+            host.Run("click " + Item(host, 1004, "FragmentCount = 15/10"));
             host.Run("wait ui_Static(Clone)/MessageBox/ButtonOk");
             Assert.Contains("  ui_Static(Clone)/MessageBox/Content = " + string.Format(Text("hero_summon_tint"), 10, HeroName(1004)), host.Run("screen"));
             host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
@@ -96,27 +107,12 @@ public class HeroTests
             string panel = line.Substring("  button ".Length, line.Length - "  button ".Length - "/HeroContainer/Button".Length);
             host.Run("click " + panel + "/HeroContainer/Button");
             host.Run("wait !" + panel);
-            ScreenWhen(host, s => s.Any(l => l.StartsWith("  " + Heroes + "List/Collected/") && l.EndsWith("/HeroName = " + HeroName(1004))
-                && s.Contains(l.Substring(0, l.Length - ("/HeroName = " + HeroName(1004)).Length) + "/HeroLevel = 1")));
+            Item(host, 1004, "HeroLevel = 1");
 
-            // too few stones: where they drop; a dungeon not reached yet says so, a cleared one opens the dungeon map there
-            const string query = Layer + "ui_DropQuery(Clone)/";
+            // too few stones: the hero's handbook page
             host.Run("click " + Item(host, 1005));
-            host.Run("wait " + query + "TextName");
-            var screen = host.Run("screen");
-            Assert.Contains("  " + query + "TextName = " + Config("goods", "goods", 6005)["name"], screen);
-            Assert.Contains("  " + query + "TextCount = (0/10)", screen);
-            string chapter = Text("drop_query_chapter");
-            var cleared = Find(screen, query + "Content/", "Name", string.Format(chapter, 1, Config("dungeon", "dungeons", 10106)["name"]));
-            var locked = Find(screen, query + "Content/", "Name", string.Format(chapter, 1, Config("dungeon", "dungeons", 20103)["name"]));
-            host.Run("click " + locked);
-            Assert.Contains("  ui_Static(Clone)/TextTint/Content = " + Text("drop_query_locked"), host.Run("screen"));
-            host.Run("click " + cleared);
-            // the map at chapter 1, whose sixth node is that dungeon: its entry panel
-            var node = ScreenWhen(host, s => s.Any(l => l.StartsWith("  button GameUI2/") && l.EndsWith("/ui_QueryDungeons(Clone)/Container/1(Clone)/Map/Node6")))
-                .First(l => l.StartsWith("  button GameUI2/") && l.EndsWith("/ui_QueryDungeons(Clone)/Container/1(Clone)/Map/Node6"));
-            host.Run("click " + node.Substring("  button ".Length));
-            ScreenWhen(host, s => s.Any(l => l.EndsWith("/ui_DungeonEntry(Clone)/Text_Title = " + Config("dungeon", "dungeons", 10106)["name"])));
+            host.Run("wait " + Config("hero", "heros", 1005)["desc"]);
+            Assert.Contains(host.Run("screen"), l => l.EndsWith("ui_Handbook_Hero(Clone)/Container/Detail/HeroName = " + HeroName(1005)));
         });
     }
 
@@ -175,6 +171,20 @@ public class HeroTests
             Assert.Contains("  ui_Static(Clone)/TextTint/Content = " + Text("backpack_usetint1"), host.Run("screen"));
             Assert.Contains("  " + page + "Content_List/ui_HeroLevelupItem(Clone)#2/Count = 3/4", host.Run("screen"));
 
+            // a hero tapped on the list levels up the same way: two large potions raise it, not the first hero
+            var tapped = ps.heroes.First(h => h.hero_tid == 1002);
+            int tappedLevel = tapped.level;
+            host.Run("click UIMain/btn_back");
+            Select(host, tapped.hero_tid);
+            host.Run("click " + Heroes + "Tabs/Levelup");
+            for (int i = 0; i < 2; i++) host.Run("click " + page + "Content_List/ui_HeroLevelupItem(Clone)#2");
+            Assert.Contains("  " + page + "TextLevel = " + string.Format(Text("heroes_levelup_expectlevel"), tappedLevel + 1), host.Run("screen"));
+            host.Run("click " + page + "ButtonConfirm");
+            Until(() => tapped.level == tappedLevel + 1);
+            Assert.Equal(2, ps.goods.Single(g => g.goods_tid == 2003).num);
+            Assert.Equal(level + 1, hero.level);
+            ScreenWhen(host, s => s.Contains("  " + Heroes + "Details/Text_HeroName = " + HeroName(tapped.hero_tid)) && s.Contains("  " + Heroes + "Details/Text_Level = " + (tappedLevel + 1)));
+
             // the new level opened the hero's second skill (hero_skill_open_rule): shown once the panels are closed
             Assert.NotEqual(0, hero.skills[2].skill_id);
             host.Run("click UIMain/btn_back");
@@ -195,10 +205,11 @@ public class HeroTests
         {
             var ps = server.World.Players[account];
             OpenHeroes(host);
-            var hero = ps.heroes.OrderByDescending(h => h.battle_force).First();
+            var hero = ps.heroes.First(h => h.hero_tid == 1002);
+            Select(host, hero.hero_tid);
             int star = hero.star, coin = ps.player.coin;
             var materials = Config("hero", "heros", hero.hero_tid)["materials"].AsArray().Select(n => (int)n).ToArray();
-            int stones = ps.goods.Single(g => g.goods_tid == 6001).num;
+            int stones = ps.goods.Single(g => g.goods_tid == 6002).num;
             Assert.Equal(materials[star], stones);
             host.Run("click " + Heroes + "Tabs/Upgrade");
             host.Run("wait " + Heroes + "Upgrade/ButtonUpgrade");
@@ -209,7 +220,7 @@ public class HeroTests
 
             // the stones are spent and the star cost paid on the server; the page shows the next star's need
             Until(() => hero.star == star + 1);
-            Assert.DoesNotContain(ps.goods, g => g.goods_tid == 6001);
+            Assert.DoesNotContain(ps.goods, g => g.goods_tid == 6002);
             Assert.True(ps.player.coin < coin);
             ScreenWhen(host, s => s.Contains("  " + Heroes + "Details/Text_Stones = 0/" + materials[star + 1]));
 
@@ -227,31 +238,32 @@ public class HeroTests
         {
             var ps = server.World.Players[account];
             OpenHeroes(host);
-            var hero = ps.heroes.First(h => h.hero_tid == 1001);
+            var hero = ps.heroes.First(h => h.hero_tid == 1002);
             int coin = ps.player.coin, gold = ps.player.gold, points = ps.player.skill_point;
             Assert.Equal(1, points);
-            host.Run("click " + Item(host, 1001));
-            host.Run("wait " + Detail + "Skill/Content/ui_HeroSkillItem(Clone)");
-            var skill = Config("skill", "skills", 2010)["name"].ToString();
-            var item = Find(host.Run("screen"), Detail + "Skill/Content/", "Name", skill);
+            Select(host, hero.hero_tid);
+            host.Run("click " + Heroes + "Tabs/Skill");
+            host.Run("wait " + Heroes + "Skill/Content/ui_HeroSkillItem(Clone)");
+            var skill = Config("skill", "skills", 3010)["name"].ToString();
+            var item = Find(host.Run("screen"), Heroes + "Skill/Content/", "Name", skill);
             Assert.Contains("  " + item + "/Level = Lv.1", host.Run("screen"));
             host.Run("click " + item + "/Button");
 
             // the skill's next level: a point and its coins spent on the server, the page shows it
-            Until(() => hero.skills[1].skill_id == 2012);
+            Until(() => hero.skills[1].skill_id == 3012);
             Assert.Equal(0, ps.player.skill_point);
-            Assert.Equal(coin - (int)Config("skill_lv", "skills", 2012)["coin"], ps.player.coin);
+            Assert.Equal(coin - (int)Config("skill_lv", "skills", 3012)["coin"], ps.player.coin);
             var screen = ScreenWhen(host, s => s.Any(l => l.EndsWith("/Level = Lv.2")));
-            Assert.Contains("  " + Find(screen, Detail + "Skill/Content/", "Name", skill) + "/Level = Lv.2", screen);
+            Assert.Contains("  " + Find(screen, Heroes + "Skill/Content/", "Name", skill) + "/Level = Lv.2", screen);
 
             // no points left: the buy box, and its OK buys points for gold
-            host.Run("click " + Find(screen, Detail + "Skill/Content/", "Name", skill) + "/Button");
+            host.Run("click " + Find(screen, Heroes + "Skill/Content/", "Name", skill) + "/Button");
             host.Run("wait ui_Static(Clone)/MessageBox/ButtonOk");
             Assert.Contains("  ui_Static(Clone)/MessageBox/Content = " + string.Format(Text("skill_buypoint"), 10, 10), host.Run("screen"));
             host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");
             Until(() => ps.player.skill_point == 10);
             Assert.Equal(gold - 10, ps.player.gold);
-            ScreenWhen(host, s => s.Contains("  " + Detail + "Skill/TimerCounter/Text = " + string.Format(Text("hero_skillpoint_left"), 10, "")));
+            ScreenWhen(host, s => s.Any(l => l.StartsWith("  " + Heroes + "Skill/TimerCounter/Text = " + string.Format(Text("hero_skillpoint_left"), 10, ""))));
         });
     }
 
@@ -299,24 +311,18 @@ public class HeroTests
         {
             var ps = server.World.Players[account];
             OpenHeroes(host);
-            var hero = ps.heroes.OrderByDescending(h => h.battle_force).First();
+            var hero = ps.heroes.First(h => h.hero_tid == 1002);
+            Select(host, hero.hero_tid);
             const string page = Heroes + "Equips/", list = page + "EquipList/";
-            var sword = ps.goods.Single(g => g.hero_id == hero.id && g.goods_tid == 4001);
-
-            // the weapon slot: its piece on the equipment page, and the menu takes it off
-            host.Run("click " + Heroes + "Details/Equip10");
-            host.Run("wait " + Heroes + "MenuDetailEquip/UIItem_Action");
-            ScreenWhen(host, s => s.Contains("  " + page + "DetailContainer/EquipName = " + Config("goods", "goods", 4001)["name"]));
-            host.Run("click " + Heroes + "MenuDetailEquip/UIItem_Action");
-            Until(() => sword.hero_id == 0 && hero.equips[0].id == 0);
-
-            // the empty slot lists the free weapons and the ones to compose; the steel sword goes on
-            OpenSlot(host, s => !s.Contains("  button " + Heroes + "MenuDetailEquip/UIItem_Action"));
-            var screen = ScreenWhen(host, s => s.Count(l => l.StartsWith("  button " + list) && !l.EndsWith("/Icon/UIItem")) == 4);
             var steel = Config("goods", "goods", 4002)["name"].ToString();
+            var sword = ps.goods.Single(g => g.goods_tid == 4002);
+
+            // the tapped hero's empty weapon slot lists the free weapons and the ones to compose; the steel sword goes on
+            host.Run("click " + Heroes + "Details/Equip10");
+            var screen = ScreenWhen(host, s => s.Count(l => l.StartsWith("  button " + list) && !l.EndsWith("/Icon/UIItem")) == 4);
             TapFreePiece(host, steel);
             host.Run("click " + Heroes + "MenuListEquip/UIItem_Action");
-            Until(() => hero.equips[0].tid == 4002 && ps.goods.Single(g => g.goods_tid == 4002).hero_id == hero.id);
+            Until(() => hero.equips[0].tid == 4002 && sword.hero_id == hero.id);
             OpenSlot(host, s => s.Contains("  " + page + "DetailContainer/EquipName = " + steel));
 
             // compose the legendary sword from its pieces: the server takes pieces and coins and gives the sword
@@ -331,11 +337,16 @@ public class HeroTests
             // the new sword needs a higher hero level: the server refuses it and the screen shows its text
             var legend = Config("goods", "goods", 4004)["name"].ToString();
             OpenSlot(host, s => s.Count(l => l.StartsWith("  button " + list) && !l.EndsWith("/Icon/UIItem")
-                && !s.Any(t => t.StartsWith("  " + l.Substring("  button ".Length) + "/Text = "))) == 2);
+                && !s.Any(t => t.StartsWith("  " + l.Substring("  button ".Length) + "/Text = "))) == 1);
             TapFreePiece(host, legend);
             host.Run("click " + Heroes + "MenuListEquip/UIItem_Action");
             host.Run("wait " + Config("server_error", "errors", 6)["desc"]);
             Assert.Equal(4002, hero.equips[0].tid);
+
+            // the weapon slot's menu takes the steel sword off again
+            OpenSlot(host, s => s.Contains("  button " + Heroes + "MenuDetailEquip/UIItem_Action"));
+            host.Run("click " + Heroes + "MenuDetailEquip/UIItem_Action");
+            Until(() => sword.hero_id == 0 && hero.equips[0].id == 0);
         });
     }
 
