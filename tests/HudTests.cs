@@ -175,7 +175,7 @@ public class HudTests
     }
 
     [Fact]
-    public void CityBuildingsOpenTheirPanelsAndDraggingScrollsWithinTheCity()
+    public void CityBuildingsAndMenuButtonsOpenTheirPanelsAndDraggingScrollsWithinTheCity()
     {
         InCity(s => SeedPlayer(s, "vip", 7), (server, host, account) =>
         {
@@ -192,6 +192,16 @@ public class HudTests
                 host.Run("click UIMain/btn_back");
                 host.Run("wait !GameUI2/UILayer_2/" + panel + "(Clone)");
             }
+            // a main-menu button opens its panel again once that panel is closed (a panel, then a pop-up on the city's layer)
+            foreach (var (button, panel) in new[] { ("btn_heroes", "GameUI2/UILayer_2/ui_Heroes(Clone)"), ("btn_mailbox", Layer + "ui_Mailbox(Clone)") })
+                for (int i = 0; i < 2; i++)
+                {
+                    host.Run("click UIMain/Menu/MainButton");
+                    host.Run("click UIMain/Menu/Buttons/" + button);
+                    host.Run("wait " + panel);
+                    host.Run("click UIMain/btn_back");
+                    host.Run("wait !" + panel);
+                }
             server.World.Players[account].shops.First(sh => sh.shop_id == 4).disappear_time = GameServer.World.Now + 3600;
             server.Push(13013, new proto.m_goods_shop_open_toc { shop_id = 4 });
             // the server opens the mystery shop: its tint, and its building stands until it closes

@@ -5,7 +5,8 @@ using UnityEngine;
 
 // The UI registry: the persistent UIs and HUD parts register themselves here (UI_*), UIRoot keeps one UIControl
 // (layer stack) per scene in uiControlPool. The manager queues message boxes, shows the layer mask of every shown UI
-// (a click on a mask goes to the front UI using it), and runs the HUD and main-menu buttons.
+// (a click on a mask goes to the front UI using it), and runs the HUD and main-menu buttons (a menu button stays selected
+// until the panel it opened closes).
 // Init() puts up the static UI prefab: UIFactory, text/top tints, message box, fatal message and their masks.
 public class MyUIManager : mySingleton<MyUIManager>
 {
@@ -57,6 +58,7 @@ public class MyUIManager : mySingleton<MyUIManager>
     private readonly Dictionary<GameObject, int> _hidden = new Dictionary<GameObject, int>();
     private readonly Queue<UIMessageInfo> _messages = new Queue<UIMessageInfo>();
     private bool _maskDirty;
+    private UIBase _menuPanel;
 
     public void Init()
     {
@@ -152,6 +154,11 @@ public class MyUIManager : mySingleton<MyUIManager>
         if (UI_MainMenu != null && UI_Control != null && !UI_Control.IsDefaultLayer)
         {
             UI_MainMenu.Show = false;
+        }
+        if (UI_MainMenu != null && _menuPanel != null && !_menuPanel.IsShow)
+        {
+            _menuPanel = null;
+            UI_MainMenu.SetSelectedButton(null, false);
         }
     }
 
@@ -255,7 +262,12 @@ public class MyUIManager : mySingleton<MyUIManager>
             return true;
         }
         UIConfig ui = MainMenuButtonReflect(name);
-        return ui != UIConfig.ui_None && UI_Control != null && UI_Control.ShowUI(ui) != null;
+        UIBase shown = ui != UIConfig.ui_None && UI_Control != null ? UI_Control.ShowUI(ui) : null;
+        if (shown != null && UI_MainMenu != null && UI_MainMenu.SelectedButton == name)
+        {
+            _menuPanel = shown;
+        }
+        return shown != null;
     }
 
     private bool Backwards()
