@@ -147,7 +147,7 @@ public class HeroTests
             host.Run("click " + bag + "Details/ButotnRight");
             host.Run("wait " + Heroes + "Details/Text_HeroName");
             var hero = ps.heroes.OrderByDescending(h => h.battle_force).First();
-            int level = hero.level, small = ps.goods.Single(g => g.goods_tid == 2001).num;
+            int level = hero.level, small = ps.goods.Single(g => g.goods_tid == 2001).num, large = ps.goods.Single(g => g.goods_tid == 2003).num;
             const string page = Heroes + "Levelup/";
             host.Run("click " + Heroes + "Tabs/Levelup");
             host.Run("wait " + page + "Content_List/ui_HeroLevelupItem(Clone)");
@@ -169,10 +169,10 @@ public class HeroTests
             Assert.Contains("  " + page + "TextProgress = " + hero.exp_max + "/" + hero.exp_max, host.Run("screen"));
             host.Run("click " + page + "Content_List/ui_HeroLevelupItem(Clone)#2");
             Assert.Contains("  ui_Static(Clone)/TextTint/Content = " + Text("backpack_usetint1"), host.Run("screen"));
-            Assert.Contains("  " + page + "Content_List/ui_HeroLevelupItem(Clone)#2/Count = 3/4", host.Run("screen"));
+            Assert.Contains("  " + page + "Content_List/ui_HeroLevelupItem(Clone)#2/Count = 3/" + large, host.Run("screen"));
             // used: the server keeps no exp past the cap
             host.Run("click " + page + "ButtonConfirm");
-            Until(() => ps.goods.Single(g => g.goods_tid == 2003).num == 1);
+            Until(() => ps.goods.Single(g => g.goods_tid == 2003).num == large - 3);
             Assert.Equal(hero.exp_max, hero.exp);
 
             // a hero tapped on the list levels up the same way: two large potions raise it, not the first hero
@@ -185,7 +185,7 @@ public class HeroTests
             Assert.Contains("  " + page + "TextLevel = " + string.Format(Text("heroes_levelup_expectlevel"), tappedLevel + 1), host.Run("screen"));
             host.Run("click " + page + "ButtonConfirm");
             Until(() => tapped.level == tappedLevel + 1);
-            Assert.Equal(2, ps.goods.Single(g => g.goods_tid == 2003).num);
+            Assert.Equal(large - 5, ps.goods.Single(g => g.goods_tid == 2003).num);
             Assert.Equal(level + 1, hero.level);
             ScreenWhen(host, s => s.Contains("  " + Heroes + "Details/Text_HeroName = " + HeroName(tapped.hero_tid)) && s.Contains("  " + Heroes + "Details/Text_Level = " + (tappedLevel + 1)));
 
