@@ -175,13 +175,8 @@ static class Program
                 {
                     var item = Find(arg)?.GetComponent<tk2dUIItem>();
                     if (item == null) { Out.WriteLine("error: no active button " + arg); return false; }
-                    // the touch is also a press, a frame held and a release through Input, at one point (the city camera sees it)
-                    Input.Press(new Vector3(480, 320, 0));
-                    Step();
-                    Step();
-                    item.SimulateClick();
-                    Input.Release();
-                    Step();
+                    // the touch is also a press and a release through Input (the city camera sees it)
+                    Touch(item.SimulateClick);
                     break;
                 }
                 case "hold":
@@ -226,11 +221,7 @@ static class Program
                     break;
                 }
                 case "tap":
-                    Input.Press(new Vector3(480, 320, 0));
-                    Step();
-                    Input.Release();
-                    Step();
-                    Step();
+                    Touch(null);
                     break;
                 case "drag":
                 {
@@ -250,6 +241,17 @@ static class Program
             Out.WriteLine("error: " + e.Message.Replace("\n", " "));
         }
         return false;
+    }
+
+    // A touch at the screen's middle: a press, a frame held, `during` (a button's click) and a release, a frame each.
+    static void Touch(Action during)
+    {
+        Input.Press(new Vector3(480, 320, 0));
+        Step();
+        Step();
+        during?.Invoke();
+        Input.Release();
+        Step();
     }
 
     // A press at x1 (mid-height), ten moves to x2 and a release, a frame each; then frames until the camera stands still.
