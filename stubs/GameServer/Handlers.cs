@@ -134,6 +134,9 @@ namespace GameServer
         static IEnumerable<p_goods_type_list> Money(Reward r) => new[] { r.coin, r.gold, r.tower, r.arena, r.energy }
             .Select((n, i) => new p_goods_type_list { goods_tid = i + 1, num = n }).Where(m => m.num > 0);
 
+        // A gift's contents (its row in the gift table), n times over, as using or buying the gift gives them.
+        static List<p_goods_type_list> GiveGift(Ctx c, int tid, int n) => Give(c, c.W.RowReward(c.W.Row("gift", "id", tid), "goods_id"), n);
+
         static List<p_goods_type_list> Give(Ctx c, JsonObject row, string tids = "goods_tid", string nums = "goods_num") => Give(c, c.W.RowReward(row, tids, nums));
 
         // A once-only award from a config row: BadArg without the row, Done once got, Nothing until reached; else noted in got and given.
@@ -524,7 +527,7 @@ namespace GameServer
                 if (left == null) return Err(t, NoGoods);
                 foreach (var (u, cfg, n) in uses)
                 {
-                    if (I(cfg, "type") == 7) { Give(c, c.W.RowReward(c.W.Row("gift", "id", I(cfg, "id")), "goods_id"), n); continue; }
+                    if (I(cfg, "type") == 7) { GiveGift(c, I(cfg, "id"), n); continue; }
                     var h = Hero(c, u.hero_id);
                     if (h != null) { HeroExp(c, h, I(cfg, "exp") * n); if (!t.hero_change.Contains(h)) t.hero_change.Add(h); }
                     else if (I(cfg, "exp") > 0) PlayerExp(c, I(cfg, "exp") * n);
@@ -584,7 +587,7 @@ namespace GameServer
                 if (c.P.vip < item.vip_limit) return Err(t, NoVip);
                 int e = Pay(c, item.price_type, item.price * Math.Max(1, item.discount == 0 ? 100 : item.discount) / 100);
                 if (e != OK) return Err(t, e);
-                if (I(c.W.Goods(item.goods_tid), "type") == 7) Give(c, c.W.RowReward(c.W.Row("gift", "id", item.goods_tid), "goods_id"), item.num);
+                if (I(c.W.Goods(item.goods_tid), "type") == 7) GiveGift(c, item.goods_tid, item.num);
                 else AddGoods(c, item.goods_tid, item.num);
                 item.num = 0;
                 return t;
