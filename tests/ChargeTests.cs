@@ -241,7 +241,8 @@ public class ChargeTests
             host.Run("wait " + Text("charge_label_first"));   // the award panel (the hero card's panel then opens over it)
             Assert.Equal(2, Read(server, w => w.Players[account].first_charge_state));
             Assert.Equal(coin + 20000, Read(server, w => w.Players[account].player.coin));
-            Assert.Contains(Read(server, w => w.Players[account].goods), g => g.goods_tid == 7005);
+            // its hero card (7005): the card panel over the award uses it at once, so the card becomes its hero on the server
+            Until(() => Read(server, w => w.Players[account].heroes.Any(h => h.hero_tid == 1005) && w.Players[account].goods.All(g => g.goods_tid != 7005)));
         });
     }
 
