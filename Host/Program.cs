@@ -175,8 +175,9 @@ static class Program
                 {
                     var item = Find(arg)?.GetComponent<tk2dUIItem>();
                     if (item == null) { Out.WriteLine("error: no active button " + arg); return false; }
-                    // the touch is also a press and a release through Input (the city camera sees it)
-                    Touch(item.SimulateClick);
+                    // the touch is also a press and a release through Input (the city camera sees it); it clicks the button that
+                    // is at the path when it lands (one that went meanwhile, such as a map replaced by its copy, has its place taken)
+                    Touch(() => (Find(arg)?.GetComponent<tk2dUIItem>() ?? item).SimulateClick());
                     break;
                 }
                 case "hold":
