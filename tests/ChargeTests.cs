@@ -236,12 +236,18 @@ public class ChargeTests
             host.Run("wait " + rank + "/First/ButtonAward");
             Assert.Equal(2, host.Run("screen").Count(l => l.StartsWith("  " + rank + "/First/UIAwardItemContainer/") && l.EndsWith("/Count = 5")));
 
-            // the seed has recharged: the gift (8001, with a hero card) is claimed
+            // the seed has recharged: the gift (8001, with a hero card) is claimed; the hero card's panel opens over the award
+            // panel in a layer of its own, and a tap shows the card's button, which closes it
+            const string card = "GameUI2/UILayer_4/ui_CardAcquired(Clone)";
             host.Run("click " + rank + "/First/ButtonAward");
-            host.Run("wait " + Text("charge_label_first"));   // the award panel (the hero card's panel then opens over it)
+            host.Run("wait " + card);
+            host.Run("tap");
+            host.Run("wait " + card + "/HeroContainer/Button");
+            host.Run("click " + card + "/HeroContainer/Button");
+            host.Run("wait " + Text("charge_label_first"));
             Assert.Equal(2, Read(server, w => w.Players[account].first_charge_state));
             Assert.Equal(coin + 20000, Read(server, w => w.Players[account].player.coin));
-            // its hero card (7005): the card panel over the award uses it at once, so the card becomes its hero on the server
+            // its hero card (7005): the card panel used it, so the card became its hero on the server
             Until(() => Read(server, w => w.Players[account].heroes.Any(h => h.hero_tid == 1005) && w.Players[account].goods.All(g => g.goods_tid != 7005)));
         });
     }
