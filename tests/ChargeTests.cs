@@ -237,11 +237,9 @@ public class ChargeTests
             Assert.Equal(2, host.Run("screen").Count(l => l.StartsWith("  " + rank + "/First/UIAwardItemContainer/") && l.EndsWith("/Count = 5")));
 
             // the seed has recharged: the gift (8001, with a hero card) is claimed; the hero card's panel opens over the award
-            // panel in a layer of its own, and a tap shows the card's button, which closes it
+            // panel in a layer of its own, uses the card and shows its hero with the button that closes it
             const string card = "GameUI2/UILayer_4/ui_CardAcquired(Clone)";
             host.Run("click " + rank + "/First/ButtonAward");
-            host.Run("wait " + card);
-            host.Run("tap");
             host.Run("wait " + card + "/HeroContainer/Button");
             host.Run("click " + card + "/HeroContainer/Button");
             host.Run("wait " + Text("charge_label_first"));
