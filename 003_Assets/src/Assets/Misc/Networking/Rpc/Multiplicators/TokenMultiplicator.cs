@@ -41,7 +41,15 @@ namespace Misc.Networking.Rpc.Multiplicators {
 		void OnLoaded(object result) {
 			AsyncToken token = (AsyncToken)result;
 			if (ResponseExtractor != null) {
-				_assets[token.Request.Url] = ResponseExtractor(token.Response);
+				T asset = ResponseExtractor(token.Response);
+				T previous;
+				if (_assets.TryGetValue(token.Request.Url, out previous)) {
+					AssetBundle oldBundle = previous as AssetBundle;
+					if (oldBundle != null && !ReferenceEquals(oldBundle, asset)) {
+						oldBundle.Unload(false);
+					}
+				}
+				_assets[token.Request.Url] = asset;
 			}
 		}
 
