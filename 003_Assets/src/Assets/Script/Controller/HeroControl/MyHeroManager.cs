@@ -90,7 +90,7 @@ public class MyHeroManager : mySingleton<MyHeroManager>
         HeroGrowthConfig[]	curArray=null;
         foreach (HeroGrowthConfig cfg in collection.HeroGrowthConfigList)
         {
-            if(cfg.color!=curColor)
+            if(curArray==null||cfg.color!=curColor)
             {
                 curColor=cfg.color;
                 if(!HeroGrowthConfigMap.TryGetValue(curColor,out curArray))
@@ -315,7 +315,7 @@ public class MyHeroManager : mySingleton<MyHeroManager>
     {
         HeroGrowthConfig	result=null;
         HeroGrowthConfig[]  levelList;
-        if(HeroGrowthConfigMap.TryGetValue(color,out levelList)&&lv+1<levelList.Length)
+        if(HeroGrowthConfigMap.TryGetValue(color,out levelList)&&lv<levelList.Length)
         {
             result=levelList[lv];
         }
