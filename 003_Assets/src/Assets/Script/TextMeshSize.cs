@@ -54,7 +54,7 @@ public class TextMeshSize : MonoBehaviour {
 			_textSize = textMesh.renderer.bounds.size.x;
 		}
 
-		int lineMaxWord = Mathf.FloorToInt(lineWidth/_textSize);
+		int lineMaxWord = Mathf.Max(1, Mathf.FloorToInt(lineWidth/_textSize));
 		string newText = string.Empty;
 
 		for (int i = 0; i < lineCount; ++i)
