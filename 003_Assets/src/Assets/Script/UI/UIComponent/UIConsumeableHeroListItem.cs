@@ -80,7 +80,9 @@ public class UIConsumeableHeroListItem : UIGridItem {
 				UIConsumableHerolist.Instance.GoodsInfo.Id, _Info.id);
 		}
 		else if (UIConsumableHerolist.Instance.GoodsInfo.Config.type == GoodsType.Consumable) {
-			CountUp();
+			if (_downtimer > 0) {
+				CountUp();
+			}
 			UIConsumableHerolist.Instance.SetUsedCount(_Info.id, _count);
 			_isDown = false;
 			_isHiding = true;
@@ -168,7 +170,7 @@ public class UIConsumeableHeroListItem : UIGridItem {
 				level++;
 			}
 		}
-		if (level < _maxLevel) {
+		if (level <= _maxLevel) {
 			_currentLevel = level;
 		}
 		else if (level > _maxLevel) {
