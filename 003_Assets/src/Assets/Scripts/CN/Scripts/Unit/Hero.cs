@@ -353,9 +353,9 @@ public class Hero : MonoBehaviour, IAnimationReceiver
 	public void AddHaloBuff(int id, EffectConfigInfo info)
 	{
 		HaloBuff haloBuff = new HaloBuff();
-		haloBuff.SetBuff(this, null, info, 0);
 		if (!this.haloBuffs.ContainsKey(id))
 		{
+			haloBuff.SetBuff(this, null, info, 0);
 			this.haloBuffs.Add(id, haloBuff);
 		}
 	}
@@ -366,6 +366,7 @@ public class Hero : MonoBehaviour, IAnimationReceiver
 		{
 			HaloBuff haloBuff = this.haloBuffs[id];
 			haloBuff.Remove();
+			this.haloBuffs.Remove(id);
 		}
 	}
 
@@ -1272,6 +1273,10 @@ public class Hero : MonoBehaviour, IAnimationReceiver
 			{
 				this.hp = 1;
 			}
+			else
+			{
+				this.hp -= dmg;
+			}
 		}
 		else if (this.buffState.Contains(300015))
 		{
@@ -1324,7 +1329,7 @@ public class Hero : MonoBehaviour, IAnimationReceiver
 				}
 				SkillLvConfigInfo skillConfig = mySingleton<MySkillManager>.Instance.GetSkillConfig(this.dySkill);
 				Hero.SkillCountDown skillCountDown = this.findCdById(this.dySkill);
-				if (skillCountDown.remainTime <= 0f)
+				if (skillCountDown == null || skillCountDown.remainTime <= 0f)
 				{
 					this.playSkillEffect("skill3");
 					this.unitSpriteAnimation.Play("skill3", new BoneAnimationUnit.AnimationHandler(this.AttackEnd), 2.8f);
@@ -1657,7 +1662,7 @@ public class Hero : MonoBehaviour, IAnimationReceiver
 		this.hp = (int)((float)this.heroFightInfo.hpMax * h);
 		this.mp = (int)(1000f * m);
 		this.SetHp();
-		this.AddMp(this.mp);
+		this.AddMp(0);
 		this.isDy = false;
 	}
 
