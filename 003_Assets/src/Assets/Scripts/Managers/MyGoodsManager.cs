@@ -630,7 +630,12 @@ public class GoodsTypeCollection : IGridDataHolder
 		{
 			if (List.Count > 0)
 			{
-				return List.Count > 1 ? List.Count : List.First.Value.Number;
+				int total = 0;
+				foreach (var goods in List)
+				{
+					total += goods.Number;
+				}
+				return total;
 			}
 			return 0;
 		}
