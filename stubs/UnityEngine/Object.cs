@@ -185,6 +185,7 @@ namespace UnityEngine
             return StandIn.StartCoroutine(this, (IEnumerator)m.Invoke(this, args), methodName);
         }
         public void StopCoroutine(string methodName) => StandIn.StopCoroutines(this, methodName);
+        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Done = true; }
         public void StopAllCoroutines() => StandIn.StopCoroutines(this, null);
 
         public void Invoke(string methodName, float time) => StandIn.AddInvoke(this, methodName, time, -1);

@@ -9,6 +9,7 @@ public class MyShopManager : MonoBehaviour {
     private readonly Dictionary<ShopID, ShopConfig> _shopConfigPool = new Dictionary<ShopID, ShopConfig>();
     private bool _initialized;
     private ShopInfo _infoToDisappear;
+    private Coroutine _disappearRoutine;
     private ShopID _shopDiscoverd;
     public static MyShopManager Instance {
         get {
@@ -102,7 +103,8 @@ public class MyShopManager : MonoBehaviour {
         }
         if (info != null) {
             _infoToDisappear = info;
-            StartCoroutine(InvokeCheckDisappear(seconds - ServerTime.Time));
+            if (_disappearRoutine != null) StopCoroutine(_disappearRoutine);
+            _disappearRoutine = StartCoroutine(InvokeCheckDisappear(seconds - ServerTime.Time));
         } 
     }
 
@@ -112,6 +114,7 @@ public class MyShopManager : MonoBehaviour {
             ShopDisappear(_infoToDisappear.Config.id);
             _infoToDisappear = null;
         }
+        _disappearRoutine = null;
         CheckDisapperTime();
     }
 
