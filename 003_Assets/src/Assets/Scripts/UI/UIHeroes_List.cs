@@ -82,6 +82,8 @@ public class UIHeroes_List : UIMovingSubBase, IHeroesSubPanel
 			if (Mathf.Approximately(size.x, 0))
 			{
 				position.y = -20;
+				UncollectedTitle.transform.localPosition = position;
+				Uncollected.Offset.y = position.y - 75;
 			}
 			else if (_UncollectedHeroInfos.Count > 0)
 			{
@@ -168,7 +170,10 @@ public class UIHeroes_List : UIMovingSubBase, IHeroesSubPanel
         var position = UncollectedTitle.transform.localPosition;
 		if (Mathf.Approximately(size.x, 0))
 		{
+			UncollectedTitle.gameObject.SetActive(_UncollectedHeroInfos.Count > 0);
 			position.y = -20;
+			UncollectedTitle.transform.localPosition = position;
+			Uncollected.Offset.y = position.y - 75;
 		}
 		else if (_UncollectedHeroInfos.Count > 0)
 		{
