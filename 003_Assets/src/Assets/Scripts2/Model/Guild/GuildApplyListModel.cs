@@ -22,7 +22,8 @@ public class GuildApplyListModel : Model
            MyUIManager.Instance.UI_Control.CurrentLayer != null)
         {
             UIGuildManage manage = MyUIManager.Instance.UI_Control.CurrentLayer.GetTop() as UIGuildManage;
-            manage.setApplyList(message.apply_list, message.result);
+            if (manage != null)
+                manage.setApplyList(message.apply_list, message.result);
 
         }
 		return false;
