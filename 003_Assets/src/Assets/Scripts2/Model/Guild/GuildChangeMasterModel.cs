@@ -14,7 +14,8 @@ public class GuildChangeMasterModel : Model
 		   MyUIManager.Instance.UI_Control.CurrentLayer!=null)
 		{
 			UIMyGuild board = MyUIManager.Instance.UI_Control.CurrentLayer.GetUIByName(UIConfig.ui_GuildMine) as UIMyGuild;
-			board.setChangeMaster(message.result);
+			if(board != null)
+				board.setChangeMaster(message.result);
 		}
 		return false;
 	}
