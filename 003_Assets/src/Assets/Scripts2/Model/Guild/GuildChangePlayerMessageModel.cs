@@ -15,7 +15,8 @@ public class GuildChangePlayerMessageModel : Model
 		   MyUIManager.Instance.UI_Control.CurrentLayer!=null)
         {
 			UIMyGuild board = MyUIManager.Instance.UI_Control.CurrentLayer.GetUIByName(UIConfig.ui_GuildMine) as UIMyGuild;
-			board.setChangeMsg(message.member_info,message.result);
+			if(board != null)
+				board.setChangeMsg(message.member_info,message.result);
 		}
 		return false;
 	}
