@@ -172,8 +172,11 @@ public class UIActivityGoodsList : MonoBehaviour
 				_GridList[i].gameObject.SetActive(false);
 			}
 		}
-		ClickItem(_Template.GetComponent<UIDayLoginGoodsItem>());
-		GoodsOne.SetData(_list[_list.Count-1]);
+		if(GridList.Count > 0)
+		{
+			ClickItem(GridList[GridList.Count-1].GetComponent<UIDayLoginGoodsItem>());
+			GoodsOne.SetData(_list[_list.Count-1]);
+		}
 	}
 
 	public void Clear()
