@@ -250,43 +250,43 @@ public class MyGuildWarManage : mySingleton<MyGuildWarManage>
     {
             if (type == 5)//physic_def
             {
-                info.heroData.phy_def += AddGuildWarBuffValue(info.heroData.phy_def, value, valueType);
+                info.heroData.phy_def = AddGuildWarBuffValue(info.heroData.phy_def, value, valueType);
             }
             else if (type == 6)//magic_def
             {
-                info.heroData.mag_def += AddGuildWarBuffValue(info.heroData.mag_def, value, valueType);
+                info.heroData.mag_def = AddGuildWarBuffValue(info.heroData.mag_def, value, valueType);
             }
             else if (type == 10)
             {
-                info.heroData.crit_avoid += AddGuildWarBuffValue(info.heroData.crit_avoid, value, valueType);
+                info.heroData.crit_avoid = AddGuildWarBuffValue(info.heroData.crit_avoid, value, valueType);
             }
             else if (type == 12)//hit
             {
-                info.heroData.hit += AddGuildWarBuffValue(info.heroData.hit, value, valueType);
+                info.heroData.hit = AddGuildWarBuffValue(info.heroData.hit, value, valueType);
             }
             else if (type == 1)//HP
             {
-                 info.hpMax += AddGuildWarBuffValue(info.hpMax, value, valueType);
+                 info.hpMax = AddGuildWarBuffValue(info.hpMax, value, valueType);
             }
             else if (type == 3)//phy_atk
             {
-                 info.heroData.phy_att += AddGuildWarBuffValue(info.heroData.phy_att, value, valueType);
+                 info.heroData.phy_att = AddGuildWarBuffValue(info.heroData.phy_att, value, valueType);
             }
             else if (type == 7)//phy_break
             {
-                 info.heroData.phy_break += AddGuildWarBuffValue(info.heroData.phy_break, value, valueType);
+                 info.heroData.phy_break = AddGuildWarBuffValue(info.heroData.phy_break, value, valueType);
             }
             else if (type == 8)//mag_break
             {
-                 info.heroData.mag_break += AddGuildWarBuffValue(info.heroData.mag_break, value, valueType);
+                 info.heroData.mag_break = AddGuildWarBuffValue(info.heroData.mag_break, value, valueType);
             }
             else if (type == 9)//crit
             {
-                 info.heroData.crit +=AddGuildWarBuffValue(info.heroData.crit, value, valueType);
+                 info.heroData.crit = AddGuildWarBuffValue(info.heroData.crit, value, valueType);
             }
             else if (type == 15)//init_mp
             {
-                 info.initMp += AddGuildWarBuffValue(info.initMp, value, valueType);
+                 info.initMp = AddGuildWarBuffValue(info.initMp, value, valueType);
             }
       
     }
