@@ -33,6 +33,7 @@ namespace model
 			if(cardAcquired == null)
 			{
 				myDebug.LogError("英雄卡错误", "None");
+				return false;
 			}
 			
 			if(message.result == 1)
