@@ -362,7 +362,7 @@ public class MySkillManager : mySingleton<MySkillManager>
     {
         ArrayList result = new ArrayList(total);
 
-        int count = total - 1;
+        int count = list.Count - 1;
         for (int i = 0; i < total; i++)
         {
             //MyRandom.Range 左右都包括
