@@ -14,7 +14,6 @@ public class MySoundManager : MonoBehaviour
     private Fadeout fadeout = Fadeout.none;
     private  AudioSource seAudio;
     private int countingSemaphore;
-    private Action loadAssetBundleEnd;
     private Dictionary<string,AssetBundle> assetBundles=new Dictionary<string,AssetBundle>();
     private Dictionary<string, int> loadings = new Dictionary<string, int>();
     private bool isLoading = false;
@@ -79,7 +78,6 @@ public class MySoundManager : MonoBehaviour
     public void AssetBundleDownload(string name,Action _whenEnd,SoundType type,bool isAuto=false)
     {
 
-        loadAssetBundleEnd = _whenEnd;
         countingSemaphore = 1;
         string wwwUrl = string.Empty;
         string assetBundlePath = string.Empty;
@@ -105,6 +103,12 @@ public class MySoundManager : MonoBehaviour
             }
             
         }
+        AssetBundleLoadCallBack autoCall = callback;
+        callback = r =>
+        {
+            if (autoCall != null) autoCall(r);
+            if (_whenEnd != null) _whenEnd();
+        };
         if (!loadings.ContainsKey(resource.name))
         {
             loadings.Add(resource.name, 1);
@@ -138,10 +142,6 @@ public class MySoundManager : MonoBehaviour
         if (callback != null)
         {
             callback(resource);
-        }
-        if (loadAssetBundleEnd != null)
-        {
-            loadAssetBundleEnd();
         }
 
 
