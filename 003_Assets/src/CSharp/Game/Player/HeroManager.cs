@@ -309,6 +309,7 @@ public class HeroInfo : IGridDataHolder
         HeroInfo CloneValue = new HeroInfo(_finalAttrs.Clone(), _equipAttrs.Clone());
         CloneValue.heroData = GameUtility.CloneOf(heroData);
         CloneValue.heroConfig = heroConfig;
+        CloneValue.id = id;
         CloneValue._heroDirty = _heroDirty;
         CloneValue._equipDirty = _equipDirty;
         return CloneValue;
