@@ -129,7 +129,7 @@ public class UIShopVip : UIShop
         }
 
         HeroConfig hero = null;
-        GoodsNode node = new GoodsNode();
+        GoodsNode node = null;
         GoodsConfig heroGoods = null;
 
         GiftConfig giftConfig = MyChargeManager.Instance.GetGiftConfig(info.goods_tid);
@@ -149,6 +149,7 @@ public class UIShopVip : UIShop
                 heroGoods = config;
             }	else if (config.type == GoodsType.SoulStones)
             {
+                node = new GoodsNode();
                 node.Init(0, node_id, count, 0, 1, 0, config, -1);
             }
         }
