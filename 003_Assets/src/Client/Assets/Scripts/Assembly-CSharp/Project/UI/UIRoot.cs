@@ -65,7 +65,7 @@ public class UIRoot : MonoBehaviour
             if (DestoryUIOnLoad)
             {
                 GameObject.Destroy(ui_control.gameObject);
-                MyUIManager.Instance.uiControlPool.Remove(Application.loadedLevel);
+                MyUIManager.Instance.uiControlPool.Remove(level);
             }
             else
             {
