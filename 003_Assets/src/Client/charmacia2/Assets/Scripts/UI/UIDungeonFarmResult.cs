@@ -173,7 +173,8 @@ public class UIDungeonFarmResult : UIPopBase
 			ScrollArea.allowSwipeScrolling = _tweenSequence.isComplete;
 			
 		}
-		_effectCompleted = false;
+		if (_tweenSequence == null || !_tweenSequence.isComplete)
+			_effectCompleted = false;
 	}
 
 	protected override void _OnMaskClick()
