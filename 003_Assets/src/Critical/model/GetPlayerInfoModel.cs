@@ -223,7 +223,8 @@ namespace model
 			
 			UIPlayerPanel uiPlayPanel=null; 
 			
-			if(mySingleton<MyUIManager>.Instance.UI_Control!=null)
+			if(mySingleton<MyUIManager>.Instance.UI_Control!=null
+			   && mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer!=null)
 			{
 				if((uiPlayPanel=mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetTop() as UIPlayerPanel)!=null)
 				{
