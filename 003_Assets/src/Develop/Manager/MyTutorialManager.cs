@@ -551,7 +551,7 @@ public class MyTutorialManager : mySingleton<MyTutorialManager>
 
         if (!SendAction(TutorialActionType.ClickAnyPlace) && _currentTrigger.TriggerConfig.close_on_any_click != 0)
         {
-            FinishTrigger();
+            FinishTrigger(_currentTrigger);
        
         }
     }
