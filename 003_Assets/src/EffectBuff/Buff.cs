@@ -59,7 +59,7 @@ public class Buff:IBuff
 			addBuffIcon (this.skillICon);
 			Bstate = 300008;
 
-		} else if (id == 30009) {
+		} else if (id == 300009) {
             target.ShowWord(mySingleton<MyLanguageManager>.Instance.GetSysText("SubSpeed"), 3);
 			//减速中的减速
 			var st = 1 - this.effectInfo.eff_params [0] * 0.0001f;
