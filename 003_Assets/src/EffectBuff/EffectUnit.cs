@@ -27,7 +27,7 @@ public class EffectUnit : MonoBehaviour {
 		particles = GetComponentsInChildren<ParticleSystem>();
 		
 		animUnit = GetComponentsInChildren<BoneAnimationUnit>();
-		if (animUnit == null) {
+		if (animUnit == null || animUnit.Length == 0) {
 			animSprites = GetComponentsInChildren<tk2dAnimatedSprite>();
 		}
 		animtors = GetComponentsInChildren<Animator>();
@@ -233,7 +233,7 @@ public class EffectUnit : MonoBehaviour {
 		}
 		if (animUnit != null) {
 			foreach (var anim in animUnit) {
-				if (!anim.Playing) {
+				if (anim.Playing) {
 					anim.Pause ();
 				}
 			}
@@ -267,7 +267,7 @@ public class EffectUnit : MonoBehaviour {
 		
 		if (animUnit != null) {
 			foreach (var anim in animUnit) {
-				if (!anim.Playing) {
+				if (anim.Playing) {
 					anim.GoOn();
 				}
 			}
