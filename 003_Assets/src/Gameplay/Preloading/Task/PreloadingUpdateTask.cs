@@ -35,7 +35,16 @@ public class PreloadingUpdateTask : TaskBase
             }
         }
         total = loads.Count;
-        LoadQueue((VersionDataList)loads.Dequeue());
+        if (loads.Count > 0)
+        {
+            LoadQueue((VersionDataList)loads.Dequeue());
+        }
+        else
+        {
+            Token.Progress = 1;
+            _IsDone = true;
+            Exclude();
+        }
     }
 
     private void AssetBundleLoad(UnitResource resource, AssetBundleLoadCallBack callback = null)
