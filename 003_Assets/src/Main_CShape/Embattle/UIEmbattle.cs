@@ -202,6 +202,8 @@ public class UIEmbattle : UIPanelBase, ITutorialActivator
 	}
 
 	private readonly HashSet<int> _excludedHero = new HashSet<int>();
+
+	private int[] _selectedHero;
 	
 	void AddBucketHero (UIEmbattleHero hero)
 	{
@@ -209,7 +211,7 @@ public class UIEmbattle : UIPanelBase, ITutorialActivator
 			return;
 		}
 		
-		if (_BucketHeroes.Count >= BucketPosition.Length) {
+		if (_BucketHeroes.Count >= BucketPosition.Length || (_max_hero_count > 0 && _BucketHeroes.Count >= _max_hero_count)) {
 			return;
 		}
 
@@ -244,7 +246,7 @@ public class UIEmbattle : UIPanelBase, ITutorialActivator
 			return;
 		}
 		
-		if (_BucketHeroes.Count >= BucketPosition.Length) {
+		if (_BucketHeroes.Count >= BucketPosition.Length || (_max_hero_count > 0 && _BucketHeroes.Count >= _max_hero_count)) {
 			return;
 		}
 		
@@ -265,6 +267,9 @@ public class UIEmbattle : UIPanelBase, ITutorialActivator
 			
 			if (HERO_COUNT < 10) {
 				_excludedHero.Clear();
+				if (_selectedHero != null) {
+					_excludedHero.UnionWith(_selectedHero);
+				}
 			}
 		}
 		_Change = true;
@@ -329,6 +334,7 @@ public class UIEmbattle : UIPanelBase, ITutorialActivator
 		_BattleType = type;
 		_max_hero_count = max_count;
 		_countIncludeBattled = countIncludeBattled;
+		_selectedHero = selected;
 		
 		_excludedHero.Clear();
 		// 设置排除项
