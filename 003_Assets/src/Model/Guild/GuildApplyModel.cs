@@ -14,7 +14,8 @@ public class GuildApplyModel : Model
 		   MyUIManager.Instance.UI_Control.CurrentLayer!=null)
         {
 			UIGuild main = MyUIManager.Instance.UI_Control.CurrentLayer.GetTop() as UIGuild;
-			main.setJoin(message.guild_info,message.result);
+			if(main!=null)
+				main.setJoin(message.guild_info,message.result);
 		}
 
 		return false;
