@@ -15,7 +15,8 @@ public class GuildChangeAutoDealModel : Model
 		   MyUIManager.Instance.UI_Control.CurrentLayer!=null)
         {
 			UIGuildManage guildManagePanel = MyUIManager.Instance.UI_Control.CurrentLayer.GetTop() as UIGuildManage ;
-			guildManagePanel.setChangeAutoDeal(message.guild_info,message.result);
+			if(guildManagePanel!=null)
+				guildManagePanel.setChangeAutoDeal(message.guild_info,message.result);
 			
 		}
 		return false;
