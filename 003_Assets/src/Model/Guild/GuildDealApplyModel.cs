@@ -14,7 +14,8 @@ public class GuildDealApplyModel : Model
 		   MyUIManager.Instance.UI_Control.CurrentLayer!=null)
         {
 			UIGuildManage manage = MyUIManager.Instance.UI_Control.CurrentLayer.GetTop() as UIGuildManage;
-			manage.setDealApply(message.result);
+			if(manage != null)
+				manage.setDealApply(message.result);
 			
 		}
 		return false;
