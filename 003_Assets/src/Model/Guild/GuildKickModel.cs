@@ -11,10 +11,12 @@ public class GuildKickModel : Model
 	public override bool Update ()
 	{
 		if(MyUIManager.Instance.UI_Control!=null && 
+		   MyUIManager.Instance.UI_Control.CurrentLayer!=null &&
 		   MyUIManager.Instance.UI_Control.CurrentLayer.GetUIByName(UIConfig.ui_GuildMine)!=null)
         {
 			UIMyGuild myGuildPanel = MyUIManager.Instance.UI_Control.CurrentLayer.GetTop() as UIMyGuild;
-			myGuildPanel.setKickPlayer(message.player_id,message.result);
+			if(myGuildPanel != null)
+				myGuildPanel.setKickPlayer(message.player_id,message.result);
 			
 		}
 		return false;
