@@ -14,7 +14,8 @@ public class GuildListModel : Model
 		   MyUIManager.Instance.UI_Control.CurrentLayer!=null)
         {
 			UIGuild main = MyUIManager.Instance.UI_Control.CurrentLayer.GetTop() as UIGuild;
-			main.setGuildList(message.guild_list);
+			if(main!=null)
+				main.setGuildList(message.guild_list);
 		
 		}
 		
