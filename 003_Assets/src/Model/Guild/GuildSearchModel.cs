@@ -14,7 +14,8 @@ public class GuildSearchModel : Model
 		   MyUIManager.Instance.UI_Control.CurrentLayer!=null)
         {
 			UIGuild main = MyUIManager.Instance.UI_Control.CurrentLayer.GetTop() as UIGuild;
-			main.setSearchList(message.guild_list,message.search_str);
+			if(main != null)
+				main.setSearchList(message.guild_list,message.search_str);
 			
 		}
 		return false;
