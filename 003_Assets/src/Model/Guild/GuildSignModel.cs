@@ -15,7 +15,8 @@ public class GuildSignModel : Model
 		   MyUIManager.Instance.UI_Control.CurrentLayer!=null)
         {
             UIGuildSign sign = MyUIManager.Instance.UI_Control.CurrentLayer.GetTop() as UIGuildSign;
-			sign.setSign(message.player_change,message.result);
+			if(sign!=null)
+				sign.setSign(message.player_change,message.result);
 			
 		}
 		return false;
