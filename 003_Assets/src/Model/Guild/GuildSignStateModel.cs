@@ -23,7 +23,7 @@ public class GuildSignStateModel : Model
 		if(MyUIManager.Instance.UI_Control!=null && 
 			MyUIManager.Instance.UI_Control.CurrentLayer.GetUIByName(UIConfig.ui_GuildSign)!=null)
         {
-            UIGuildSign guildSignPanel = MyUIManager.Instance.UI_Control.CurrentLayer.GetTop() as UIGuildSign;
+            UIGuildSign guildSignPanel = MyUIManager.Instance.UI_Control.CurrentLayer.GetUIByName(UIConfig.ui_GuildSign) as UIGuildSign;
 			guildSignPanel.setSignState(message.sign_state);
 			
 		}
