@@ -328,6 +328,7 @@ public class UITowerBubble : MonoBehaviour
         Icon.SetSprite("bubble_normal");
         _props.Material = Icon.renderer.material;
         _state = UITowerItem.TowerItemState.Current;
+        _opening = false;
 
         HOTween.Kill(_props);
         _props.Val = 1;
