@@ -54,6 +54,7 @@ public class MainCameraControl : MonoBehaviour
         else
         {
             StartX = (_lastX != 0) ? _lastX : _targetLocalX;
+            _currentLocalX = StartX;
 
             _targetTakeEffect = false;
             _targetEffectLocked = false;
