@@ -56,12 +56,14 @@ public class MainCameraFollowController : MonoBehaviour
         else
         {
             StartX = (_lastX != 0) ? _lastX : _targetLocalX;
+            _currentLocalX = StartX;
 
             _targetTakeEffect = false;
             _targetEffectLocked = false;
         }
 
         _cameraPosition = Vector3.zero;
+        _cameraPosition.x = _currentLocalX;
         transform.localPosition = _cameraPosition;
         Instance = this;
     }
