@@ -76,6 +76,7 @@ public class UIHeroes_Upgrade : UIMovingSubBase, IHeroesSubPanel
         Stars.SetValueWithoutAnimation(UnityEngine.Mathf.Min(5, _heroInfo.heroData.star + 1));
         if (_heroInfo.heroData.star < _heroInfo.heroConfig.materials.Length)
         {
+            Icon.gameObject.SetActive(true);
             int needCount = _heroInfo.heroConfig.materials[_heroInfo.heroData.star];
             int haveCount = MyGoodsManager.Instance.GetCountByTypeID(_heroInfo.heroConfig.star_goods);
             Icon.SetData(new GoodsNode().Init(0, _heroInfo.heroConfig.star_goods, needCount, 0, 1, 0, 
