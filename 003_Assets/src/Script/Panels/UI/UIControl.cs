@@ -21,6 +21,7 @@ public class UIControl : MonoBehaviour
     public bool DefaultShowPanel = false;
     private bool _defaultShowMainMenu = false;
     private bool _removeOnSceneloading;
+    private bool _showOver = false;
     
     void Awake()
     {
@@ -113,7 +114,16 @@ public class UIControl : MonoBehaviour
     // in the current layer next).
     public UIBase ShowUI(UIConfig key, UIMode mode)
     {
-        UIBase ui = ShowUI(key);
+        UIBase ui;
+        _showOver = mode == UIMode.HideOther;
+        try
+        {
+            ui = ShowUI(key);
+        }
+        finally
+        {
+            _showOver = false;
+        }
         if (ui != null && mode == UIMode.HideMain) ui.UIMainMode = UIMainMode.None;
         return ui;
     }
@@ -149,14 +159,14 @@ public class UIControl : MonoBehaviour
         UIBase target = go.GetComponent<UIBase>();
 
         UIBase top = _current.GetTop();
-        if (top == null)
+        if (top == null && !_showOver)
         {
             if (target.Type == UIType.Panel && !DefaultShowPanel)
             {
                 CreateLayer();
             }
         }
-        else
+        else if (!_showOver)
         {
             if (target.Index > top.Index)
             {
