@@ -17,7 +17,7 @@ public class SceneColorUpdate : MonoBehaviour
             Mathf.Abs(_currentColor.g - Correction.selectiveFromColor.g ) <= 0.01f )
         {
             int index = _index;
-            while(index == _index)
+            while(index == _index && (Colors.Length > 1 || _index < 0))
             {
                 index = Random.Range(0, Colors.Length);
             }
