@@ -67,7 +67,7 @@ public class IntervalBuff : IBuff
 				calculateDamage ();
 			}
 			count--;
-			intervalTimer = intervalTime;
+			intervalTimer += intervalTime;
 		}
 		if (maxTime <= 0) {
 			Remove ();
