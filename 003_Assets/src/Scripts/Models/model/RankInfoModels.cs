@@ -13,7 +13,8 @@ namespace model
             if (mySingleton<MyUIManager>.Instance.UI_Control != null && mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer != null)
             {
                 UIRankInfo shopVip = mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetTop() as UIRankInfo;
-                shopVip.SetRank(message.rank_info,message.rank_id, message.player_rank_info);
+                if (shopVip != null)
+                    shopVip.SetRank(message.rank_info,message.rank_id, message.player_rank_info);
             }
             return false;
         }
