@@ -17,7 +17,10 @@ namespace model
 		public override bool Update()
 		{
 			UIRobpitList uIRobpitList = mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetUIByName(UIConfig.ui_RobpitList) as UIRobpitList;
-			uIRobpitList.UpdateList(this.message);
+			if (uIRobpitList != null)
+			{
+				uIRobpitList.UpdateList(this.message);
+			}
 			return false;
 		}
 	}
