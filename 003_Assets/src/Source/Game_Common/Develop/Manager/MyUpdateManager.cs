@@ -26,12 +26,12 @@ public class MyUpdateManager : mySingleton<MyUpdateManager> {
        int g_sub_version = int.Parse(g_str[1]);
        int g_min_version = int.Parse(g_str[2]);
 
-       if (u_version > g_version || u_sub_version > g_sub_version)
+       if (u_version > g_version || (u_version == g_version && u_sub_version > g_sub_version))
        {
            GameInfo.UpType = UpDateType.AppForceUpdate;
            return;
        }
-       else if (u_min_version <= g_min_version)
+       else if (u_version != g_version || u_sub_version != g_sub_version || u_min_version <= g_min_version)
        {
            GameInfo.UpType = UpDateType.None;
        }
