@@ -140,8 +140,11 @@ public class MyAttributesManager : mySingleton<MyAttributesManager>
         Dictionary<GoodsColor,StrengthenNode[]> colorDic;
         if (stren <= MAX_STRENGTHEN_LEVEL && _strengthenPool.TryGetValue(cell, out colorDic))
         {
-            StrengthenNode[] nodes = colorDic[color];
-            node = nodes[stren];
+            StrengthenNode[] nodes;
+            if (colorDic.TryGetValue(color, out nodes))
+            {
+                node = nodes[stren];
+            }
         }
         return node;
     }
@@ -212,7 +215,11 @@ public class MyAttributesManager : mySingleton<MyAttributesManager>
 
     public GoodsUpgradeConfig GetGoodsUpgradeConfig(GoodsColor color, int star)
     {
-        GoodsUpgradeConfig[] config = _goodsUpgradePool[color];
+        GoodsUpgradeConfig[] config;
+        if (!_goodsUpgradePool.TryGetValue(color, out config))
+        {
+            return null;
+        }
         GoodsUpgradeConfig node = null;
         if (config.Length > star)
         {
