@@ -73,6 +73,8 @@ public class UIGateway : AbstractUIBase
         _loader.Connector.Cancel(_token);
         _loader.Connector.Dispose();
         _token = null;
+        _url = string.Empty;
+        MySystemManager.Instance.UpdateSignal.Disconnect(CheckProgress);
         mySingleton<MyUIManager>.Instance.UI_FatalMessage.Message(mySingleton<MyLanguageManager>.Instance.GetSysText("gateway_failed"), mySingleton<MyLanguageManager>.Instance.GetSysText("gateway_retry"), () => _OnActived());
     }
 
