@@ -168,7 +168,7 @@ public class UIHeroes_Details : UIMovingSubBase, IHeroesSubPanel {
 	void SetAvatar(UnitResource resource = null) {
 		ClearAvatar();
 
-		if (this.gameObject.activeInHierarchy) {
+		if (this.gameObject.activeInHierarchy && _HeroInfo != null) {
 			GameObject hero = UnitFactory.Instance.CreateUnitAnim(_HeroInfo.heroConfig.id);
 			_avatarID = _HeroInfo.heroConfig.icon;
 			_heroAvatar = hero.GetComponent<Hero>();
