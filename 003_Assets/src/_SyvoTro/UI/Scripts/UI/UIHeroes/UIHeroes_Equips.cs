@@ -301,7 +301,7 @@ public class UIHeroes_Equips : UIMovingSubBase, ITutorialActivator, IHeroesSubPa
         for (int i = 0, t = _list.Count; i < t; ++i) {
             UIHeroes_EquipsGoods.Data data = _list[i] as UIHeroes_EquipsGoods.Data;
             if (data.Node != null && data.Node.Id == id) {
-                float rate = (float)(i / 4) / (t / 4);
+                float rate = (t - 1) / 4 > 0 ? (float)(i / 4) / ((t - 1) / 4) : 0f;
                 HOTween.To(EquipList.ScrollableArea, duration, new TweenParms().Prop("Value", rate).Ease(EaseType.EaseInOutSine).OnComplete(delegate() {
                     foreach (var item in EquipList.Items) {
                         if ((item as UIHeroes_EquipsGoods).GoodsData.Node.Id == id) {
