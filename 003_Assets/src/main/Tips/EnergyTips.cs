@@ -26,7 +26,7 @@ public class EnergyTips : DockedTips
             int bufEnergy = mySingleton<PlayerInfo>.Instance.energy_max - mySingleton<PlayerInfo>.Instance.energy;
             int seconds1 = bufEnergy * MyEnergyManager.Instance.ENERGY_INTERVAL;
             int seconds2 = MyEnergyManager.Instance.last_refresh_time + MyEnergyManager.Instance.ENERGY_INTERVAL - ServerTime.Time;
-            seconds1 -= seconds2;
+            seconds1 = seconds1 - MyEnergyManager.Instance.ENERGY_INTERVAL + seconds2;
 
             Content.text = string.Format(_tipText0, Format(dateTime.Hour, dateTime.Minute, dateTime.Second), MyEnergyManager.Instance.buy_times,
                 MyEnergyManager.Instance.buy_max_times, Format(seconds2), Format(seconds1), MyEnergyManager.Instance.ENERGY_INTERVAL / 60);
