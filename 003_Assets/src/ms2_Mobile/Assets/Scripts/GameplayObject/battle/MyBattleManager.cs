@@ -177,7 +177,7 @@ public class MyBattleManager : mySingleton<MyBattleManager>
                 continue;
             }
             list.Add(h);
-            if (nearest == null || Mathf.Abs(h.DefaultPosition.x - hero.DefaultPosition.x) < Mathf.Abs(nearest.DefaultPosition.x - hero.DefaultPosition.x))
+            if ((obj != 3 || side.Contains(h)) && (nearest == null || Mathf.Abs(h.DefaultPosition.x - hero.DefaultPosition.x) < Mathf.Abs(nearest.DefaultPosition.x - hero.DefaultPosition.x)))
             {
                 nearest = h;
             }
