@@ -104,16 +104,17 @@ public class UIHandbook_Hero : UIPanelBase, IBackwards, UIHandBook.IHandbookDeta
 
         //skill_info
         List<IGridDataHolder> skilllist = new List<IGridDataHolder>();
-        while (skilllist.Count < _heroInfo.heroConfig.skills.Length)
+        for (int i = 0; i < _heroInfo.heroConfig.skills.Length; i++)
         {
-            SkillLvConfigInfo one = MySkillManager.Instance.GetSkillConfig(_heroInfo.heroConfig.skills[skilllist.Count]);
+            SkillLvConfigInfo one = MySkillManager.Instance.GetSkillConfig(_heroInfo.heroConfig.skills[i]);
             if (one != null)
                 skilllist.Add(new UISkillItem() { skill_config = one, heroInfo = _heroInfo });
             else
-                Debug.LogError("skill not found:" + _heroInfo.heroConfig.skills[skilllist.Count]);
+                Debug.LogError("skill not found:" + _heroInfo.heroConfig.skills[i]);
         }
 
-        if ((skilllist[0] as UISkillItem).skill_config.config.id ==
+        if (skilllist.Count > 0 && MySkillManager.Instance.GetSkillConfig(_heroInfo.heroConfig.skills[0]) != null &&
+            (skilllist[0] as UISkillItem).skill_config.config.id ==
             MySkillManager.Instance.GetSkillConfig(_heroInfo.heroConfig.skills[0]).config.id)
             skilllist.RemoveAt(0);
 
