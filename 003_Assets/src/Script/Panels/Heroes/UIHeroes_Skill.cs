@@ -104,7 +104,7 @@ public class UIHeroes_Skill : UIMovingSubBase, ITutorialActivator, IHeroesSubPan
             }
         }
 
-        if (((UISkillItem)skills[0]).skill_config.config.id == 
+        if (skills.Count > 0 && ((UISkillItem)skills[0]).skill_config.config.id == 
             MySkillManager.Instance.GetSkillConfig(_info.heroConfig.skills[0]).config.id)
         {
             skills.RemoveAt(0);
