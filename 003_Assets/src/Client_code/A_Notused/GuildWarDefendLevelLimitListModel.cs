@@ -19,7 +19,8 @@ namespace model
             if (this.message.result == 1)
             {
                 UIGuildWarDefendSetting ui = mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetTop() as UIGuildWarDefendSetting;
-                ui.SetLimitList(this.message.limit_list);
+                if (ui != null)
+                    ui.SetLimitList(this.message.limit_list);
             }
             else
             {

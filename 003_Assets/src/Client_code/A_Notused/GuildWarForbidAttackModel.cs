@@ -20,7 +20,8 @@ namespace model
             if (this.message.result == 1)
             {
                 UIGuildWarAttackInfo ui = mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetTop() as UIGuildWarAttackInfo;
-                ui.UpdateStop(this.message.forbid_attack);
+                if (ui != null)
+                    ui.UpdateStop(this.message.forbid_attack);
             }
             else
             {

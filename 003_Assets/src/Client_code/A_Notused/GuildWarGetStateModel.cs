@@ -69,21 +69,24 @@ namespace model
                     else if (ExistsState(6))
                     {
                         UIMyGuild ui = mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetTop() as UIMyGuild;
-                        ui.SetActivtiyInfo(mySingleton<MyLanguageManager>.Instance.GetSysText("guild_war_model_fomat8"), 6);
+                        if (ui != null)
+                            ui.SetActivtiyInfo(mySingleton<MyLanguageManager>.Instance.GetSysText("guild_war_model_fomat8"), 6);
                         UIGuildSchedule guildui = mySingleton<MyUIManager>.Instance.UI_Control.ShowUI(UIConfig.ui_GuildSchedule, 0) as UIGuildSchedule;
                         guildui.SetData(mySingleton<MyGuildWarManage>.Instance.agenda_list);
                     }
                     else if (ExistsState(10))
                     {
                         UIMyGuild ui = mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetTop() as UIMyGuild;
-                        ui.SetActivtiyInfo(mySingleton<MyLanguageManager>.Instance.GetSysText("guild_war_model_fomat4"), 10);
+                        if (ui != null)
+                            ui.SetActivtiyInfo(mySingleton<MyLanguageManager>.Instance.GetSysText("guild_war_model_fomat4"), 10);
                         UIGuildSchedule guildui = mySingleton<MyUIManager>.Instance.UI_Control.ShowUI(UIConfig.ui_GuildSchedule, 0) as UIGuildSchedule;
                         guildui.SetData(mySingleton<MyGuildWarManage>.Instance.agenda_list);
                     }
                     else if (ExistsState(14))
                     {
                         UIMyGuild ui = mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetTop() as UIMyGuild;
-                        ui.SetActivtiyInfo(mySingleton<MyLanguageManager>.Instance.GetSysText("guild_war_model_fomat1"), 14);
+                        if (ui != null)
+                            ui.SetActivtiyInfo(mySingleton<MyLanguageManager>.Instance.GetSysText("guild_war_model_fomat1"), 14);
                         UIGuildSchedule guildui = mySingleton<MyUIManager>.Instance.UI_Control.ShowUI(UIConfig.ui_GuildSchedule, 0) as UIGuildSchedule;
                         guildui.SetData(mySingleton<MyGuildWarManage>.Instance.agenda_list);
                     }

@@ -20,7 +20,8 @@ namespace model
             if (this.message.result == 1)
             {
                 UIGuildWarAttack ui = mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetTop() as UIGuildWarAttack;
-                ui.SetInfo(this.message.score_my_guild, this.message.score_target_guild, this.message.defend_info_list);
+                if (ui != null)
+                    ui.SetInfo(this.message.score_my_guild, this.message.score_target_guild, this.message.defend_info_list);
             }
             else
             {

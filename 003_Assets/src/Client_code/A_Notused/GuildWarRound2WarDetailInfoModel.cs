@@ -19,7 +19,8 @@ namespace model
             if (this.message.result == 1)
             {
                 UIGuildWarAttackInfo ui = mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetTop() as UIGuildWarAttackInfo;
-                ui.SetInfo(this.message.defend_info);
+                if (ui != null)
+                    ui.SetInfo(this.message.defend_info);
             }
             else
             {

@@ -47,7 +47,8 @@ namespace model
                     mySingleton<MyGuildWarManage>.Instance.Defend_Have_buff.Add(this.message.defend_id, buff);
                 }
                 UIGuildWarDefendBuff ui = mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetTop() as UIGuildWarDefendBuff;
-                ui.GridList.Refresh();
+                if (ui != null)
+                    ui.GridList.Refresh();
                 if (this.message.player_change.Count == 1)
                 {
                     GetPlayerInfoModel model = new GetPlayerInfoModel();

@@ -19,7 +19,8 @@ namespace model
             if (this.message.result == 1)
             {
                 UIGuildWarDefendPos ui = mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetTop() as UIGuildWarDefendPos;
-                ui.Close();
+                if (ui != null)
+                    ui.Close();
             }
             else
             {

@@ -17,7 +17,8 @@ namespace model
 		public override bool Update()
 		{
 			UIRobpitList uIRobpitList = mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetUIByName(UIConfig.ui_RobpitList) as UIRobpitList;
-			uIRobpitList.SetGiveUP(this.message.result);
+			if(uIRobpitList!=null)
+				uIRobpitList.SetGiveUP(this.message.result);
 			return false;
 		}
 	}

@@ -17,7 +17,8 @@ namespace model
 		public override bool Update()
 		{
 			UIRobpitList uIRobpitList = mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetUIByName(UIConfig.ui_RobpitList) as UIRobpitList;
-			uIRobpitList.checkInfoItem(this.message);
+			if(uIRobpitList!=null)
+				uIRobpitList.checkInfoItem(this.message);
 			return false;
 		}
 	}

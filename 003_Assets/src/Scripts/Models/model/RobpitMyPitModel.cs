@@ -17,7 +17,8 @@ namespace model
 		public override bool Update()
 		{
 			UIRobpit uIRobpit = mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetUIByName(UIConfig.ui_Robpit) as UIRobpit;
-			uIRobpit.changetext(this.mypit.pit_state_list);
+			if(uIRobpit!=null)
+				uIRobpit.changetext(this.mypit.pit_state_list);
 			return false;
 		}
 	}

@@ -14,7 +14,8 @@ public class GuildCreateModel : Model
            MyUIManager.Instance.UI_Control.CurrentLayer!=null)
         {
 			UICreateGuild create = MyUIManager.Instance.UI_Control.CurrentLayer.GetTop() as UICreateGuild;
-			create.setGuild (message.guild_info, message.result);
+			if(create!=null)
+				create.setGuild (message.guild_info, message.result);
 		}
 		
 		return false;

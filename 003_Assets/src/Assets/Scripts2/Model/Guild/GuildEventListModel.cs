@@ -15,7 +15,8 @@ public class GuildEventListModel : Model
 		   MyUIManager.Instance.UI_Control.CurrentLayer!=null)
         {
 			UIGuildManage board = MyUIManager.Instance.UI_Control.CurrentLayer.GetTop() as UIGuildManage ;
-			board.setEventList(message.event_list,message.result);
+			if(board!=null)
+				board.setEventList(message.event_list,message.result);
 		}
 		return false;
 	}

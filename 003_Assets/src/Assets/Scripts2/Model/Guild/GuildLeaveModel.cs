@@ -14,7 +14,8 @@ public class GuildLeaveModel : Model
 		   MyUIManager.Instance.UI_Control.CurrentLayer!=null)
         {
 			UIMyGuild myGuildPanel = MyUIManager.Instance.UI_Control.CurrentLayer.GetTop() as UIMyGuild;
-			myGuildPanel.setLeaveGuild(message.result);
+			if(myGuildPanel!=null)
+				myGuildPanel.setLeaveGuild(message.result);
 			
 		}
 		return false;

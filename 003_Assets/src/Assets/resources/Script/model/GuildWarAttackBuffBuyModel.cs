@@ -16,7 +16,8 @@ namespace model
 			if(message.result == 1)
 			{
 				UIGuildWarDefendBuff ui1=mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetTop() as UIGuildWarDefendBuff;
-				ui1.Close();
+				if(ui1!=null)
+					ui1.Close();
 				
 				mySingleton<MyUIManager>.Instance.UI_TextTint.Show(mySingleton<MyLanguageManager>.Instance.GetSysText("guild_war_attack_buff_txt"));
 				if(message.player_change.Count == 1)

@@ -16,7 +16,8 @@ namespace model
 			if(message.result == 1)
 			{
 				UIGuildWarAward ui=mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetTop() as UIGuildWarAward;
-				ui.SetAwardList(message.award_list);
+				if(ui!=null)
+					ui.SetAwardList(message.award_list);
 			}
 			else
 			{

@@ -16,7 +16,8 @@ namespace model
 			if(message.result == 1)
 			{
 				UIGuildWarAward ui=mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetTop() as UIGuildWarAward;
-				ui.SetMemberList(message.member_list);
+				if(ui!=null)
+					ui.SetMemberList(message.member_list);
 			}
 			else
 			{

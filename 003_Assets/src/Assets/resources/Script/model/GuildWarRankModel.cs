@@ -16,7 +16,8 @@ namespace model
 			if(message.result == 1)
 			{
 				UIGuildWarBest ui=mySingleton<MyUIManager>.Instance.UI_Control.CurrentLayer.GetTop() as UIGuildWarBest;
-				ui.SetData(message.rank_list);
+				if(ui!=null)
+					ui.SetData(message.rank_list);
 			}
 			else
 			{
