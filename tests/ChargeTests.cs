@@ -75,6 +75,8 @@ public class ChargeTests
             host.Run("wait City/Buildings/ShopVip");
             host.Run("click City/Buildings/ShopVip");
             host.Run("wait 21780/25000");
+            // the section's gift (8001) holds the hero's card and no soul stones: no goods icon beside the hero
+            Assert.DoesNotContain(host.Run("screen"), l => l.Contains(shop + "/Icon"));
 
             host.Run("click " + shop + "/SkillUIItem");
             host.Run("wait GameUI2/UILayer_2/ui_Shop_Vip_HeroSkills(Clone)/Descs[0]");

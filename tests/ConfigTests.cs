@@ -118,6 +118,13 @@ public class ConfigTests
         Assert.NotNull(MyChargeManager.Instance.GetGiftConfig(MyChargeManager.Instance.GetVipConfig(1).vip_day_gift));
         Assert.All(new[] { ChatChannel.World, ChatChannel.Guild, ChatChannel.Whisper }, ch => Assert.NotNull(MyChatManager.Instance.GetChannelRule(ch)));
         Assert.True(MyMidasManager.Instance.GetMidasCoin(GameUtility.MAX_ROLE_LEVEL) > 0);
+
+        // the guild war's bought attack buff (row 3: physical attack +15 %) raises an attacker's attack by its share only
+        var attacker = new HeroFightInfo { heroData = new proto.p_hero { phy_att = 110 } };
+        MyGuildWarManage.Instance.buff_id_attack = 3;
+        MyGuildWarManage.Instance.SetGuildWarBuff(attacker, 1);
+        MyGuildWarManage.Instance.buff_id_attack = 0;
+        Assert.Equal(110 + 16, attacker.heroData.phy_att);
     }
 
     [Fact]

@@ -351,7 +351,7 @@ public class HudTests
     }
 
     [Fact]
-    public void NewerPatchIsDownloadedOnceAndANewerMajorVersionAsksForTheApp()
+    public void NewerPatchIsDownloadedOnceAndOnlyANewerAppVersionAsksForTheApp()
     {
         // a newer patch (1.0.1): the newer bundle of the list comes from the CDN into the persistent folder, once
         var server = GameServer.Server.Start(0, 0, Root);
@@ -363,11 +363,26 @@ public class HudTests
             Assert.False(File.Exists(Path.Combine(data, "res", "sound.unity3d")));
             Assert.Equal("s1.0.1", Prefs(data, "Version"));
             File.Delete(Path.Combine(data, "res", "atlas.unity3d"));
+            // the next patch (1.0.2) lists no bundle newer than the one already here: nothing to load, and the start goes on
+            server.VersionJson = "{\"lastversion\": \"1.0.2\", \"list\": [{\"path\": \"atlas.unity3d\", \"version\": \"1.0.1\"}]}";
         }, (host, data) =>
         {
             ToMainCity(host, false);
             Assert.False(File.Exists(Path.Combine(data, "res", "atlas.unity3d")));
         });
+
+        // an older major version with a higher minor one (0.5.0) is no update: Enter goes into the city
+        server = GameServer.Server.Start(0, 0, Root);
+        server.VersionJson = "{\"lastversion\": \"0.5.0\", \"list\": []}";
+        try
+        {
+            using (var host = new HostProcess(server.HttpPort, "hud-" + Guid.NewGuid().ToString("N")))
+            {
+                ToMainCity(host);
+                Assert.Empty(host.Exceptions);
+            }
+        }
+        finally { server.Stop(); }
 
         // a newer major version: Enter asks for the new app and opens its URL
         server = GameServer.Server.Start(0, 0, Root);

@@ -1,10 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using Xunit;
 using static Shared;
 
-// The start as a player goes it, in a fresh Host process: scene 0 (MyLauncher), the server list from the gateway, Enter,
+// The start as a player goes it, in a fresh Host process: scene 0 (MyLauncher), the server list from the gateway (retried from its message while it can't be reached), Enter,
 // sign-in (10002, 10001), the player (11001), the preloading tasks, the main city with the seed player in the HUD;
 // and a lost connection: the reconnect box, and the player back after its button.
 public class StartTests
@@ -19,12 +21,20 @@ public class StartTests
     [Fact]
     public void FromSceneZeroToTheMainCityShowingTheSeedPlayer()
     {
-        var server = GameServer.Server.Start(0, 0, Root);
+        // the gateway can't be reached yet: its message's retry loads the server list once the server is up
+        var free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        GameServer.Server server = null;
         string account = "start-" + Guid.NewGuid().ToString("N");
         try
         {
-            using (var host = new HostProcess(server.HttpPort, account))
+            using (var host = new HostProcess(port, account))
             {
+                host.Run("wait " + Text("gateway_failed"));
+                server = GameServer.Server.Start(port, 0, Root);
+                host.Run("click ui_Static(Clone)/FatalMessage/ButtonSingleOk");
                 ToMainCity(host);
                 var player = server.World.Players[account].player;
                 var screen = host.Run("screen");
@@ -36,7 +46,7 @@ public class StartTests
                 Assert.Empty(host.Exceptions);
             }
         }
-        finally { server.Stop(); }
+        finally { server?.Stop(); }
     }
 
     [Fact]
