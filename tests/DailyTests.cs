@@ -4,7 +4,7 @@ using System.Linq;
 using Xunit;
 using static Shared;
 
-// Issue 19's jobs from the main city as a player runs them: sign-in, quests, the to-do list, the login-days gift, the
+// The daily jobs from the main city as a player runs them: sign-in, quests, the to-do list, the login-days gift, the
 // lucky wheel, the ranking activities, mail and the leaderboards, and the main menu's red dots.
 public class DailyTests
 {

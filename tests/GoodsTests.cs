@@ -7,7 +7,7 @@ using System.Threading;
 using Xunit;
 using static Shared;
 
-// Goods, blacksmith, shops and chests from the main city (issue 17): each job through its menu button or building,
+// Goods, blacksmith, shops and chests from the main city: each job through its menu button or building,
 // its panels, the server stand-in's state and what the screen shows.
 public class GoodsTests
 {

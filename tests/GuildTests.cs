@@ -6,7 +6,7 @@ using System.Text.Json.Nodes;
 using Xunit;
 using static Shared;
 
-// The chat channels, blacklist and guild jobs (J1, J2, K1–K6), each from the city as a player runs them in a Host.
+// The chat channels, blacklist and guild jobs, each from the city as a player runs them in a Host.
 public class GuildTests
 {
     const string Layer = "GameUI2/UILayer_2/";
@@ -124,7 +124,7 @@ public class GuildTests
     }
 
     [Fact]
-    public void J1_ChatChannelsWorldWithItsCostWhisperAndGuild()
+    public void ChatChannelsWorldWithItsCostWhisperAndGuild()
     {
         InCity("j1", (server, host, account) =>
         {
@@ -189,7 +189,7 @@ public class GuildTests
     }
 
     [Fact]
-    public void J2_TheBlacklistListsTheBlockedAndUnblocks()
+    public void TheBlacklistListsTheBlockedAndUnblocks()
     {
         InCity("j2", (server, host, account) =>
         {
@@ -229,7 +229,7 @@ public class GuildTests
     }
 
     [Fact]
-    public void K1_TheGuildBuildingListsSearchesAndAppliesToGuilds()
+    public void TheGuildBuildingListsSearchesAndAppliesToGuilds()
     {
         InCity("k1", (server, host, account) =>
         {
@@ -274,7 +274,7 @@ public class GuildTests
     }
 
     [Fact]
-    public void K2_CreatingAGuildSpendsGoldAndOpensIt()
+    public void CreatingAGuildSpendsGoldAndOpensIt()
     {
         InCity("k2", (server, host, account) =>
         {
@@ -321,7 +321,7 @@ public class GuildTests
     }
 
     [Fact]
-    public void K3_MyGuildShowsItsInfoAndMembersAndTakesMyMessage()
+    public void MyGuildShowsItsInfoAndMembersAndTakesMyMessage()
     {
         InCity("k3", (server, host, account) =>
         {
@@ -363,7 +363,7 @@ public class GuildTests
     }
 
     [Fact]
-    public void K4_LeavingDisbandingAndTheKickAndDisbandNotices()
+    public void LeavingDisbandingAndTheKickAndDisbandNotices()
     {
         InCity("k4", (server, host, account) =>
         {
@@ -419,7 +419,7 @@ public class GuildTests
     }
 
     [Fact]
-    public void K5_TheMasterManagesApplicationsSettingsAndHandsOver()
+    public void TheMasterManagesApplicationsSettingsAndHandsOver()
     {
         InCity("k5", (server, host, account) =>
         {
@@ -506,7 +506,7 @@ public class GuildTests
     }
 
     [Fact]
-    public void K6_GuildSignInOncePerDay()
+    public void GuildSignInOncePerDay()
     {
         InCity("k6", (server, host, account) =>
         {

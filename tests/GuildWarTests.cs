@@ -2,7 +2,7 @@ using System.Linq;
 using Xunit;
 using static Shared;
 
-// The guild-war jobs (L1-L5), each from the city as a player runs them in a Host: the player founds a guild (as K2 does),
+// The guild-war jobs, each from the city as a player runs them in a Host: the player founds a guild (as CreatingAGuildSpendsGoldAndOpensIt does),
 // the test sets the server's war stage, and ui_GuildMine's war button opens the stage's panel.
 public class GuildWarTests
 {
@@ -48,7 +48,7 @@ public class GuildWarTests
     }
 
     [Fact]
-    public void L1_TheBettingStageShowsThePairsAndABetCostsCoinsOnce()
+    public void TheBettingStageShowsThePairsAndABetCostsCoinsOnce()
     {
         InCity("bet", (server, host, account) =>
         {
@@ -92,7 +92,7 @@ public class GuildWarTests
     }
 
     [Fact]
-    public void L2_AQualificationChallengeSendsTheDamageTheFightReached()
+    public void AQualificationChallengeSendsTheDamageTheFightReached()
     {
         InCity("qual", (server, host, account) =>
         {
@@ -135,7 +135,7 @@ public class GuildWarTests
     }
 
     [Fact]
-    public void L3_TheMasterPostsDefendersWithTheirLineUpsLimitsAndBuffsTheHouses()
+    public void TheMasterPostsDefendersWithTheirLineUpsLimitsAndBuffsTheHouses()
     {
         InCity("defend", (server, host, account) =>
         {
@@ -197,7 +197,7 @@ public class GuildWarTests
 
     // A plain member sees the houses but neither the settings nor the flags' buffs, and can't post others.
     [Fact]
-    public void L3_AMemberHasNoMastersButtons()
+    public void AMemberHasNoMastersButtons()
     {
         InCity("member", (server, host, account) =>
         {
@@ -218,7 +218,7 @@ public class GuildWarTests
     }
 
     [Fact]
-    public void L4_TheAttackRoundBreaksAnEmptyHouseBuysABuffForbidsAndChallengesAPost()
+    public void TheAttackRoundBreaksAnEmptyHouseBuysABuffForbidsAndChallengesAPost()
     {
         InCity("attack", (server, host, account) =>
         {
@@ -278,7 +278,7 @@ public class GuildWarTests
     }
 
     [Fact]
-    public void L5_TheResultsShowTheRankingAndTheMasterGivesARewardToAMember()
+    public void TheResultsShowTheRankingAndTheMasterGivesARewardToAMember()
     {
         InCity("results", (server, host, account) =>
         {

@@ -7,7 +7,7 @@ using System.Threading;
 using Xunit;
 using static Shared;
 
-// The hero jobs from the main menu's heroes button (issue 16): the roster and a hero's details, summoning, levelling,
+// The hero jobs from the main menu's heroes button: the roster and a hero's details, summoning, levelling,
 // stars, skills, equipment and the handbook, each through its panels, the server stand-in's state and the screen.
 public class HeroTests
 {

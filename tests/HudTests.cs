@@ -5,7 +5,7 @@ using System.Threading;
 using Xunit;
 using static Shared;
 
-// The city's HUD, profile and client-only jobs (issue 14), each from the main city in a fresh Host process: feature
+// The city's HUD, profile and client-only jobs, each from the main city in a fresh Host process: feature
 // gates, broadcasts, name and avatar, Midas, version and patch, server choice, notices, sound and exit, profile, the city.
 public class HudTests
 {

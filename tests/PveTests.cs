@@ -67,7 +67,7 @@ public class PveTests
     }
 
     [Fact]
-    public void H1_AStoryStageIsFoughtFromItsEntrySheetAndWonBackToTheCity()
+    public void AStoryStageIsFoughtFromItsEntrySheetAndWonBackToTheCity()
     {
         InCity("pve-h1", (server, host, account) =>
         {
@@ -118,7 +118,7 @@ public class PveTests
     }
 
     [Fact]
-    public void N7_TheLineUpPicksHeroesForTheBattleAndRefusesAnEmptyOne()
+    public void TheLineUpPicksHeroesForTheBattleAndRefusesAnEmptyOne()
     {
         InCity("pve-n7", (server, host, account) =>
         {
@@ -156,7 +156,7 @@ public class PveTests
     }
 
     [Fact]
-    public void N8_TheBattleWaitsForNextWaveCastsAnUltimatePausesAndQuitsToTheCity()
+    public void TheBattleWaitsForNextWaveCastsAnUltimatePausesAndQuitsToTheCity()
     {
         InCity("pve-n8", (server, host, account) =>
         {
@@ -198,7 +198,7 @@ public class PveTests
     }
 
     [Fact]
-    public void N8_ALostFightIsReportedLostAndShowsTheFailedPanelAndTheNextFightEndsAsWell()
+    public void ALostFightIsReportedLostAndShowsTheFailedPanelAndTheNextFightEndsAsWell()
     {
         InCity("pve-n8-lost", (server, host, account) =>
         {
@@ -229,7 +229,7 @@ public class PveTests
     }
 
     [Fact]
-    public void N11_ABattlesExpRaisesTheLevelShowsTheLevelUpAndOpensTheLevelsFeature()
+    public void ABattlesExpRaisesTheLevelShowsTheLevelUpAndOpensTheLevelsFeature()
     {
         // a level-9 player one exp short of level 10, where the trial dungeons open
         InCityAs("pve-n11", ps => { ps.player.level = 9; ps.player.exp = ps.player.exp_max - 1; }, (server, host, account) =>
@@ -268,7 +268,7 @@ public class PveTests
     const string Box = "ui_Static(Clone)/MessageBox";
 
     [Fact]
-    public void H2_AThreeStarStageSweepsOnceAndAskForVipToSweepMany()
+    public void AThreeStarStageSweepsOnceAndAskForVipToSweepMany()
     {
         InCity("pve-h2", (server, host, account) =>
         {
@@ -304,7 +304,7 @@ public class PveTests
     }
 
     [Fact]
-    public void H2_AnEliteStageOutOfAttemptsCantSweepAndBuysAttemptsForGold()
+    public void AnEliteStageOutOfAttemptsCantSweepAndBuysAttemptsForGold()
     {
         // VIP 2 (one reset a day), the elite stage 20101 played its three times
         InCityAs("pve-h2-reset", ps => { ps.player.vip = 2; ps.dungeons.First(d => d.dungeon_id == 20101).times = 3; }, (server, host, account) =>
@@ -335,7 +335,7 @@ public class PveTests
     }
 
     [Fact]
-    public void H3_AChapterChestOpensOnceItsStarsAreReachedAndShowsItsAwardsOtherwise()
+    public void AChapterChestOpensOnceItsStarsAreReachedAndShowsItsAwardsOtherwise()
     {
         InCity("pve-h3", (server, host, account) =>
         {
@@ -364,7 +364,7 @@ public class PveTests
     }
 
     [Fact]
-    public void H4_TodaysTrialDungeonOpensItsDifficultiesAndOneIsFought()
+    public void TodaysTrialDungeonOpensItsDifficultiesAndOneIsFought()
     {
         InCity("pve-h4", (server, host, account) =>
         {
@@ -411,7 +411,7 @@ public class PveTests
     }
 
     [Fact]
-    public void H5_AnEndlessStageIsFoughtFromItsEntryAndItsChestClaimed()
+    public void AnEndlessStageIsFoughtFromItsEntryAndItsChestClaimed()
     {
         InCity("pve-h5", (server, host, account) =>
         {
@@ -458,7 +458,7 @@ public class PveTests
     }
 
     [Fact]
-    public void H6_ATowerFloorIsFoughtItsChestOpenedTheTowerResetAndItsExchangeShown()
+    public void ATowerFloorIsFoughtItsChestOpenedTheTowerResetAndItsExchangeShown()
     {
         InCity("pve-h6", (server, host, account) =>
         {
@@ -518,7 +518,7 @@ public class PveTests
     }
 
     [Fact]
-    public void N9_ANewAccountsIntroBattleIsGuidedByTheTutorialAndLostIntoTheCity()
+    public void ANewAccountsIntroBattleIsGuidedByTheTutorialAndLostIntoTheCity()
     {
         var server = GameServer.Server.Start(0, 0, Root);
         string account = "pve-n9-" + Guid.NewGuid().ToString("N");
@@ -561,7 +561,7 @@ public class PveTests
     }
 
     [Fact]
-    public void N9_ACityTutorialIsSavedOnTheServerAndTheNextLoginGoesOnFromIt()
+    public void ACityTutorialIsSavedOnTheServerAndTheNextLoginGoesOnFromIt()
     {
         const string heroes = "GameUI2/UILayer_2/ui_Heroes(Clone)";
         var talk = Row("story_talk", 1)["content"].AsArray();

@@ -5,7 +5,7 @@ using System.Threading;
 using Xunit;
 using static Shared;
 
-// The arena (I1–I4) and robpit (I5, I6) jobs from the city, as a player runs them in a Host process: the arena and its
+// The arena and robpit jobs from the city, as a player runs them in a Host process: the arena and its
 // rivals, challenges (line-up, battle, result, back to the arena), cool-down and attempts, defence line-up, records,
 // ranking; the robpit trees, occupying, plundering and giving up a pit, its defenders.
 public class PvpTests
@@ -51,7 +51,7 @@ public class PvpTests
     }
 
     [Fact]
-    public void I1_ArenaRivalIsChallengedAndTheCoolDownAndAttemptsAreBoughtBack()
+    public void ArenaRivalIsChallengedAndTheCoolDownAndAttemptsAreBoughtBack()
     {
         InCity("arena", (server, host, account) =>
         {
@@ -118,7 +118,7 @@ public class PvpTests
     }
 
     [Fact]
-    public void I2_ArenaSetsItsDefendersAndTheLineUpChangesThem()
+    public void ArenaSetsItsDefendersAndTheLineUpChangesThem()
     {
         InCity("defend", (server, host, account) =>
         {
@@ -147,7 +147,7 @@ public class PvpTests
     }
 
     [Fact]
-    public void I3_ArenaRecordsListTheBattlesOfTheServer()
+    public void ArenaRecordsListTheBattlesOfTheServer()
     {
         InCity("records", (server, host, account) =>
         {
@@ -164,7 +164,7 @@ public class PvpTests
     }
 
     [Fact]
-    public void I4_ArenaRankingShowsTheTopPlayersAndChallengesFromARow()
+    public void ArenaRankingShowsTheTopPlayersAndChallengesFromARow()
     {
         InCity("ranking", (server, host, account) =>
         {
@@ -195,7 +195,7 @@ public class PvpTests
     }
 
     [Fact]
-    public void I5_RobpitFreePitIsOccupiedAndAnothersIsPlundered()
+    public void RobpitFreePitIsOccupiedAndAnothersIsPlundered()
     {
         InCity("robpit", (server, host, account) =>
         {
@@ -245,7 +245,7 @@ public class PvpTests
     }
 
     [Fact]
-    public void I6_MyPitsDefendersAreChangedAndItIsGivenUp()
+    public void MyPitsDefendersAreChangedAndItIsGivenUp()
     {
         InCity("mypit", (server, host, account) =>
         {

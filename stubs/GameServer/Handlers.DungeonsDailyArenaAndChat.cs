@@ -1,5 +1,5 @@
 // Stand-in for the game server: the request table, continued — dungeons, tower, tasks, mail, to-do list, activities, arena,
-// chat, ranks (H1–H6, G2–G8, I1–I4, J1, J2).
+// chat, ranks.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -284,7 +284,7 @@ namespace GameServer
             });
         }
 
-        // ---- arena (I1–I4, G8) ----
+        // ---- arena ----
         static void Arena()
         {
             On<m_arena_info_tos>(19001, (c, r) => new m_arena_info_toc { arena_state = { ArenaState(c, false) } });
@@ -408,7 +408,7 @@ namespace GameServer
             if (npc != null) npc.rank = rank;
         }
 
-        // ---- chat and ranks (J1, J2, G8) ----
+        // ---- chat and ranks ----
         static t_chat_player_info ChatInfo(t_arena_target p) => new t_chat_player_info { player_id = p.player_id, level = p.level, nick = p.nick ?? "", avatar = p.avatar, guild_name = p.guild_name ?? "" };
 
         static bool CanSee(Ctx c, t_chat_msg m)

@@ -1,4 +1,4 @@
-// Stand-in for the game server: the request table, continued — guilds, robpit and guild war (K1–K6, I5, I6, L1–L5).
+// Stand-in for the game server: the request table, continued — guilds, robpit and guild war.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -178,7 +178,7 @@ namespace GameServer
             }, true));
         }
 
-        // ---- robpit (I5, I6): every tree has pits 1..robpit_pits; the seed's pits are the occupied ones ----
+        // ---- robpit: every tree has pits 1..robpit_pits; the seed's pits are the occupied ones ----
         static t_robpit_pit_state Pit(Ctx c, int tree, int pit) =>
             c.W.Seed.pits.FirstOrDefault(p => p.tree_id == tree && p.pit_id == pit && p.player_id != 0) ?? new t_robpit_pit_state { tree_id = tree, pit_id = pit, nick = "" };
 
@@ -245,7 +245,7 @@ namespace GameServer
             On<m_robpit_giveup_tos>(23008, (c, r) => new m_robpit_giveup_toc { result = c.W.Seed.pits.RemoveAll(p => p.player_id == c.P.id) > 0 ? OK : BadArg });
         }
 
-        // ---- guild war (L1–L5): one war, shared by everyone; the caller's guild is "my guild" ----
+        // ---- guild war: one war, shared by everyone; the caller's guild is "my guild" ----
         static t_guild_war_detail_info_one Defend(Ctx c, int id) => c.W.Seed.guild_war.defends.FirstOrDefault(d => d.defend_id == id);
 
         static t_guild_war_defender Defender(Ctx c, int playerId, int pos)

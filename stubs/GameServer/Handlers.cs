@@ -207,7 +207,7 @@ namespace GameServer
             }
         }
 
-        // ---- account (A1) ----
+        // ---- account ----
         static void Account()
         {
             On<m_account_auth_tos>(10002, (c, r) =>
@@ -240,7 +240,7 @@ namespace GameServer
             return q != null ? q[1] : info.Length > 0 ? info : "guest";
         }
 
-        // ---- player, charge, sign (A1, B1–B3, E2, F1–F5, G1) ----
+        // ---- player, charge, sign ----
         static void Player()
         {
             On<m_player_info_tos>(11001, (c, r) =>
@@ -402,7 +402,7 @@ namespace GameServer
             return OK;
         }
 
-        // ---- heroes and skills (C1–C6) ----
+        // ---- heroes and skills ----
         static void Heroes()
         {
             On<m_hero_get_hero_list_tos>(12001, (c, r) => new m_hero_get_hero_list_toc().With(t => t.hero_list.AddRange(c.Ps.heroes)));
@@ -513,7 +513,7 @@ namespace GameServer
             });
         }
 
-        // ---- goods, shops, chests (C2, C3, C6, D1–D4, E1–E3, F2) ----
+        // ---- goods, shops, chests ----
         static void Goods()
         {
             On<m_goods_get_goods_list_tos>(13001, (c, r) => new m_goods_get_goods_list_toc { location = r.location }.With(t => t.goods_list.AddRange(c.Ps.goods)));
