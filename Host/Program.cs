@@ -58,7 +58,7 @@ static class Program
         }
         string temp = Configure(root, http, account, data);
         RegisterScenes();
-        Application.LoadLevel(0);
+        Application.LoadLevel((int)SceneDefine.Login);
 
         new Thread(() =>
         {
@@ -107,7 +107,7 @@ static class Program
     // The scenes' root objects: 0 launcher and login, 1 transition, 2 main city, 3 battle.
     static void RegisterScenes()
     {
-        StandIn.Scenes[0] = () =>
+        StandIn.Scenes[(int)SceneDefine.Login] = () =>
         {
             new GameObject("Launcher").AddComponent<MyLauncher>();
             new GameObject("UIRoot").AddComponent<UIRoot>();
@@ -118,13 +118,13 @@ static class Program
             new GameObject("UIRoot").AddComponent<UIRoot>();
             new GameObject("LoadingScene").AddComponent<LoadingScene>();
         };
-        StandIn.Scenes[2] = () =>
+        StandIn.Scenes[(int)SceneDefine.MyHome] = () =>
         {
             new GameObject("UIRoot").AddComponent<UIRoot>();
             Scene("scene/city/UIMain");
             Scene("scene/city/City");
         };
-        StandIn.Scenes[3] = () =>
+        StandIn.Scenes[(int)SceneDefine.Battle] = () =>
         {
             Scene("scene/battle/BattleUI");
             Scene("scene/battle/GameFactory");

@@ -150,14 +150,14 @@ public class BattleTests
                 int n = _socket.Receive(chunk);
                 _buffer.AddRange(chunk.Take(n));
             }
-            while (_buffer.Count >= 4)
+            while (_buffer.Count >= mypacket.PacketBase.HEADER_SIZE)
             {
                 int id = _buffer[0] | _buffer[1] << 8, length = _buffer[2] | _buffer[3] << 8;
                 if (_buffer.Count < length)
                 {
                     return null;
                 }
-                byte[] body = _buffer.Skip(4).Take(length - 4).ToArray();
+                byte[] body = _buffer.Skip(mypacket.PacketBase.HEADER_SIZE).Take(length - mypacket.PacketBase.HEADER_SIZE).ToArray();
                 _buffer.RemoveRange(0, length);
                 if (id == (int)type)
                 {

@@ -149,7 +149,7 @@ public class ChargeTests
             host.Run("wait " + award + "/Title");
             Assert.Equal(gold - 60, Read(server, w => w.Players[account].player.gold));
             Assert.Equal(coin + 5000 + 5000, Read(server, w => w.Players[account].player.coin));   // the pack's contents (gift 8002), as its award shows
-            Assert.Equal(0, Read(server, w => w.Players[account].shops.First(x => x.shop_id == 6).shop_goods[0].num));
+            Assert.Equal(0, Read(server, w => w.Players[account].shops.First(x => x.shop_id == (int)ShopID.VipGift).shop_goods[0].num));
             host.Run("wait " + (gold - 60));
         });
     }

@@ -68,7 +68,7 @@ public class GoodsTests
         InCity("shop", (server, host, account) =>
         {
             var ps = server.World.Players[account];
-            var shop = ps.shops.First(s => s.shop_id == 1);
+            var shop = ps.shops.First(s => s.shop_id == (int)ShopID.Normal);
             host.Run("click City/Buildings/Shop");
             host.Run("wait " + Shop + "Content/ui_ShopItem(Clone)");
             string first = Find(host, Shop + "Content/", "Name", GoodsName(shop.shop_goods[0].goods_tid));
@@ -105,7 +105,7 @@ public class GoodsTests
 
             // too little gold: the server's refusal in the code's tint
             int gold = ps.player.gold;
-            var dear = shop.shop_goods.First(g => g.price_type == 2 && g.price > gold);
+            var dear = shop.shop_goods.First(g => g.price_type == (int)MoneyType.Gold && g.price > gold);
             host.Run("click " + Find(host, Shop + "Content/", "Name", GoodsName(dear.goods_tid)));
             Buy(host);
             host.Run("wait " + ServerError(4));
@@ -137,9 +137,9 @@ public class GoodsTests
             var ps = server.World.Players[account];
             Assert.Null(host.Run("screen").FirstOrDefault(l => l.Contains("City/Buildings/ShopMystery")));
             // the server opens the mystery shop (as after a won stage) and tells the client
-            var shop = ps.shops.First(s => s.shop_id == 4);
+            var shop = ps.shops.First(s => s.shop_id == (int)ShopID.Mystery);
             shop.disappear_time = GameServer.World.Now + 3600;
-            server.World.Push(ps.player.id, 13013, new proto.m_goods_shop_open_toc { shop_id = 4 });
+            server.World.Push(ps.player.id, (int)mypacket.PacketType.Goods_ShopOpen, new proto.m_goods_shop_open_toc { shop_id = (int)ShopID.Mystery });
             host.Run("wait " + Text("shop_mystery_tint"));
             host.Run("click ui_Static(Clone)/Masks/Mask2");
             host.Run("wait !" + Text("shop_mystery_tint"));
@@ -161,7 +161,7 @@ public class GoodsTests
             ScreenWhen(host, l => l.Contains("  " + tabbed + "Money/TextMoney = " + ps.player.gold));
 
             // the arena tab: its goods for arena coins; the second is more than the coins left
-            var arena = ps.shops.First(s => s.shop_id == 2);
+            var arena = ps.shops.First(s => s.shop_id == (int)ShopID.Arena);
             int score = ps.player.score_arena;
             host.Run("click " + tabbed + "Tabs/Arena");
             ScreenWhen(host, l => l.Contains("  " + tabbed + "Money/TextMoney = " + score)
@@ -282,7 +282,7 @@ public class GoodsTests
     {
         var goods = Table("goods")["goods"].AsArray();
         Func<int, JsonNode> cfg = tid => goods.First(g => (int)g["id"] == tid);
-        return ps.goods.Where(g => (int)cfg(g.goods_tid)["type"] == 2 && (int)cfg(g.goods_tid)["subtype"] < 14)
+        return ps.goods.Where(g => (int)cfg(g.goods_tid)["type"] == (int)GoodsType.Equip && (int)cfg(g.goods_tid)["subtype"] < 14)
             .OrderByDescending(g => g.hero_id != 0).ThenByDescending(g => (int)cfg(g.goods_tid)["color"]).ThenByDescending(g => g.goods_tid)
             .ToList().FindIndex(g => g.goods_id == goodsId);
     }

@@ -130,7 +130,7 @@ public class GuildTests
         {
             var world = server.World;
             var player = world.Players[account].player;
-            var rule = Table("chat_channel").AsArray().First(r => (int)r["channel"] == 1);
+            var rule = Table("chat_channel").AsArray().First(r => (int)r["channel"] == (int)ChatChannel.World);
             int free = (int)rule["free_times"], price = (int)rule["money_price"], gold = player.gold;
             host.Run("click UIMain/Chat/ControlToggle");
             host.Run("wait Anyone for the tower?");
@@ -152,7 +152,7 @@ public class GuildTests
             Send(host, "World", "hello paid");
             host.Run("wait " + (gold - price));
             Assert.Equal(gold - price, player.gold);
-            Assert.Equal(free + 1, world.Seed.chat.Count(m => m.player_id == player.id && m.channel == 1));
+            Assert.Equal(free + 1, world.Seed.chat.Count(m => m.player_id == player.id && m.channel == (int)ChatChannel.World));
 
             // a whisper row chosen answers its sender
             host.Run("click UIMain/Chat/Tabs/Whisper");
@@ -164,7 +164,7 @@ public class GuildTests
             Assert.Contains("  UIMain/Chat/SendTo = Bear", host.Run("screen"));
             Send(host, "Whisper", "On my way");
             Assert.Equal(Text("chat_whisperto"), host.Run("screen").Select(l => l.Trim()).First(l => l.StartsWith(Owner(host, "Content", "On my way") + "/Action = ")).Split(" = ")[1]);
-            Assert.Contains(world.Seed.chat, m => m.channel == 3 && m.player_id == player.id && m.type == 20004 && m.content == "On my way");
+            Assert.Contains(world.Seed.chat, m => m.channel == (int)ChatChannel.Whisper && m.player_id == player.id && m.type == 20004 && m.content == "On my way");
 
             // in a guild, the guild channel: opening a panel closes the chat and its channels
             host.Run("click City/Buildings/Guild");
@@ -178,7 +178,7 @@ public class GuildTests
             host.Run("click UIMain/Chat/Tabs/Guild");
             host.Run("wait UIMain/Chat/Input_Guild");
             Send(host, "Guild", "Ready for the war");
-            Assert.Contains(world.Seed.chat, m => m.channel == 2 && m.player_id == player.id && m.content == "Ready for the war");
+            Assert.Contains(world.Seed.chat, m => m.channel == (int)ChatChannel.Guild && m.player_id == player.id && m.content == "Ready for the war");
 
             // closing the widget closes the channels
             host.Run("click UIMain/Chat/ControlToggle");

@@ -136,7 +136,7 @@ public class HeroTests
             host.Run("click UIMain/Menu/MainButton");
             host.Run("click UIMain/Menu/Buttons/btn_backpack");
             host.Run("click " + bag + "Tabs/Consumable");
-            var items = ScreenWhen(host, s => s.Count(l => l.StartsWith("  button " + bag + "Goods/")) == ps.goods.Count(g => (int)Config("goods", "goods", g.goods_tid)["type"] == 1))
+            var items = ScreenWhen(host, s => s.Count(l => l.StartsWith("  button " + bag + "Goods/")) == ps.goods.Count(g => (int)Config("goods", "goods", g.goods_tid)["type"] == (int)GoodsType.Consumable))
                 .Where(l => l.StartsWith("  button " + bag + "Goods/")).Select(l => l.Substring("  button ".Length)).ToList();
             foreach (var item in items)
             {
@@ -401,7 +401,7 @@ public class HeroTests
             host.Run("click UIMain/Menu/MainButton");
             host.Run("click UIMain/Menu/Buttons/btn_backpack");
             host.Run("click " + bag + "Tabs/Equip");
-            screen = ScreenWhen(host, s => s.Count(l => l.StartsWith("  button " + bag + "Goods/")) == ps.goods.Count(g => g.hero_id == 0 && (int)Config("goods", "goods", g.goods_tid)["type"] == 2));
+            screen = ScreenWhen(host, s => s.Count(l => l.StartsWith("  button " + bag + "Goods/")) == ps.goods.Count(g => g.hero_id == 0 && (int)Config("goods", "goods", g.goods_tid)["type"] == (int)GoodsType.Equip));
             foreach (var item in screen.Where(l => l.StartsWith("  button " + bag + "Goods/")).Select(l => l.Substring("  button ".Length)))
             {
                 host.Run("click " + item);

@@ -207,8 +207,8 @@ public class HudTests
                     host.Run("click UIMain/btn_back");
                     host.Run("wait !" + panel);
                 }
-            server.World.Players[account].shops.First(sh => sh.shop_id == 4).disappear_time = GameServer.World.Now + 3600;
-            server.Push(13013, new proto.m_goods_shop_open_toc { shop_id = 4 });
+            server.World.Players[account].shops.First(sh => sh.shop_id == (int)ShopID.Mystery).disappear_time = GameServer.World.Now + 3600;
+            server.Push((int)mypacket.PacketType.Goods_ShopOpen, new proto.m_goods_shop_open_toc { shop_id = (int)ShopID.Mystery });
             // the server opens the mystery shop: its tint, and its building stands until it closes
             host.Run("wait City/Buildings/ShopMystery");
             host.Run("wait " + Text("shop_mystery_tint"));
@@ -240,13 +240,13 @@ public class HudTests
             // a system notice (system_notice row 2: its text with the args, Go to recharge)
             var broadcast = new proto.m_chat_notice_toc { notice_id = 2 };
             broadcast.args.AddRange(new[] { "Hawk", "5" });
-            server.Push(20001, broadcast);
+            server.Push((int)mypacket.PacketType.Chat_Notice, broadcast);
             host.Run("wait 恭喜Hawk成为VIP5！");
             host.Run("click " + notice + "/ButtonGo");
             host.Run("wait GameUI2/UILayer_1/ui_Charge(Clone)");
 
             // a GM notice from the server, shown once the current one is gone
-            server.Push(20002, new proto.m_chat_notice_string_toc { notice_str = "Maintenance at midnight", link_str = "" });
+            server.Push((int)mypacket.PacketType.Chat_GMNotice, new proto.m_chat_notice_string_toc { notice_str = "Maintenance at midnight", link_str = "" });
             host.Run("wait Maintenance at midnight");
             Assert.Contains(host.Run("screen"), l => l == "  " + notice + "/Content = Maintenance at midnight");
         });

@@ -51,9 +51,9 @@ public class NetworkTests : IDisposable
         var frames = new List<(int, byte[])>();
         while (_server.Poll(300000, SelectMode.SelectRead))
         {
-            var header = Read(4);
+            var header = Read(mypacket.PacketBase.HEADER_SIZE);
             int type = BitConverter.ToUInt16(header, 0), size = BitConverter.ToUInt16(header, 2);
-            frames.Add((type, Read(size - 4)));
+            frames.Add((type, Read(size - mypacket.PacketBase.HEADER_SIZE)));
         }
         return frames;
     }

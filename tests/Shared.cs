@@ -83,7 +83,7 @@ static class Shared
         if (body != null) Serializer.Serialize(data, body);
         var frame = new List<byte>();
         frame.AddRange(BitConverter.GetBytes((ushort)type));
-        frame.AddRange(BitConverter.GetBytes((ushort)(data.Length + 4)));
+        frame.AddRange(BitConverter.GetBytes((ushort)(data.Length + mypacket.PacketBase.HEADER_SIZE)));
         frame.AddRange(data.ToArray());
         return frame.ToArray();
     }
