@@ -105,8 +105,7 @@ public class BattleTests
         {
             foreach (string name in new[] { "BattleUI", "GameFactory", "BattleScene" })
             {
-                var go = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("scene/battle/" + name));
-                go.name = name;
+                UnityEngine.Object.Instantiate(Resources.Load("scene/battle/" + name)).name = name;
             }
         };
         _ = MySystemManager.Instance;

@@ -70,7 +70,7 @@ public class ConfigTests
             foreach (var field in collection.GetType().GetFields())
             {
                 var value = field.GetValue(collection);
-                Assert.True(value != null && (!(value is ICollection) || ((ICollection)value).Count > 1), collection.GetType().Name + "." + field.Name);
+                Assert.True(value != null && (!(value is ICollection c) || c.Count > 1), collection.GetType().Name + "." + field.Name);
             }
         }
         foreach (var key in new[] { "hero_skill_open_rule", "first_charge_gift_id", "chest3open", "role_create_avatar_list", "firstname", "middlename", "surname", "role_energy_max", "role_energy_rule" })

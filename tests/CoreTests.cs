@@ -64,7 +64,7 @@ public class CoreTests
     [Fact]
     public void TaskQueueRunsItsTasksInOrderToTheEnd()
     {
-        var system = MySystemManager.Instance;
+        _ = MySystemManager.Instance;
         var log = new List<string>();
         var queue = new TaskQueue();
         foreach (var task in new[] { new StepTask("a", 2, log), new StepTask("b", 1, log), new StepTask("c", 3, log) })

@@ -19,7 +19,7 @@ public class UITests
     public void PanelOpensFromItsPrefabAndClosesThroughTheLayerStack()
     {
         StandIn.ResourcesPath = Path.Combine(Src, "Assets", "Resources");
-        var system = MySystemManager.Instance;
+        _ = MySystemManager.Instance;
         MyUIManager ui = mySingleton<MyUIManager>.Instance;
         ui.Init();
         Assert.NotNull(ui.UI_Static);

@@ -259,7 +259,7 @@ namespace GameServer
 
         static void GuildWars()
         {
-            var gw = (Func<Ctx, GuildWar>)(c => c.W.Seed.guild_war);
+            Func<Ctx, GuildWar> gw = c => c.W.Seed.guild_war;
             On<m_guild_war_get_state_tos>(24001, (c, r) => new m_guild_war_get_state_toc { in_war = gw(c).in_war }.With(t => t.stage_id_list.AddRange(gw(c).stage_id_list)));
             On<m_guild_war_round1_player_state_tos>(24002, (c, r) => new m_guild_war_round1_player_state_toc { state = { War1(c) } });
             On<m_guild_war_round1_challenge_tos>(24003, (c, r) =>

@@ -18,7 +18,7 @@ public class mySingleton<T> where T : new()
             if (_instance == null)
             {
                 _instance = new T();
-                mySingleton<T> singleton = (object)_instance as mySingleton<T>;
+                mySingleton<T> singleton = _instance as mySingleton<T>;
                 if (singleton != null)
                 {
                     singleton.InitInstance();

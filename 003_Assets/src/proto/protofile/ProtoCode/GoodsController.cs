@@ -132,8 +132,7 @@ namespace control
 		
 		public void GetAllShopInfo()
 		{
-			List<ShopConfig> shops = mySingleton<MyConfigManager>.Instance.GetCollection<GameConfigCollection>("game").ShopConfigList;
-			foreach (ShopConfig shop in shops)
+			foreach (ShopConfig shop in mySingleton<MyConfigManager>.Instance.GetCollection<GameConfigCollection>("game").ShopConfigList)
 			{
 				GetShopInfo((int)shop.id);
 			}
