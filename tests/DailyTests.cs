@@ -61,8 +61,8 @@ public class DailyTests
             int patches = Math.Min(4, today - 1), gold = ps.player.gold;
             for (int d = 1; d <= patches; d++)
             {
-                var row = server.World.Rows("sign").First(r => GameServer.World.I(r, "month") == DateTime.Today.Month && GameServer.World.I(r, "day") == d);
-                int cost = GameServer.World.I(row, "cost"), won = GameServer.World.I(row, "goods_tid") == 2 ? GameServer.World.I(row, "num") : 0;
+                var row = server.World.Rows("sign").First(r => GameServer.World.Int(r, "month") == DateTime.Today.Month && GameServer.World.Int(r, "day") == d);
+                int cost = GameServer.World.Int(row, "cost"), won = GameServer.World.Int(row, "goods_tid") == 2 ? GameServer.World.Int(row, "num") : 0;
                 host.Run(day(d));
                 host.Run("wait " + string.Format(Text("sign_patch_tint"), cost));
                 host.Run("click ui_Static(Clone)/MessageBox/ButtonOk");

@@ -18,12 +18,12 @@ namespace GameServer
         }
 
         static List<p_dungeon_drops> Drops(Ctx c, int dungeonId) =>
-            A(c.W.Row("dungeon", "id", dungeonId), "drops").Select(tid => new p_dungeon_drops { goods_tid = tid, num = 1 }).ToList();
+            Ints(c.W.Row("dungeon", "id", dungeonId), "drops").Select(tid => new p_dungeon_drops { goods_tid = tid, num = 1 }).ToList();
 
         // The attempts used since the last reset, as UIDungeonEntry counts them: times counts all, each reset gives a round back.
-        static int Used(t_dungeon_state s, JsonObject dungeon) => s.times - s.reset * I(dungeon, "times");
+        static int Used(t_dungeon_state s, JsonObject dungeon) => s.times - s.reset * Int(dungeon, "times");
 
-        static int Power(JsonObject dungeon) => I(dungeon, "power");
+        static int Power(JsonObject dungeon) => Int(dungeon, "power");
 
         static void Dungeons()
         {
@@ -36,16 +36,16 @@ namespace GameServer
                 var s = DungeonState(c, r.dungeon_id);
                 t.dungeon_state.Add(s);
                 int weekday = DateTime.Today.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)DateTime.Today.DayOfWeek;
-                if (A(cfg, "open_week").Length > 0 && !A(cfg, "open_week").Contains(weekday)) return Err(t, NotOpen);
-                if (I(cfg, "lv") > c.P.level) return Err(t, NoLevel);
-                if (I(cfg, "times") > 0 && Used(s, cfg) >= I(cfg, "times")) return Err(t, NoTimes);
-                if (s.last_finish_time + I(cfg, "cd") > World.Now) return Err(t, Cooldown);
+                if (Ints(cfg, "open_week").Length > 0 && !Ints(cfg, "open_week").Contains(weekday)) return Err(t, NotOpen);
+                if (Int(cfg, "lv") > c.P.level) return Err(t, NoLevel);
+                if (Int(cfg, "times") > 0 && Used(s, cfg) >= Int(cfg, "times")) return Err(t, NoTimes);
+                if (s.last_finish_time + Int(cfg, "cd") > World.Now) return Err(t, Cooldown);
                 if (c.P.energy < Power(cfg)) return Err(t, NoEnergy);
                 c.P.energy -= Power(cfg);
                 c.Ps.pending_dungeon = r.dungeon_id;
                 c.Ps.pending_heroes = r.formation?.heroid.Where(id => id > 0).ToList() ?? new List<int>();
-                foreach (var stage in A(cfg, "stages").DefaultIfEmpty(1))
-                    t.drops.Add(new p_dungeon_stage_drops { stateid = stage }.With(d => { if (stage == A(cfg, "stages").LastOrDefault()) d.drops.AddRange(Drops(c, r.dungeon_id)); }));
+                foreach (var stage in Ints(cfg, "stages").DefaultIfEmpty(1))
+                    t.drops.Add(new p_dungeon_stage_drops { stateid = stage }.With(d => { if (stage == Ints(cfg, "stages").LastOrDefault()) d.drops.AddRange(Drops(c, r.dungeon_id)); }));
                 return t;
             });
             On<m_dungeon_finish_tos>(14002, (c, r) =>
@@ -60,14 +60,14 @@ namespace GameServer
                     var s = DungeonState(c, id);
                     s.star = Math.Max(s.star, Math.Min(3, r.star)); s.times++; s.last_finish_time = World.Now;
                     foreach (var d in Drops(c, id)) AddGoods(c, d.goods_tid, d.num);
-                    c.P.coin += I(cfg, "coin");
+                    c.P.coin += Int(cfg, "coin");
                     PlayerExp(c, Power(cfg));
-                    t.team_exp = I(cfg, "team_exp");
+                    t.team_exp = Int(cfg, "team_exp");
                     foreach (var h in c.Ps.pending_heroes.Select(hid => Hero(c, hid)).Where(h => h != null)) { HeroExp(c, h, t.team_exp); t.heros.Add(h); }
-                    var mystery = c.Ps.shops.FirstOrDefault(sh => I(c.W.Row("shop", "id", sh.shop_id), "disappear_time") > 0 && sh.disappear_time < World.Now);
+                    var mystery = c.Ps.shops.FirstOrDefault(sh => Int(c.W.Row("shop", "id", sh.shop_id), "disappear_time") > 0 && sh.disappear_time < World.Now);
                     if (mystery != null && c.W.Rule("mystery_shop_chance", 0) > Rng.Next(100))
                     {
-                        mystery.disappear_time = World.Now + I(c.W.Row("shop", "id", mystery.shop_id), "disappear_time");
+                        mystery.disappear_time = World.Now + Int(c.W.Row("shop", "id", mystery.shop_id), "disappear_time");
                         c.After.Add(() => c.Push(ShopOpen, new m_goods_shop_open_toc { shop_id = mystery.shop_id }));
                     }
                 }
@@ -82,9 +82,9 @@ namespace GameServer
                 t.dungeon_state.Add(s);
                 var vip = c.W.Vip(c.P.vip);
                 if (cfg == null || r.times <= 0) return Err(t, BadArg);
-                if (I(vip, "can_sweep") == 0 || (r.times > 1 && I(vip, "can_sweep_multi") == 0)) return Err(t, NoVip);
+                if (Int(vip, "can_sweep") == 0 || (r.times > 1 && Int(vip, "can_sweep_multi") == 0)) return Err(t, NoVip);
                 if (s.star < 3) return Err(t, NoRight);
-                if (I(cfg, "times") > 0 && Used(s, cfg) + r.times > I(cfg, "times")) return Err(t, NoTimes);
+                if (Int(cfg, "times") > 0 && Used(s, cfg) + r.times > Int(cfg, "times")) return Err(t, NoTimes);
                 if (c.P.energy < Power(cfg) * r.times) return Err(t, NoEnergy);
                 int ticket = c.W.Rule("sweep_goods_tid", 2031);
                 var scroll = c.Ps.goods.FirstOrDefault(g => g.goods_tid == ticket);
@@ -95,8 +95,8 @@ namespace GameServer
                 {
                     var drops = Drops(c, r.dungeon_id);
                     foreach (var d in drops) AddGoods(c, d.goods_tid, d.num);
-                    c.P.coin += I(cfg, "coin"); PlayerExp(c, Power(cfg));
-                    t.drops.Add(new p_dungeon_dungeon_drops { coin = I(cfg, "coin"), exp = I(cfg, "team_exp") }.With(x => x.drops.AddRange(drops)));
+                    c.P.coin += Int(cfg, "coin"); PlayerExp(c, Power(cfg));
+                    t.drops.Add(new p_dungeon_dungeon_drops { coin = Int(cfg, "coin"), exp = Int(cfg, "team_exp") }.With(x => x.drops.AddRange(drops)));
                 }
                 return t;
             });
@@ -107,15 +107,15 @@ namespace GameServer
                 var s = DungeonState(c, r.dungeon_id);
                 t.dungeon_state.Add(s);
                 if (cfg == null) return Err(t, BadArg);
-                if (s.reset >= I(c.W.Vip(c.P.vip), "reset_dungeon_times")) return Err(t, NoVip);
-                int e = Pay(c, Gold, World.At(A(cfg, "reset_cost"), s.reset, 50));
+                if (s.reset >= Int(c.W.Vip(c.P.vip), "reset_dungeon_times")) return Err(t, NoVip);
+                int e = Pay(c, Gold, World.At(Ints(cfg, "reset_cost"), s.reset, 50));
                 if (e != OK) return Err(t, e);
                 s.reset++;
                 return t;
             });
             On<m_dungeon_treasure_state_tos>(14006, (c, r) => new m_dungeon_treasure_state_toc { dungeon_type = r.dungeon_type }.With(t => t.treasure_id_got.AddRange(c.Ps.dungeon_chests)));
             On<m_dungeon_treasure_open_tos>(14007, (c, r) => Claim(c, new m_dungeon_treasure_open_toc { treasure_id = r.treasure_id }, c.W.Row("dungeon_chest", "id", r.treasure_id), c.Ps.dungeon_chests, r.treasure_id,
-                cfg => A(cfg, "dungeons").All(d => (c.Ps.dungeons.FirstOrDefault(x => x.dungeon_id == d)?.star ?? 0) >= I(cfg, "star"))).With(t => t.treasure_id_got.AddRange(c.Ps.dungeon_chests)));
+                cfg => Ints(cfg, "dungeons").All(d => (c.Ps.dungeons.FirstOrDefault(x => x.dungeon_id == d)?.star ?? 0) >= Int(cfg, "star"))).With(t => t.treasure_id_got.AddRange(c.Ps.dungeon_chests)));
         }
 
         static m_tower_info_toc TowerInfo(Ctx c) => new m_tower_info_toc { stage = c.Ps.tower_stage, state = c.Ps.tower_state, reset_times = c.Ps.tower_reset_times };
@@ -149,8 +149,8 @@ namespace GameServer
             {
                 if (c.Ps.tower_state != 2) return new m_tower_open_treasure_toc { result = BadArg };
                 c.Ps.tower_stage++; c.Ps.tower_state = 1;
-                var row = c.W.Rows("tower_award").Where(x => I(x, "stage") == c.Ps.tower_stage - 1 && I(x, "level") <= c.P.level).OrderBy(x => I(x, "level")).LastOrDefault();
-                var t = new m_tower_open_treasure_toc { coin = I(row, "coin"), score = I(row, "score_tower") };
+                var row = c.W.Rows("tower_award").Where(x => Int(x, "stage") == c.Ps.tower_stage - 1 && Int(x, "level") <= c.P.level).OrderBy(x => Int(x, "level")).LastOrDefault();
+                var t = new m_tower_open_treasure_toc { coin = Int(row, "coin"), score = Int(row, "score_tower") };
                 c.P.coin += t.coin; c.P.score_tower += t.score;
                 var g = Give(c, c.W.Reward("tower_chest")).FirstOrDefault();
                 if (g != null) { t.goods_tid = g.goods_tid; t.goods_num = g.num; }
@@ -175,8 +175,8 @@ namespace GameServer
                 {
                     c.Ps.tasks.Remove(task);
                     Give(c, c.W.Row("task", "id", r.task_id));
-                    foreach (var next in c.W.Rows("task").Where(x => I(x, "prev") == r.task_id))   // the config's next task in the chain starts
-                        c.Ps.tasks.Add(new t_task { task_id = I(next, "id"), type = I(next, "type"), content = { new t_task_content { type = I(next, "type"), num = 1 } } });
+                    foreach (var next in c.W.Rows("task").Where(x => Int(x, "prev") == r.task_id))   // the config's next task in the chain starts
+                        c.Ps.tasks.Add(new t_task { task_id = Int(next, "id"), type = Int(next, "type"), content = { new t_task_content { type = Int(next, "type"), num = 1 } } });
                     c.After.Add(() => c.Push(TaskUpdate, TaskFlags(c)));
                 }
                 t.task_list.AddRange(c.Ps.tasks);
@@ -210,7 +210,7 @@ namespace GameServer
                 else
                 {
                     a.state = 2;
-                    c.Ps.activity.act_value += I(cfg, "act_value");
+                    c.Ps.activity.act_value += Int(cfg, "act_value");
                     Give(c, cfg);
                     c.After.Add(() => c.Push(TodolistUpdate, new m_daily_activity_update_toc { has_complete = c.Ps.todolist.Any(x => x.state == 1) ? 1 : 0 }));
                 }
@@ -222,9 +222,9 @@ namespace GameServer
             {
                 var t = new m_daily_activity_get_award_toc();
                 var a = c.Ps.activity;
-                foreach (var row in c.W.Rows("todo_award").Where(x => I(x, "activity") <= a.act_value && !a.award_id_list.Contains(I(x, "id"))))
+                foreach (var row in c.W.Rows("todo_award").Where(x => Int(x, "activity") <= a.act_value && !a.award_id_list.Contains(Int(x, "id"))))
                 {
-                    a.award_id_list.Add(I(row, "id")); t.award_id_list.Add(I(row, "id"));
+                    a.award_id_list.Add(Int(row, "id")); t.award_id_list.Add(Int(row, "id"));
                     Give(c, row);
                 }
                 if (t.award_id_list.Count == 0) t.result = Nothing;
@@ -255,32 +255,32 @@ namespace GameServer
                 var t = new m_lucky_wheel_turn_toc { state = { s } };
                 var rules = c.W.Rules("lucky_wheel");
                 if (s.end_time < World.Now) return Err(t, NotOpen);
-                if (I(rules, "times_limit") > 0 && s.times >= I(rules, "times_limit")) return Err(t, NoTimes);
-                if (s.times >= I(rules, "free_times"))
+                if (Int(rules, "times_limit") > 0 && s.times >= Int(rules, "times_limit")) return Err(t, NoTimes);
+                if (s.times >= Int(rules, "free_times"))
                 {
-                    int e = Pay(c, Gold, World.At(A(rules, "cost"), s.times, 20));   // the price the wheel shows for this turn
+                    int e = Pay(c, Gold, World.At(Ints(rules, "cost"), s.times, 20));   // the price the wheel shows for this turn
                     if (e != OK) return Err(t, e);
                 }
                 s.times++; s.star++;
                 var pool = c.W.Rows("lucky_wheel_award");
                 var award = pool.Count == 0 ? null : pool[Rng.Next(pool.Count)];
-                t.pos = I(award, "pos");
-                if (award != null) AddGoods(c, I(award, "goods_tid"), I(award, "goods_num"));
+                t.pos = Int(award, "pos");
+                if (award != null) AddGoods(c, Int(award, "goods_tid"), Int(award, "goods_num"));
                 return t;
             });
             On<m_lucky_wheel_get_award_tos>(18010, (c, r) => Claim(c, new m_lucky_wheel_get_award_toc(), c.W.Row("lucky_wheel_star", "id", r.award_id), c.Ps.lucky_awards, r.award_id,
-                cfg => c.Ps.lucky.star >= I(cfg, "star")));
+                cfg => c.Ps.lucky.star >= Int(cfg, "star")));
             // award_ids: the activity's reward the player's rank reaches and has not taken yet (the client shows its claim button)
             On<m_rank_activity_state_tos>(18011, (c, r) => new m_rank_activity_state_toc
             {
                 activity_id = r.activity_id, activity_state = 1, end_time = World.Now + 3 * 86400, rank = c.W.Rule("rank_activity_rank", 3),
-            }.With(t => t.award_ids.AddRange(c.W.Rows("rank_activity").Where(x => I(x, "activity_id") == r.activity_id && t.rank >= I(x, "from") && t.rank <= I(x, "to"))
-                .Select(x => I(x, "award_id")).Where(id => !c.Ps.rank_awards.Contains(id)))));
+            }.With(t => t.award_ids.AddRange(c.W.Rows("rank_activity").Where(x => Int(x, "activity_id") == r.activity_id && t.rank >= Int(x, "from") && t.rank <= Int(x, "to"))
+                .Select(x => Int(x, "award_id")).Where(id => !c.Ps.rank_awards.Contains(id)))));
             On<m_rank_activity_get_rank_award_tos>(18012, (c, r) =>
             {
                 int rank = c.W.Rule("rank_activity_rank", 3);
                 return Claim(c, new m_rank_activity_get_rank_award_toc { award_id = r.award_id }, c.W.Row("rank_activity", "award_id", r.award_id), c.Ps.rank_awards, r.award_id,
-                    cfg => rank >= I(cfg, "from") && rank <= I(cfg, "to"));
+                    cfg => rank >= Int(cfg, "from") && rank <= Int(cfg, "to"));
             });
         }
 
@@ -294,8 +294,8 @@ namespace GameServer
                 var t = new m_arena_challenge_toc { player_id = r.player_id, seed = Rng.Next(1, 100000), timestamp = World.Now };
                 var a = ArenaState(c, false);
                 if (c.W.Person(r.player_id) == null || r.player_id == c.P.id) return Err(t, BadArg);
-                if (a.times >= I(c.W.Rules("arena"), "challenge_times", 5)) return Err(t, NoTimes);
-                if (I(c.W.Vip(c.P.vip), "reset_arena_cd_times") == 0 && a.last_challenge_time + I(c.W.Rules("arena"), "challenge_cd") > World.Now) return Err(t, Cooldown);
+                if (a.times >= Int(c.W.Rules("arena"), "challenge_times", 5)) return Err(t, NoTimes);
+                if (Int(c.W.Vip(c.P.vip), "reset_arena_cd_times") == 0 && a.last_challenge_time + Int(c.W.Rules("arena"), "challenge_cd") > World.Now) return Err(t, Cooldown);
                 c.Ps.pending_target = r.player_id; c.Ps.pending_seed = t.seed;
                 c.Ps.pending_heroes = r.formation?.heroid.Where(id => id > 0).ToList() ?? new List<int>();
                 t.heros.AddRange(LineUp(c, r.player_id));
@@ -331,7 +331,7 @@ namespace GameServer
             {
                 var a = ArenaState(c, false);
                 var t = new m_arena_challenge_time_reset_toc { arena_state = { a } };
-                int e = Pay(c, Gold, World.At(A(c.W.Rules("arena"), "challenge_time_reset_cost"), a.challenge_time_reset_times, 10));
+                int e = Pay(c, Gold, World.At(Ints(c.W.Rules("arena"), "challenge_time_reset_cost"), a.challenge_time_reset_times, 10));
                 if (e != OK) return Err(t, e);
                 a.last_challenge_time = 0; a.challenge_time_reset_times++;
                 return t;
@@ -340,8 +340,8 @@ namespace GameServer
             {
                 var a = ArenaState(c, false);
                 var t = new m_arena_challenge_times_reset_toc { arena_state = { a } };
-                if (a.challenge_times_reset_times >= I(c.W.Vip(c.P.vip), "buy_arena_times")) return Err(t, NoVip);
-                int e = Pay(c, Gold, World.At(A(c.W.Rules("arena"), "challenge_times_reset_cost"), a.challenge_times_reset_times, 50));
+                if (a.challenge_times_reset_times >= Int(c.W.Vip(c.P.vip), "buy_arena_times")) return Err(t, NoVip);
+                int e = Pay(c, Gold, World.At(Ints(c.W.Rules("arena"), "challenge_times_reset_cost"), a.challenge_times_reset_times, 50));
                 if (e != OK) return Err(t, e);
                 a.times = 0; a.challenge_times_reset_times++;
                 return t;
@@ -447,15 +447,15 @@ namespace GameServer
                 var content = (r.content ?? "").Trim();
                 t.channel_times.AddRange(ChatTimes(c));
                 var times = t.channel_times.FirstOrDefault(x => x.channel == r.channel);
-                var rule = c.W.Rows("chat_channel").FirstOrDefault(x => I(x, "channel") == r.channel);
+                var rule = c.W.Rows("chat_channel").FirstOrDefault(x => Int(x, "channel") == r.channel);
                 bool whisper = r.channel == Whisper, guild = r.channel == GuildCh;
                 var g = c.W.GuildOf(c.P.id);
-                if (times == null || content.Length == 0 || content.Length > I(rule, "word_limit", 100) || (whisper && c.W.Person(r.player_id) == null)) return Err(t, BadArg);
+                if (times == null || content.Length == 0 || content.Length > Int(rule, "word_limit", 100) || (whisper && c.W.Person(r.player_id) == null)) return Err(t, BadArg);
                 if (guild && g == null) return Err(t, NoGuild);
                 if (whisper && c.W.PlayerById(r.player_id)?.blacklist.Contains(c.P.id) == true) return Err(t, Blocked);
-                if (times.times >= I(rule, "free_times"))
+                if (times.times >= Int(rule, "free_times"))
                 {
-                    int e = Pay(c, I(rule, "money_type", Gold), I(rule, "money_price"));
+                    int e = Pay(c, Int(rule, "money_type", Gold), Int(rule, "money_price"));
                     if (e != OK) return Err(t, e);
                 }
                 times.times++;

@@ -64,10 +64,10 @@ namespace GameServer
                 if (c.W.GuildOf(c.P.id) != null) return Err(t, AlreadyInGuild);
                 if (name.Length == 0) return Err(t, BadArg);
                 if (c.W.Seed.guilds.Any(g => g.info.guild_name == name)) return Err(t, NameUsed);
-                if (c.P.level < I(rules, "create_level_limit")) return Err(t, NoLevel);
-                int e = Pay(c, Gold, I(rules, "create_gold", 200));
+                if (c.P.level < Int(rules, "create_level_limit")) return Err(t, NoLevel);
+                int e = Pay(c, Gold, Int(rules, "create_gold", 200));
                 if (e != OK) return Err(t, e);
-                var ng = new Guild { info = { guild_id = c.W.NextId(), guild_name = name, member_max = I(rules, "member_max", 30), create_time = World.Now, icon = r.icon, notice = r.notice ?? "", creater = c.P.nick ?? "", master = c.P.nick ?? "", level_limit = 1, auto_deal = 1 } };
+                var ng = new Guild { info = { guild_id = c.W.NextId(), guild_name = name, member_max = Int(rules, "member_max", 30), create_time = World.Now, icon = r.icon, notice = r.notice ?? "", creater = c.P.nick ?? "", master = c.P.nick ?? "", level_limit = 1, auto_deal = 1 } };
                 ng.members.Add(Member(c, c.P.id, Master));
                 Event(c, ng, "create", c.P.nick);
                 c.W.Seed.guilds.Add(ng);
@@ -182,7 +182,7 @@ namespace GameServer
         static t_robpit_pit_state Pit(Ctx c, int tree, int pit) =>
             c.W.Seed.pits.FirstOrDefault(p => p.tree_id == tree && p.pit_id == pit && p.player_id != 0) ?? new t_robpit_pit_state { tree_id = tree, pit_id = pit, nick = "" };
 
-        static IEnumerable<int> Pits(Ctx c, int tree) => c.W.Rows("robpit_awards").Where(x => I(x, "tree_id") == tree).Select(x => I(x, "pit_id")).DefaultIfEmpty(0).Where(x => x > 0);
+        static IEnumerable<int> Pits(Ctx c, int tree) => c.W.Rows("robpit_awards").Where(x => Int(x, "tree_id") == tree).Select(x => Int(x, "pit_id")).DefaultIfEmpty(0).Where(x => x > 0);
 
         static t_robpit_pit_state MyPit(Ctx c) => c.W.Seed.pits.FirstOrDefault(p => p.player_id == c.P.id);
 
@@ -196,7 +196,7 @@ namespace GameServer
 
         static void Robpit()
         {
-            On<m_robpit_pit_list_tos>(23001, (c, r) => new m_robpit_pit_list_toc { tree_id = r.tree_id, reset_time = World.Now + I(c.W.Rules("robpit"), "max_time", 480) * 60 }
+            On<m_robpit_pit_list_tos>(23001, (c, r) => new m_robpit_pit_list_toc { tree_id = r.tree_id, reset_time = World.Now + Int(c.W.Rules("robpit"), "max_time", 480) * 60 }
                 .With(t => t.pit_state_list.AddRange(Pits(c, r.tree_id).Select(i => Pit(c, r.tree_id, i)))));
             On<m_robpit_info_tos>(23002, (c, r) => new m_robpit_info_toc { pit_state_list = { Pit(c, r.tree_id, r.pit_id) } });
             On<m_robpit_my_pit_tos>(23003, (c, r) => new m_robpit_my_pit_toc().With(t => { var p = MyPit(c); if (p != null) t.pit_state_list.Add(p); }));
@@ -204,7 +204,7 @@ namespace GameServer
             {
                 var t = new m_robpit_occupy_toc { tree_id = r.tree_id, pit_id = r.pit_id };
                 if (!Pits(c, r.tree_id).Contains(r.pit_id) || Pit(c, r.tree_id, r.pit_id).player_id != 0 || r.hero_ids.Count(id => id > 0) == 0) return Err(t, BadArg);
-                if (c.P.level < I(c.W.Rules("robpit"), "level")) return Err(t, NoLevel);
+                if (c.P.level < Int(c.W.Rules("robpit"), "level")) return Err(t, NoLevel);
                 Occupy(c, r.tree_id, r.pit_id, r.hero_ids);
                 t.pit_state_list.Add(Pit(c, r.tree_id, r.pit_id));
                 return t;
@@ -214,8 +214,8 @@ namespace GameServer
                 var t = new m_robpit_challenge_toc { tree_id = r.tree_id, pit_id = r.pit_id, challenge_time = World.Now, seed = Rng.Next(1, 100000) };
                 var p = Pit(c, r.tree_id, r.pit_id);
                 if (p.player_id == 0 || p.player_id == c.P.id) return Err(t, BadArg);
-                if (c.P.level < I(c.W.Rules("robpit"), "level")) return Err(t, NoLevel);
-                if (p.rob_time + I(c.W.Rules("robpit"), "challenge_cd") > World.Now) return Err(t, Cooldown);
+                if (c.P.level < Int(c.W.Rules("robpit"), "level")) return Err(t, NoLevel);
+                if (p.rob_time + Int(c.W.Rules("robpit"), "challenge_cd") > World.Now) return Err(t, Cooldown);
                 c.Ps.pending_tree = r.tree_id; c.Ps.pending_pit = r.pit_id;
                 c.Ps.pending_heroes = r.hero_ids.ToList();
                 t.hero_ids.AddRange(r.hero_ids);
@@ -268,9 +268,9 @@ namespace GameServer
                 var rules = c.W.Rules("guild_war");
                 if (c.W.GuildOf(c.P.id) == null) return Err(t, NoGuild);
                 if (War1(c).rest_times <= 0) return Err(t, NoTimes);
-                if (War1(c).last_challenge_time + I(rules, "round1_cd") > World.Now) return Err(t, Cooldown);
-                if (c.P.energy < I(rules, "round1_power")) return Err(t, NoEnergy);
-                c.P.energy -= I(rules, "round1_power");
+                if (War1(c).last_challenge_time + Int(rules, "round1_cd") > World.Now) return Err(t, Cooldown);
+                if (c.P.energy < Int(rules, "round1_power")) return Err(t, NoEnergy);
+                c.P.energy -= Int(rules, "round1_power");
                 return t;
             });
             On<m_guild_war_round1_challenge_result_tos>(24004, (c, r) =>
@@ -319,7 +319,7 @@ namespace GameServer
                 var d = Defend(c, r.defend_id);
                 var t = new m_guild_war_set_buff_toc { defend_id = r.defend_id, buff_id = r.buff_id, buff_id2 = d?.buff_id2 ?? 0 };
                 if (d == null) return Err(t, BadArg);
-                int e = Pay(c, Gold, I(c.W.Row("guild_war_buff", "id", r.buff_id), "gold"));
+                int e = Pay(c, Gold, Int(c.W.Row("guild_war_buff", "id", r.buff_id), "gold"));
                 if (e != OK) return Err(t, e);
                 d.buff_id = r.buff_id;
                 return t;
@@ -351,7 +351,7 @@ namespace GameServer
                 if (c.Ps.guesses.Count > 0) return Err(t, Done);
                 if (!gw(c).agenda.Any(a => a.guild_id == r.guild_id)) return Err(t, BadArg);
                 var rules = c.W.Rules("guild_war");
-                int e = r.type == 1 ? Pay(c, Coin, World.At(A(rules, "guess_coin"), 0, 10000)) : Pay(c, Gold, World.At(A(rules, "guess_gold"), 0, 20));
+                int e = r.type == 1 ? Pay(c, Coin, World.At(Ints(rules, "guess_coin"), 0, 10000)) : Pay(c, Gold, World.At(Ints(rules, "guess_gold"), 0, 20));
                 if (e != OK) return Err(t, e);
                 c.Ps.guesses.Add(new t_guild_war_guess_one { guild_id = r.guild_id, type = r.type });
                 return t;
@@ -417,7 +417,7 @@ namespace GameServer
             On<m_guild_war_attacker_buff_buy_tos>(24032, (c, r) =>
             {
                 var t = new m_guild_war_attacker_buff_buy_toc();
-                int e = Pay(c, Gold, I(c.W.Row("guild_war_buff", "id", r.buff_id), "gold", 20));
+                int e = Pay(c, Gold, Int(c.W.Row("guild_war_buff", "id", r.buff_id), "gold", 20));
                 if (e == OK)
                 {
                     // one attack buff at a time, as the client shows it

@@ -65,8 +65,8 @@ namespace GameServer
         static T Err<T>(T toc, int code) { typeof(T).GetProperty("result").SetValue(toc, code); return toc; }
         static T With<T>(this T obj, Action<T> a) { a(obj); return obj; }
         static bool Today(int unix) => unix > 0 && DateTimeOffset.FromUnixTimeSeconds(unix).ToLocalTime().Date == DateTime.Today;
-        static int I(JsonNode o, string key, int fallback = 0) => World.I(o, key, fallback);
-        static int[] A(JsonNode o, string key) => World.A(o, key);
+        static int Int(JsonNode o, string key, int fallback = 0) => World.Int(o, key, fallback);
+        static int[] Ints(JsonNode o, string key) => World.Ints(o, key);
 
         static int Pay(Ctx c, int moneyType, int price)
         {
@@ -99,7 +99,7 @@ namespace GameServer
                 case 4: p.score_arena += num; return null;
                 case 5: p.energy += num; return null;
             }
-            var g = I(c.W.Goods(tid), "type") == 2 ? null : c.Ps.goods.FirstOrDefault(x => x.goods_tid == tid && x.hero_id == 0);
+            var g = Int(c.W.Goods(tid), "type") == 2 ? null : c.Ps.goods.FirstOrDefault(x => x.goods_tid == tid && x.hero_id == 0);
             if (g == null) c.Ps.goods.Add(g = new p_goods_goods_info { goods_id = c.W.NextId(), goods_tid = tid });
             g.num += num;
             return g;
@@ -155,9 +155,9 @@ namespace GameServer
         {
             var ch = c.Ps.charge;
             ch.acc_awards.Clear();
-            ch.acc_awards.AddRange(c.W.Rows("charge_acc").Where(r => ch.acc_gold >= I(r, "gold")).Select(r => I(r, "id")).Except(ch.acc_awards_got));
+            ch.acc_awards.AddRange(c.W.Rows("charge_acc").Where(r => ch.acc_gold >= Int(r, "gold")).Select(r => Int(r, "id")).Except(ch.acc_awards_got));
             ch.cont_awards.Clear();
-            ch.cont_awards.AddRange(c.W.Rows("charge_cont").Where(r => ch.cont_charge_times >= I(r, "day")).Select(r => I(r, "id")).Except(c.Ps.cont_awards_got));
+            ch.cont_awards.AddRange(c.W.Rows("charge_cont").Where(r => ch.cont_charge_times >= Int(r, "day")).Select(r => Int(r, "id")).Except(c.Ps.cont_awards_got));
             return ch;
         }
 
@@ -173,7 +173,7 @@ namespace GameServer
             {
                 h.exp -= h.exp_max;
                 h.level++;
-                h.exp_max = I(c.W.Row("hero_growth", "lv", h.level), "exp", h.exp_max);
+                h.exp_max = Int(c.W.Row("hero_growth", "lv", h.level), "exp", h.exp_max);
             }
             if (h.level >= c.P.hero_level) h.exp = Math.Min(h.exp, h.exp_max);   // at the player's cap the bar stops full
             c.W.OpenSkills(h);
@@ -249,15 +249,15 @@ namespace GameServer
                 c.Ps.first = false;
                 return new m_player_info_toc { player = c.P, timestamp = World.Now, is_first = first };
             });
-            On<m_player_gold_hand_state_tos>(11002, (c, r) => new m_player_gold_hand_state_toc { times = c.Ps.midas_times, max_times = I(c.W.Vip(c.P.vip), "gold_hand_times", 10) });
+            On<m_player_gold_hand_state_tos>(11002, (c, r) => new m_player_gold_hand_state_toc { times = c.Ps.midas_times, max_times = Int(c.W.Vip(c.P.vip), "gold_hand_times", 10) });
             On<m_player_gold_hand_tos>(11003, (c, r) =>
             {
-                var t = new m_player_gold_hand_toc { times = c.Ps.midas_times, max_times = I(c.W.Vip(c.P.vip), "gold_hand_times", 10), crit = 1 };
+                var t = new m_player_gold_hand_toc { times = c.Ps.midas_times, max_times = Int(c.W.Vip(c.P.vip), "gold_hand_times", 10), crit = 1 };
                 if (c.Ps.midas_times >= t.max_times) return Err(t, NoTimes);
-                var cost = c.W.Rows("midas").Where(m => I(m, "times") <= c.Ps.midas_times + 1).OrderBy(m => I(m, "times")).LastOrDefault();
-                int e = Pay(c, Gold, I(cost, "gold"));
+                var cost = c.W.Rows("midas").Where(m => Int(m, "times") <= c.Ps.midas_times + 1).OrderBy(m => Int(m, "times")).LastOrDefault();
+                int e = Pay(c, Gold, Int(cost, "gold"));
                 if (e != OK) return Err(t, e);
-                c.P.coin += I(c.W.Row("midas_coin", "lv", c.P.level), "coin", 5000);
+                c.P.coin += Int(c.W.Row("midas_coin", "lv", c.P.level), "coin", 5000);
                 t.times = ++c.Ps.midas_times;
                 return t;
             });
@@ -273,21 +273,21 @@ namespace GameServer
             On<m_player_power_info_tos>(11006, (c, r) => new m_player_power_info_toc
             {
                 power = c.P.energy, power_max = c.P.energy_max, power_last_refresh_time = c.P.energy_refresh_lasttime,
-                times = c.Ps.energy_times, times_max = I(c.W.Vip(c.P.vip), "buy_power_times", 2),
+                times = c.Ps.energy_times, times_max = Int(c.W.Vip(c.P.vip), "buy_power_times", 2),
             });
             On<m_player_buy_power_tos>(11007, (c, r) =>
             {
-                if (c.Ps.energy_times >= I(c.W.Vip(c.P.vip), "buy_power_times", 2)) return new m_player_buy_power_toc { result = NoTimes };
-                var rule = c.W.Rows("energy_buy").Where(m => I(m, "times") <= c.Ps.energy_times + 1).OrderBy(m => I(m, "times")).LastOrDefault();
-                int e = Pay(c, Gold, I(rule, "gold", 50));
+                if (c.Ps.energy_times >= Int(c.W.Vip(c.P.vip), "buy_power_times", 2)) return new m_player_buy_power_toc { result = NoTimes };
+                var rule = c.W.Rows("energy_buy").Where(m => Int(m, "times") <= c.Ps.energy_times + 1).OrderBy(m => Int(m, "times")).LastOrDefault();
+                int e = Pay(c, Gold, Int(rule, "gold", 50));
                 if (e != OK) return new m_player_buy_power_toc { result = e };
                 c.Ps.energy_times++;
-                c.P.energy += I(rule, "power", 120);
+                c.P.energy += Int(rule, "power", 120);
                 return new m_player_buy_power_toc();
             });
             On<m_player_get_vip_gift_tos>(11010, (c, r) =>
             {
-                var gift = c.W.Row("gift", "id", I(c.W.Vip(c.P.vip), "vip_day_gift"));
+                var gift = c.W.Row("gift", "id", Int(c.W.Vip(c.P.vip), "vip_day_gift"));
                 if (gift == null) return new m_player_get_vip_gift_toc { result = NoVip };
                 if (Today(c.P.last_vip_gift_time)) return new m_player_get_vip_gift_toc { result = Done };
                 c.P.last_vip_gift_time = World.Now;
@@ -312,16 +312,16 @@ namespace GameServer
                 if (row == null || r.order_id == null || !c.W.PaidOrders.Remove(r.order_id)) return Err(t, BadArg);
                 var times = c.Ps.charge_times.FirstOrDefault(x => x.id == r.id);
                 if (times == null) { c.Ps.charge_times.Add(times = new t_charge_shop_buy_times { id = r.id }); t.buy_times.Add(times); }
-                int gold = I(row, "gold") * (times.times == 0 && I(row, "is_double") == 1 ? 2 : 1) + I(row, "gold_extra");
+                int gold = Int(row, "gold") * (times.times == 0 && Int(row, "is_double") == 1 ? 2 : 1) + Int(row, "gold_extra");
                 times.times++;
-                c.P.gold += gold; c.P.vip_exp += I(row, "gold");
-                while (c.W.Row("vip", "level", c.P.vip + 1) is JsonObject next && c.P.vip_exp >= I(next, "exp")) c.P.vip++;
-                if (I(row, "month_card_day") > 0) c.P.month_card_end_time = Math.Max(World.Now, c.P.month_card_end_time) + I(row, "month_card_day") * 86400;
+                c.P.gold += gold; c.P.vip_exp += Int(row, "gold");
+                while (c.W.Row("vip", "level", c.P.vip + 1) is JsonObject next && c.P.vip_exp >= Int(next, "exp")) c.P.vip++;
+                if (Int(row, "month_card_day") > 0) c.P.month_card_end_time = Math.Max(World.Now, c.P.month_card_end_time) + Int(row, "month_card_day") * 86400;
                 var ch = c.Ps.charge;
                 if (!Today(ch.last_charge_time)) ch.cont_charge_times++;
-                c.Ps.charge_today = (Today(ch.last_charge_time) ? c.Ps.charge_today : 0) + I(row, "gold");
-                ch.acc_gold += I(row, "gold"); ch.last_charge_time = World.Now;
-                c.Ps.section.charge_acc += I(row, "gold");
+                c.Ps.charge_today = (Today(ch.last_charge_time) ? c.Ps.charge_today : 0) + Int(row, "gold");
+                ch.acc_gold += Int(row, "gold"); ch.last_charge_time = World.Now;
+                c.Ps.section.charge_acc += Int(row, "gold");
                 if (c.Ps.first_charge_state == 0) c.Ps.first_charge_state = 1;
                 foreach (var d in c.Ps.day_login.Where(d => d.day == c.Ps.day_login_day && d.state == 0)) d.state = 1;
                 // then the server pushes the new charge state and first-recharge state
@@ -330,9 +330,9 @@ namespace GameServer
             });
             On<m_player_charge_state_tos>(11015, (c, r) => new m_player_charge_state_toc { charge_state = ChargeState(c) });
             On<m_player_charge_acc_award_tos>(11016, (c, r) => Claim(c, new m_player_charge_acc_award_toc { id = r.id, charge_state = { c.Ps.charge } }, c.W.Row("charge_acc", "id", r.id),
-                c.Ps.charge.acc_awards_got, r.id, row => c.Ps.charge.acc_gold >= I(row, "gold"), row => c.W.RowReward(row).With(x => x.gold = 0)).With(t => ChargeState(c)));
+                c.Ps.charge.acc_awards_got, r.id, row => c.Ps.charge.acc_gold >= Int(row, "gold"), row => c.W.RowReward(row).With(x => x.gold = 0)).With(t => ChargeState(c)));
             On<m_player_charge_cont_award_tos>(11017, (c, r) => Claim(c, new m_player_charge_cont_award_toc { id = r.id, charge_state = { c.Ps.charge } }, c.W.Row("charge_cont", "id", r.id),
-                c.Ps.cont_awards_got, r.id, row => c.Ps.charge.cont_charge_times >= I(row, "day")).With(t => ChargeState(c)));
+                c.Ps.cont_awards_got, r.id, row => c.Ps.charge.cont_charge_times >= Int(row, "day")).With(t => ChargeState(c)));
             On<m_player_charge_first_state_tos>(11018, (c, r) => new m_player_charge_first_state_toc { state = c.Ps.first_charge_state });
             On<m_player_charge_first_get_tos>(11019, (c, r) =>
             {
@@ -377,7 +377,7 @@ namespace GameServer
                 return t;
             });
             On<m_player_sign_get_treasure_tos>(11026, (c, r) => Claim(c, new m_player_sign_get_treasure_toc { treasure_id = r.treasure_id, sign_state = { SignState(c) } },
-                c.W.Row("sign_treasure", "id", r.treasure_id), c.Ps.sign.gift_got_list, r.treasure_id, row => c.Ps.sign.sign_times >= I(row, "times"), row => c.W.RowReward(row, "goods_tid", "num")));
+                c.W.Row("sign_treasure", "id", r.treasure_id), c.Ps.sign.gift_got_list, r.treasure_id, row => c.Ps.sign.sign_times >= Int(row, "times"), row => c.W.RowReward(row, "goods_tid", "num")));
         }
 
         static t_player_sign_state SignState(Ctx c)
@@ -391,13 +391,13 @@ namespace GameServer
         static int Sign(Ctx c, int day, bool patch, out int tid, out int num)
         {
             var s = SignState(c);
-            var row = c.W.Rows("sign").FirstOrDefault(x => I(x, "month") == s.month && I(x, "day") == day) ?? c.W.Rows("sign").FirstOrDefault(x => I(x, "day") == day);
+            var row = c.W.Rows("sign").FirstOrDefault(x => Int(x, "month") == s.month && Int(x, "day") == day) ?? c.W.Rows("sign").FirstOrDefault(x => Int(x, "day") == day);
             tid = num = 0;
             if (s.sign_days.Contains(day)) return Done;
-            int e = patch ? Pay(c, Gold, I(row, "cost", 10)) : OK;
+            int e = patch ? Pay(c, Gold, Int(row, "cost", 10)) : OK;
             if (e != OK) return e;
             s.sign_days.Add(day); s.sign_times++;
-            tid = I(row, "goods_tid"); num = I(row, "num");
+            tid = Int(row, "goods_tid"); num = Int(row, "num");
             if (tid > 0) AddGoods(c, tid, num);
             return OK;
         }
@@ -420,16 +420,16 @@ namespace GameServer
                 var h = Hero(c, r.hero_id);
                 var g = GoodsById(c, r.equip_id);
                 if (h == null) return Err(t, NoHero);
-                if (g == null || g.hero_id != 0 || I(c.W.Goods(g.goods_tid), "type") != 2) return Err(t, NoGoods);
-                if (I(c.W.Goods(g.goods_tid), "lv") > h.level) return Err(t, NoLevel);
-                foreach (var old in h.equips.Where(e => I(c.W.Goods(e.tid), "subtype") == I(c.W.Goods(g.goods_tid), "subtype")).ToList())
+                if (g == null || g.hero_id != 0 || Int(c.W.Goods(g.goods_tid), "type") != 2) return Err(t, NoGoods);
+                if (Int(c.W.Goods(g.goods_tid), "lv") > h.level) return Err(t, NoLevel);
+                foreach (var old in h.equips.Where(e => Int(c.W.Goods(e.tid), "subtype") == Int(c.W.Goods(g.goods_tid), "subtype")).ToList())
                 {
                     h.equips[h.equips.IndexOf(old)] = new p_hero_equip();
                     var og = GoodsById(c, old.id);
                     if (og != null) { og.hero_id = 0; t.equip_change.Add(og); }
                 }
                 g.hero_id = h.id;
-                h.equips[I(c.W.Goods(g.goods_tid), "subtype") - 10] = new p_hero_equip { id = g.goods_id, tid = g.goods_tid, stren = g.stren, star = g.star, exp = g.exp };
+                h.equips[Int(c.W.Goods(g.goods_tid), "subtype") - 10] = new p_hero_equip { id = g.goods_id, tid = g.goods_tid, stren = g.stren, star = g.star, exp = g.exp };
                 t.equip_change.Add(g); t.hero_new.Add(h);
                 return t;
             });
@@ -452,13 +452,13 @@ namespace GameServer
                 if (h == null) return Err(t, NoHero);
                 var cfg = c.W.Row("hero", "id", h.hero_tid);
                 var cost = c.W.Row("hero_star", "star", h.star);
-                if (cost == null || h.star > A(cfg, "materials").Length) return Err(t, MaxLevel);
-                int stones = World.At(A(cfg, "materials"), h.star - 1);
-                if (r.goods_list.Where(g => GoodsById(c, g.goods_id)?.goods_tid == I(cfg, "star_goods")).Sum(g => g.num) < stones) return Err(t, NoGoods);
-                if (!Has(c, I(cost, "type"), I(cost, "value"))) return Err(t, I(cost, "type") == Coin ? NoCoin : NoGold);
+                if (cost == null || h.star > Ints(cfg, "materials").Length) return Err(t, MaxLevel);
+                int stones = World.At(Ints(cfg, "materials"), h.star - 1);
+                if (r.goods_list.Where(g => GoodsById(c, g.goods_id)?.goods_tid == Int(cfg, "star_goods")).Sum(g => g.num) < stones) return Err(t, NoGoods);
+                if (!Has(c, Int(cost, "type"), Int(cost, "value"))) return Err(t, Int(cost, "type") == Coin ? NoCoin : NoGold);
                 var left = Take(c, r.goods_list);
                 if (left == null) return Err(t, NoGoods);
-                Pay(c, I(cost, "type"), I(cost, "value"));
+                Pay(c, Int(cost, "type"), Int(cost, "value"));
                 h.star++;
                 c.W.OpenSkills(h);
                 t.hero_change.Add(h); t.goods_change.AddRange(left);
@@ -469,12 +469,12 @@ namespace GameServer
                 var t = new m_hero_use_card_toc { goods_id = r.goods_id, card_goods_tid = r.goods_tid };
                 var card = GoodsById(c, r.goods_id);
                 var cfg = c.W.Goods(card?.goods_tid ?? r.goods_tid);
-                int heroTid = I(cfg, "other_data");
-                if (I(cfg, "type") != 5 || c.W.Row("hero", "id", heroTid) == null) return Err(t, BadArg);
+                int heroTid = Int(cfg, "other_data");
+                if (Int(cfg, "type") != 5 || c.W.Row("hero", "id", heroTid) == null) return Err(t, BadArg);
                 if (card != null && TakeOne(c, card.goods_id) == null) return Err(t, NoGoods);
                 if (c.Ps.heroes.Any(h => h.hero_tid == heroTid))
                 {
-                    t.goods_tid = I(c.W.Row("hero", "id", heroTid), "star_goods");
+                    t.goods_tid = Int(c.W.Row("hero", "id", heroTid), "star_goods");
                     t.goods_num = c.W.Rule("card_stones", 10);
                     AddGoods(c, t.goods_tid, t.goods_num);
                 }
@@ -492,23 +492,23 @@ namespace GameServer
                 var h = Hero(c, r.hero_id);
                 var s = h?.skills.FirstOrDefault(k => k.skill_id == r.skill_id);
                 if (h == null) return Err(t, NoHero);
-                var next = c.W.Row("skill_lv", "id", I(c.W.Row("skill_lv", "id", r.skill_id), "next_id"));
+                var next = c.W.Row("skill_lv", "id", Int(c.W.Row("skill_lv", "id", r.skill_id), "next_id"));
                 if (s == null || next == null) return Err(t, MaxLevel);
-                if (I(next, "player_lv") > h.level) return Err(t, NoLevel);
+                if (Int(next, "player_lv") > h.level) return Err(t, NoLevel);
                 if (c.P.skill_point < 1) return Err(t, NoTimes);
-                int e = Pay(c, Coin, I(next, "coin"));
+                int e = Pay(c, Coin, Int(next, "coin"));
                 if (e != OK) return Err(t, e);
-                if (c.P.skill_point-- >= I(c.W.Vip(c.P.vip), "skill_point_max", 10)) c.P.skill_point_last_time = World.Now;
-                s.skill_id = I(next, "id");
+                if (c.P.skill_point-- >= Int(c.W.Vip(c.P.vip), "skill_point_max", 10)) c.P.skill_point_last_time = World.Now;
+                s.skill_id = Int(next, "id");
                 t.hero_change.Add(h);
                 return t;
             });
             On<m_hero_buy_skill_point_tos>(12009, (c, r) =>
             {
-                if (I(c.W.Vip(c.P.vip), "can_buy_skill_point") == 0) return new m_hero_buy_skill_point_toc { result = NoVip };
+                if (Int(c.W.Vip(c.P.vip), "can_buy_skill_point") == 0) return new m_hero_buy_skill_point_toc { result = NoVip };
                 int e = Pay(c, Gold, c.W.Rule("skill_point_gold", 50));
                 if (e != OK) return new m_hero_buy_skill_point_toc { result = e };
-                c.P.skill_point += I(c.W.Vip(c.P.vip), "skill_point_max", 10);
+                c.P.skill_point += Int(c.W.Vip(c.P.vip), "skill_point_max", 10);
                 return new m_hero_buy_skill_point_toc();
             });
         }
@@ -522,16 +522,16 @@ namespace GameServer
                 var t = new m_goods_use_toc();
                 if (r.goods_list.Any(u => u.hero_id != 0 && Hero(c, u.hero_id) == null)) return Err(t, NoHero);
                 var uses = r.goods_list.Select(u => (u, cfg: c.W.Goods(GoodsById(c, u.goods_id)?.goods_tid ?? 0), n: Math.Max(1, u.num))).ToList();
-                if (uses.Any(x => I(x.cfg, "type") != 1 && I(x.cfg, "type") != 7)) return Err(t, BadArg);
+                if (uses.Any(x => Int(x.cfg, "type") != 1 && Int(x.cfg, "type") != 7)) return Err(t, BadArg);
                 var left = Take(c, uses.Select(x => new p_goods_list { goods_id = x.u.goods_id, num = x.n }));
                 if (left == null) return Err(t, NoGoods);
                 foreach (var (u, cfg, n) in uses)
                 {
-                    if (I(cfg, "type") == 7) { GiveGift(c, I(cfg, "id"), n); continue; }
+                    if (Int(cfg, "type") == 7) { GiveGift(c, Int(cfg, "id"), n); continue; }
                     var h = Hero(c, u.hero_id);
-                    if (h != null) { HeroExp(c, h, I(cfg, "exp") * n); if (!t.hero_change.Contains(h)) t.hero_change.Add(h); }
-                    else if (I(cfg, "exp") > 0) PlayerExp(c, I(cfg, "exp") * n);
-                    else if (I(cfg, "subtype") == 10) c.P.energy += I(cfg, "other_data") * n;
+                    if (h != null) { HeroExp(c, h, Int(cfg, "exp") * n); if (!t.hero_change.Contains(h)) t.hero_change.Add(h); }
+                    else if (Int(cfg, "exp") > 0) PlayerExp(c, Int(cfg, "exp") * n);
+                    else if (Int(cfg, "subtype") == 10) c.P.energy += Int(cfg, "other_data") * n;
                 }
                 t.goods_change.AddRange(left);
                 return t;
@@ -542,10 +542,10 @@ namespace GameServer
                 var g = GoodsById(c, r.goods_id);
                 if (g == null || r.stren <= g.stren) return Err(t, BadArg);
                 t.stren = g.stren;
-                int color = I(c.W.Goods(g.goods_tid), "color");
-                var steps = Enumerable.Range(g.stren + 1, r.stren - g.stren).Select(s => c.W.Rows("strengthen").FirstOrDefault(x => I(x, "stren") == s && I(x, "color") == color)).ToList();
+                int color = Int(c.W.Goods(g.goods_tid), "color");
+                var steps = Enumerable.Range(g.stren + 1, r.stren - g.stren).Select(s => c.W.Rows("strengthen").FirstOrDefault(x => Int(x, "stren") == s && Int(x, "color") == color)).ToList();
                 if (steps.Any(s => s == null) || r.stren > c.P.level) return Err(t, MaxLevel);
-                int e = Pay(c, Coin, steps.Sum(s => I(s, "coin")));
+                int e = Pay(c, Coin, steps.Sum(s => Int(s, "coin")));
                 if (e != OK) return Err(t, e);
                 t.stren = g.stren = r.stren;
                 EquipChanged(c, g, t.hero_change);
@@ -557,13 +557,13 @@ namespace GameServer
                 var g = GoodsById(c, r.goods_id);
                 if (g == null || r.goods_list.Any(m => m.goods_id == r.goods_id)) return Err(t, BadArg);
                 t.star = g.star; t.exp = g.exp;
-                var row = c.W.Rows("goods_upgrade").FirstOrDefault(x => I(x, "color") == I(c.W.Goods(g.goods_tid), "color") && I(x, "star") == g.star + 1);
+                var row = c.W.Rows("goods_upgrade").FirstOrDefault(x => Int(x, "color") == Int(c.W.Goods(g.goods_tid), "color") && Int(x, "star") == g.star + 1);
                 if (row == null) return Err(t, MaxLevel);
-                if (r.goods_list.Sum(m => m.num) < I(row, "num")) return Err(t, NoGoods);
-                if (!Has(c, I(row, "consume_type"), I(row, "consume_value"))) return Err(t, I(row, "consume_type") == Coin ? NoCoin : NoGold);
+                if (r.goods_list.Sum(m => m.num) < Int(row, "num")) return Err(t, NoGoods);
+                if (!Has(c, Int(row, "consume_type"), Int(row, "consume_value"))) return Err(t, Int(row, "consume_type") == Coin ? NoCoin : NoGold);
                 var left = Take(c, r.goods_list);
                 if (left == null) return Err(t, NoGoods);
-                int e = Pay(c, I(row, "consume_type"), I(row, "consume_value"));
+                int e = Pay(c, Int(row, "consume_type"), Int(row, "consume_value"));
                 if (e != OK) return Err(t, e);
                 t.star = ++g.star; t.exp = g.exp = 0;
                 t.goods_change.AddRange(left);
@@ -572,9 +572,9 @@ namespace GameServer
             });
             On<m_goods_shop_info_tos>(13005, (c, r) =>
             {
-                var shops = c.Ps.shops.Where(s => (r.shop_id == 0 || s.shop_id == r.shop_id) && (I(c.W.Row("shop", "id", s.shop_id), "disappear_time") == 0 || s.disappear_time > World.Now)).ToList();
+                var shops = c.Ps.shops.Where(s => (r.shop_id == 0 || s.shop_id == r.shop_id) && (Int(c.W.Row("shop", "id", s.shop_id), "disappear_time") == 0 || s.disappear_time > World.Now)).ToList();
                 if (shops.Count == 0) return new m_goods_shop_info_toc { result = ShopClosed };
-                foreach (var s in shops.Where(s => s.refresh_time <= World.Now)) s.refresh_time = NextRefresh(A(c.W.Row("shop", "id", s.shop_id), "refresh_time"));
+                foreach (var s in shops.Where(s => s.refresh_time <= World.Now)) s.refresh_time = NextRefresh(Ints(c.W.Row("shop", "id", s.shop_id), "refresh_time"));
                 foreach (var s in shops.Take(shops.Count - 1)) c.Push(ShopInfo, new m_goods_shop_info_toc { result = OK, shop_info = { s } });
                 return new m_goods_shop_info_toc { shop_info = { shops.Last() } };
             });
@@ -587,7 +587,7 @@ namespace GameServer
                 if (c.P.vip < item.vip_limit) return Err(t, NoVip);
                 int e = Pay(c, item.price_type, item.price * Math.Max(1, item.discount == 0 ? 100 : item.discount) / 100);
                 if (e != OK) return Err(t, e);
-                if (I(c.W.Goods(item.goods_tid), "type") == 7) GiveGift(c, item.goods_tid, item.num);
+                if (Int(c.W.Goods(item.goods_tid), "type") == 7) GiveGift(c, item.goods_tid, item.num);
                 else AddGoods(c, item.goods_tid, item.num);
                 item.num = 0;
                 return t;
@@ -599,10 +599,10 @@ namespace GameServer
                 if (shop == null) return Err(t, ShopClosed);
                 t.shop_info.Add(shop);
                 var cfg = c.W.Row("shop", "id", shop.shop_id);
-                int e = Pay(c, I(cfg, "refresh_cost_type", Gold), World.At(A(cfg, "refresh_cost"), shop.refresh_times, shop.refresh_cost));
+                int e = Pay(c, Int(cfg, "refresh_cost_type", Gold), World.At(Ints(cfg, "refresh_cost"), shop.refresh_times, shop.refresh_cost));
                 if (e != OK) return Err(t, e);
                 shop.refresh_times++;
-                shop.refresh_cost = World.At(A(cfg, "refresh_cost"), shop.refresh_times, shop.refresh_cost);
+                shop.refresh_cost = World.At(Ints(cfg, "refresh_cost"), shop.refresh_times, shop.refresh_cost);
                 foreach (var g in shop.shop_goods) g.num = Math.Max(g.num, 1);
                 if (shop.shop_goods.Count > 1) { var first = shop.shop_goods[0]; shop.shop_goods.RemoveAt(0); shop.shop_goods.Add(first); }
                 return t;
@@ -610,9 +610,9 @@ namespace GameServer
             On<m_goods_shop_sell_tos>(13008, (c, r) =>
             {
                 var sold = r.goods_list.Select(s => (cfg: c.W.Goods(GoodsById(c, s.goods_id)?.goods_tid ?? 0), s.num)).ToList();
-                if (sold.Any(s => I(s.cfg, "is_sell") == 0)) return new m_goods_shop_sell_toc { result = BadArg };
+                if (sold.Any(s => Int(s.cfg, "is_sell") == 0)) return new m_goods_shop_sell_toc { result = BadArg };
                 if (Take(c, r.goods_list) == null) return new m_goods_shop_sell_toc { result = NoGoods };
-                c.P.coin += sold.Sum(s => I(s.cfg, "price") * s.num);
+                c.P.coin += sold.Sum(s => Int(s.cfg, "price") * s.num);
                 return new m_goods_shop_sell_toc();
             });
             On<m_goods_treasurebox_info_tos>(13009, (c, r) => new m_goods_treasurebox_info_toc().With(t => t.box_list.AddRange(c.Ps.chests)));
@@ -623,8 +623,8 @@ namespace GameServer
                 var cfg = c.W.Row("chest", "id", r.box_id);
                 if (box == null || cfg == null || (r.times != 1 && r.times != 10)) return Err(t, BadArg);
                 t.box_info.Add(box);
-                bool free = r.times == 1 && box.free_now_times < I(cfg, "times") && box.free_next_time <= World.Now;
-                int e = free ? OK : Pay(c, I(cfg, "price_type"), r.times == 1 ? World.At(A(cfg, "price_one"), box.today_times) : I(cfg, "price_ten"));
+                bool free = r.times == 1 && box.free_now_times < Int(cfg, "times") && box.free_next_time <= World.Now;
+                int e = free ? OK : Pay(c, Int(cfg, "price_type"), r.times == 1 ? World.At(Ints(cfg, "price_one"), box.today_times) : Int(cfg, "price_ten"));
                 if (e != OK) return Err(t, e);
                 if (free) { box.free_now_times++; box.free_next_time = World.Now + c.W.Rule("chest_free_cd", 600); }
                 box.times += r.times; box.today_times += r.times;
@@ -635,7 +635,7 @@ namespace GameServer
                 {
                     var g = pool[(box.times - r.times + i) % pool.Count];
                     // a drawn hero card is not kept: UIChestOpen hands it on to be used by its type id (12007, goods_id 0)
-                    if (I(c.W.Goods(g[0]), "type") != 5) AddGoods(c, g[0], g[1]);
+                    if (Int(c.W.Goods(g[0]), "type") != 5) AddGoods(c, g[0], g[1]);
                     t.goods_type_list.Add(new p_goods_type_list { goods_tid = g[0], num = g[1] });
                 }
                 return t;
@@ -645,20 +645,20 @@ namespace GameServer
                 var t = new m_goods_compose_toc { compose_id = r.compose_id };
                 var cfg = c.W.Row("compose", "compose_id", r.compose_id);
                 if (cfg == null) return Err(t, BadArg);
-                int[] ids = A(cfg, "material_id"), nums = A(cfg, "material_num");
+                int[] ids = Ints(cfg, "material_id"), nums = Ints(cfg, "material_num");
                 for (int i = 0; i < ids.Length; i++)
                     if (ids[i] > 0 && r.goods_list.Where(g => GoodsById(c, g.goods_id)?.goods_tid == ids[i]).Sum(g => g.num) < World.At(nums, i)) return Err(t, NoMaterial);
-                if (c.P.coin < I(cfg, "coin")) return Err(t, NoCoin);
+                if (c.P.coin < Int(cfg, "coin")) return Err(t, NoCoin);
                 if (Take(c, r.goods_list) == null) return Err(t, NoMaterial);
-                c.P.coin -= I(cfg, "coin");
-                t.goods_id = AddGoods(c, I(cfg, "goods_tid"), 1)?.goods_id ?? 0;
+                c.P.coin -= Int(cfg, "coin");
+                t.goods_id = AddGoods(c, Int(cfg, "goods_tid"), 1)?.goods_id ?? 0;
                 return t;
             });
             On<m_goods_open_box_tos>(13012, (c, r) =>
             {
                 var t = new m_goods_open_box_toc { goods_id = r.goods_id };
                 var g = GoodsById(c, r.goods_id);
-                if (g == null || I(c.W.Goods(g.goods_tid), "type") != 6) return Err(t, BadArg);
+                if (g == null || Int(c.W.Goods(g.goods_tid), "type") != 6) return Err(t, BadArg);
                 var key = c.W.Rule("box_key" + g.goods_tid, 0);
                 var keyGoods = c.Ps.goods.FirstOrDefault(x => x.goods_tid == key);
                 if (key > 0 && keyGoods == null) return Err(t, NoGoods);

@@ -133,12 +133,12 @@ namespace GameServer
             var arr = t as JsonArray ?? (t as JsonObject)?.Select(p => p.Value).OfType<JsonArray>().FirstOrDefault();
             return arr?.OfType<JsonObject>().ToList() ?? new List<JsonObject>();
         }
-        public JsonObject Row(string name, string key, int value) => Rows(name).FirstOrDefault(r => I(r, key, int.MinValue) == value);
+        public JsonObject Row(string name, string key, int value) => Rows(name).FirstOrDefault(r => Int(r, key, int.MinValue) == value);
         public JsonObject Rules(string name) => Table(name)?["rules"] as JsonObject ?? new JsonObject();
-        public static int I(JsonNode o, string key, int fallback = 0) =>
+        public static int Int(JsonNode o, string key, int fallback = 0) =>
             o?[key] is JsonValue v && v.TryGetValue<double>(out var d) ? (int)d : fallback;
-        public static int[] A(JsonNode o, string key) =>
-            o?[key] is JsonArray a ? a.Select(x => x is JsonValue v && v.TryGetValue<double>(out var d) ? (int)d : 0).ToArray() : o?[key] is JsonValue ? new[] { I(o, key) } : new int[0];
+        public static int[] Ints(JsonNode o, string key) =>
+            o?[key] is JsonArray a ? a.Select(x => x is JsonValue v && v.TryGetValue<double>(out var d) ? (int)d : 0).ToArray() : o?[key] is JsonValue ? new[] { Int(o, key) } : new int[0];
         public static int At(int[] a, int i, int fallback = 0) => a.Length == 0 ? fallback : a[Math.Max(0, Math.Min(i, a.Length - 1))];
         public int[] GameConfig(string key) =>
             Table("game_config")?[key] is JsonValue v && v.TryGetValue<string>(out var s) ? s.Trim('[', ']').Split(',').Select(x => int.TryParse(x, out var n) ? n : 0).ToArray() : new int[0];
@@ -148,10 +148,10 @@ namespace GameServer
         public Reward RowReward(JsonObject r, string tids = "goods_tid", string nums = "goods_num")
         {
             if (r == null) return new Reward();
-            int[] t = A(r, tids), n = A(r, nums);
+            int[] t = Ints(r, tids), n = Ints(r, nums);
             return new Reward
             {
-                coin = I(r, "coin"), gold = I(r, "gold"), exp = I(r, "exp"), energy = I(r, "power"), arena = I(r, "arena_score"), tower = I(r, "tower_score"),
+                coin = Int(r, "coin"), gold = Int(r, "gold"), exp = Int(r, "exp"), energy = Int(r, "power"), arena = Int(r, "arena_score"), tower = Int(r, "tower_score"),
                 goods = t.Select((tid, i) => new[] { tid, At(n, i, 1) }).Where(g => g[0] > 0).ToList(),
             };
         }
@@ -186,16 +186,16 @@ namespace GameServer
         {
             var r = Row("hero", "id", h.hero_tid) ?? new JsonObject();
             foreach (var p in typeof(p_hero).GetProperties())
-                if (p.PropertyType == typeof(int) && p.CanWrite && p.Name != "id" && (int)p.GetValue(h) == 0) p.SetValue(h, I(r, p.Name));
+                if (p.PropertyType == typeof(int) && p.CanWrite && p.Name != "id" && (int)p.GetValue(h) == 0) p.SetValue(h, Int(r, p.Name));
             if (h.level == 0) h.level = 1;
-            if (h.avatar == 0) h.avatar = I(r, "icon");
-            if (h.exp_max == 0) h.exp_max = I(Row("hero_growth", "lv", h.level), "exp", 100);
+            if (h.avatar == 0) h.avatar = Int(r, "icon");
+            if (h.exp_max == 0) h.exp_max = Int(Row("hero_growth", "lv", h.level), "exp", 100);
             if (h.battle_force == 0) h.battle_force = h.hp / 10 + h.phy_att + h.mag_att + h.phy_def + h.mag_def;
             h.name = h.name ?? r["name"]?.ToString() ?? "";
-            if (h.skills.Count == 0) h.skills.AddRange(A(r, "skills").Select((s, i) => new p_hero_skill { skill_id = i == 0 ? s : 0 }));
+            if (h.skills.Count == 0) h.skills.AddRange(Ints(r, "skills").Select((s, i) => new p_hero_skill { skill_id = i == 0 ? s : 0 }));
             OpenSkills(h);
             // The equipment as the client reads it: one slot per equipment subtype 10–15 in order, id 0 where empty.
-            var slots = Enumerable.Range(10, 6).Select(st => h.equips.FirstOrDefault(e => I(Goods(e.tid), "subtype") == st) ?? new p_hero_equip()).ToList();
+            var slots = Enumerable.Range(10, 6).Select(st => h.equips.FirstOrDefault(e => Int(Goods(e.tid), "subtype") == st) ?? new p_hero_equip()).ToList();
             h.equips.Clear(); h.equips.AddRange(slots);
             return h;
         }
@@ -203,7 +203,7 @@ namespace GameServer
         // Skills 1–4 open at the hero level and star of the client's hero_skill_open_rule ([index, level, star]); a closed one has id 0.
         public void OpenSkills(p_hero h)
         {
-            var ids = A(Row("hero", "id", h.hero_tid), "skills");
+            var ids = Ints(Row("hero", "id", h.hero_tid), "skills");
             var rule = System.Text.RegularExpressions.Regex.Matches(Table("game_config")?["hero_skill_open_rule"]?.ToString() ?? "", @"\d+").Select(m => int.Parse(m.Value)).ToArray();
             for (int i = 0; i + 2 < rule.Length; i += 3)
             {

@@ -255,14 +255,14 @@ namespace Holoville.HOTween
                     return;
                 }
                 type = prop?.PropertyType ?? field.FieldType;
-                var start = Enc(prop != null ? prop.GetValue(target) : field.GetValue(target));
+                var start = ToFloats(prop != null ? prop.GetValue(target) : field.GetValue(target));
                 var ends = end is PlugVector3Path path ? Array.ConvertAll(path.path ?? new Vector3[0], v => (object)v) : new[] { end };
                 bool rel = relative || (end as PlugVector3Path)?.relative == true;
                 points = new float[ends.Length + 1][];
                 points[0] = start;
                 for (int i = 0; i < ends.Length; i++)
                 {
-                    var b = Enc(ends[i]);
+                    var b = ToFloats(ends[i]);
                     var q = (float[])start.Clone();
                     for (int j = 0; j < Math.Min(q.Length, b.Length); j++) q[j] = rel ? q[j] + b[j] : b[j];
                     points[i + 1] = q;
@@ -287,7 +287,7 @@ namespace Holoville.HOTween
                     }
                     if (u <= 0f) v = points[0];
                 }
-                var value = Dec(type, v);
+                var value = FromFloats(type, v);
                 if (prop != null) prop.SetValue(target, value); else field.SetValue(target, value);
             }
 
@@ -314,14 +314,14 @@ namespace Holoville.HOTween
                 return fs;
             }
 
-            static float[] Enc(object v)
+            static float[] ToFloats(object v)
             {
                 if (v == null) return new float[0];
                 if (v is IConvertible c && v.GetType().IsPrimitive) return new[] { c.ToSingle(null) };
                 return Array.ConvertAll(Fields(v.GetType()), f => (float)f.GetValue(v));
             }
 
-            static object Dec(Type t, float[] a)
+            static object FromFloats(Type t, float[] a)
             {
                 if (t.IsPrimitive)
                     return t == typeof(float) || t == typeof(double) ? Convert.ChangeType(a[0], t) : Convert.ChangeType(Math.Round(a[0]), t);
