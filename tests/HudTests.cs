@@ -372,17 +372,7 @@ public class HudTests
         });
 
         // an older major version with a higher minor one (0.5.0) is no update: Enter goes into the city
-        server = GameServer.Server.Start(0, 0, Root);
-        server.VersionJson = "{\"lastversion\": \"0.5.0\", \"list\": []}";
-        try
-        {
-            using (var host = new HostProcess(server.HttpPort, "hud-" + Guid.NewGuid().ToString("N")))
-            {
-                ToMainCity(host);
-                Assert.Empty(host.Exceptions);
-            }
-        }
-        finally { server.Stop(); }
+        InCity(s => s.VersionJson = "{\"lastversion\": \"0.5.0\", \"list\": []}", (s, host, account) => { });
 
         // a newer major version: Enter asks for the new app and opens its URL
         server = GameServer.Server.Start(0, 0, Root);
