@@ -21,7 +21,6 @@ public class UIControl : MonoBehaviour
     public bool DefaultShowPanel = false;
     private bool _defaultShowMainMenu = false;
     private bool _removeOnSceneloading;
-    private bool _showOver = false;
     
     void Awake()
     {
@@ -114,21 +113,18 @@ public class UIControl : MonoBehaviour
     // in the current layer next).
     public UIBase ShowUI(UIConfig key, UIMode mode)
     {
-        UIBase ui;
-        _showOver = mode == UIMode.HideOther;
-        try
-        {
-            ui = ShowUI(key);
-        }
-        finally
-        {
-            _showOver = false;
-        }
+        UIBase ui = ShowUI(key, 0, mode == UIMode.HideOther);
         if (ui != null && mode == UIMode.HideMain) ui.UIMainMode = UIMainMode.None;
         return ui;
     }
 
     public UIBase ShowUI(UIConfig key, int index = 0)
+    {
+        return ShowUI(key, index, false);
+    }
+
+    // over: shown over the current layer's UIs, in that layer.
+    UIBase ShowUI(UIConfig key, int index, bool over)
     {
         if (key != UIConfig.ui_ChatBlacklist && key != UIConfig.ui_ChatPop && MyUIManager.Instance.UI_Chat != null && MyUIManager.Instance.UI_Chat.IsShow)
         {
@@ -159,14 +155,14 @@ public class UIControl : MonoBehaviour
         UIBase target = go.GetComponent<UIBase>();
 
         UIBase top = _current.GetTop();
-        if (top == null && !_showOver)
+        if (top == null && !over)
         {
             if (target.Type == UIType.Panel && !DefaultShowPanel)
             {
                 CreateLayer();
             }
         }
-        else if (!_showOver)
+        else if (!over)
         {
             if (target.Index > top.Index)
             {
