@@ -21,6 +21,7 @@ public class MySoundManager : MonoBehaviour
     private bool isMuteSound=false;
     private bool isMuteSE=false;
     private float defaultVolume=1f;
+    private float musicVolume=1f;
     AssetBundleLoader loader=new AssetBundleLoader();
     void Start()
     {
@@ -245,6 +246,7 @@ public class MySoundManager : MonoBehaviour
 
     public void SetMusicVolume(float volume)
     {
+        musicVolume = volume;
         audio.volume = defaultVolume * volume;
     }
 
@@ -297,7 +299,7 @@ public class MySoundManager : MonoBehaviour
             yield return request;
             AudioClip audio = request.asset as AudioClip;
             this.audio.clip = audio;
-            this.audio.volume = defaultVolume;
+            this.audio.volume = defaultVolume * musicVolume;
             this.audio.loop = true;
             this.audio.Play();
             isLoading = false;

@@ -18,11 +18,11 @@ public static class ServerTime
             return Mathf.FloorToInt(UnityEngine.Time.realtimeSinceStartup - _getTime) + _serverTime;
         }
     }
-    public static int TimeMillionSeconds
+    public static long TimeMillionSeconds
     {
         get
         {
-            return (_serverTime + Mathf.FloorToInt(UnityEngine.Time.realtimeSinceStartup - _getTime)) * 1000;
+            return (_serverTime + Mathf.FloorToInt(UnityEngine.Time.realtimeSinceStartup - _getTime)) * 1000L;
         }
     }
 }

@@ -127,7 +127,7 @@ public class UILogin : UIPopBase
 		form.AddField("pass",InputPass.Text);  
 		
 		// 向服务器提交数据  
-		WWW getData=new WWW("http://203.0.113.10/dota_gateway/index.php/login",form);  
+		WWW getData=new WWW("https://203.0.113.10/dota_gateway/index.php/login",form);  
 		mySingleton<MyUIManager>.Instance.UI_TopTint.Message(mySingleton<MyLanguageManager>.Instance.GetSysText("system_connecting"));
 		yield return getData;
 		mySingleton<MyUIManager>.Instance.UI_TopTint.Close();
@@ -160,7 +160,7 @@ public class UILogin : UIPopBase
 		form.AddField("pass",InputPass.Text);  
 		
 		// 向服务器提交数据  
-		WWW getData=new WWW("http://203.0.113.10/dota_gateway/index.php/register",form);  
+		WWW getData=new WWW("https://203.0.113.10/dota_gateway/index.php/register",form);  
 		mySingleton<MyUIManager>.Instance.UI_TopTint.Message(mySingleton<MyLanguageManager>.Instance.GetSysText("system_connecting"));
 		yield return getData;
 		mySingleton<MyUIManager>.Instance.UI_TopTint.Close();
